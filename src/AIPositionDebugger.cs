@@ -1,0 +1,15 @@
+using UnityEngine;
+
+
+public class AIPositionDebugger : MonoBehaviour {
+    public int memorySize;
+
+    void Start() {
+    }
+
+    void Update() {
+    }
+
+    void OnDrawGizmosSelected() {
+    }
+}

@@ -1,0 +1,22 @@
+using UnityEngine;
+
+public static class ButtonUtils {
+    /// <summary>
+    /// Draws two copies, offset by 2 and 1 pixels and scaled 1.2 and 1.1, under the label before
+    /// the label itself.
+    /// </summary>
+    public static void Label(Rect rect, string label, GUIStyle style, float scale = 1.0f, float alpha = 1f, float rotation = 0.0f){
+        var c = GUI.color;
+        c.a *= alpha;
+        // The farthest copy gets double alpha. For example, a GUI alpha of 0.4 gives 0.8.
+        var q = new Color(c.r, c.g, c.b, 2.0f * c.a);
+        var q2 = new Color(c.r, c.g, c.b, 1.0f * c.a);
+
+        GUI.color = q;
+        TextUtils.Label(new Rect(rect.xMin + 2, rect.yMin + 2, rect.width, rect.height), label, style, 1.2f * scale);
+        GUI.color = q2;
+        TextUtils.Label(new Rect(rect.xMin + 1, rect.yMin + 1, rect.width, rect.height), label, style, 1.1f * scale);
+        GUI.color = c;
+        TextUtils.Label(rect, label, style, scale);
+    }
+}

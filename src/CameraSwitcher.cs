@@ -1,0 +1,133 @@
+using UnityEngine;
+
+/// <summary>
+/// Switches between the first- and third-person camera scripts and their models, following the
+/// camera view setting.
+/// </summary>
+public class CameraSwitcher : MonoBehaviour
+{
+    public CameraScript FirstPersonCameraScript;
+    public CameraScript ThirdPersonCameraScript;
+    public GameObject[] FirstPersonCameraModels;
+    public GameObject[] ThirdPersonCameraModels;
+    public GameObject firstPersonCameraObject;
+    public AnimationClip headBobAnimation;
+
+    public enum ViewState { None, FirstPerson, ThirdPerson };
+    ViewState forcedViewState = ViewState.None;
+
+    CameraControl _ctrl;
+
+    private bool isActive = false;
+
+    void Start()
+    {
+        // Removed again in OnDestroy; the static event would otherwise keep this object alive.
+        VideoSettingsScreen.CameraViewChanged += CameraViewChanged;
+    }
+
+    private void CameraViewChanged(bool firstPerson) //called after the settings screen changes the camera control type
+    {
+        // The firstPerson argument is ignored and the setting is read again.
+        CameraControl newControlType = (CameraControl)SettingsManager.Default.cameraView;
+        if (_ctrl != newControlType)
+        {
+            _ctrl = newControlType;
+            // An inactive switcher only stores the new mode; it takes effect at the next
+            // ActivateCamera.
+            if (isActive)
+            {
+                DeactivateCamera();
+                ActivateCamera();
+            }
+        }
+    }
+
+    public void ActivateCamera(float duration = 0)
+    {
+        isActive = true;
+        // forcedViewState is stored but plays no part in the view chosen here.
+        ActivateCameraView(_ctrl == CameraControl.FirstPerson ? ViewState.FirstPerson : ViewState.ThirdPerson);
+    }
+
+    public void DeactivateCamera()
+    {
+        isActive = false;
+        // Both scripts are turned off and both model sets hidden.
+        FirstPersonCameraScript.SetRenderState(CameraScript.RenderState.ALL_OFF);
+        ThirdPersonCameraScript.SetRenderState(CameraScript.RenderState.ALL_OFF);
+
+        ActivateFirstPersonGameObjects(false);
+        ActivateThirdPersonGameObjects(false);
+    }
+
+    private void ActivateCameraView(ViewState state)
+    {
+        ActivateGameObjects(state);
+        switch (state)
+        {
+            case ViewState.FirstPerson:
+                ActivateFirstPerson();
+                break;
+            case ViewState.ThirdPerson:
+                ActivateThirdPerson();
+                break;
+        }
+    }
+
+    private void ActivateFirstPerson(float duration = 0)
+    {
+        // The incoming script takes over the outgoing camera's values before that camera is turned
+        // off.
+        FirstPersonCameraScript.CopyOldCameraValues(ThirdPersonCameraScript);
+        ThirdPersonCameraScript.SetRenderState(CameraScript.RenderState.ALL_OFF);
+    }
+
+    private void ActivateThirdPerson(float duration = 0)
+    {
+        ThirdPersonCameraScript.CopyOldCameraValues(FirstPersonCameraScript);
+        FirstPersonCameraScript.SetRenderState(CameraScript.RenderState.ALL_OFF);
+    }
+
+    private void ActivateGameObjects(ViewState state)
+    {
+        ActivateFirstPersonGameObjects(state == ViewState.FirstPerson);
+        ActivateThirdPersonGameObjects(state == ViewState.ThirdPerson);
+    }
+
+    private void ActivateFirstPersonGameObjects(bool enable)
+    {
+        if (FirstPersonCameraModels != null)
+        {
+            foreach (GameObject model in FirstPersonCameraModels)
+            {
+                model.SetActive(enable);
+            }
+        }
+        // Requires an Animation component on this object; the headbob speed is set whether the
+        // models are being shown or hidden.
+        AnimationState anim = animation["headbob"];
+        if (anim != null) { anim.speed = 0.6f; };
+    }
+
+    private void ActivateThirdPersonGameObjects(bool enable)
+    {
+        if (ThirdPersonCameraModels != null)
+        {
+            foreach (GameObject model in ThirdPersonCameraModels)
+            {
+                model.SetActive(enable);
+            }
+        }
+    }
+
+    public void ForceCameraView(ViewState forceState)
+    {
+        forcedViewState = forceState;
+    }
+
+    private void OnDestroy()
+    {
+        VideoSettingsScreen.CameraViewChanged -= CameraViewChanged;
+    }
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// A simple 3-dimensional Catmull Rom Spline class.
+/// </summary>
+public class CatmullRom 
+{
+	
+}

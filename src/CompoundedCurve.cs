@@ -1,0 +1,132 @@
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+
+public partial class CompoundedCurve : Curve
+{
+    /// <summary>
+    /// One piece of the compound curve, with its start offset along the total length and a bounding
+    /// radius.
+    /// </summary>
+    internal class CurveSegment
+    {
+        public Curve curve;
+        public float startTime;
+        public float radius;
+
+        /// <summary>
+        /// startTime stays 0 until Add recomputes it.
+        /// </summary>
+        public CurveSegment(Curve c, float d)
+        {
+            curve = c;
+            radius = d;
+        }
+    }
+
+    private List<CurveSegment> curves = new List<CurveSegment>();
+
+    private float len;
+
+    public CompoundedCurve()
+    {
+        points = null;
+    }
+
+    public CompoundedCurve(List<Curve> input)
+    {
+        foreach(Curve c in input)
+            Add(c);
+    }
+
+    /// <summary>
+    /// 0 skips the bounding-sphere computation and uses a fixed radius of 0.005.
+    /// </summary>
+    public static int boundingSpherePrecision = 0;
+
+    public void Add(Curve c)
+    {
+        // Precision for the bounding sphere of the curve.
+        curves.Add(new CurveSegment(c, boundingSpherePrecision == 0 ? 0.005f : c.GetBoundingSphere(boundingSpherePrecision)));
+
+        // Re-calculate the start-times of all the segments
+        float curTime = 0f;
+        // Start times are prefix sums of lengths, e.g. lengths 3, 5, 2 give starts 0, 3, 8.
+        // Recomputed on every Add.
+        foreach(var seg in curves)
+        {
+            seg.startTime = curTime;
+            curTime += seg.curve.GetLength();
+        }
+
+        len = curves.Sum((a) => a.curve.GetLength());
+    }
+
+    /// <summary>
+    /// Returns the last segment whose start is strictly below time; with starts 0, 3, 8, time 3
+    /// gives segment 0 and time 3.1 segment 1. An empty list throws on curves[0].
+    /// </summary>
+    private CurveSegment Seek(float time)
+    {
+        CurveSegment acc = curves[0];
+
+        if (curves.Count == 1)
+            return acc;
+        
+        for(int i = 1; i < curves.Count; ++i)
+        {
+            // Relies on start times rising with index to stop at the first later segment.
+            if (time > curves[i].startTime )
+                acc = curves[i];
+            else
+                break;
+        }
+        
+        return acc;
+    }
+
+    /// <summary>
+    /// Swaps Bezier segments that LineApproximator judges straight within approx for Lines between
+    /// the same ends, keeping the radius.
+    /// </summary>
+    public void ReplaceStraightBeziersByLines(float approx)
+    {
+        for(int i = 0; i < curves.Count; ++i)
+        {
+            if(curves[i].curve is Bezier && LineApproximator.IsStraightLine(curves[i].curve.origin, curves[i].curve.point1, curves[i].curve.point2, curves[i].curve.destination, approx))
+            {
+                // Add delta to other segment
+                float delta = curves[i].curve.GetLength() - (curves[i].curve.destination - curves[i].curve.origin).magnitude;
+                // Only the following segment's start shifts by delta; later starts and len keep
+                // their values.
+                if(i < curves.Count -1)
+                {
+                    curves[i + 1].startTime -= delta;
+                }
+
+                // The new segment object starts with startTime 0.
+                curves[i] = new CurveSegment(new Line(curves[i].curve.origin, curves[i].curve.destination), curves[i].radius);
+            }
+        }
+    }
+
+    public void DrawGizmos(Vector3 position, int density)
+    {
+        foreach (CurveSegment seg in curves)
+        {
+            seg.curve.DrawGizmos(position, density);
+        }
+
+        // Places up to density icons, one per 0.5 units, stopping at the total length: length 3
+        // gives icons at 0, 0.5, ... 2.5.
+        float time = 0f;
+        int count = 0;
+
+        while(time < GetLength() && count < density)
+        {
+            Gizmos.DrawIcon(GetPointAtTime(true, time), "playTime", true);
+            time += 0.5f;
+            ++count;
+        }
+    }
+}

@@ -1,0 +1,10 @@
+/// <summary>
+/// Disconnected is zero, the default for an unset field.
+/// </summary>
+public enum ConnectionState {
+	Disconnected = 0,
+	Connecting = 1,
+	Connected = 2,
+	Disconnecting = 3,
+	InitializingApplication = 4
+}

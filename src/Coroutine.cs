@@ -1,0 +1,42 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+internal class CoSet {
+	public Coroutine func;
+	public bool completed = false;
+}
+
+/// <summary>
+/// Tracks a set of coroutines and marks each one completed when it ends.
+/// </summary>
+public class CoroutineSet {
+	List<CoSet> routines = new List<CoSet>();
+
+	public void Run(System.Collections.IEnumerator function) {
+		Coroutine c = Coroutines.instance.StartCoroutine(function);
+		CoSet newset = new CoSet() { func = c, completed = false };
+		routines.Add(newset);
+		// A second coroutine waits on the first and sets the completed flag.
+		Coroutines.instance.StartCoroutine(WaitFor(newset));
+	}
+
+	public void Run(Coroutine function) {
+		CoSet newset = new CoSet() { func = function, completed = false };
+		routines.Add(newset);
+		Coroutines.instance.StartCoroutine(WaitFor(newset));
+	}
+
+	static System.Collections.IEnumerator WaitFor(CoSet c) {
+		yield return c.func;
+		c.completed = true;
+	}
+}
+
+public partial class Coroutines : MonoBehaviour {
+	private static Coroutines _instance = null;
+
+	void OnDisable() {
+		// Clears the static reference only if this object owns it.
+		if(this == _instance) _instance = null;
+	}
+}

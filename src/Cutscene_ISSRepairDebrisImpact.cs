@@ -1,0 +1,195 @@
+using System;
+using Game.Core;
+using Game.GalaxyBuilder;
+using UnityEngine;
+
+/// <summary>
+/// Cutscene for the debris impact on the repair mission. It wires itself to the current mission's
+/// assets and the player's ship.
+/// </summary>
+public class Cutscene_ISSRepairDebrisImpact : BaseMissionCutscene
+{
+	private InitializeRepairISSMission _phase;
+	private DebrisTimer _debrisTimer;
+	public Material oxygenMaterial;
+	private OxygenHUD oxygenHUD;
+	public Transform cameraNode;
+	public Animation cutsceneAnimation;
+	public string[] pans;
+	public Animation astronautAnimation;
+	public string astroAnim;
+	public TextMesh percentageText;
+	public TextMesh descriptionText;
+	public string normalOxygenKey;
+	public string lowOxygenKey;
+	public Renderer oxygenBarRenderer;
+	public CameraParentedPosition parentedCamScript;
+	public Transform earthPos;
+	public Renderer[] fpsRenderers;
+	public Renderer astroBodyRenderer;
+	public string defaultLayer;
+	public string helmetLayer;
+	private Renderer[] rennies;
+	private FadeManager.FadeHandle fadeHandle;
+
+	protected override void Initialize()
+	{
+		Game.Core.Galaxy galaxy;
+		// The current mission node is resolved from the user's galaxy and its current mission
+		// index.
+		galaxy = WorldController.Instance.Galaxies[Scenario.Instance.CurrentUserGalaxy];
+		int currentMissionIndex;
+		currentMissionIndex = galaxy.CurrentMissionNodeIndex;
+		InitializeRepairISSMission type;
+		type = galaxy.GetMissionNode(currentMissionIndex).GetMission<InitializeRepairISSMission>();
+		this._phase = type;
+		this._phase.CheckComponentAssets();
+		ISS_Repair ites;
+		// The node must carry an "ISSRepair" asset of type ISS_Repair, or the cast throws.
+		ites = (ISS_Repair)galaxy.GetMissionNode(currentMissionIndex).Assets["ISSRepair"];
+		// This overwrites the inspector's oxygenMaterial and earthPos with values from the
+		// mission.
+		this.oxygenMaterial = ites.oxygenBarMat;
+		PlanetInstance instance;
+		// Earth is looked up by the instance name "Earth".
+		instance = galaxy.GetInstanceByName("Earth");
+		this.earthPos = Mathfs.GetTransformFromPointID(instance.NodeID, Core.ActiveContext).transform;
+		Transform userSpaceshipTransform;
+		userSpaceshipTransform = ActiveShipController.GetCurrentShipTransform();
+		this.parentedCamScript.transform = userSpaceshipTransform;
+		Mission botDefinition;
+		botDefinition = galaxy.GetMissionNode(currentMissionIndex).GetMission<InitializeRepairISSMission>();
+		if (this.descriptionText != null)
+		{
+			this.descriptionText.text = botDefinition.LocalDescription;
+		}
+		if (botDefinition.longDescription != null)
+		{
+			this.descriptionText.text = botDefinition.LocalDescription;
+		}
+		// A speed of 0.4 stretches the clip, so a 10 second clip lasts 25 seconds.
+		this.cutsceneAnimation[this.cutsceneAnimation.clip.name].speed = 0.4f;
+		// pans needs at least 4 slots. The names come from the clip name; "Pan" gives "Pan",
+		// "Pana", "Panb" and "Panc", and each must exist as a clip.
+		this.pans[0] = this.cutsceneAnimation.clip.name;
+		this.pans[1] = this.cutsceneAnimation.clip.name+ "a";
+		this.pans[2] = this.cutsceneAnimation.clip.name+ "b";
+		this.pans[3] = this.cutsceneAnimation.clip.name+ "c";
+		this.astroAnim = this.astronautAnimation.clip.name;
+		this.parentedCamScript.relativePosition(this.cameraNode.transform.localPosition);
+		this.parentedCamScript.relativeRotation(new Vector3(KickStarter.settingsManager.relativeLookingAngle.x, KickStarter.settingsManager.relativeLookingAngle.y, KickStarter.settingsManager.relativeLookingAngle.z));
+	}
+
+	protected override void Activate()
+	{
+		if (this.parentedCamScript == null)
+		{
+			this.parentedCamScript = (CameraParentedPosition)FindObjectOfType(typeof(CameraParentedPosition));
+		}
+		LORNETIARenniesScript[] renniesScripts = UnityEngine.Object.FindObjectsOfType<LORNETIARenniesScript>();
+		// The renderer list is filled only on the first activation and is kept afterwards.
+		if (this.rennies == null)
+		{
+			this.rennies = new Renderer[renniesScripts.Length];
+			for (int i = 0; i < renniesScripts.Length; i++)
+			{
+				this.rennies[i] = renniesScripts[i].renderer;
+			}
+		}
+		// The flag is cleared on every rennie script at each activation.
+		for (int i = 0; i < renniesScripts.Length; i++)
+		{
+			renniesScripts[i].isNewActiveRennieCam = false;
+		}
+		this.fadeHandle = FadeManager.Instance.FadeOut("blackOUT", false, 1f, 0f, null);
+	}
+
+	protected override void Deactivate()
+	{
+		this.DeactivateRennies();
+		AstronautCutScenePositions astronautCutScenePositions;
+		astronautCutScenePositions = ActiveShipController.GetActiveAstronautPositions();
+		// Motion is stopped before reparenting so the astronaut doesn't drift.
+		astronautCutScenePositions.zeroVelocityAndAngularVelocity();
+		astronautCutScenePositions.parent=Facade.Instance.GetOrCreateEmptyParentOf(Tags.Ships);
+		FadeManager instance;
+		instance = FadeManager.Instance;
+		// The move under Slots is deferred until the fade-out finishes. It is subscribed before
+		// FadeOut starts so the completion can't be missed.
+		instance.FadeOutComplete = (Action)Delegate.Combine(instance.FadeOutComplete, new Action(() =>
+		{
+			astronautCutScenePositions.transform.parent=Facade.Instance.GetOrCreateEmptyParentOf(Tags.Slots);
+		}));
+		FadeManager.Instance.FadeOut(1f, null);
+		CameraParentedPosition activeHelmetCameraParent;
+		activeHelmetCameraParent= ActiveShipController.GetActiveHelmetCameraParent();
+		// Puts the helmet camera's rotation back to zero after the cutscene.
+		activeHelmetCameraParent.relativeRotation(Vector3.zero);
+	}
+
+	private void DeactivateRennies()
+	{
+		// Only the first renderer is toggled, so the list must hold at least one.
+		this.rennies[0].renderer.enabled=false;
+	}
+
+	private void ActivateRennies()
+	{
+		this.rennies[0].renderer.enabled=true;
+	}
+
+	public void SetCam()
+	{
+		this.parentedCamScript.relativePosition(this.cameraNode.transform.localPosition);
+		this.parentedCamScript.relativeRotation(new Vector3(KickStarter.settingsManager.relativeLookingAngle.x, KickStarter.settingsManager.relativeLookingAngle.y, KickStarter.settingsManager.relativeLookingAngle.z));
+	}
+
+	private void SetEarthPos()
+	{
+		ActiveShipController.GetCurrentTargetPlanet().celestialSpaceObjectElem.transform.position = this.earthPos.transform.position;
+	}
+
+	public void SetFPSMode()
+	{
+		// Earth is placed before the helmet view turns on.
+		this.SetEarthPos();
+		this.fpsRenderers = ActiveShipController.GetHelmetFPSRenderers();
+		this.astroBodyRenderer = ActiveShipController.GetSpacesuitBodyRenderer();
+		if (this.fpsRenderers != null)
+		{
+			Transform graphic;
+			graphic = ActiveShipController.GetHelmetFPSCameraSpot();
+			for (int i = 0; i < this.fpsRenderers.Length; i++)
+			{
+				this.fpsRenderers[i].enabled = true;
+				this.astroBodyRenderer.transform.parent = graphic;
+			}
+		}
+		else
+		{
+			WJLogger.Log("no helmet for fps cam in ISS_DEBRIS_IMPACT");
+		}
+	}
+
+	public void EndFPSMode()
+	{
+		if (this.fpsRenderers != null)
+		{
+			Transform graphic;
+			graphic = ActiveShipController.GetHelmetGraphicsSpotTransform();
+			for (int i = 0; i < this.fpsRenderers.Length; i++)
+			{
+				this.fpsRenderers[i].enabled = false;
+				this.astroBodyRenderer.transform.parent = graphic;
+				this.astroBodyRenderer.transform.localPosition = Vector3.zero;
+				this.astroBodyRenderer.transform.localEulerAngles = Vector3.zero;
+				// A local scale of zero collapses the body to a point.
+				this.astroBodyRenderer.transform.localScale = Vector3.zero;
+			}
+		}
+		else
+		{
+			WJLogger.Log("no helmet for fps cam in ISS_DEBRIS_IMPACT");
+		}
+	}
+}

@@ -1,0 +1,47 @@
+using System.Collections.Generic;
+using Game.Core;
+using Game.GalaxyBuilder;
+using UnityEngine;
+
+public partial class DebrisOutOfTimePopup : BaseMissionInterfaceScreen
+{
+	/// <summary>
+	/// When the popup closes, the repair count goes back to zero and every fix screen is
+	/// reactivated, so the repairs must be redone.
+	/// </summary>
+	[SerializeField]
+	private Phase8FixedMonitor fixedCounter;
+	[SerializeField]
+	private List<InterfaceScreen> fixesToReset;
+
+	protected override void Activate()
+	{
+	}
+
+	protected override void Deactivate()
+	{
+		WorldController instance;
+		instance = WorldController.Instance;
+		string userGalaxy;
+		Scenario instance2;
+		instance2 = Scenario.Instance;
+		userGalaxy = instance2.CurrentUserGalaxy;
+		Game.Core.Galaxy galaxy;
+		galaxy = instance.Galaxies[userGalaxy];
+		this.fixedCounter.CurrentCount = 0;
+		FadeManager.Instance.FadeOut(0.5f, null);
+		Notifiers.RetryResult result;
+		result = Notifiers.OutOfTime();
+		// The result is flagged as timeout-only before it is handed to the coroutine.
+		result.istimeoutronlymission = true;
+		for(int i = 0; i < this.fixesToReset.Count;i++)
+		{
+		this.fixesToReset[i].gameObject.SetActive(true);
+		}
+		// The retry coroutine runs only for missions where things are stationed.
+		if (galaxy.IsCurrentMissionAMissionWhereYouStationThings())
+		{
+			this.StartCoroutine_Auto(this.HandleTimerOut(result));
+		}
+	}
+}

@@ -1,0 +1,62 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// Countdown for the debris phase. It fires its callbacks once when time runs out.
+/// </summary>
+public class DebrisTimer : MonoBehaviour
+{
+	private const float TOTAL_TIME = 210f;
+	
+	private float _timeLeft;
+	private Action onOutOfTime;
+
+	/// <summary>
+	/// Write-only. It lets callers set the remaining time directly.
+	/// </summary>
+	public float timeLeft { set{_timeLeft = value;} }
+
+	private void Awake()
+	{
+		// Awake only fills the time. The component stays enabled, so it counts from the first
+		// frame unless it starts disabled.
+		this.Reset();
+	}
+
+	public void Reset()
+	{
+		this._timeLeft = 210f;
+	}
+
+	public void StartTimer( Action outOfTimeCallback )
+	{
+		// Callbacks stack, so the same one added twice fires twice. StopTimer removes one copy per
+		// call.
+		onOutOfTime=(Action)Delegate.Combine(onOutOfTime, outOfTimeCallback);
+		base.enabled = true;
+	}
+
+	public void StopTimer( Action outOfTimeCallback )
+	{
+		onOutOfTime=(Action)Delegate.Remove(onOutOfTime, outOfTimeCallback);
+		base.enabled = false;
+	}
+
+	private void Update()
+	{
+		// The timer runs at twice real time, so 210 units last 105 seconds.
+		this._timeLeft -= Time.deltaTime * 2f;
+		if (this._timeLeft <= 0f)
+		{
+			Debug.LogWarning("TODO: Create an interface for finishing a mission you've failed.");
+			// Clamped at zero, and the component disables itself, so callbacks fire once. Reset
+			// does not re-enable it.
+			this._timeLeft = 0f;
+			if (this.onOutOfTime != null)
+			{
+				this.onOutOfTime();
+			}
+			base.enabled = false;
+		}
+	}
+}

@@ -1,0 +1,125 @@
+using UnityEngine;
+using System.Collections;
+using System.Collections.Generic;
+
+/// <summary> 
+/// Ways to fade the screen using GUI: Create an instance of this class or grab its singleton instance and call 'Fade'.
+/// </summary>
+public class FadeManager : MonoBehaviour {
+    /// <summary>
+    /// Caller's handle to one fade entry. Release removes the entry from the shared list after d
+    /// seconds.
+    /// </summary>
+    public class FadeHandle {
+        InternalFadeHandle mc;
+
+        public FadeHandle(InternalFadeHandle col) {
+            this.mc = col;
+        }
+
+        public void Release(float d) {
+            StickyCoroutineRunner.Run(StickyRelease(d));
+        }
+
+        IEnumerator StickyRelease(float d) {
+            yield return new WaitForSeconds(d);
+
+            // Entries after mc shift down one slot and the last slot is dropped. This removes mc
+            // and keeps the order of the rest. mc must still be in the list.
+            int lastFade = fades.Count - 1;
+            int index = fades.IndexOf(mc);
+            for(int i = index; i < fades.Count - 1; ++i) {
+                fades[i] = fades[i + 1];
+            }
+            fades[lastFade] = null;
+            fades.RemoveAt(lastFade);
+            mc = null;
+        }
+    }
+
+    public class InternalFadeHandle {
+        internal Timer timer;
+        internal float baseAlpha;
+
+        bool fading;
+        public bool fadingOut {
+            get { return fading; }
+            private set { fading = value; }
+        }
+
+        private bool isOrphan;
+        public bool orphan {
+            set {
+                isOrphan = value;
+                CheckCompletion();
+            }
+        }
+
+        public InternalFadeHandle(Color c, float duration) {
+            timer = new Timer(duration, CheckCompletion);
+            timer.Start();
+
+            baseAlpha = c.a;
+        }
+
+        public void Release(float d) {
+            fadingOut = true;
+            timer.Reset(d);
+        }
+
+        private void CheckCompletion() {
+            // The entry removes itself only when it is orphaned and either not fading out or
+            // finished fading out.
+            if(!isOrphan || (!timer.complete && fadingOut)) return;
+
+            fades.Remove(this);
+        }
+    }
+
+    List<InternalFadeHandle> del;
+
+    private static FadeManager _instance;
+
+    /// <summary>
+    /// Static and shared by every FadeManager. OnGUI draws nothing while it is null.
+    /// </summary>
+    private static List<InternalFadeHandle> fades = null;
+
+    void OnGUI() {
+        if(fades == null)   return;
+
+        for(int i = 0; i < fades.Count; i++) {
+            InternalFadeHandle fade = fades[i];
+
+            fade.timer.Update();
+            float a;
+            // Fading in goes from 0 up to baseAlpha; fading out goes from 1 down to 0 and ignores
+            // baseAlpha. With baseAlpha 0.8 and progress 0.25, fading in gives 0.2 and fading out
+            // gives 0.75.
+            if(fade.fadingOut)
+                a = 1f - fade.timer.progress;
+            else
+                a = fade.timer.progress;
+            
+            Color c = Color.black;
+            c.a = fade.baseAlpha;
+            if(fade.fadingOut)
+                c.a = a;
+            else
+                c.a *= a;
+            Color prev = GUI.color;
+            GUI.color = c;
+            GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), ButtonUtils.GetColorTexture());
+
+            GUI.color = prev;
+
+            // Stepping i back after RemoveAt keeps the next entry from being skipped.
+            if(fade.fadingOut && fade.timer.complete) {
+                fades.RemoveAt(i);
+                fade = null;
+                i--;
+            }
+        }
+
+    }
+}

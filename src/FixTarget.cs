@@ -1,0 +1,103 @@
+using UnityEngine;
+
+public partial class FixTarget : FlyToTarget
+{
+	[SerializeField]
+	private float			pressTime			= 1f;
+	[SerializeField]
+	private Material		thumbMaterial		= null;
+
+	private bool 			prevPressed;
+	
+	// timer for Fix
+	private bool 			displayFixButton	= false;
+	private Timer			fixTimer			= new Timer();
+	
+	private Rect 			fixRect				= new Rect();		
+	private bool 			fixing				= false;
+
+	[SerializeField]
+	private bool 			countAsFixPoint		= false;
+
+	protected override void Awake()
+	{
+		base.Awake();
+		
+		// Each FixTarget overwrites the phase's current target on Awake, so the last one to wake
+		// wins.
+		repairTargetMissionPhase.currentRepairTarget		= this;
+	}
+
+	protected override void Activate()
+	{
+		
+	}
+	
+	protected override void Deactivate()
+	{
+		
+	}
+	
+	protected override void OnTargetReached(Collider other)
+	{
+		DebugConsole.Log("Robot Point Reached", LogLevel.Debug36);
+		displayFixButton = true;
+	}
+	
+
+	/// <summary>
+	/// Leaving the target hides both restart objects, stops the hold timer and resets the thumb
+	/// colour.
+	/// </summary>
+	protected override void OnTargetLeft(Collider other) 
+	{
+		displayFixButton = false;
+		
+		repairTargetMissionPhase.restartCutsceneObjectA.SetActiveRecursively(false);
+		
+		repairTargetMissionPhase.restartCutsceneObjectB.SetActiveRecursively(false);
+		
+		StopAllCoroutines();
+
+		fixing = false;
+
+		thumbMaterial.color = Color.white;
+	}
+
+	protected void Start()
+	{
+		// The rect is 90x90 and sits 120 px from the right and 150 px from the bottom. It is
+		// computed once, so screen resizes are not reflected.
+		fixRect = new Rect(Screen.width - 120, Screen.height - 150, 90, 90);
+	}
+
+	protected void OnGUI()
+	{
+			repairTargetMissionPhase.restartCutsceneObjectA.SetActiveRecursively(true);
+			
+			repairTargetMissionPhase.restartCutsceneObjectB.SetActiveRecursively(true);
+	
+	}
+
+	protected void Update()
+	{
+	}
+
+	private void InsideQTEButton()
+	{
+		// Stops any running timer first, so only one hold timer runs at a time.
+		StopAllCoroutines();
+		StartCoroutine(holdButtonTimer());
+	}
+	
+	private void OutsideQTEButton()
+	{
+		StopAllCoroutines();
+		fixing = false;
+		thumbMaterial.color = Color.white;
+		
+		repairTargetMissionPhase.restartCutsceneObjectA.SetActiveRecursively(false);
+		
+		repairTargetMissionPhase.restartCutsceneObjectB.SetActiveRecursively(false);
+	}
+}

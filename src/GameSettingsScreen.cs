@@ -1,0 +1,106 @@
+using UnityEngine;
+
+/// <summary>
+/// Settings screen for input axis mode and sensitivity, built on SettingsScreen's button list.
+/// </summary>
+public class GameSettingsScreen : SettingsScreen {
+
+	public GUIStyleAsset settingsItemsLabelLow;
+	public GUIStyleAsset settingsSlider;
+	public GUIStyleAsset settingsSliderThumb;
+	public GUIStyleAsset toggleOnStyle;
+	public GUIStyleAsset toggleOffStyle;
+
+	public Texture2D explanationTexture;
+	public GUIStyleAsset textStyle;
+
+	private GUIStyle onLabelStyle;
+	private GUIStyle offLabelStyle;
+
+	GUIStyle sliderThumb;
+	float sliderValue;
+	AstronautInputController.AxisMode lastAxisMode;
+
+    /// <summary>
+    /// Left empty on purpose so the base Awake does not run for this screen.
+    /// </summary>
+    protected override void Awake()
+    {
+        // Trumps the awake from SettingsManger which is the regular "options" screen.
+    }
+	
+	float SliderValue
+	{
+		set {
+			// Update the slider position and set SensitivityValue to match.
+			sliderValue = value;
+			// Sensitivity is written straight into the static on AstronautInputController each
+			// frame the slider is drawn, not only on change.
+			AstronautInputController.SensitivityFactor = value;
+		}
+	}
+
+	protected override void OnGUI() {
+
+		// Fix the origin so the thumbs are in the right place for elements 'off the right side'
+		GUI.matrix =  Matrix4x4.Scale(Vector3.one);
+
+		GUIStyle sliderStyle = settingsSlider.GetGUIStyle();
+		sliderThumb = settingsSliderThumb.GetGUIStyle();
+		
+		onLabelStyle = toggleOnStyle.GetGUIStyle();
+		offLabelStyle = toggleOffStyle.GetGUIStyle();
+
+		GUI.Box (new Rect(GridRect(4f, 3.5f, 1, 1)), Localization.Get("settings"), headingTextStyle.GetGUIStyle ());
+
+		GUI.depth = 0;
+		
+		foreach( SettingButton b in settings ) {
+			b.DoLayout();
+			b.DoGui();
+			// Labels are set after drawing, so new on and off styles show from the next GUI pass.
+			b.SetOnLabels( onLabelStyle, offLabelStyle );
+		}
+		
+		GUI.Label(GridRect(3.5f, 3, 2, 0.25f), Localization.Get("gameSettings"), settingsItemsLabelLow.GetGUIStyle());
+		
+		//Axis Mode
+		if( GUI.Button(new Rect(Screen.width * 0.5f - 120f, Screen.height * 0.45f, 110, 80), Localization.Get("axisModelegacy"), (lastAxisMode == AstronautInputController.AxisMode.LEGACY) ? toggleOnStyle.GetGUIStyle() : toggleOffStyle.GetGUIStyle() ) ) {
+			// Only lastAxisMode changes here; the chosen mode is not passed to the input
+			// controller in this method.
+			lastAxisMode = AstronautInputController.AxisMode.LEGACY;
+		}
+		if( GUI.Button(new Rect(Screen.width * 0.5f + 10f, Screen.height * 0.45f, 110, 80), Localization.Get("axisModeTouch"), (lastAxisMode == AstronautInputController.AxisMode.TOUCH) ? toggleOnStyle.GetGUIStyle() : toggleOffStyle.GetGUIStyle() ) ) {
+			lastAxisMode = AstronautInputController.AxisMode.TOUCH;
+		}
+		
+		// Compute a rect
+		Rect dragPosition = new Rect(GameSettingsScreen.SnapX(Mathf.Abs( sliderValue - 25f )), GameSettingsScreen.SnapY(7), 16, 32);
+		
+		// Sensitivity Slider control
+		GUI.Box (new Rect(Screen.width * 0.5f - 145, Screen.height * 0.6f, 150 + 10, 10), "Invert Slider", sliderStyle);
+		
+		// setting up GUI
+		Matrix4x4 oldGuiMatrix = GUI.matrix;
+		// Screen.width / 90 is integer division, so widths below 90 give a zero scale and a matrix
+		// that cannot be inverted.
+		GUI.matrix =  Matrix4x4.Scale( new Vector3(Screen.width / 90, Screen.height / 50, 1) ).inverse;
+		// The slider's start value is 15 with range 0 to 25; the value is not fed back from
+		// sliderValue, so it returns to 15 each frame unless dragged.
+		SliderValue = GUI.HorizontalSlider (dragPosition, 0, 25, 15);		
+		
+		// return previous GUI matrix
+		GUI.matrix = oldGuiMatrix;
+		GUI.Label(new Rect(Screen.width * 0.5f - 145, Screen.height * 0.5f, 160, 40), Localization.Get("sensitivityLabel"), settingsSlider.GetGUIStyle());
+		
+		if(!debugMode) {
+			if( GUI.Button(GridRect(3.6f, 5.0f, .8f, .4f), Localization.Get("close"), buttonStyle.GetGUIStyle()) ) {
+				// Save happens before switching screens, so settings persist even if the next
+				// screen reads them at once.
+				SettingsManager.Instance.Save();
+				State.LastActive.ScreenGroup.ActivateScreen(previousState);
+			}
+		}
+	}
+
+}

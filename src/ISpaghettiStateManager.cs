@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+public interface ISpaghettiStateManager
+{
+    /// <summary>
+    /// Receives the full list of active screens on every call, not only changes.
+    /// </summary>
+    void UpdateState(List<InterfaceScreen> activeScreens);    
+}

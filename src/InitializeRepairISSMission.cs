@@ -1,0 +1,158 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+public class InitializeRepairISSMission : MonoBehaviour 
+{
+	/// <summary>
+	/// The level is a fraction of Oxygen._SBIO3_OXYGEN_MAX. For example, 0.2 starts the astronaut
+	/// at a fifth of the maximum.
+	/// </summary>
+	[Range(0.01f, 1f)]
+	[SerializeField] float initialOxygenLevel = 0.2f;
+
+	[SerializeField] float oxygenDepletedTime = 90.0f;
+	[SerializeField] CharacterStateManager characterManager;
+	[SerializeField] Transform earthPos;
+	[SerializeField] Transform spaceStation;
+
+	[SerializeField] GameObject[] enabledModels;
+	[SerializeField] GameObject[] disabledModels;
+
+	List<Renderer> enabledRenderers = new List<Renderer>();
+	List<Renderer> disabledRenderers = new List<Renderer>();
+
+	List<Collider> enabledColliders;
+	List<Collider> disabledColliders;
+
+	Oxygen oxygen;
+	CameraSwitcher camSwitcher;
+
+	public Phase8FixedMonitor repairMonitor;
+	protected void Awake() 
+	{
+		this.oxygen					= (Oxygen)GetComponent(typeof(Oxygen));
+		this.camSwitcher 			= (CameraSwitcher)GetComponent(typeof(CameraSwitcher));
+		GetSwitchableModelData();
+		// This is a static event, so the handler is called on every character spawn for as long as
+		// the subscription lasts.
+		LevelLoader.CharacterPresent += OnCharacterPresent;
+
+	}
+	
+	protected void Start()
+	{}
+
+
+	void OnCharacterPresent(GameObject character)
+	{
+		Init(character.GetSafeComponentInParent<Oxygen>(), character.GetSafeComponentInParent<AstronautInputController>(),
+		     character.GetSafeComponentInParent<CharacterStateManager>(), OnOxygenDepleted);
+
+		AstronautAnimController controller = character.GetComponentInParent<AstronautAnimController>();
+		
+		Animation astro = controller.animationComponent;
+		AstronautAnimClips clips = controller._clipData;
+
+		// The controller's audio component is destroyed on every character arrival.
+		Object.Destroy(controller.audio);
+
+		spaceStation.gameObject.SetActiveRecursively(true);
+		
+		astro.Stop();
+	 	
+		astro.wrapMode = WrapMode.Once;
+
+		// FindObjectOfType returns null when no ReanimationDemoScreen exists, and Init is then
+		// called on null.
+		ReanimationDemoScreen[] handControls = new ReanimationDemoScreen[] {FindObjectOfType<ReanimationDemoScreen>()};	
+		foreach (var item in handControls) {
+						item.Init(controller);
+				}
+		// Cancels every pending Invoke on this behaviour.
+		CancelInvoke();
+		
+		Maneuvering thruster		= character.GetSafeComponentInParent<Maneuvering>();
+		RepairISSTSM			machine 		= GetComponent<RepairISSTSM>();
+
+		HUDSpaghetti			hud				= FindObjectOfType<HUDSpaghetti>();
+		
+		// The state machine restarts before the HUD is initialised.
+		machine.Restart();
+		hud.Init();			
+
+		this.GetComponent<Phase8FixedMonitor>().Reset();
+	}
+
+	void Init(Oxygen oxygen, AstronautInputController controls, CharacterStateManager characterStateManager, System.Action onOxygenDepleted)
+	{
+		// The arguments are the starting amount and the depletion time. For example, 0.2 * max
+		// with 90 s.
+		oxygen.Init(initialOxygenLevel * Oxygen._SBIO3_OXYGEN_MAX, oxygenDepletedTime);
+
+		// re-set the start cutscene so that it can be repeated
+
+		CutsceneMissionIntro[] cutScenes = (CutsceneMissionIntro[])(FindObjectsOfType(typeof(CutsceneMissionIntro)));
+
+		foreach(CutsceneMissionIntro cutscene in cutScenes)
+			cutscene.Init();
+
+		SceneManager.Instance.Init();
+
+		DebugConsole.Log("SceneManager Init while Restart the game *********************", LogLevel.Debug);
+	}
+
+	void OnOxygenDepleted()
+	{
+	}
+
+	public void ActivateCamera()
+	{
+	}
+		
+	/// <summary>
+	/// Passing true shows the disabledModels and hides the enabledModels. Passing false does the
+	/// opposite. Null entries are skipped.
+	/// </summary>
+	public void SetModelVisibility(bool enabled)
+	{
+		foreach(GameObject disabled in disabledModels)
+		{
+			if(disabled == null) continue;
+			
+			disabled.active = enabled;
+		}
+
+		foreach(GameObject enable in enabledModels)
+		{
+			if(enable == null) continue;
+			
+			enable.active = !enabled;
+		}
+	}
+
+	private void GetSwitchableModelData()
+	{
+		// Unlike SetModelVisibility, this has no null check, so every entry in both arrays must be
+		// set.
+		foreach(GameObject ele in enabledModels)
+		{
+			Renderer[] rens = ele.GetComponentsInChildren<Renderer>();
+			
+			foreach(Renderer ren in rens)
+			{
+				enabledRenderers.Add(ren);
+			}
+		}
+		
+		foreach(GameObject ele in disabledModels)
+		{
+			Renderer[] rens = ele.GetComponentsInChildren<Renderer>();
+			
+			foreach(Renderer ren in rens)
+			{
+				disabledRenderers.Add(ren);
+			}
+		}
+	}
+
+}

@@ -1,0 +1,12 @@
+using System.Collections;
+using TorviZa;
+using UnityEngine;
+
+/// <summary>
+/// One staged start-up step. finished must become true at some point, or LevelInitialization waits
+/// forever.
+/// </summary>
+public abstract class Initializer : MonoBehaviour {
+	public abstract bool finished { get; }
+	public abstract IEnumerator Initialize();
+}

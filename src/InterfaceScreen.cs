@@ -1,0 +1,100 @@
+using UnityEngine;
+using Spaghetti;
+
+/*
+The base class for all game screens.
+Can deal with low-level details of interfacing with a given instruction set,
+but at the most it should know only how to find the ScreenManager.
+Code inside methods in this class should be very generic, since game-specific
+functionality will be inside subclasses.
+
+Each screen manages its own interface.GameObject.
+If you decide to add multiple instances of an interface in the editor, that's fine, but keep scale in mind.
+*/
+public abstract class InterfaceScreen : MonoBehaviour {
+	
+	public Panel panel { get; private set; }
+	protected string mostRecentEvent { get; private set; }
+
+	ScreenManager manager;
+
+	// Always perform found-by-name actions on Awake.
+	// Perform found-by-content actions when registered.
+	protected virtual void Awake() {
+		// Found by type once at Awake; if no ScreenManager is in the scene, manager stays null and
+		// later event calls throw.
+		manager = FindObjectOfType(typeof(ScreenManager)) as ScreenManager;
+	}
+	
+	/// <summary>
+	/// The panel is stored before Initialize runs, so overrides can already read it.
+	/// </summary>
+	public void HelloMaster(Panel panel) {
+		this.panel = panel;
+		Initialize();
+	}
+	
+	/// <summary>
+	/// The panel argument is not used; only the Activate hook runs.
+	/// </summary>
+	public void OnPanelActivated(Panel panel) {
+		Activate();
+	}
+
+	public void OnPanelDeactivated(Panel panel) {
+		Deactivate();
+	}
+	
+	// Called the first time this script is attached to a panel.
+	protected virtual void Initialize() {
+		
+	}
+	
+	// Called every time the containing panel gets activated.	
+	protected virtual void Activate() {
+		
+	}
+	
+	/// <summary>
+	/// Called every time the containing panel gets deactivated.
+	/// </summary>
+	protected virtual void Deactivate() {
+		
+	}
+	
+	public void SendEvent(string eventName, params NamedValue[] variables) {
+		HandleEvent(eventName, false, variables);
+	}
+	
+	public void SendEvent(string eventName, bool deactivateThis, params NamedValue[] variables) {
+		HandleEvent(eventName, deactivateThis, variables);
+	}
+	
+	/// <summary>
+	/// Same as SendEvent with deactivateThis set to true.
+	/// </summary>
+	public void SendSwitchEvent(string eventName, params NamedValue[] variables) {
+		HandleEvent(eventName, true, variables);
+	}
+		
+	void HandleEvent(string eventName, bool deactivateOther, params NamedValue[] variables) {
+		mostRecentEvent = eventName; // Might be useful in some classes.
+		manager.SendEvent(this, eventName);
+	}
+	
+	void ActivateSlot(Slot s, params NamedValue[] variables) {
+		// Variables are added only when the slot is a Spaghetti.Context; for other slots they are
+		// dropped.
+		if (variables.Length > 0 && (s is Spaghetti.Context)) {
+			foreach (var item in variables) {
+				(s as Spaghetti.Context).context.Add(item.name, item.value);
+			}
+		}
+		// The jump goes by slot name, after any context values are stored.
+		manager.JumpToScreen(s.name);
+	}
+	
+	public virtual void Skip() {
+		
+	}
+}

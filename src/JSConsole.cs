@@ -1,0 +1,54 @@
+using UnityEngine;
+
+public class JSConsole : MonoBehaviour
+{
+	public string configFile;
+	
+	string script;
+	string output;
+	
+	public KeyCode[] toggleKeys;
+	
+	RawJSRequest req;
+	
+	public JSConsole() {
+	
+	}
+	
+	void Awake() {
+		var cr = new SimpleConfigReader();
+		cr.AddAllowed("[[^:]+]", "?([^:]+)");
+		StartCoroutine(cr.ParseConfigFile(configFile));
+		// Each keys entry rebuilds toggleKeys, so only the last entry is kept.
+		foreach (var kc in cr["[[keys]]"]) {
+			toggleKeys = new KeyCode[kc.Split(' ').Length];
+			int i = 0;
+			foreach (var bc in kc.Split(' ')) {
+				// Enum.Parse throws on any name that is not a KeyCode member.
+				toggleKeys[i] = (KeyCode)System.Enum.Parse(typeof(KeyCode), bc);
+				++i;
+			}
+		}
+	}
+	
+	void OnGUI() {
+		for (int i=0; i<toggleKeys.Length-2; i++) {
+			var kc = toggleKeys[i];
+			if (Input.GetKeyDown(kc)) {
+				// Toggle runs 0.2 seconds later, called by method name.
+				Invoke("Toggle", 0.2f);
+			}
+		}
+	}
+	
+	public void Evaluate() {
+		req = new RawJSRequest("");
+		Debug.Log("EVALUATE");
+		// Once complete, the text goes to output and the request reference is cleared.
+		req.onComplete += (rq) => {
+			Debug.Log("completingevaluation");
+			output = req.result;
+			req = null;
+		};
+	}
+}

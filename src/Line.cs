@@ -1,0 +1,23 @@
+using UnityEngine;
+
+public class Line : Curve
+{
+    private float len;
+
+    public Line(UnityEngine.Vector3 org, UnityEngine.Vector3 dest)
+    {
+        origin = org;
+        destination = dest;
+    }
+
+    public void DrawGizmos(Vector3 position, int density)
+    {
+        Gizmos.color = Color.red;
+
+        Vector3 start = position + origin;
+        // Lerp with t = 1 returns its second argument, so end is position + destination.
+        Vector3 end = Vector3.Lerp(position, position + destination, 1);
+
+        Gizmos.DrawLine(start, end);
+    }
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// Component type that scene configurations index and store entries for.
+/// </summary>
+public class ManagedSceneObject : MonoBehaviour {
+}

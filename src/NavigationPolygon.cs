@@ -1,0 +1,115 @@
+using System;
+using UnityEngine;
+using System.Collections.Generic;
+
+/// <summary>
+/// The main data class used for a single polygon in the mesh.
+/// </summary>
+[Serializable]
+public partial class NavigationPolygon : IAStarNode
+{
+	public string name;
+	public List<int> privateEdges;
+	// Caches
+	public bool used;
+	public int blockLayers;
+	public NavigationMesh owner;
+	
+	
+	
+	
+	
+	
+	private List<PolygonVertex> tempVtx;
+	public float boundingRadius;
+	private List<IAStarNode> _neighbours;
+	
+	// Copy edges to a list based on another polygon
+	// so matching is possible when performing a weld
+	private void InitializeEdges(Vector3 pos)
+	{
+	}
+	
+	// Copy edges to a list based on another polygon
+	// so matching is possible when performing a weld
+	private void InitializeEdges(Vector3 a, Vector3 b, Vector3 c, Vector3 d)
+	{
+	}
+	
+	// Initialize a the first polygon, giving it a proper vertex
+	public void Initialize(NavigationMesh master, Vector3 pos)
+	{
+	}
+	
+	// Initialize a new polygon, creating the vertices and 2 edges from it
+	public void Initialize(NavigationMesh master, NavigationPolygon neighbour, PolygonEdge e)
+	{
+	}
+
+	// Weld two edges, the real function one
+	public static void Weld(PolygonEdge aEdge, PolygonEdge bEdge)
+	{
+	}
+	
+	
+	// Cut, the real function one
+	public static void Unweld(PolygonEdge aEdge, PolygonEdge bEdge)
+	{
+	}
+	
+	// Perform edge split
+	// Pass edge by reference and adjust it to half
+	public void Split(PolygonEdge e)
+	{
+	}
+	
+	
+	// Loop over edges and see if they're used.
+	// If they're not, remove it from edges
+	public void CleanUp()
+	{
+	}
+	
+	// Initialize polygon
+	public void Initialize()
+	{
+	}
+	
+	// Calculate the bounding sphere
+	private void CalculateBoundingSphere()
+	{
+	}
+
+	// Add polygon points to the passed in bounding box if it exceeds.
+	public void AddPointsToBoundingBox(ref Bounds bounds)
+	{
+	}
+	
+	// Construct the neighbour array
+	private void ConstructNeighbourArray()
+	{
+	}
+
+	private void DrawOuterEdge(PolygonEdge closestEdge, Vector3 closestPoint)
+	{
+	}
+
+	// Draw edges and edge centers.
+	public void DrawEdges(Color color)
+	{
+	}
+	
+	
+	
+	#if UNITY_EDITOR
+	// Draw polygon vertices
+	public void DrawGizmos()
+	{
+		foreach (PolygonVertex current in vertices)
+		{
+			Gizmos.color = new Color(0.7f, 0.7f, 0.7f, owner.gizmoAlpha);
+			Gizmos.DrawSphere(current.position, 0.5f);
+		}
+	}
+	#endif
+}

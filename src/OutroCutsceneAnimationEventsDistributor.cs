@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class OutroCutsceneAnimationEventsDistributor : MonoBehaviour
+{
+    public Cutscene7 receiver;
+
+    public void DoFade()
+    {
+    }
+}

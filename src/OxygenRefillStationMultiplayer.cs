@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class OxygenRefillStationMultiplayer : OxygenRefillStation
+{
+    protected override void OnStationReached(Collider other)
+    {
+    }
+}

@@ -1,0 +1,111 @@
+using UnityEngine;
+using System.Collections.Generic;
+using System.Collections;
+
+/// <summary>
+/// Single-astronaut stage: spawns the character facing Earth, sets up the camera, and ends on
+/// oxygen depletion or reaching the target.
+/// </summary>
+public class Phase3 : InterfaceScreen
+{
+    [SerializeField]
+    private CameraSwitcher.ViewState forcedCamera = CameraSwitcher.ViewState.None;
+
+    public CharacterStateManager characterManager;
+    public Transform earthPos;
+
+    Oxygen oxygen;
+
+    CameraSwitcher camSwitcher;
+
+    public bool firstPersonView;
+
+    SettingsManager settingsManager;
+
+
+    protected override void Awake()
+    {
+        base.Awake();
+
+        settingsManager = SettingsManager.instance;
+
+
+
+        characterManager.onCharacterPresent += OnCharacterPresent;
+    }
+
+    protected override void Activate()
+    {
+
+        if (Application.isEditor)
+        {
+            // In the editor a missing character is spawned by a coroutine, but the lines below run
+            // before it finishes.
+            if (characterManager.character == null)
+                StartCoroutine(characterManager.SpawnCharacterEditor());
+        }
+
+        characterManager.character.SetActive(true);
+        characterManager.character.transform.position = characterManager.spawnPoints[0].position;
+        characterManager.character.transform.LookAt(earthPos.transform);
+
+        // The switcher lives on the "Astronaut_P3" child and is looked up only once.
+        if (!camSwitcher) camSwitcher = characterManager.character.transform.Find("Astronaut_P3").GetComponent<CameraSwitcher>();
+
+        camSwitcher.ForceCameraView(forcedCamera);
+        camSwitcher.ActivateCamera();
+
+        firstPersonView = ((CameraControl)SettingsManager.Default.cameraView) == CameraControl.FirstPerson; // okay this is how the other screens do camera views, but this feels redundant
+
+        // The brake button is switched off for this stage.
+        characterManager.character.transform.Find("Astronaut_P3").GetComponent<AstronautInputController>().tomsBrakeButton = false;
+    }
+
+    protected override void Deactivate()
+    {
+        camSwitcher.DeactivateCamera();
+        characterManager.character.SetActive(false);
+    }
+
+    void OnCharacterPresent(GameObject character)
+    {
+        // Waits for the end of the frame so the spawned character's children exist before they are
+        // looked up.
+        StartCoroutine(Delay(character));
+    }
+
+    IEnumerator Delay(GameObject character)
+    {
+        yield return new WaitForEndOfFrame();
+        camSwitcher = character.transform.Find("Astronaut_P3").GetComponent<CameraSwitcher>();
+
+        camSwitcher.ForceCameraView(forcedCamera);
+        camSwitcher.ActivateCamera();
+
+        oxygen = character.GetComponent<Oxygen>();
+        // These handlers are added each time a character appears and are never removed.
+        oxygen.lowOxygen.onStart += Notifiers.OxygenLow;
+        oxygen.dangerOxygen.onStart += Notifiers.OxygenDanger;
+        oxygen.onOxygenDepleted += OnOxygenDepleted;
+    }
+
+    void OnOxygenDepleted()
+    {
+        // The screen ends before the death GUI is created.
+        EndCurrentScreen();
+        GotoStartScreen();
+
+        GameObject prefab = Resources.Load("Phase_Death_GUI") as GameObject;
+        GameObject death_gui = Instantiate(prefab, Vector3.zero, Quaternion.identity) as GameObject;
+    }
+
+    public void OnTargetReached()
+    {
+        EndCurrentScreen();
+        GotoStartScreen();
+
+        // Success is shown by the shared 3/5 cutscene prefab.
+        GameObject prefab = Resources.Load("Phase_3_5_GUI") as GameObject;
+        GameObject phase3_5_cutscene = Instantiate(prefab, Vector3.zero, Quaternion.identity) as GameObject;
+     }
+}

@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class Phase3IntroCutsceneAnimationEventsDistributor : MonoBehaviour
+{
+    public Phase2_Outro_Cutscene receiver;
+
+    public void DoFade()
+    {
+    }
+    
+    public void SetFPSMode()
+    {
+    }
+}

@@ -1,0 +1,108 @@
+using UnityEngine;
+using System.Collections;
+using System.Collections.Generic;
+using System.Collections;
+
+/// <summary>
+/// Tethered stage. Same flow as Phase3, but the CameraSwitcher sits on the character root.
+/// </summary>
+public class Phase5 : InterfaceScreen
+{
+
+    public CharacterStateManager characterManager;
+    public Transform earthPos;
+
+    Oxygen oxygen;
+
+    CameraSwitcher camSwitcher;
+
+    public bool firstPersonView;
+
+
+    TetherForceFeedback feedback;
+
+    [SerializeField]
+    private CameraSwitcher.ViewState forcedCamera = CameraSwitcher.ViewState.None;
+
+    CameraControl ctrl;
+
+    protected override void Awake()
+    {
+        base.Awake();
+        characterManager.onCharacterPresent += OnCharacterPresent;
+    }
+
+    protected override void Activate()
+    {
+
+        if (Application.isEditor)
+        {
+            // The character is spawned by a coroutine, so it may still be null on the next lines.
+            if (characterManager.character == null)
+                StartCoroutine(characterManager.SpawnCharacterEditor());
+        }
+
+        characterManager.character.SetActive(true);
+        characterManager.character.transform.position = characterManager.spawnPoints[0].position;
+        characterManager.character.transform.LookAt(earthPos.transform);
+
+        if (!camSwitcher) camSwitcher = characterManager.character.transform.GetComponent<CameraSwitcher>();
+
+        camSwitcher.ForceCameraView(forcedCamera);
+        camSwitcher.ActivateCamera();
+
+        firstPersonView = ((CameraControl)SettingsManager.Default.cameraView) == CameraControl.FirstPerson;
+
+        // ctrl keeps the camera view that was active when the stage started.
+        ctrl = (CameraControl)SettingsManager.Default.cameraView;
+    }
+
+    protected override void Deactivate()
+    {
+        camSwitcher.DeactivateCamera();
+        characterManager.character.SetActive(false);
+    }
+
+
+    void OnCharacterPresent(GameObject character)
+    {
+        StartCoroutine(Delay(character));
+    }
+
+    IEnumerator Delay(GameObject character)
+    {
+        // Waits until the end of the frame so the character is fully set up.
+        yield return new WaitForEndOfFrame();
+
+        camSwitcher = character.GetComponent<CameraSwitcher>();
+        camSwitcher.ForceCameraView(forcedCamera);
+        camSwitcher.ActivateCamera();
+
+
+
+        oxygen = character.GetComponent<Oxygen>();
+        // Adds handlers on every call and never removes them.
+        oxygen.lowOxygen.onStart += Notifiers.OxygenLow;
+        oxygen.dangerOxygen.onStart += Notifiers.OxygenDanger;
+        oxygen.onOxygenDepleted += OnOxygenDepleted;
+    }
+
+    void OnOxygenDepleted()
+    {
+        EndCurrentScreen();
+        GotoStartScreen();
+
+        GameObject prefab = Resources.Load("Phase_Death_GUI") as GameObject;
+        GameObject death_gui = Instantiate(prefab, Vector3.zero, Quaternion.identity) as GameObject;
+    }
+
+    public void OnTargetReached()
+    {
+        EndCurrentScreen();
+        GotoStartScreen();
+
+        // Uses the same success cutscene prefab as Phase3.
+        GameObject prefab = Resources.Load("Phase_3_5_GUI") as GameObject;
+        GameObject phase3_5_cutscene = Instantiate(prefab, Vector3.zero, Quaternion.identity) as GameObject;
+    }
+}

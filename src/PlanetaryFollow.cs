@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class PlanetaryFollow : MonoBehaviour
+{
+    private Transform trans;
+
+    private void Start()
+    {
+    }
+
+    private void LateUpdate()
+    {
+    }
+}

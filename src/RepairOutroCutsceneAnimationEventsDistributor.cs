@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class RepairOutroCutsceneAnimationEventsDistributor : MonoBehaviour
+{
+    public CutsceneMissionOutro receiver;
+
+    public void DoFade()
+    {
+    }
+}

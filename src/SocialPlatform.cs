@@ -1,0 +1,7 @@
+/// <summary>
+/// Facebook is 0, the default value of any SocialPlatform field.
+/// </summary>
+public enum SocialPlatform {
+	Facebook,
+	Twitter
+}

@@ -1,0 +1,100 @@
+using UnityEngine;
+using System.Collections.Generic;
+using Game.Pooling;
+
+/// <summary>
+/// Central entry point for gameplay sounds. It reacts to no screen changes, because UpdateState is
+/// empty.
+/// </summary>
+public class SoundEffectsManager : SpaghettiStateManager
+{
+	public SoundEffectPlayer thrusterPlayer;
+	public SoundEffectPlayer bumpPlayer;
+	public SoundEffectPlayer heartbeatPlayer;
+	public AudioAsset[] bumpAssets;
+	public AudioAsset button;
+	public AudioAsset notificationChat;
+	public AudioAsset notificationOxygenRefill;
+	public AudioAsset notificationRepairOther;
+	public AudioAsset notificationRepairYou;
+	public AudioAsset notificationRoomEnter;
+	public AudioAsset notificationRoomLeave;
+
+	public override void UpdateState( List<InterfaceScreen> activeScreens )
+	{
+	}
+	
+	public void StartThruster()
+	{
+		thrusterPlayer.PlaySound();
+	}
+	
+	public void StopThruster()
+	{
+		Debug.LogWarning("REVISIT: Fix SoundEffectsManager.StopThruster()");
+	}
+	
+	public void PlayBump( Vector3 position )
+	{
+		// The shared bump player is moved to the impact point first. A new bump stops the one
+		// still playing.
+		bumpPlayer.transform.position = position;
+		bumpPlayer.PlaySound();
+	}
+	
+	public void StartHeartbeat()
+	{
+		heartbeatPlayer.PlaySound();
+	}
+	
+	public void StopHeartbeat()
+	{
+		Debug.LogWarning("REVISIT: Fix SoundEffectsManager.StopHeartbeat()");
+	}
+	
+	public void PlayButton()
+	{
+		// Each button press takes its own pooled player, parented to this manager and placed at
+		// its origin.
+		GameObject go = Pool.Get(Prefabs.Instance.soundEffectPlayer);
+		go.transform.parent = transform;
+		go.transform.localPosition = Vector3.zero;
+		SoundEffectPlayer player = go.GetComponent<SoundEffectPlayer>();
+		Debug.LogWarning("REVISIT: Fix SoundEffectsManager.PlayButton()");
+		player.PlaySound();
+	}
+	
+	/// <summary>
+	/// The notification methods all play at the world origin at the button volume setting.
+	/// PlayClipAtPoint creates a temporary source that Unity destroys once the clip ends.
+	/// </summary>
+	public void PlayNotificationChat()
+	{
+		AudioSource.PlayClipAtPoint(notificationChat.audio, Vector3.zero, Settings.Instance.btnVol);
+	}
+	
+	public void PlayNotificationOxygenRefill()
+	{
+		AudioSource.PlayClipAtPoint(notificationOxygenRefill.audio, Vector3.zero, Settings.Instance.btnVol);
+	}
+	
+	public void PlayNotificationRepairOther()
+	{
+		AudioSource.PlayClipAtPoint(notificationRepairOther.audio, Vector3.zero, Settings.Instance.btnVol);
+	}
+	
+	public void PlayNotificationRepairYou()
+	{
+		AudioSource.PlayClipAtPoint(notificationRepairYou.audio, Vector3.zero, Settings.Instance.btnVol);
+	}
+	
+	public void PlayNotificationRoomEnter()
+	{
+		AudioSource.PlayClipAtPoint(notificationRoomEnter.audio, Vector3.zero, Settings.Instance.btnVol);
+	}
+	
+	public void PlayNotificationRoomLeave()
+	{
+		AudioSource.PlayClipAtPoint(notificationRoomLeave.audio, Vector3.zero, Settings.Instance.btnVol);
+	}
+}

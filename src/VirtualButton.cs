@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class VirtualButton : MonoBehaviour 
+{
+	// The name of the Button GUITexture defined in the Spaghetti Machine
+	public GUILink_hud elementId;
+
+	private void Start() 
+	{
+	}
+}
