@@ -14,6 +14,8 @@ public partial struct AngularVelocityTracker {
 		public void Dispose() {}
 		[System.Diagnostics.DebuggerHidden]
 		public void Reset() {}
+		public object Current { get { return null; } }
+		public bool MoveNext() { return false; }
 	}
 	
 	///<summary>

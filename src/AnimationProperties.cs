@@ -6,7 +6,7 @@ public class AnimationProperties : MonoBehaviour {
 	public Animation _anim;
 	public List<AnimationEntry> propertyList;
 	public List<Transform> affectedTransforms;
-	Dictionary<string, AnimationEntry> _indexByName;
+	Dictionary<string, AnimationEntry> _indexByName = new Dictionary<string, AnimationEntry>();
 	
 	
 	
@@ -19,7 +19,19 @@ public class AnimationProperties : MonoBehaviour {
 			// reach the Animation.
 			entry.props = this;
 			entry.Apply();
+			_indexByName[entry.name] = entry;
 		}
+	}
+
+	/// <summary>
+	/// The entry of that animation (entries are indexed by Reload).
+	/// </summary>
+	public AnimationEntry this[string name] {
+		get { return _indexByName[name]; }
+	}
+
+	public void SyncLayer(int layer) {
+		_anim.SyncLayer(layer);
 	}
 	
 	
@@ -108,6 +120,14 @@ public partial class AnimationEntry {
 		public Transform transform;
 		public bool recursive;
 		public string path;
+
+		/// <summary>
+		/// Finds the transform at path under root (the root itself for an empty path).
+		/// </summary>
+		static bool familyByName(Transform root, string path, out Transform found) {
+			found = string.IsNullOrEmpty(path) ? root : root.Find(path);
+			return found != null;
+		}
 	}
 
 	public AnimationEntry(AnimationProperties tgt, string n) {
@@ -415,6 +435,32 @@ public partial class CharacterAnimationSets : MonoBehaviour, System.Collections.
 	public void Sample() {
 		this._anim.Sample ();
 	}
+
+	/// <summary>
+	/// The state playing the named animation in the current mode (an entry's ANY mode serves every
+	/// mode); a name with no entry is a state name.
+	/// </summary>
+	public AnimationState this[string name] {
+		get {
+			AnimationEntry entry;
+			if (this.anims != null && this.anims.TryGetValue(name, out entry)) {
+				foreach (var m in entry.animationsPerMode) {
+					if (m.mode == this.mode || m.mode == AnimationMode.ANY) {
+						return this._anim[m.name];
+					}
+				}
+			}
+			AnimationState state = this._anim[name];
+			if (state == null && this.generateExceptions) {
+				throw new KeyNotFoundException(name);
+			}
+			return state;
+		}
+	}
+
+	public System.Collections.IEnumerator GetEnumerator() {
+		return this._anim.GetEnumerator();
+	}
 }
 
 // Movement anim class
@@ -474,6 +520,17 @@ public partial class CharacterMovementAnimation : MonoBehaviour {
 	System.Collections.IEnumerator ApplyInitialAnimation(string target) {
 		yield return 1;
 		this.PlayForType(target);
+	}
+
+	/// <summary>
+	/// Cross-fades to the named animation unless it is already the current one.
+	/// </summary>
+	public void PlayForType(string name) {
+		if (string.IsNullOrEmpty(name) || name == this.currentAnimation) {
+			return;
+		}
+		this.currentAnimation = name;
+		this.animation.CrossFade(name);
 	}
 }
 
@@ -657,6 +714,31 @@ public partial class RMCComputer : MonoBehaviour {
 		}
 	}
 	
+	/// <summary>
+	/// Moves the root by the pelvis's offset (along z, x and z, or also turning with it, by the
+	/// mode) and puts the pelvis back, so the animation's motion carries the character.
+	/// </summary>
+	public void ComputeRootMotion() {
+		if (this.pelvis == null) {
+			return;
+		}
+		Vector3 offset = this.pelvis.localPosition;
+		if (this.computationMode == RootMotionComputationMode.ZTranslation) {
+			offset = new Vector3(0f, 0f, offset.z);
+		}
+		else {
+			offset.y = 0f;
+		}
+		if (this.applyMotionToRootTransform) {
+			this.rootNode.position += this.rootNode.TransformDirection(offset);
+			if (this.computationMode == RootMotionComputationMode.TranslationAndRotation) {
+				this.rootNode.rotation *= Quaternion.Euler(0f, this.pelvis.localEulerAngles.y, 0f);
+				this.pelvis.localRotation = Quaternion.identity;
+			}
+		}
+		this.pelvis.localPosition -= offset;
+	}
+
 	public void ResetPelvisPosition() {
 		if (this.pelvis != null)
 		{

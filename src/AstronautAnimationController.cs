@@ -15,6 +15,19 @@ public class AstronautAnimationController : MonoBehaviour
 
     bool isStabilizing = false;
 
+    public AstronautAnimClips _clipData;
+
+    public Animation animationComponent { get { return animation; } }
+
+    /// <summary>
+    /// Puts the astronaut at the pose of the given marker.
+    /// </summary>
+    public void SetAnimation(Transform pose)
+    {
+        transform.position = pose.position;
+        transform.rotation = pose.rotation;
+    }
+
     void Awake()
     {
         _astronautInputController = GetComponent<AstronautInputController>();

@@ -55,4 +55,12 @@ public partial class AstronautBeltAnimation : MonoBehaviour, IEnumerable
 	public void Sample()
 	{
 	}
+
+	/// <summary>
+	/// The astronaut's animation states.
+	/// </summary>
+	public IEnumerator GetEnumerator()
+	{
+		return playerAnimation.GetEnumerator();
+	}
 }

@@ -19,13 +19,27 @@ public class AstronautInputController : MonoBehaviour
         TranslationForward,
         RotationPitch,
         RotationYaw,
-        RotationRoll
+        RotationRoll,
+        // The names InputCommandDisplay uses; Fire is the forward thrust.
+        LinearMovement = TranslationForward,
+        LinearStrafe = TranslationRight,
+        Pitch = RotationPitch,
+        Yaw = RotationYaw,
+        Roll = RotationRoll,
+        Fire = TranslationForward
     }
     public enum AxisMode
     {
         NORMAL,
-        INVERTED
+        INVERTED,
+        LEGACY,
+        TOUCH
     }
+
+    /// <summary>
+    /// Sensitivity chosen on the game settings page.
+    /// </summary>
+    public static float SensitivityFactor = 15f;
 
     /// <summary>
     /// customInput scales axes 0 to 2 by maxVelocity and axes 3 to 5 by maxAngular.
@@ -47,6 +61,7 @@ public class AstronautInputController : MonoBehaviour
     public JoystickController joystick;
     public ButtonController buttons;
     public KeyboardController keyboard;
+    public PlayerUI playerUI;
     public ControlMode controlMode;
     private ControlMode _controlMode;
     public bool tomsBrakeButton = true;
@@ -55,6 +70,7 @@ public class AstronautInputController : MonoBehaviour
 
     float[] customInput;
     float[] dampedInput = new float[6];
+    float[] currentInput = new float[6];
 
     List<MonoBehaviour> disablers = new List<MonoBehaviour>();
 
@@ -93,6 +109,7 @@ public class AstronautInputController : MonoBehaviour
     static AxisMode _axisMode;
     public static AxisMode axisMode
     {
+        get { return _axisMode; }
         set
         {
             _axisMode = value;
@@ -174,9 +191,8 @@ public class AstronautInputController : MonoBehaviour
                 var rightRate = Vector3.Dot(velocity, right);
                 var steeringAid = upRate * up + rightRate * right;
 
-                var project = Vector3.Dot(steeringAid, forward);
-                // Compensation happens only when the sideways part has a positive projection on
-                // forward.
+                var project = Vector3.Dot(velocity, forward);
+                // Compensation happens only while moving forward.
                 if (project > 0.0f)
                 {
                     var compensation = velocity - steeringAid * steeringCompensationCoefficient;
@@ -222,7 +238,7 @@ public class AstronautInputController : MonoBehaviour
             {
                 // Uses the first enabled source in this order: custom, joystick, buttons,
                 // keyboard; with none enabled all axes are zero.
-                var inputs = UseCustomInput ? customInput : joystick.enabled ? joystick.input : buttons.enabled ? buttons.input : keyboard.enabled ? keyboard.input : new float[] { 0, 0, 0, 0, 0, 0 };
+                var inputs = currentInput = UseCustomInput ? customInput : joystick.enabled ? joystick.input : buttons.enabled ? buttons.input : keyboard.enabled ? keyboard.input : new float[] { 0, 0, 0, 0, 0, 0 };
                 for (int i = 0; i < 6; i++)
                 {
                     // The lerp factor is axisDamp × fixedDeltaTime. For example 5 × 0.02 moves
@@ -232,6 +248,32 @@ public class AstronautInputController : MonoBehaviour
                 LogicUpdate();
             }
         }
+    }
+
+    /// <summary>
+    /// Whether the source read on the last physics step pushes the target's axis up (or down).
+    /// </summary>
+    public bool isPositiveTargetPressed(InputTarget target)
+    {
+        return currentInput[(int)target] > 0;
+    }
+
+    public bool isNegativeTargetPressed(InputTarget target)
+    {
+        return currentInput[(int)target] < 0;
+    }
+
+    /// <summary>
+    /// The thrusters fire while any damped axis still drives the body.
+    /// </summary>
+    public bool isThrustersFiring()
+    {
+        foreach (var value in dampedInput)
+        {
+            if (Mathf.Abs(value) > 0.01f)
+                return true;
+        }
+        return false;
     }
 
     [ContextMenu("Find Controls")]

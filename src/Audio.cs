@@ -16,14 +16,28 @@ public class AudioAsset : ScriptableObject {
 	public float spread;
 	public int priority;
 	public AudioRolloffMode rolloffMode;
+
+	/// <summary>
+	/// The player that played this asset last.
+	/// </summary>
+	[System.NonSerialized]
+	public AudioPlayer player;
+
+	public AudioClip audio { get { return clip; } }
+
+	public void Stop() {
+		if(player != null)
+			player.Stop(this);
+	}
 }
 
 // AudioChannel
 public partial class Channel : MonoBehaviour {
 	static Dictionary<Channel.Identifier, Channel> channelMap;
 	static GameObject _go;
-	float _volume;
+	float _volume = 1f;
 	bool _muted;
+	float _level = 1f;
 	/// <summary>
 	/// The empty default handler lets the event be raised with no check for listeners.
 	/// </summary>
@@ -63,6 +77,7 @@ public partial class Channel : MonoBehaviour {
 		}
 	}
 	public float volume {
+		get { return this._volume; }
 		set {
 			if (value != this._volume)
 			{
@@ -72,8 +87,38 @@ public partial class Channel : MonoBehaviour {
 				{
 					return;
 				}
+				this.SetLevel(value);
 			}
 		}
+	}
+
+	/// <summary>
+	/// The volume heard now: the stored volume, 0 while muted, or a value on the way during a fade.
+	/// </summary>
+	public float level { get { return this._level; } }
+
+	void SetLevel(float level) {
+		this._level = level;
+		this.onVolumeChange(level);
+	}
+
+	/// <summary>
+	/// The channel of an identifier; the channels are made again if their object is gone.
+	/// </summary>
+	public static Channel Get(Channel.Identifier identifier) {
+		if (Channel._go == null)
+			Channel.InitChannelMap();
+		return Channel.channelMap[identifier];
+	}
+
+	public System.Collections.IEnumerator DoFade(float volume, float duration) {
+		float from = this._level;
+		for (float t = 0f; t < duration; t += Time.deltaTime)
+		{
+			this.SetLevel(Mathf.Lerp(from, volume, t / duration));
+			yield return null;
+		}
+		this.SetLevel(volume);
 	}
 
 	public bool muted {

@@ -21,11 +21,8 @@ public class AudioSettingsScreen : SettingsScreen
 	static bool changedSFXVol = false;
 	static bool changedMusicVol = false;
 	
-	/// <summary>
-	/// Both setters ignore the assigned value and always store false.
-	/// </summary>
-	private bool dragginMusic{ set{ Debug.Log("REVISIT: AudioSettingsScreen.dragginMusic"); _dragginMusic = false; } }
-	private bool dragginSound{ set{ Debug.Log("REVISIT: AudioSettingsScreen.dragginSound"); _dragginSound = false; } }
+	private bool dragginMusic{ set{ _dragginMusic = value; } }
+	private bool dragginSound{ set{ _dragginSound = value; } }
 	
 	bool _dragginMusic = false;
 	bool _dragginSound = false;
@@ -45,6 +42,11 @@ public class AudioSettingsScreen : SettingsScreen
 		
 		sliderCustomThumbStyle = sliderThumb;
 		
+		// Sound on and off (AudioSettings, kept under "aud").
+		settings.Add(new SettingButton("soundOn", new Rect(2.5f, 2.5f, 1.4f, .6f), () => AudioSettings.audioMode == AudioSettings.AudioMode.on, () => AudioSettings.SetAudio(AudioSettings.AudioMode.on)));
+		settings.Add(new SettingButton("soundOff", new Rect(4.1f, 2.5f, 1.4f, .6f), () => AudioSettings.audioMode == AudioSettings.AudioMode.off, () => AudioSettings.SetAudio(AudioSettings.AudioMode.off)));
+		foreach(SettingButton b in settings)
+			b.SetOnLabels(buttonSelection.GetGUIStyle(), genericButtonLow.GetGUIStyle());
 	}
 	
 	private void OnEnable()
@@ -60,8 +62,6 @@ public class AudioSettingsScreen : SettingsScreen
 		
 		sliderMusicValue = music.volume;
 		sliderAudioValue = sfx.volume;
-		
-		Debug.LogWarning("REVISIT: Fix AudioSettingsScreen:OnEnable()");
 	}
 	
 	private void OnDisable()
@@ -75,6 +75,22 @@ public class AudioSettingsScreen : SettingsScreen
 	protected override void OnGUI()
 	{
 		base.OnGUI();
-		Debug.LogWarning("REVISIT: Fix AudioSettingsScreen:OnGUI()");
+		
+		// The sliders set the channel volumes while they are dragged.
+		GUI.Label(GridRect(2.5f, 3.4f, 3f, .4f), Localization.Get("musicVolume"), settingsItemsLabelLow.GetGUIStyle());
+		float musicValue = GUI.HorizontalSlider(GridRect(2.5f, 3.9f, 3f, .3f), sliderMusicValue, 0f, 1f, slider.GetGUIStyle(), sliderCustomThumbStyle);
+		dragginMusic = musicValue != sliderMusicValue;
+		if(_dragginMusic) {
+			SliderMusicValue = musicValue;
+			music.volume = musicValue;
+		}
+		
+		GUI.Label(GridRect(2.5f, 4.5f, 3f, .4f), Localization.Get("soundVolume"), settingsItemsLabelLow.GetGUIStyle());
+		float audioValue = GUI.HorizontalSlider(GridRect(2.5f, 5f, 3f, .3f), sliderAudioValue, 0f, 1f, slider.GetGUIStyle(), sliderCustomThumbStyle);
+		dragginSound = audioValue != sliderAudioValue;
+		if(_dragginSound) {
+			SliderAudioValue = audioValue;
+			sfx.volume = audioValue;
+		}
 	}
 }

@@ -7,8 +7,12 @@ public class BaseMissionInterfaceScreen : InterfaceScreen
 	protected CharacterStateManager			characterStateManager;
 	protected System.Action					oxygenDepletedCallback;
 	// components
-	private CameraControl					_camControl;
+	protected CameraControl					_camControl;
 	private SceneManager					_manager;
+	protected Mission						_mission;
+	
+	public AudioClip						trunkAudioClip;
+	public AudioClip						crewAudioClip;
 	
 	[SerializeField]
 	private bool							overridePlayerStart	= false;
@@ -29,8 +33,9 @@ public class BaseMissionInterfaceScreen : InterfaceScreen
 
 	protected override void Awake()
 	{	
-		// base.Awake is not called here.
+		base.Awake();
 		_camControl = InputManager.Instance.cameraControl;
+		_mission = GetComponentInParent<Mission>();
 	}
 
 	protected override void Initialize() 

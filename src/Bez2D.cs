@@ -23,6 +23,19 @@ internal class Bez2D {
         Init(start, end, controlPoint1, controlPoint2);
     }
 
+    /// <summary>
+    /// y at the curve parameter whose x is the given value, the parameter found by bisection (x
+    /// grows with it on an easing curve).
+    /// </summary>
+    public float GetY(float x) {
+        float lo = 0f, hi = 1f, t = x;
+        for (int i = 0; i < 30; i++) {
+            t = (lo + hi) / 2f;
+            if (((A * t + B) * t + C) * t + D < x) lo = t; else hi = t;
+        }
+        return ((E * t + F) * t + G) * t + H;
+    }
+
     void Init(Vector2 start, Vector2 end, Vector2 controlPoint1, Vector2 controlPoint2) {
         // Power-basis cubic for each axis: x(t) = A t³ + B t² + C t + D, and y(t) works the same
         // way with E, F, G, H.

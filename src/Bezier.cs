@@ -28,7 +28,24 @@ public class Bezier : Curve {
 		this.lengthPrecision = precision;
 	}
 	
-	public void DrawGizmos(Vector3 position, int density){
+	protected override int samples { get { return (int)lengthPrecision; } }
+
+	public override float GetLength(){
+		if(len < 0)
+			len = base.GetLength();
+		return len;
+	}
+
+	protected override Vector3 PointAt(float t){
+		float u = 1f - t;
+		return u * u * u * origin + 3f * u * u * t * point1 + 3f * u * t * t * point2 + t * t * t * destination;
+	}
+
+	public override Curve Flipped(){
+		return new Bezier(destination, point2, point1, origin, lengthPrecision);
+	}
+	
+	public override void DrawGizmos(Vector3 position, int density){
 		Gizmos.color=Color.red;
 		// Runs density + 1 steps so i/density covers 0 to 1 inclusive; density 0 gives 0/0, which
 		// is NaN in float arithmetic.

@@ -30,6 +30,16 @@ public partial class BlockNavMeshPolygon : MonoBehaviour
 		NotifyNavigators();
 	}
 
+	// Tell every navigation entity that this polygon changed
+	void NotifyNavigators()
+	{
+		foreach (MonoBehaviour m in FindObjectsOfType<MonoBehaviour>())
+		{
+			if (m is INavigationEntity)
+				((INavigationEntity)m).OnNavMeshUpdated(_poly);
+		}
+	}
+
 	#if UNITY_EDITOR
 	void OnDrawGizmos()
 	{

@@ -16,7 +16,7 @@ public class ButtonController :  InputController
     public VirtualButton accelerateButton;
     public VirtualButton deccelerateButton;
 
-    float[] _input;
+    float[] _input = new float[6];
 
     public override float[] input
     {
@@ -33,6 +33,11 @@ public class ButtonController :  InputController
 
     protected void OnDisable()
     {
+    }
+
+    protected void Update()
+    {
+        UpdateState();
     }
 
     private void UpdateState()

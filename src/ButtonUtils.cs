@@ -1,6 +1,20 @@
 using UnityEngine;
 
 public static class ButtonUtils {
+    static Texture2D _colorTexture;
+
+    /// <summary>
+    /// A white texture that draws in the GUI.color it is drawn with.
+    /// </summary>
+    public static Texture2D GetColorTexture() {
+        if(_colorTexture == null) {
+            _colorTexture = new Texture2D(1, 1);
+            _colorTexture.SetPixel(0, 0, Color.white);
+            _colorTexture.Apply();
+        }
+        return _colorTexture;
+    }
+
     /// <summary>
     /// Draws two copies, offset by 2 and 1 pixels and scaled 1.2 and 1.1, under the label before
     /// the label itself.

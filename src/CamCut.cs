@@ -12,4 +12,12 @@ public class CamCut
 	/// </summary>
 	public CameraScript cam;
 	public float activeTime;
+
+	/// <summary>
+	/// The camera's name, by which CameraControl switches to the cut.
+	/// </summary>
+	public string name
+	{
+		get { return cam.name; }
+	}
 }

@@ -21,6 +21,153 @@ public class CameraControl : MonoBehaviour
 
     public AdditiveCameraScript defaultAdditiveScript;
 
+    public enum CameraMode
+    {
+        GameCam,
+        HelmetCam,
+        CutsceneCam
+    }
+
+    /// <summary>
+    /// CutsceneCam while a cut added by AddCamera is shown; after any other switch HelmetCam when
+    /// the script is a CameraParentedPosition (the helmet view), else GameCam.
+    /// </summary>
+    public CameraMode currentCameraMode;
+
+    // Cuts added by the cutscenes, by name, and the script that was current before the first one.
+    private Dictionary<string, CamCut> cuts = new Dictionary<string, CamCut>();
+    private CameraScript gameScript;
+
+    /// <summary>
+    /// The camera view setting (SettingsManager.cameraView, as CameraSwitcher, Phase3 and Phase5 cast
+    /// it): 0 is the third person view, any other value the first person view.
+    /// </summary>
+    public static readonly CameraControl FirstPerson = new CameraControl(), ThirdPerson = new CameraControl();
+
+    public static explicit operator CameraControl(int cameraView)
+    {
+        return cameraView != 0 ? FirstPerson : ThirdPerson;
+    }
+
+    /// <summary>
+    /// Makes sure there is a layer to blend in, indexes the layers, adds the default additive
+    /// script and starts the main script. Run again before a script is switched in from outside.
+    /// </summary>
+    public void Start()
+    {
+        if (layers == null)
+            layers = new List<CameraLayer>();
+        if (layers.Count == 0)
+            layers.Add(new CameraLayer(this, 0));
+        foreach (CameraLayer layer in layers)
+            layerIndex[layer.layerNumber] = layer;
+        if (defaultAdditiveScript != null)
+            AddAdditiveCamera(defaultAdditiveScript);
+        if (mainScript != null && !mainScript.running)
+            SwitchTo(mainScript, 0);
+    }
+
+    /// <summary>
+    /// The main script; setting it switches at once (null leaves the camera where it is).
+    /// </summary>
+    public CameraScript CurrentCameraScript
+    {
+        get { return mainScript; }
+        set { SwitchTo(value, 0); }
+    }
+
+    public void AddCamera(CamCut cut)
+    {
+        cuts[cut.name] = cut;
+    }
+
+    public void SwitchToCamera(string name)
+    {
+        SwitchToCamera(name, 0);
+    }
+
+    /// <summary>
+    /// Switches to the cut of that name; an unknown name is logged and nothing changes.
+    /// </summary>
+    public void SwitchToCamera(string name, float duration)
+    {
+        CamCut cut;
+        if (!cuts.TryGetValue(name, out cut))
+        {
+            Debug.LogWarning("CameraControl: no camera " + name);
+            return;
+        }
+        SwitchToCamera(cut, duration);
+    }
+
+    public void SwitchToCamera(CamCut cut, float duration)
+    {
+        if (currentCameraMode != CameraMode.CutsceneCam)
+            gameScript = mainScript;
+        SwitchTo(cut.cam, duration);
+        currentCameraMode = CameraMode.CutsceneCam;
+    }
+
+    /// <summary>
+    /// Loads the camera of that name: an added cut, else the camera script on the object so named.
+    /// </summary>
+    public void load(string name)
+    {
+        if (cuts.ContainsKey(name))
+        {
+            SwitchToCamera(name, 0);
+            return;
+        }
+        GameObject go = GameObject.Find(name);
+        if (go != null)
+            CurrentCameraScript = go.GetComponent<CameraScript>();
+    }
+
+    /// <summary>
+    /// Stops the named script if it is the current one, so it no longer drives the camera.
+    /// </summary>
+    public void SkipCameraScript(string name)
+    {
+        if (mainScript != null && mainScript.name == name)
+            CurrentCameraScript = null;
+    }
+
+    /// <summary>
+    /// Ends the cutscene cameras: the cuts are dropped and the script from before them is back.
+    /// </summary>
+    public void Reset()
+    {
+        cuts.Clear();
+        if (currentCameraMode == CameraMode.CutsceneCam)
+            CurrentCameraScript = gameScript;
+    }
+
+    /// <summary>
+    /// Called by a script that has finished its move: the current script stops moving.
+    /// </summary>
+    public void StopMoving()
+    {
+        if (mainScript != null)
+            mainScript.StopMoving();
+    }
+
+    /// <summary>
+    /// The new script takes over from the old one, blended over duration in the first layer.
+    /// </summary>
+    private void SwitchTo(CameraScript script, float duration)
+    {
+        if (mainScript != null && mainScript != script)
+            mainScript.StopMoving();
+        mainScript = script;
+        currentCameraMode = script is CameraParentedPosition ? CameraMode.HelmetCam : CameraMode.GameCam;
+        if (script == null)
+            return;
+        script.camControl = this;
+        script.StartMoving();
+        if (layers != null && layers.Count > 0)
+            StartCoroutine(layers[0].ChangeTransition(script, duration, true, EasingType.Linear));
+    }
+
     protected void Awake()
     {
         // Initialize all the layers.

@@ -17,6 +17,7 @@ public class CameraLerpedParentedPosition : CameraScript
 
     private void Awake()
     {
+        rig = GetComponentInParent<Rigidbody>();
     }
 
     /// <summary>
@@ -29,7 +30,16 @@ public class CameraLerpedParentedPosition : CameraScript
         speed = 15;
     }
 
+    /// <summary>
+    /// Jumps to this transform on the first call after a start, then follows it lerped by speed per
+    /// second; the faster the rigidbody it rides on moves, the tighter it follows.
+    /// </summary>
     public override void GetPositionAndLookVector(ref Vector3 pos, ref Vector3 forward, ref Vector3 up)
     {
+        float follow = isStart ? 1f : Mathf.Clamp01(Time.deltaTime * (speed + (rig != null ? rig.velocity.magnitude : 0f)));
+        isStart = false;
+        pos = Vector3.Lerp(pos, transform.position, follow);
+        forward = Vector3.Slerp(forward, transform.forward, follow);
+        up = Vector3.Slerp(up, transform.up, follow);
     }
 }

@@ -12,6 +12,68 @@ public abstract class CameraScript : MonoBehaviour
 
     private Transform _trans;
 
+    private CameraControl _camControl;
+    private float _startTime;
+
+    public enum RenderState
+    {
+        ALL_OFF,
+        ALL_ON
+    }
+
+    /// <summary>
+    /// The CameraControl this script drives; the scene's one unless set.
+    /// </summary>
+    public CameraControl camControl
+    {
+        get
+        {
+            if (_camControl == null)
+                _camControl = (CameraControl)FindObjectOfType(typeof(CameraControl));
+            return _camControl;
+        }
+        set { _camControl = value; }
+    }
+
+    /// <summary>
+    /// True between StartMoving and StopMoving.
+    /// </summary>
+    public bool running
+    {
+        get { return _running; }
+        set { _running = value; }
+    }
+
+    /// <summary>
+    /// Seconds since the last StartMoving.
+    /// </summary>
+    protected float elapsedTime
+    {
+        get { return Time.time - _startTime; }
+    }
+
+    /// <summary>
+    /// ALL_OFF switches the script off and, if it drives the camera, lets go of it; ALL_ON
+    /// switches it on.
+    /// </summary>
+    public void SetRenderState(RenderState state)
+    {
+        enabled = state != RenderState.ALL_OFF;
+        if (!enabled && camControl != null && camControl.CurrentCameraScript == this)
+            camControl.CurrentCameraScript = null;
+    }
+
+    /// <summary>
+    /// This script takes the old one's place: it is switched on and becomes the camera's main
+    /// script.
+    /// </summary>
+    public void CopyOldCameraValues(CameraScript old)
+    {
+        SetRenderState(RenderState.ALL_ON);
+        if (camControl != null)
+            camControl.CurrentCameraScript = this;
+    }
+
     private void OnDrawGizmosSelected()
     {
     }
@@ -27,10 +89,20 @@ public abstract class CameraScript : MonoBehaviour
 
     public void StartMoving()
     {
+        _running = true;
+        _startTime = Time.time;
+        OnStartMoving();
     }
 
+    /// <summary>
+    /// Only a running script stops, so a script told twice hears OnStopMoving once.
+    /// </summary>
     public void StopMoving()
     {
+        if (!_running)
+            return;
+        _running = false;
+        OnStopMoving();
     }
 
     public virtual void OnStartMoving()

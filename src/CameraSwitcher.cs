@@ -1,3 +1,5 @@
+using System;
+using System.Collections;
 using UnityEngine;
 
 /// <summary>
@@ -19,6 +21,41 @@ public class CameraSwitcher : MonoBehaviour
     CameraControl _ctrl;
 
     private bool isActive = false;
+
+    /// <summary>
+    /// Raised by SetTarget with the new target, and by SwitchCamera when the camera is prepared and
+    /// when the new camera has taken over (with its object).
+    /// </summary>
+    public Action<GameObject> OnTargetReplaced;
+    public Action OnCameraPrepared;
+    public Action<GameObject> OnCameraReplaced;
+
+    GameObject target;
+
+    public void SetTarget(GameObject target)
+    {
+        this.target = target;
+        if (OnTargetReplaced != null) OnTargetReplaced(target);
+    }
+
+    /// <summary>
+    /// Hands the main camera from the first/third person scripts to the camera script on
+    /// cameraObject; OnCameraReplaced follows duration seconds later.
+    /// </summary>
+    public void SwitchCamera(Phase9 phase, GameObject cameraObject, float duration)
+    {
+        StartCoroutine(SwitchCameraRoutine(cameraObject, duration));
+    }
+
+    IEnumerator SwitchCameraRoutine(GameObject cameraObject, float duration)
+    {
+        DeactivateCamera();
+        if (OnCameraPrepared != null) OnCameraPrepared();
+        CameraScript script = cameraObject.GetComponent<CameraScript>();
+        script.camControl.CurrentCameraScript = script;
+        yield return new WaitForSeconds(duration);
+        if (OnCameraReplaced != null) OnCameraReplaced(cameraObject);
+    }
 
     void Start()
     {

@@ -50,17 +50,17 @@ public class ChatScreen : MonoBehaviour, IMultiplayerScreen
 		}
 	}
 
-	/// <summary>
-	/// This field hides MonoBehaviour.enabled, so Activate and Deactivate only change this flag and
-	/// never the component's enabled state.
-	/// </summary>
-	private bool enabled;
-
 	// Current state of the chat screen
 	private ChatState state;
 
 	// The messages
-	private LinkedList<TextMessage > messages;
+	private LinkedList<TextMessage > messages = new LinkedList<TextMessage>();
+
+	// The preset messages offered in the chat window
+	private static readonly string[] presetMessages = { "Hello!", "Follow me!", "Good job!", "Need oxygen!" };
+
+	// The custom message being typed
+	private string customText = "";
 
 	// Mini keyboard (used for entering in custom message)
 	private TouchScreenKeyboard keyboard;
@@ -95,6 +95,7 @@ public class ChatScreen : MonoBehaviour, IMultiplayerScreen
 		
 	private void OnEnable()
 	{
+		state = ChatState.Inactive;
 	}
 
 	/// <summary>
@@ -102,6 +103,7 @@ public class ChatScreen : MonoBehaviour, IMultiplayerScreen
 	/// </summary>
 	private void OnGUI()
 	{	
+		DrawChatWindow();
 	}
 
 	/// <summary>
@@ -109,6 +111,16 @@ public class ChatScreen : MonoBehaviour, IMultiplayerScreen
 	/// </summary>
 	private void DrawChatWindow()
 	{
+		Rect window = new Rect(10, Screen.height - 330, 320, 240);
+		if (tex_background != null)
+			GUI.DrawTexture(window, tex_background);
+		float y = window.y + 10;
+		foreach (TextMessage message in messages)
+		{
+			GUI.Label(new Rect(window.x + 10, y, window.width - 20, 20), message.senderName + " " + message.message, style_chatWindowText.guiStyle);
+			y += 25;
+		}
+		DrawSendMessageWindow();
 	}
 
 	/// <summary>
@@ -116,6 +128,26 @@ public class ChatScreen : MonoBehaviour, IMultiplayerScreen
 	/// </summary>
 	private void DrawSendMessageWindow()
 	{		
+		Rect button = new Rect(10, Screen.height - 40, 100, 30);
+		switch (state)
+		{
+			case ChatState.Inactive:
+				if (GUI.Button(button, "Chat", style_chatButtonIcon.guiStyle))
+					Open();
+				break;
+			case ChatState.SendMessage:
+				GUI.Label(new Rect(340, Screen.height - 75 - 35 * presetMessages.Length, 200, 30), "Send Message", style_title.guiStyle);
+				for (int i = 0; i < presetMessages.Length; i++)
+					DrawPreset(new Rect(340, Screen.height - 40 - 35 * (presetMessages.Length - i), 200, 30), presetMessages[i]);
+				if (GUI.Button(new Rect(120, Screen.height - 40, 100, 30), "Custom", style_genericButton.guiStyle))
+					CustomMessage();
+				if (GUI.Button(button, "Close", style_genericButton.guiStyle))
+					Close();
+				break;
+			case ChatState.Custom:
+				DrawCustomMessage();
+				break;
+		}
 	}
 
 	/// <summary>
@@ -123,6 +155,7 @@ public class ChatScreen : MonoBehaviour, IMultiplayerScreen
 	/// </summary>
 	private void Open()
 	{
+		state = ChatState.SendMessage;
 	}
 
 	/// <summary>
@@ -130,6 +163,8 @@ public class ChatScreen : MonoBehaviour, IMultiplayerScreen
 	/// </summary>
 	private void CustomMessage()
 	{		
+		customText = "";
+		state = ChatState.Custom;
 	}
 
 
@@ -138,6 +173,7 @@ public class ChatScreen : MonoBehaviour, IMultiplayerScreen
 	/// </summary>
 	private void Close()
 	{
+		state = ChatState.Inactive;
 	}
 	/// <summary>
 	/// Reusable GUI element for our predefined preset messages
@@ -146,6 +182,11 @@ public class ChatScreen : MonoBehaviour, IMultiplayerScreen
 	/// <param name="text">Text to display</param>
 	private void DrawPreset(Rect r, string text)
 	{		
+		if (GUI.Button(r, text, style_messageButton.guiStyle))
+		{
+			SendChatMessage(text);
+			Close();
+		}
 	}
 
 	/// <summary>
@@ -153,6 +194,15 @@ public class ChatScreen : MonoBehaviour, IMultiplayerScreen
 	/// </summary>
 	private void DrawCustomMessage()
 	{
+		customText = GUI.TextField(new Rect(10, Screen.height - 80, 320, 30), customText, style_chatWindowText.guiStyle);
+		if (GUI.Button(new Rect(10, Screen.height - 40, 100, 30), "Send", style_genericButton.guiStyle))
+		{
+			if (customText.Trim().Length > 0)
+				SendChatMessage(customText);
+			Close();
+		}
+		if (GUI.Button(new Rect(120, Screen.height - 40, 100, 30), "Cancel", style_genericButton.guiStyle))
+			Close();
 	}
 	
 	/// <summary>
@@ -174,6 +224,11 @@ public class ChatScreen : MonoBehaviour, IMultiplayerScreen
 	[RPC]
 	private void ReceiveChatMessage(PhotonPlayer player, string message)
 	{
+		messages.AddLast(new TextMessage(player, message));
+		while (messages.Count > NUM_MESSAGES)
+			messages.RemoveFirst();
+		// The chat icons over the players observe this
+		NotificationCenter.defaultCenter.PostNotification("ReceiveChatMessage", new MultiplayerSendChatMessage(player));
 	}
 	
 	/// <summary>
@@ -181,7 +236,6 @@ public class ChatScreen : MonoBehaviour, IMultiplayerScreen
 	/// </summary>
 	public void Activate()
 	{
-		// Sets the hiding field, not the Unity component's enabled flag.
 		enabled = true;
 	}
 	/// <summary>
@@ -202,6 +256,14 @@ public class ChatScreen : MonoBehaviour, IMultiplayerScreen
 	/// </summary>
 	public void UpdateMasterClient()
 	{
+	}
+
+	/// <summary>
+	/// The chat screen stays up for the whole game
+	/// </summary>
+	public bool Finished
+	{
+		get { return false; }
 	}
 
 	/// <summary>

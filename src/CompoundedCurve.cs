@@ -104,13 +104,41 @@ public partial class CompoundedCurve : Curve
                     curves[i + 1].startTime -= delta;
                 }
 
-                // The new segment object starts with startTime 0.
-                curves[i] = new CurveSegment(new Line(curves[i].curve.origin, curves[i].curve.destination), curves[i].radius);
+                // The new segment keeps the start time of the one it replaces.
+                curves[i] = new CurveSegment(new Line(curves[i].curve.origin, curves[i].curve.destination), curves[i].radius) { startTime = curves[i].startTime };
             }
         }
     }
 
-    public void DrawGizmos(Vector3 position, int density)
+    public override float GetLength()
+    {
+        return len;
+    }
+
+    /// <summary>
+    /// byDistance: time is a distance along the whole sequence; otherwise a 0 to 1 fraction of it.
+    /// </summary>
+    public override Vector3 GetPointAtTime(bool byDistance, float time)
+    {
+        if (!byDistance)
+            time *= len;
+        CurveSegment seg = Seek(time);
+        return seg.curve.GetPointAtTime(true, time - seg.startTime);
+    }
+
+    protected override Vector3 PointAt(float t)
+    {
+        return GetPointAtTime(false, t);
+    }
+
+    public override Curve Flipped()
+    {
+        List<Curve> flipped = curves.Select(seg => seg.curve.Flipped()).ToList();
+        flipped.Reverse();
+        return new CompoundedCurve(flipped);
+    }
+
+    public override void DrawGizmos(Vector3 position, int density)
     {
         foreach (CurveSegment seg in curves)
         {

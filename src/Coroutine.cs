@@ -35,6 +35,22 @@ public class CoroutineSet {
 public partial class Coroutines : MonoBehaviour {
 	private static Coroutines _instance = null;
 
+	/// <summary>
+	/// The shared host of coroutines that belong to no component (loaders, initializers): the
+	/// scene's Coroutines, else one made on its own GameObject that outlives level loads.
+	/// </summary>
+	public static Coroutines instance {
+		get {
+			if(_instance == null) _instance = FindObjectOfType(typeof(Coroutines)) as Coroutines;
+			if(_instance == null) {
+				GameObject host = new GameObject("Coroutines");
+				DontDestroyOnLoad(host);
+				_instance = host.AddComponent<Coroutines>();
+			}
+			return _instance;
+		}
+	}
+
 	void OnDisable() {
 		// Clears the static reference only if this object owns it.
 		if(this == _instance) _instance = null;

@@ -39,6 +39,26 @@ public partial class CurveObject : MonoBehaviour
 
     public void MarkDirty()
     {
+        curveSequence = null;
+    }
+
+    /// <summary>
+    /// One Bezier from each point to the next, through their handles (back to the first one when
+    /// circle is set); built once until MarkDirty.
+    /// </summary>
+    public CompoundedCurve GetCurveSequence()
+    {
+        if (curveSequence != null)
+            return curveSequence;
+        curveSequence = new CompoundedCurve();
+        int count = circle ? points.Count : points.Count - 1;
+        for (int i = 0; i < count; ++i)
+        {
+            CurveControlPoint a = points[i];
+            CurveControlPoint b = points[(i + 1) % points.Count];
+            curveSequence.Add(new Bezier(a.position, a.position + a.outTangent, b.position + b.inTangent, b.position));
+        }
+        return curveSequence;
     }
 
     private void UpdateTangents(int index)

@@ -23,6 +23,15 @@ public class CutsceneMissionIntro : BaseMissionCutscene
 		_phase			= GameObject.Find("PhaseRepairISSRoot").GetComponent<InitializeRepairISSMission>();
 	}
 
+	/// <summary>
+	/// The cutscene can be played again from its start.
+	/// </summary>
+	public void Init()
+	{
+		StopAllCoroutines();
+		hasFinished = false;
+	}
+
 	protected override void Activate() 
 	{
 		StartCoroutine(CutsceneSequence());

@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using Notifiers;
+using static Notifiers;
 public class CutscenePhase6Death : InterfaceScreen
 {
 	protected CameraControl					_camControl;

@@ -72,8 +72,8 @@ public class Cutscene_Phase1_WIN : CutScene
                        oxygenBar = this.oxygenBarRenderer,
                        percentageText = this.percentageText,
                        oxygenObject = this.oxygen,
-                       normalOxygenKey = this.normalOxygenKey,
-                       lowOxygenKey = this.lowOxygenKey,
+                       oxygenKey = this.normalOxygenKey,
+                       oxygenLowKey = this.lowOxygenKey,
                        descriptionText = this.descriptionText
                };
                this.oxygenHUD.SetMaterial(this.oxygenMaterial);

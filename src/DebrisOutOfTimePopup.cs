@@ -44,4 +44,18 @@ public partial class DebrisOutOfTimePopup : BaseMissionInterfaceScreen
 			this.StartCoroutine_Auto(this.HandleTimerOut(result));
 		}
 	}
+
+	/// <summary>
+	/// Waits for the player's answer: a retry starts the mission again, otherwise the game goes back
+	/// to the first level.
+	/// </summary>
+	private System.Collections.IEnumerator HandleTimerOut(Notifiers.RetryResult result)
+	{
+		while (!result.answered)
+			yield return null;
+		if (result.retry)
+			Phase8FixedMonitor.OnMissionRestart();
+		else
+			Application.LoadLevel(0);
+	}
 }

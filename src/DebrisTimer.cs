@@ -16,6 +16,46 @@ public class DebrisTimer : MonoBehaviour
 	/// </summary>
 	public float timeLeft { set{_timeLeft = value;} }
 
+	/// <summary>
+	/// The countdown's text, on the timer's own canvas.
+	/// </summary>
+	public UnityEngine.UI.Text text;
+
+	public float timeRemaining { get { return _timeLeft; } }
+
+	public float startTime { get { return TOTAL_TIME; } }
+
+	/// <summary>
+	/// Makes the timer's own object (with its canvas and text) under go.
+	/// </summary>
+	public static DebrisTimer CreateComponentOnGameObject(GameObject go)
+	{
+		GameObject timerObject = new GameObject("DebrisTimer");
+		timerObject.transform.parent = go.transform;
+		GameObject canvas = new GameObject("Canvas", typeof(Canvas));
+		canvas.transform.parent = timerObject.transform;
+		DebrisTimer timer = timerObject.AddComponent<DebrisTimer>();
+		timer.text = canvas.AddComponent<UnityEngine.UI.Text>();
+		return timer;
+	}
+
+	/// <summary>
+	/// Starts the countdown from the full time; running out expires the mission it belongs to.
+	/// </summary>
+	public void Begin()
+	{
+		this.Reset();
+		this.StopTimer(OnMissionTimeOut);
+		this.StartTimer(OnMissionTimeOut);
+	}
+
+	private void OnMissionTimeOut()
+	{
+		InitializeRepairISSMission phase = GetComponentInParent<InitializeRepairISSMission>();
+		if (phase != null)
+			phase.Expire();
+	}
+
 	private void Awake()
 	{
 		// Awake only fills the time. The component stays enabled, so it counts from the first
@@ -46,6 +86,8 @@ public class DebrisTimer : MonoBehaviour
 	{
 		// The timer runs at twice real time, so 210 units last 105 seconds.
 		this._timeLeft -= Time.deltaTime * 2f;
+		if (this.text != null)
+			this.text.text = string.Format("{0}:{1:00}", (int)Mathf.Max(this._timeLeft, 0f) / 60, (int)Mathf.Max(this._timeLeft, 0f) % 60);
 		if (this._timeLeft <= 0f)
 		{
 			Debug.LogWarning("TODO: Create an interface for finishing a mission you've failed.");

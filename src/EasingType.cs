@@ -6,5 +6,10 @@ public enum EasingType {
 	easeIn = 1,
 	easeOut = 2,
 	easeInOut = 3,
-	easeInOutMild = 4
+	easeInOutMild = 4,
+	// The names FadeInfo and CameraLayer's callers use.
+	Linear = none,
+	EaseIn = easeIn,
+	EaseOut = easeOut,
+	EaseInOut = easeInOut
 }

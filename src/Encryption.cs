@@ -11,6 +11,7 @@ public static class Encryption {
 	/// </summary>
 	public enum Type {
 		MD5,
-		SHA256
+		SHA256,
+		None
 	}
 }

@@ -17,6 +17,19 @@ public class FadeManager : MonoBehaviour {
             this.mc = col;
         }
 
+        public enum FadeState { Fading, ShouldKill }
+
+        /// <summary>
+        /// ShouldKill once the fade has run its time.
+        /// </summary>
+        public FadeState state {
+            get { return complete ? FadeState.ShouldKill : FadeState.Fading; }
+        }
+
+        public bool complete {
+            get { return mc == null || mc.timer.complete; }
+        }
+
         public void Release(float d) {
             StickyCoroutineRunner.Run(StickyRelease(d));
         }
@@ -84,6 +97,41 @@ public class FadeManager : MonoBehaviour {
     /// Static and shared by every FadeManager. OnGUI draws nothing while it is null.
     /// </summary>
     private static List<InternalFadeHandle> fades = null;
+
+    /// <summary>
+    /// The scene's FadeManager, made on its own GameObject if the scene has none.
+    /// </summary>
+    public static FadeManager Instance {
+        get {
+            if(_instance == null) _instance = FindObjectOfType(typeof(FadeManager)) as FadeManager;
+            if(_instance == null) _instance = new GameObject("FadeManager").AddComponent<FadeManager>();
+            return _instance;
+        }
+    }
+
+    /// <summary>
+    /// The screen goes black over duration; onDone runs when it is.
+    /// </summary>
+    public FadeHandle FadeOut(float duration, System.Action onDone = null) {
+        FadeHandle handle = FadeTo(null, Color.black, duration);
+        if(onDone != null) StartCoroutine(WhenComplete(handle, onDone));
+        return handle;
+    }
+
+    /// <summary>
+    /// The screen is covered with color over duration (the overlay is drawn as a plain color).
+    /// </summary>
+    public FadeHandle FadeTo(string overlay, Color color, float duration) {
+        if(fades == null) fades = new List<InternalFadeHandle>();
+        InternalFadeHandle fade = new InternalFadeHandle(color, duration);
+        fades.Add(fade);
+        return new FadeHandle(fade);
+    }
+
+    IEnumerator WhenComplete(FadeHandle handle, System.Action onDone) {
+        while(!handle.complete) yield return null;
+        onDone();
+    }
 
     void OnGUI() {
         if(fades == null)   return;

@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Collections;
 
 public partial class FixTarget : FlyToTarget
 {
@@ -28,14 +29,21 @@ public partial class FixTarget : FlyToTarget
 		repairTargetMissionPhase.currentRepairTarget		= this;
 	}
 
+	private InitializeRepairISSMission repairTargetMissionPhase
+	{
+		get { return GetComponentInParent<InitializeRepairISSMission>(); }
+	}
+
 	protected override void Activate()
 	{
-		
+		base.Activate();
 	}
 	
 	protected override void Deactivate()
 	{
-		
+		base.Deactivate();
+		displayFixButton = false;
+		fixing = false;
 	}
 	
 	protected override void OnTargetReached(Collider other)
@@ -73,14 +81,49 @@ public partial class FixTarget : FlyToTarget
 
 	protected void OnGUI()
 	{
+		if(!displayFixButton)
+			return;
+		GUI.Box(fixRect, "Fix");
+		if(fixing)
+		{
 			repairTargetMissionPhase.restartCutsceneObjectA.SetActiveRecursively(true);
 			
 			repairTargetMissionPhase.restartCutsceneObjectB.SetActiveRecursively(true);
-	
+		}
 	}
 
+	/// <summary>
+	/// Pressing inside the fix button starts the hold timer; letting go or leaving it stops it.
+	/// </summary>
 	protected void Update()
 	{
+		if(!displayFixButton)
+			return;
+		Vector2 mouse = new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y);
+		bool pressed = Input.GetMouseButton(0) && fixRect.Contains(mouse);
+		if(pressed && !prevPressed)
+			InsideQTEButton();
+		else if(!pressed && prevPressed)
+			OutsideQTEButton();
+		prevPressed = pressed;
+	}
+
+	/// <summary>
+	/// Held for pressTime, the target is fixed: it counts on the monitor when it is a fix point,
+	/// and the mission goes on.
+	/// </summary>
+	private IEnumerator holdButtonTimer()
+	{
+		fixing = true;
+		thumbMaterial.color = Color.green;
+		yield return new WaitForSeconds(pressTime);
+		fixing = false;
+		displayFixButton = false;
+		thumbMaterial.color = Color.white;
+		if(countAsFixPoint)
+			monitor.CurrentCount++;
+		DebugConsole.Log("Robot Point Fixed", LogLevel.Debug36);
+		base.OnTargetReached(null);
 	}
 
 	private void InsideQTEButton()

@@ -22,6 +22,8 @@ public class Flock {
     }
 
     public void AddMember(IFlockMember f) {
+        members.Add(f);
+        f.isActive = true;
     }
 
     public void Add(GameObject piet) {

@@ -46,6 +46,8 @@ public class FlyToTarget : BaseMissionInterfaceScreen {
         // and the mission restarts.
         if(station != null) {
             waypoint = Waypoint.Create(_refillStation.gameObject, waypointPrefab, false);
+            waypoint.OnWaypointReached += OnTargetReached;
+            waypoint.OnWaypointLeft += OnTargetLeft;
 
             _mission.checklist.goalText = goalText;
             if(useDebrisTimer) {

@@ -70,6 +70,7 @@ public class FpsCounter : MonoBehaviour{
     {
         fps[fpsIndex] = frames;
         fpsIndex = ++fpsIndex % smoothingSteps;
+        frameRate.Add(frames);
     }
 
     /// <summary>
@@ -79,8 +80,7 @@ public class FpsCounter : MonoBehaviour{
     public void Stop()
     {
         enabled = false;
-        // Average, Min and Max throw on an empty list, and nothing here adds to frameRate, so this
-        // runs only after samples are added elsewhere.
+        // Average, Min and Max throw on an empty list: StoreFps adds a sample each OnGUI.
         tests.Add(new FpsData(Mathf.RoundToInt(frameRate.Average()*100)/100f,Mathf.RoundToInt(frameRate.Min()*100)/100f,Mathf.RoundToInt(frameRate.Max()*100)/100f));
 
         // Disabling stops Update but OnGUI keeps running, which is how the results table below

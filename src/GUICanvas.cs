@@ -8,13 +8,14 @@ public class GUICanvas : GUIContext {
 
     Rect _currentRect;
     /// <summary>
-    /// Returns the base rect held by GUIContext and ignores writes. Use SetBasis to change it.
+    /// The base rect held by GUIContext; a write goes through SetBasis.
     /// </summary>
     public override Rect basisRect {
         get {
             return basis;
         }
         set {
+            SetBasis(value);
         }
     }
 
@@ -46,9 +47,11 @@ public class GUICanvas : GUIContext {
     }
 
     public void Add(GUIRectangle o) {
+        _objects.Add(o);
     }
 
     public void Remove(GUIRectangle r) {
+        _objects.Remove(r);
     }
 
     void Update() {

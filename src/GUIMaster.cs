@@ -17,5 +17,8 @@ public static class GUIMaster {
 
     /// <summary> Add a GUIRectangle, this enables all scripts to request this GUIRectangle. </summary>
     public static void Add(Enum link, GUIRectangle o) {
+        if(objectLookup == null)
+            objectLookup = new Dictionary<Enum, GUIRectangle>();
+        objectLookup[link] = o;
     }
 }

@@ -43,13 +43,14 @@ public class GUIRectangle : GUIContext {
     public bool foldout;
 
     /// <summary>
-    /// Returns the serialized _rect and ignores writes.
+    /// The serialized _rect.
     /// </summary>
     public override Rect basisRect {
         get {
             return _rect;
         }
         set {
+            _rect = value;
         }
     }
 
@@ -79,7 +80,9 @@ public class GUIRectangle : GUIContext {
     void UpdateRect(Rect newRect) {
     }
 
+    /// <summary> Tells the rectangles inside this one where it now is. </summary>
     void UpdateKids(Rect newRect) {
+        OnContextChanged(newRect);
     }
 
     void UpdateBasisRect(Rect newRect) {

@@ -15,6 +15,17 @@ public class GUIStyles : MonoBehaviour {
 
     public bool sort = false;
 
+    /// <summary>
+    /// The style of that identifier as an asset; null when none has it.
+    /// </summary>
+    public GUIStyleAsset GetStyle(string identifier) {
+        GUIStyleDefinition definition = styleDefinitions.Find(d => d.identifier == identifier);
+        if (definition == null) return null;
+        GUIStyleAsset asset = ScriptableObject.CreateInstance<GUIStyleAsset>();
+        asset.guiStyle = definition.GUIstyle;
+        return asset;
+    }
+
 	#if UNITY_EDITOR
 
     static System.Comparison<GUIStyleDefinition> sortStylesDelegate;

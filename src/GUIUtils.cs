@@ -30,6 +30,17 @@ public static partial class GUIUtils {
         GUIUtils.Draw(sub, foreground, _mat);
     }
 
+    /// <summary> The rect filled with the colour, through the material. </summary>
+    public static void Draw(Rect rect, Color color, Material mat) {
+        mat.color = color;
+        Draw(rect, mat);
+    }
+
+    /// <summary> The texture over the rect, tinted by GUI.color. </summary>
+    public static void Draw(Rect rect, Texture2D tex) {
+        GUI.DrawTexture(rect, tex);
+    }
+
     public static void Draw(Rect rect, Material mat) {
         Draw(rect, new Vector2(1, 1), mat);
     }

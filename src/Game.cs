@@ -1,5 +1,9 @@
 using UnityEngine;
 
+// In the namespace Game, so the class and the namespaces Game.Core / Game.GalaxyBuilder / Game.Pooling
+// can both be: nothing names this class, and the callers of those namespaces keep their form.
+namespace Game {
+
 /// <summary>
 /// Placeholder screen whose OnGUI draws nothing.
 /// </summary>
@@ -9,4 +13,6 @@ public class Game : InterfaceScreen
 	{
 		// draw stuff here when this screen is active
 	}
+}
+
 }

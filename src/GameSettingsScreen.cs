@@ -1,4 +1,5 @@
 using UnityEngine;
+using Spaghetti;
 
 /// <summary>
 /// Settings screen for input axis mode and sensitivity, built on SettingsScreen's button list.
@@ -28,6 +29,15 @@ public class GameSettingsScreen : SettingsScreen {
     {
         // Trumps the awake from SettingsManger which is the regular "options" screen.
     }
+
+	void OnEnable()
+	{
+		// The page starts from the modes in use.
+		lastAxisMode = AstronautInputController.axisMode;
+		sliderValue = AstronautInputController.SensitivityFactor;
+		// Closing goes back to the screen shown when the page opened.
+		previousState = State.LastActive;
+	}
 	
 	float SliderValue
 	{
@@ -66,12 +76,12 @@ public class GameSettingsScreen : SettingsScreen {
 		
 		//Axis Mode
 		if( GUI.Button(new Rect(Screen.width * 0.5f - 120f, Screen.height * 0.45f, 110, 80), Localization.Get("axisModelegacy"), (lastAxisMode == AstronautInputController.AxisMode.LEGACY) ? toggleOnStyle.GetGUIStyle() : toggleOffStyle.GetGUIStyle() ) ) {
-			// Only lastAxisMode changes here; the chosen mode is not passed to the input
-			// controller in this method.
 			lastAxisMode = AstronautInputController.AxisMode.LEGACY;
+			AstronautInputController.axisMode = lastAxisMode;
 		}
 		if( GUI.Button(new Rect(Screen.width * 0.5f + 10f, Screen.height * 0.45f, 110, 80), Localization.Get("axisModeTouch"), (lastAxisMode == AstronautInputController.AxisMode.TOUCH) ? toggleOnStyle.GetGUIStyle() : toggleOffStyle.GetGUIStyle() ) ) {
 			lastAxisMode = AstronautInputController.AxisMode.TOUCH;
+			AstronautInputController.axisMode = lastAxisMode;
 		}
 		
 		// Compute a rect
@@ -85,9 +95,8 @@ public class GameSettingsScreen : SettingsScreen {
 		// Screen.width / 90 is integer division, so widths below 90 give a zero scale and a matrix
 		// that cannot be inverted.
 		GUI.matrix =  Matrix4x4.Scale( new Vector3(Screen.width / 90, Screen.height / 50, 1) ).inverse;
-		// The slider's start value is 15 with range 0 to 25; the value is not fed back from
-		// sliderValue, so it returns to 15 each frame unless dragged.
-		SliderValue = GUI.HorizontalSlider (dragPosition, 0, 25, 15);		
+		// The slider shows sliderValue in the range 0 to 25.
+		SliderValue = GUI.HorizontalSlider (dragPosition, sliderValue, 0, 25);		
 		
 		// return previous GUI matrix
 		GUI.matrix = oldGuiMatrix;
@@ -97,7 +106,8 @@ public class GameSettingsScreen : SettingsScreen {
 			if( GUI.Button(GridRect(3.6f, 5.0f, .8f, .4f), Localization.Get("close"), buttonStyle.GetGUIStyle()) ) {
 				// Save happens before switching screens, so settings persist even if the next
 				// screen reads them at once.
-				SettingsManager.Instance.Save();
+				SettingsManager.Default.Save();
+				SettingsManager.Default.enabled = false;
 				State.LastActive.ScreenGroup.ActivateScreen(previousState);
 			}
 		}

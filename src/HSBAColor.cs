@@ -17,10 +17,10 @@ public struct HSBAColor {
 	/// </summary>
 	public static readonly HSBAColor black = new HSBAColor(0, 0, 0, 0);
 
-	private float h; 
-	private float s; 
-	private float b; 
-	private float a; 
+	internal float h; 
+	internal float s; 
+	internal float b; 
+	internal float a; 
 
 	public HSBAColor(float hue, float saturation, float brightness, float alpha) {
 		h = Mathf.Clamp01(hue); 
@@ -67,18 +67,22 @@ public struct HSBAColor {
 
 	public float hue {
 		// The setters cap values at 1 only. Negative values pass through unchanged.
+		get { return h; }
 		set { h = value <= 1f  ? (float)value : 1f; }
 	}
 
 	public float saturation {
+		get { return s; }
 		set { s = value <= 1f  ? (float)value : 1f; }
 	}
 
 	public float brightness {
+		get { return b; }
 		set { b = value <= 1f  ? (float)value : 1f; }
 	}
 
 	public float alpha {
+		get { return a; }
 		set { a = value <= 1f  ? (float)value : 1f; }
 	}
 }

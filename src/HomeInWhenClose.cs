@@ -46,6 +46,14 @@ public partial class HomeInWhenClose: MonoBehaviour {
 		}
 	}
 	
+	// Waits until the player is in the scene and takes its transform as the target.
+	System.Collections.IEnumerator SetInitialTarget() {
+		GameObject player;
+		while( ( player = GameObject.FindWithTag( "Player" ) ) == null )
+			yield return null;
+		_playerTrans = player.transform;
+	}
+	
 	void OnDrawGizmos() {
 		Gizmos.color = Color.red;
 		Gizmos.DrawWireSphere(transform.position, activationDistance);

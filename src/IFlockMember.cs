@@ -1,13 +1,17 @@
 using UnityEngine;
 
 public interface IFlockMember {
+    float influenceRange { get; }
     /// <summary>
-    /// Write-only; code holding the interface can set these flags but not read them back.
+    /// Code holding the interface can set these flags and read them back.
     /// </summary>
-    bool isActive { set; }
+    bool isActive { get; set; }
 
-    bool removeFromFlock { set; }
-    bool canBePushed { set; }
+    /// <summary>
+    /// Settable, so code other than the member can mark it for removal.
+    /// </summary>
+    bool removeFromFlock { get; set; }
+    bool canBePushed { get; set; }
 
     void ApplyQueueForce(Vector3 force);
     void ApplyRepulseForce(Vector3 force);

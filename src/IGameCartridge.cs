@@ -49,6 +49,11 @@ public interface IGameCartridge {
 	/// Complete the game mode, free resources and remove physical elements if any
 	/// </summary>	
 	void  Eject();
+
+	/// <summary>
+	/// Switch the game mode off before it is ejected
+	/// </summary>
+	void DisableGame();
 	
 	/// <summary>
 	/// Spawn the local player

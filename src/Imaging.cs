@@ -18,7 +18,7 @@ public static class Imaging {
 
 	/// <summary>
 	/// Fits the texture to the rect, then places it by the anchor. The placement is relative to the
-	/// rect's origin.
+	/// rect's origin, offset by half the fitted texture's size.
 	/// </summary>
 	public static void DrawTextureAligned(Rect rect, Texture2D texture, ScaleMode scaleMode, TextAnchor alignment) {
 		if(texture==null)return;
@@ -26,7 +26,7 @@ public static class Imaging {
 		// Fit works in whole pixels, so sizes are truncated. Example: 100.7 becomes 100.
 		texturePosition.Fit((int)rect.width, (int)rect.height, scaleMode);
 
-		IntRect targetPosition = new IntRect(0, 0, (int)rect.width, (int)rect.height);
+		IntRect targetPosition = new IntRect(0, 0, texturePosition.width, texturePosition.height);
 		// Each case sets the centre at that anchor point. UpperLeft keeps the origin 0,0.
 		switch(alignment) {
 			case TextAnchor.UpperLeft:

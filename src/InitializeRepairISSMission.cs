@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 
-public class InitializeRepairISSMission : MonoBehaviour 
+public class InitializeRepairISSMission : Mission 
 {
 	/// <summary>
 	/// The level is a fraction of Oxygen._SBIO3_OXYGEN_MAX. For example, 0.2 starts the astronaut
@@ -28,6 +28,28 @@ public class InitializeRepairISSMission : MonoBehaviour
 	CameraSwitcher camSwitcher;
 
 	public Phase8FixedMonitor repairMonitor;
+
+	/// <summary>
+	/// Name of the planet the mission looks at.
+	/// </summary>
+	public string TargetPlanet;
+	public StationHullType stationType;
+
+	/// <summary>
+	/// The repair target being worked on, and the objects shown while it is being fixed.
+	/// </summary>
+	public FixTarget currentRepairTarget;
+	public GameObject restartCutsceneObjectA;
+	public GameObject restartCutsceneObjectB;
+
+	/// <summary>
+	/// Raised when the astronaut's oxygen is found to be out.
+	/// </summary>
+	public event System.Action onDetected;
+	/// <summary>
+	/// Raised when the mission's time runs out.
+	/// </summary>
+	public event System.Action onExpire;
 	protected void Awake() 
 	{
 		this.oxygen					= (Oxygen)GetComponent(typeof(Oxygen));
@@ -48,7 +70,7 @@ public class InitializeRepairISSMission : MonoBehaviour
 		Init(character.GetSafeComponentInParent<Oxygen>(), character.GetSafeComponentInParent<AstronautInputController>(),
 		     character.GetSafeComponentInParent<CharacterStateManager>(), OnOxygenDepleted);
 
-		AstronautAnimController controller = character.GetComponentInParent<AstronautAnimController>();
+		AstronautAnimationController controller = character.GetComponentInParent<AstronautAnimationController>();
 		
 		Animation astro = controller.animationComponent;
 		AstronautAnimClips clips = controller._clipData;
@@ -88,6 +110,9 @@ public class InitializeRepairISSMission : MonoBehaviour
 		// The arguments are the starting amount and the depletion time. For example, 0.2 * max
 		// with 90 s.
 		oxygen.Init(initialOxygenLevel * Oxygen._SBIO3_OXYGEN_MAX, oxygenDepletedTime);
+		oxygen.onOxygenDepleted -= onOxygenDepleted;
+		oxygen.onOxygenDepleted += onOxygenDepleted;
+		GetComponent<RepairISSTSM>().Init(oxygen, controls, characterStateManager, onOxygenDepleted);
 
 		// re-set the start cutscene so that it can be repeated
 
@@ -103,6 +128,28 @@ public class InitializeRepairISSMission : MonoBehaviour
 
 	void OnOxygenDepleted()
 	{
+		if (onDetected != null)
+			onDetected();
+	}
+
+	/// <summary>
+	/// The mission's time is up.
+	/// </summary>
+	public void Expire()
+	{
+		if (onExpire != null)
+			onExpire();
+	}
+
+	/// <summary>
+	/// Every model the mission switches must be assigned.
+	/// </summary>
+	public void CheckComponentAssets()
+	{
+		foreach (GameObject model in enabledModels)
+			if (model == null) Debug.LogError(name + ": an enabled model is missing");
+		foreach (GameObject model in disabledModels)
+			if (model == null) Debug.LogError(name + ": a disabled model is missing");
 	}
 
 	public void ActivateCamera()

@@ -7,6 +7,8 @@ using UnityEngine;
 /// forever.
 /// </summary>
 public abstract class Initializer : MonoBehaviour {
+	/// <summary>How far the step has come, from 0 to 100.</summary>
+	public float progress;
 	public abstract bool finished { get; }
 	public abstract IEnumerator Initialize();
 }

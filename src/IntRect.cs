@@ -23,14 +23,14 @@ public struct IntRect {
 	public int xMin
 	{ set { x = value; } }
 	/// <summary>
-	/// The "max" setters write the width or height, not the far edge.
+	/// The "max" setters move the far edge: the width or height is what lies between.
 	/// </summary>
 	public int xMax
-	{ set { width = value; } }
+	{ set { width = value - x; } }
 	public int yMin
 	{ set { y = value; } }
 	public int yMax
-	{ set { height = value; } }
+	{ set { height = value - y; } }
 
 	/// <summary>
 	/// The rect is placed so its centre lands at the point, with half the size truncated. Example:

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 using Spaghetti;
 
@@ -11,10 +12,29 @@ functionality will be inside subclasses.
 Each screen manages its own interface.GameObject.
 If you decide to add multiple instances of an interface in the editor, that's fine, but keep scale in mind.
 */
-public abstract class InterfaceScreen : MonoBehaviour {
+public abstract partial class InterfaceScreen : MonoBehaviour {
 	
 	public Panel panel { get; private set; }
 	protected string mostRecentEvent { get; private set; }
+
+	/// <summary>Of the active screens, those of the highest priority are the current ones (RepairISSTSM).</summary>
+	public float priority;
+
+	/// <summary>Set when the screen has done its part (cutscenes).</summary>
+	public bool hasFinished;
+
+	static List<InterfaceScreen> active = new List<InterfaceScreen>();
+
+	/// <summary>The screens activated by their panel and not deactivated since, in the order they came.</summary>
+	public static List<InterfaceScreen> activeScreens {
+		get {
+			active.RemoveAll(s => s == null);
+			return active;
+		}
+	}
+
+	/// <summary>The event that Initialize-like screens send to go on to the next screen.</summary>
+	public const string RefreshEvent = "refresh";
 
 	ScreenManager manager;
 
@@ -38,10 +58,12 @@ public abstract class InterfaceScreen : MonoBehaviour {
 	/// The panel argument is not used; only the Activate hook runs.
 	/// </summary>
 	public void OnPanelActivated(Panel panel) {
+		activeScreens.Add(this);
 		Activate();
 	}
 
 	public void OnPanelDeactivated(Panel panel) {
+		activeScreens.Remove(this);
 		Deactivate();
 	}
 	
@@ -96,5 +118,42 @@ public abstract class InterfaceScreen : MonoBehaviour {
 	
 	public virtual void Skip() {
 		
+	}
+
+	/// <summary>The screen is greeted again (HelloMaster) the next time its panel opens.</summary>
+	public void ReInitName() {
+		panel = null;
+	}
+
+	/// <summary>The area the screen draws in: the whole screen.</summary>
+	public Rect GetGUIRect() {
+		return new Rect(0, 0, Screen.width, Screen.height);
+	}
+
+	/// <summary>A rect on a grid of 7 by 5 cells over the screen's area.</summary>
+	public Rect GridRect(float x, float y, float width, float height) {
+		Rect area = GetGUIRect();
+		float cellWidth = area.width / 7f;
+		float cellHeight = area.height / 5f;
+		return new Rect(area.x + x * cellWidth, area.y + y * cellHeight, width * cellWidth, height * cellHeight);
+	}
+
+	/// <summary>Goes on along the panel's refresh event, as the interface definition names it.</summary>
+	protected void ForceRefresh() {
+		SendEvent(RefreshEvent);
+	}
+
+	/// <summary>Closes the screens of the machine's current state (this screen's among them).</summary>
+	protected void EndCurrentScreen() {
+		panel.machine.ClearCurrentScreen();
+	}
+
+	/// <summary>The machine goes back to the first screen of its interface definition.</summary>
+	protected void GotoStartScreen() {
+		panel.machine.ActivateStartScreen();
+	}
+
+	protected void Log(string message) {
+		Debug.Log(name + ": " + message);
 	}
 }

@@ -16,7 +16,7 @@ public class JoystickController :  InputController
     public VirtualButton rightDownButton;
     public VirtualButtonDisplay rightDownButtonDisplay;
 
-    float[] _input;
+    float[] _input = new float[6];
 
     public override float[] input
     {

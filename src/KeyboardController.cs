@@ -1,14 +1,19 @@
 using UnityEngine;
 
 /// <summary>
-/// Its input array is never filled here, so it stays null.
+/// Fills its input array from the keys (InputController.newInput) each frame.
 /// </summary>
 public class KeyboardController : InputController
 {
-    float[] _input;
+    float[] _input = new float[6];
 
     public override float[] input
     {
         get { return _input; }
+    }
+
+    protected void Update()
+    {
+        _input = newInput;
     }
 }

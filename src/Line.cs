@@ -10,7 +10,31 @@ public class Line : Curve
         destination = dest;
     }
 
-    public void DrawGizmos(Vector3 position, int density)
+    /// <summary> Start of the line. </summary>
+    public Vector3 pos { get { return origin; } }
+
+    /// <summary> From the start to the end. </summary>
+    public Vector3 dir { get { return destination - origin; } }
+
+    protected override int samples { get { return 1; } }
+
+    public override float GetLength()
+    {
+        len = (destination - origin).magnitude;
+        return len;
+    }
+
+    protected override Vector3 PointAt(float t)
+    {
+        return Vector3.Lerp(origin, destination, t);
+    }
+
+    public override Curve Flipped()
+    {
+        return new Line(destination, origin);
+    }
+
+    public override void DrawGizmos(Vector3 position, int density)
     {
         Gizmos.color = Color.red;
 

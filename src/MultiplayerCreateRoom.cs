@@ -68,7 +68,20 @@ public class MultiplayerCreateRoom : InterfaceScreen
 	/// </summary>
 	private void OnGUI()
 	{
-
+		GUILayout.BeginArea(new Rect(20, 20, Screen.width / 2 - 40, Screen.height - 40));
+		GUILayout.Label("Create Room", objectiveTitleText.guiStyle);
+		GUILayout.Label("Room Name", descriptionText.guiStyle);
+		string input = GUILayout.TextField(roomNameInput ?? "", textfield.guiStyle);
+		if (input != roomNameInput)
+		{
+			roomNameInput = input;
+			roomName = input;
+		}
+		if (connectingToRoom)
+			GUILayout.Label("Connecting...", tableText.guiStyle);
+		else if (GUILayout.Button("Create Room", genericButton.guiStyle))
+			CreateRoom();
+		GUILayout.EndArea();
 	}
 
 	/// <summary>
@@ -89,7 +102,7 @@ public class MultiplayerCreateRoom : InterfaceScreen
 	/// Called when we couldn't join a random room, so will load the multiplayer room with the random the room name input
 	/// as the room name for the room we just created
 	/// </summary>
-	private void OnCreatedRoom()
+	private void OnPhotonRandomJoinFailed()
 	{
 		// Creates the room using the stored name and the configured player capacity.
 		PhotonNetwork.CreateRoom(_roomName, new RoomOptions() { maxPlayers = MaxPlayers }, null);

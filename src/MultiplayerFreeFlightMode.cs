@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 public class MultiplayerFreeFlightMode : MonoBehaviour
@@ -14,6 +15,11 @@ public class MultiplayerFreeFlightMode : MonoBehaviour
 	private MonoBehaviour pauseScreen;
 
 	private string textToDisplay;
+
+	/// <summary>
+	/// The astronauts of the other players, by the player who spawned them (see SetPlayerObject).
+	/// </summary>
+	private Dictionary<PhotonPlayer, GameObject> otherPlayerObjects = new Dictionary<PhotonPlayer, GameObject>();
 	
 	private bool didAllPlayersLeave;
 	private bool freeFlightEnabled;
@@ -46,7 +52,7 @@ public class MultiplayerFreeFlightMode : MonoBehaviour
 			PhotonView.Get(this).RPC("SetPlayerObject", PhotonTargets.OthersBuffered, playerObject.GetComponent<PhotonView>().viewID);
 		
 		// Show the screen indicating to the players that we're in freeflight mode
-		textToDisplay = Localizer.Localize("Multiplayer Message - Complete - Game Is Free Flight");
+		textToDisplay = Localization.Get("Multiplayer Message - Complete - Game Is Free Flight");
 		// The same text is sent twice in a row to the player UI.
 		playerObject.GetComponent<AstronautInputController>().playerUI.NotifyGetText(textToDisplay);
 		playerObject.GetComponent<AstronautInputController>().playerUI.NotifyGetText(textToDisplay);
@@ -74,6 +80,37 @@ public class MultiplayerFreeFlightMode : MonoBehaviour
 		// Re-enable EV Navigation functionality
 		pauseScreen.enabled = true;
 		MarkerManager.SetEnableEVNavigation(true);
+	}
+
+	/// <summary>
+	/// Another player made its astronaut available.
+	/// </summary>
+	[RPC]
+	private void SetPlayerObject(int viewID, PhotonMessageInfo info)
+	{
+		PhotonView view = PhotonView.Find(viewID);
+		if (view != null)
+			otherPlayerObjects[info.sender] = view.gameObject;
+	}
+
+	/// <summary>
+	/// Another player destroyed its astronaut.
+	/// </summary>
+	[RPC]
+	private void ClearPlayerObject(PhotonMessageInfo info)
+	{
+		otherPlayerObjects.Remove(info.sender);
+	}
+
+	/// <summary>
+	/// Sent by the master client to a player who joins while the game is in free flight.
+	/// </summary>
+	[RPC]
+	private void EnableFreeFlightRemotely()
+	{
+		freeFlightEnabled = true;
+		enabled = true;
+		EnableFreeFlight();
 	}
 
 	/// <summary>

@@ -77,7 +77,7 @@ public class MultiplayerJoinRoom : InterfaceScreen
     /// <summary>
     /// Sorts the room list by difficulty before display.
     /// </summary>
-    private MultiplayerJoinRoom.RoomInfoComparer _roomInfoComparer;
+    private MultiplayerJoinRoom.RoomInfoComparer _roomInfoComparer = new MultiplayerJoinRoom.RoomInfoComparer();
 
     private bool showPrivateRooms
     {
@@ -97,6 +97,7 @@ public class MultiplayerJoinRoom : InterfaceScreen
     {
         set
         {
+            _searchField = value;
         }
     }
 
@@ -104,6 +105,7 @@ public class MultiplayerJoinRoom : InterfaceScreen
     {
         set
         {
+            pageOffset = value;
         }
     }
 
@@ -111,11 +113,15 @@ public class MultiplayerJoinRoom : InterfaceScreen
     {
         set
         {
+            currentPage = Mathf.Clamp(value, 0, Mathf.Max(numPages - 1, 0));
+            PageOffset = currentPage * maxRoomPerPage;
         }
     }
 
     protected override void Activate()
     {
+        connectingToRoom = false;
+        CurrentPage = 0;
     }
 
     protected override void Deactivate()
@@ -124,10 +130,41 @@ public class MultiplayerJoinRoom : InterfaceScreen
 
     private void OnGUI()
     {
+        FilterRoomList(PhotonNetwork.GetRoomList());
+        GUILayout.BeginArea(new Rect(Screen.width / 2 + 20, 20, Screen.width / 2 - 40, Screen.height - 40));
+        GUILayout.Label("Join Room", objectiveTitleText.guiStyle);
+        searchField = GUILayout.TextField(_searchField ?? SEARCH_TEXT, searchTextStyle.guiStyle);
+        for (int i = pageOffset; i < Mathf.Min(pageOffset + maxRoomPerPage, numRooms); i++)
+        {
+            RoomInfo info = _roomList[i];
+            GUILayout.BeginHorizontal();
+            if (GUILayout.Button(info.name, genericButton.guiStyle) && !connectingToRoom)
+                TryJoinRoom(info);
+            GUILayout.Label(info.playerCount + "/" + info.maxPlayers, tableText.guiStyle);
+            if (info.customRoomProperties["difficulty"] != null)
+                GUILayout.Label("Difficulty " + info.customRoomProperties["difficulty"], tableTextCentered.guiStyle);
+            GUILayout.EndHorizontal();
+        }
+        if (numPages > 1)
+        {
+            GUILayout.BeginHorizontal();
+            if (GUILayout.Button("<", genericButton.guiStyle))
+                CurrentPage = currentPage - 1;
+            GUILayout.Label((currentPage + 1) + "/" + numPages, counterText.guiStyle);
+            if (GUILayout.Button(">", genericButton.guiStyle))
+                CurrentPage = currentPage + 1;
+            GUILayout.EndHorizontal();
+        }
+        if (GUILayout.Button("Back", genericButton.guiStyle))
+            MultiplayerUtils.Exit();
+        GUILayout.EndArea();
     }
 
     private void TryJoinRoom(RoomInfo roomInfo)
     {
+        connectingToRoom = true;
+        roomName = roomInfo.name;
+        PhotonNetwork.JoinRoom(roomInfo.name);
     }
     
     private void EnterPasswordGUI()
@@ -136,10 +173,21 @@ public class MultiplayerJoinRoom : InterfaceScreen
 
     private void FilterRoomList(RoomInfo[] roomInfo)
     {
+        _roomList = new List<RoomInfo>();
+        foreach (RoomInfo info in roomInfo)
+        {
+            if (string.IsNullOrEmpty(_searchField) || info.name.IndexOf(_searchField, System.StringComparison.OrdinalIgnoreCase) >= 0)
+                _roomList.Add(info);
+        }
+        _roomList.Sort(_roomInfoComparer);
+        numRooms = _roomList.Count;
+        numPages = (numRooms + maxRoomPerPage - 1) / maxRoomPerPage;
+        CurrentPage = currentPage;
     }
     
     private void OnJoinedRoom()
     {
+        connectingToRoom = false;
     }
     
     private void OnCreatedRoom()
@@ -148,10 +196,12 @@ public class MultiplayerJoinRoom : InterfaceScreen
     
     private void OnDisconnectedFromPhoton()
     {
+        connectingToRoom = false;
     }
     
     private void OnPhotonJoinRoomFailed()
     {
+        connectingToRoom = false;
     }
     
     /// <summary>

@@ -36,6 +36,8 @@ public abstract class MultiplayerStateNode : InterfaceScreen
 	/// </summary>
 	protected override void Initialize()
 	{
+		stateSyncObject = FindObjectOfType(typeof(StateSyncObject)) as StateSyncObject;
+		internalPhotonView = GetComponent<PhotonView>();
 	}
 	
 	/// <summary>
@@ -60,5 +62,9 @@ public abstract class MultiplayerStateNode : InterfaceScreen
 	/// </summary>
 	private void Update()
 	{
+		if (PhotonNetwork.isMasterClient)
+			UpdateMasterClient();
+		else
+			UpdateClient();
 	}
 }

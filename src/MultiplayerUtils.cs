@@ -19,6 +19,10 @@ public static class MultiplayerUtils
 	/// <param name="password">The room's password, if it exists.</param>
 	public static void CreateRoom(string roomName = "", int maxPlayers = 8, string password = "")
 	{
+		ExitGames.Client.Photon.Hashtable properties = new ExitGames.Client.Photon.Hashtable();
+		if (!string.IsNullOrEmpty(password))
+			properties["password"] = password;
+		PhotonNetwork.CreateRoom(roomName, new RoomOptions() { maxPlayers = maxPlayers, customRoomProperties = properties }, null);
 	}
 
 	/// <summary>
@@ -26,6 +30,8 @@ public static class MultiplayerUtils
 	/// </summary>
 	public static void Exit()
 	{
+		Disconnect();
+		Application.LoadLevel(0);
 	}
 
 	/// <summary>
@@ -33,6 +39,7 @@ public static class MultiplayerUtils
 	/// </summary>
 	public static void Disconnect()
 	{
+		PhotonNetwork.Disconnect();
 	}
 
 	/// <summary>
@@ -41,6 +48,8 @@ public static class MultiplayerUtils
 	/// <param name="players">Players positions that need to be cleared.</param>
 	public static void DestroyAllPlayerObjects(PhotonPlayer[] players)
 	{
+		foreach (PhotonPlayer player in players)
+			PhotonNetwork.DestroyPlayerObjects(player);
 	}
 
 	/// <summary>
@@ -49,5 +58,6 @@ public static class MultiplayerUtils
 	/// <param name="target">Target game object to destroy.</param>
 	public static void DestroyPhotonObject(GameObject target)
 	{
+		PhotonNetwork.Destroy(target);
 	}
 }

@@ -37,14 +37,19 @@ public class NavigationEntity : MonoBehaviour, IFlockMember, IAStarTraveller, IN
 	private NavigationMesh _ownerMesh;
 	private bool _canBePushed;
 	private bool _isActive;
+	private GameObject _owner;
+	private bool _removeFromFlock;
+	public float influenceRange { get { return flockingInfluenceRange; } }
 	public bool canBePushed
 	{
-		set {
+		get { return _canBePushed; }
+		set { _canBePushed = value;
 		}
 	}
 	public UnityEngine.GameObject owner
 	{
-		set {
+		get { return _owner; }
+		set { _owner = value;
 		}
 	}
 	public NavigationPolygon currentPolygon
@@ -52,37 +57,43 @@ public class NavigationEntity : MonoBehaviour, IFlockMember, IAStarTraveller, IN
 		get {
 			return _currentPolygon;
 		}
-		set {
+		set { _currentPolygon = value;
 		}
 	}
 	public NavigationMesh currentMesh
 	{
-		set {
+		get { return _currentMesh; }
+		set { _currentMesh = value;
 		}
 	}
 	public NavigationMesh ownerMesh
 	{
-		set {
+		get { return _ownerMesh; }
+		set { _ownerMesh = value;
 		}
 	}
 	public UnityEngine.Vector3 position
 	{
-		set {
+		get { return transform.position; }
+		set { if (navigationEntityMove != null) navigationEntityMove.position = value; else transform.position = value;
 		}
 	}
 	public bool forceOnMesh
 	{
-		set {
+		get { return _forceOnMesh; }
+		set { _forceOnMesh = value;
 		}
 	}
 	public bool isActive
 	{
-		set {
+		get { return _isActive; }
+		set { _isActive = value;
 		}
 	}
 	public int travelLayers
 	{
-		set {
+		get { return _travelLayers; }
+		set { _travelLayers = value;
 		}
 	}
 	// Check if the entity is standing on a polygon
@@ -125,7 +136,8 @@ public class NavigationEntity : MonoBehaviour, IFlockMember, IAStarTraveller, IN
 	// Flocking update
 	public bool removeFromFlock
 	{
-		set {
+		get { return _removeFromFlock; }
+		set { _removeFromFlock = value;
 		}
 	}
 	
@@ -148,7 +160,7 @@ public class NavigationEntity : MonoBehaviour, IFlockMember, IAStarTraveller, IN
 
 	public Animator animator
 	{
-		set {
+		set { _animator = value;
 		}
 	}
 	public void Move(Vector3 moveVector){

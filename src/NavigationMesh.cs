@@ -3,6 +3,11 @@ using System.Collections;
 using System.Collections.Generic;
 partial class NavMeshSorter : IComparer<NavigationMesh>  // test implementation
 {
+	Vector3 pos;
+	// Nearest mesh (by the centre of its bounds) first.
+	public int Compare(NavigationMesh a, NavigationMesh b){
+		return (a.bounds.center - pos).sqrMagnitude.CompareTo((b.bounds.center - pos).sqrMagnitude);
+	}
 	public NavMeshSorter(Vector3 pos){
 		this.pos= pos;
 	}
@@ -13,9 +18,16 @@ partial class NavMeshSorter : IComparer<NavigationMesh>  // test implementation
 
 class NavPolySorter : IComparer<NavigationPolygon>  // test implementation
 {
+	Vector3 pos;
+	// Nearest polygon (by its centre) first.
+	public int Compare(NavigationPolygon a, NavigationPolygon b){
+		return (a._center - pos).sqrMagnitude.CompareTo((b._center - pos).sqrMagnitude);
+	}
 	public NavPolySorter(Vector3 pos){
+		this.pos= pos;
 	}
 	public void SetPosition(Vector3 pos){
+		this.pos= pos;
 	}
 	
 }
@@ -34,6 +46,7 @@ public partial class NavigationMesh : MonoBehaviour{
 	public float scale;
 	public float gizmoAlpha;
 	private Bounds _bounds = new Bounds(new Vector3(0,0,0), new Vector3(0,0,0));
+	public Bounds bounds { get { return _bounds; } }
 	
 	
 	
@@ -103,8 +116,19 @@ public partial class NavigationMesh : MonoBehaviour{
 	{
 	}
 	
+	// Remove an edge and shift the edge indices the polygons hold past it
 	private void RemoveEdge(int index)
 	{
+		this.edges.RemoveAt(index);
+		foreach (NavigationPolygon p in this.polygons)
+		{
+			p.privateEdges.Remove(index);
+			for (int i = 0; i < p.privateEdges.Count; ++i)
+			{
+				if (p.privateEdges[i] > index)
+					p.privateEdges[i]--;
+			}
+		}
 	}
 	
 	public void UpdateUsedVertices()
@@ -131,6 +155,37 @@ public partial class NavigationMesh : MonoBehaviour{
 		}
 	}
 	
+	// Set up the caches: entity lists, and each polygon's owner and centre
+	private void NuCode()
+	{
+		this._cachedTransform = this.transform;
+		this.entities = new List<INavigationEntity>();
+		this.statics = new List<INavigationEntity>();
+		if (this.polygons == null)
+			return;
+		foreach (NavigationPolygon p in this.polygons)
+		{
+			p.owner = this;
+			p.Initialize();
+		}
+	}
+
+	// The box around every vertex of the mesh
+	public void CalculateBoundingBox()
+	{
+		if (this.vertices == null || this.vertices.Count == 0)
+			return;
+		this._bounds = new Bounds(this.vertices[0].position, Vector3.zero);
+		foreach (PolygonVertex v in this.vertices)
+			this._bounds.Encapsulate(v.position);
+	}
+
+	protected void Start()
+	{
+		this.CalculateBoundingBox();
+		this.posInit = true;
+	}
+
 	private static void Subscribe(NavigationMesh m)
 	{
 		if (NavigationMesh.meshes == null)

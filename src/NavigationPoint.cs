@@ -11,9 +11,11 @@ public class NavigationPoint : MonoBehaviour, IAStarTraveller, INavigationEntity
 	private NavigationMesh _ownerMesh;
 	private int _travelLayers;
 	bool _isActive = true;
+	private GameObject _owner;
 	public UnityEngine.GameObject owner
 	{
-		set {
+		get { return _owner; }
+		set { _owner = value;
 		}
 	}
 	public NavigationPolygon currentPolygon
@@ -21,7 +23,7 @@ public class NavigationPoint : MonoBehaviour, IAStarTraveller, INavigationEntity
 		get {
 			return this._currentPolygon;
 		}
-		set {
+		set { this._currentPolygon = value;
 		}
 	}
 	public NavigationMesh currentMesh
@@ -29,7 +31,7 @@ public class NavigationPoint : MonoBehaviour, IAStarTraveller, INavigationEntity
 		get {
 			return this._currentMesh;
 		}
-		set {
+		set { this._currentMesh = value;
 		}
 	}
 	public NavigationMesh ownerMesh
@@ -37,24 +39,29 @@ public class NavigationPoint : MonoBehaviour, IAStarTraveller, INavigationEntity
 		get {
 			return this._ownerMesh;
 		}
-		set {
+		set { this._ownerMesh = value;
 		}
 	}
 	public UnityEngine.Vector3 position
 	{
-		set {
+		get { return transform.position; }
+		set { transform.position = value;
 		}
 	}
 	public int travelLayers
 	{
-		set {
+		get { return this._travelLayers; }
+		set { this._travelLayers = value;
 		}
 	}
 	public bool isActive
 	{
-		set {
+		get { return this._isActive; }
+		set { this._isActive = value;
 		}
 	}
+	/// <summary> A point stays where it is put; it is never snapped onto the mesh. </summary>
+	public bool forceOnMesh { get { return false; } }
 
 	
 	public void OnNavMeshUpdated(NavigationPolygon polygon)

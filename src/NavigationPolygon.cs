@@ -23,6 +23,40 @@ public partial class NavigationPolygon : IAStarNode
 	private List<PolygonVertex> tempVtx;
 	public float boundingRadius;
 	private List<IAStarNode> _neighbours;
+	public Vector3 _center;
+	// Hash of the transform of the navigation point standing on this polygon (0: none)
+	public int _navEntityOnPolygon;
+
+	// The vertices of the polygon's edges, each once
+	public List<PolygonVertex> vertices
+	{
+		get {
+			List<PolygonVertex> list = new List<PolygonVertex>();
+			foreach (int e in privateEdges)
+				foreach (int v in owner.edges[e].vertexIndices)
+					if (!list.Contains(owner.vertices[v]))
+						list.Add(owner.vertices[v]);
+			return list;
+		}
+	}
+
+	public List<IAStarNode> neighbours { get { return _neighbours; } }
+
+	// Blocked for a traveller when it travels on any of the blocked layers
+	public bool IsAccessibleFor(IAStarTraveller traveller)
+	{
+		return (blockLayers & traveller.travelLayers) == 0;
+	}
+
+	public float DistanceTo(IAStarNode neighbour, IAStarNode comingFrom, IAStarTraveller traveller)
+	{
+		return Vector3.Distance(_center, ((NavigationPolygon)neighbour)._center);
+	}
+
+	public float EstimatedDistanceTo(IAStarNode goal)
+	{
+		return Vector3.Distance(_center, ((NavigationPolygon)goal)._center);
+	}
 	
 	// Copy edges to a list based on another polygon
 	// so matching is possible when performing a weld
@@ -73,11 +107,21 @@ public partial class NavigationPolygon : IAStarNode
 	// Initialize polygon
 	public void Initialize()
 	{
+		List<PolygonVertex> vtx = vertices;
+		_center = Vector3.zero;
+		foreach (PolygonVertex v in vtx)
+			_center += v.position;
+		if (vtx.Count > 0)
+			_center /= vtx.Count;
+		CalculateBoundingSphere();
 	}
 	
 	// Calculate the bounding sphere
 	private void CalculateBoundingSphere()
 	{
+		boundingRadius = 0f;
+		foreach (PolygonVertex v in vertices)
+			boundingRadius = Mathf.Max(boundingRadius, Vector3.Distance(_center, v.position));
 	}
 
 	// Add polygon points to the passed in bounding box if it exceeds.

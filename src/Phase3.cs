@@ -27,11 +27,11 @@ public class Phase3 : InterfaceScreen
     {
         base.Awake();
 
-        settingsManager = SettingsManager.instance;
+        settingsManager = SettingsManager.Default;
 
 
 
-        characterManager.onCharacterPresent += OnCharacterPresent;
+        characterManager.onCharacterSpawned += OnCharacterPresent;
     }
 
     protected override void Activate()
@@ -41,16 +41,16 @@ public class Phase3 : InterfaceScreen
         {
             // In the editor a missing character is spawned by a coroutine, but the lines below run
             // before it finishes.
-            if (characterManager.character == null)
+            if (characterManager.currentCharacter == null)
                 StartCoroutine(characterManager.SpawnCharacterEditor());
         }
 
-        characterManager.character.SetActive(true);
-        characterManager.character.transform.position = characterManager.spawnPoints[0].position;
-        characterManager.character.transform.LookAt(earthPos.transform);
+        characterManager.currentCharacter.SetActive(true);
+        characterManager.currentCharacter.transform.position = characterManager.spawnPosition.position;
+        characterManager.currentCharacter.transform.LookAt(earthPos.transform);
 
         // The switcher lives on the "Astronaut_P3" child and is looked up only once.
-        if (!camSwitcher) camSwitcher = characterManager.character.transform.Find("Astronaut_P3").GetComponent<CameraSwitcher>();
+        if (!camSwitcher) camSwitcher = characterManager.currentCharacter.transform.Find("Astronaut_P3").GetComponent<CameraSwitcher>();
 
         camSwitcher.ForceCameraView(forcedCamera);
         camSwitcher.ActivateCamera();
@@ -58,13 +58,13 @@ public class Phase3 : InterfaceScreen
         firstPersonView = ((CameraControl)SettingsManager.Default.cameraView) == CameraControl.FirstPerson; // okay this is how the other screens do camera views, but this feels redundant
 
         // The brake button is switched off for this stage.
-        characterManager.character.transform.Find("Astronaut_P3").GetComponent<AstronautInputController>().tomsBrakeButton = false;
+        characterManager.currentCharacter.transform.Find("Astronaut_P3").GetComponent<AstronautInputController>().tomsBrakeButton = false;
     }
 
     protected override void Deactivate()
     {
         camSwitcher.DeactivateCamera();
-        characterManager.character.SetActive(false);
+        characterManager.currentCharacter.SetActive(false);
     }
 
     void OnCharacterPresent(GameObject character)

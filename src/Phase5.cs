@@ -29,7 +29,7 @@ public class Phase5 : InterfaceScreen
     protected override void Awake()
     {
         base.Awake();
-        characterManager.onCharacterPresent += OnCharacterPresent;
+        characterManager.onCharacterSpawned += OnCharacterPresent;
     }
 
     protected override void Activate()
@@ -38,15 +38,15 @@ public class Phase5 : InterfaceScreen
         if (Application.isEditor)
         {
             // The character is spawned by a coroutine, so it may still be null on the next lines.
-            if (characterManager.character == null)
+            if (characterManager.currentCharacter == null)
                 StartCoroutine(characterManager.SpawnCharacterEditor());
         }
 
-        characterManager.character.SetActive(true);
-        characterManager.character.transform.position = characterManager.spawnPoints[0].position;
-        characterManager.character.transform.LookAt(earthPos.transform);
+        characterManager.currentCharacter.SetActive(true);
+        characterManager.currentCharacter.transform.position = characterManager.spawnPosition.position;
+        characterManager.currentCharacter.transform.LookAt(earthPos.transform);
 
-        if (!camSwitcher) camSwitcher = characterManager.character.transform.GetComponent<CameraSwitcher>();
+        if (!camSwitcher) camSwitcher = characterManager.currentCharacter.transform.GetComponent<CameraSwitcher>();
 
         camSwitcher.ForceCameraView(forcedCamera);
         camSwitcher.ActivateCamera();
@@ -60,7 +60,7 @@ public class Phase5 : InterfaceScreen
     protected override void Deactivate()
     {
         camSwitcher.DeactivateCamera();
-        characterManager.character.SetActive(false);
+        characterManager.currentCharacter.SetActive(false);
     }
 
 

@@ -19,8 +19,43 @@ public class Phase8FixedMonitor : MonoBehaviour
 
 	private int						finished		= 0;
 
+	private static Phase8FixedMonitor	instance;
+
+	/// <summary>
+	/// Number of repairs counted so far.
+	/// </summary>
+	public int CurrentCount { get; set; }
+
 	void Awake()
 	{
+		instance = this;
+	}
+
+	/// <summary>
+	/// The mission starts again: the monitor is emptied and the mission's state machine restarted.
+	/// </summary>
+	public static void OnMissionRestart()
+	{
+		instance.Reset();
+		instance.CurrentCount = 0;
+		RepairISSTSM machine = instance.GetComponent<RepairISSTSM>();
+		if (machine != null)
+			machine.Restart();
+	}
+
+	public static void OnPickupSpecimenContainer()
+	{
+		instance.CurrentCount++;
+		DebugConsole.Log("Monitor specimen container picked up, count " + instance.CurrentCount, LogLevel.Debug32);
+	}
+
+	/// <summary>
+	/// The repair counter ran out: the count starts again.
+	/// </summary>
+	public void onPhase8CounterExpire()
+	{
+		CurrentCount = 0;
+		DebugConsole.Log("Monitor counter expired", LogLevel.Debug32);
 	}
 	
 	public void Reset()
@@ -112,6 +147,7 @@ public class Phase8FixedMonitor : MonoBehaviour
 		GUI.depth		= -1;
 		GUI.DrawTexture(new Rect(35, 45, width,height), gradientOverlay);
 		GUI.Label(new Rect(100, 25, 200, 50), string.Format("{0}", requesters[requesters.Count - 1].name), textGuiStyle.style);
+		GUI.Label(new Rect(100, 75, 200, 50), CurrentCount.ToString(), counterGuiStyle.style);
 	}
 
 }

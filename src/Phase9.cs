@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Collections;
 
 public partial class Phase9 : InterfaceScreen
 {
@@ -35,7 +36,7 @@ public partial class Phase9 : InterfaceScreen
 	// Standard init
 	protected override void Initialize()
 	{
-        _soundFXManager = SoundEffectsManager.GetInstance();
+        _soundFXManager = SoundEffectsManager.Instance;
 	}
 
 	// Standard activate
@@ -79,8 +80,14 @@ public partial class Phase9 : InterfaceScreen
         StartCoroutine( EndMission() );
 	}
 	
+	/// <summary>
+	/// The character goes to the death screen's camera man space.
+	/// </summary>
 	private void OnCharacterPresent( GameObject character )
 	{
+        Phase9Death death = InterfaceManager.Instance.GetScreenByType( typeof( Phase9Death ) ) as Phase9Death;
+        if( death != null )
+            death.SendMessage( "OnCharacterPresent", character );
 	}
 	
 	/// <summary>
@@ -137,4 +144,32 @@ public partial class Phase9 : InterfaceScreen
 		lastImpactTime = Time.time;
 		
 	}
+
+    /// <summary>
+    /// The text of the retry popup shown when the heat shield is destroyed.
+    /// </summary>
+    public static string RetryScreen = "P9RetryMessage";
+
+    /// <summary>
+    /// After the phase closes, its HUD objects are cleared.
+    /// </summary>
+    private IEnumerator EndMission()
+    {
+        yield return new WaitForEndOfFrame();
+        HUDObjectController.GetInstance().Clear();
+    }
+
+    /// <summary>
+    /// Header line (title and value), progress line, and the values drawn beside them.
+    /// </summary>
+    private void SetHUDProperties( string header, string headerValue, string progress, string intactValue, string destroyedValue )
+    {
+        if( _hudInfo == null )
+            _hudInfo = FindObjectOfType( typeof( HudInfoDisplay ) ) as HudInfoDisplay;
+        if( _hudInfo == null )
+            return;
+        _hudInfo.HeaderText = header + " " + headerValue;
+        _hudInfo.ProgressText = progress;
+        _hudInfo.Values = new string[] { intactValue, destroyedValue };
+    }
 }

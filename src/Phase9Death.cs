@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Collections;
 
 public partial class Phase9Death : InterfaceScreen
 {
@@ -36,9 +37,29 @@ public partial class Phase9Death : InterfaceScreen
                 } );
 	}
 	
+	/// <summary>
+	/// The ship turns again.
+	/// </summary>
 	protected override void Deactivate()
 	{
-		
+        RotateAround rotateAroundBehaviour = Util.GetComponentInChildren< RotateAround >( "sc_spaceship_src" );
+        if( rotateAroundBehaviour != null )
+            rotateAroundBehaviour.enabled = true;
+	}
+
+	/// <summary>
+	/// The retried phase starts from the spawn point, at rest.
+	/// </summary>
+	private IEnumerator Load()
+	{
+        yield return new WaitForEndOfFrame();
+        Transform player = _characterManager.transform;
+        player.position = _characterManager.spawnPosition.position;
+        player.rotation = _characterManager.spawnPosition.rotation;
+        if( player.rigidbody != null ) {
+            player.rigidbody.velocity = Vector3.zero;
+            player.rigidbody.angularVelocity = Vector3.zero;
+        }
 	}
 	
 	/// <summary>

@@ -30,8 +30,17 @@ public class Phase9DebrisCannon : MonoBehaviour
         StartTimer();
     }
     
+    private int armedShots = 0;
+
+    /// <summary>
+    /// Each fired part arms the timer for the next one.
+    /// </summary>
     protected void Update()
     {
+        if( firedParts.Count > armedShots ) {
+            armedShots = firedParts.Count;
+            StartTimer();
+        }
     }
     
     private void StartTimer()

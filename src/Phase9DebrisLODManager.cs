@@ -53,8 +53,16 @@ public class Phase9DebrisLODManager : MonoBehaviour
 		subscribers.Add( lod );
 	}
 	
+	private void Awake()
+	{
+		subscribers = new List<Phase9DebrisLOD>();
+		waypoints = new Dictionary<Phase9DebrisLOD, Waypoint>();
+	}
+	
 	private void Start()
 	{
+		_player = GameObject.Find( "Player" ).transform;
+
 		// Sorted by descending level, so iterating from the end visits the lowest level first.
 		presets.Sort( ( x, y ) => ( int )x.level - ( int )y.level );
 		presets.Reverse ();
@@ -75,11 +83,23 @@ public class Phase9DebrisLODManager : MonoBehaviour
     
 	private void Update()
 	{
+		if( subscribers.Count == 0 )
+			UpdateLODLevels();
 		BatchUpdate( startIndex, startIndex + increment );
 	}
 	
+	/// <summary>
+	/// Subscribes the scene's debris; their proximity check uses the marker distance.
+	/// </summary>
 	public void UpdateLODLevels()
 	{
+		foreach( Phase9DebrisLOD lod in FindObjectsOfType<Phase9DebrisLOD>() )
+		{
+			Subscribe( lod );
+			Phase9DistanceFromPlayer proximity = lod.GetComponent<Phase9DistanceFromPlayer>();
+			if( proximity != null )
+				proximity.distance = markerDistance * markerDistance;
+		}
 	}
 	
 	private void BatchUpdate( int startIndex, int endIndex )
@@ -105,12 +125,13 @@ public class Phase9DebrisLODManager : MonoBehaviour
 				{
                     lod.SetLODMode( preset.level );
                     //if the debris has not the correct lod level or is not moving, show marker
-					if( preset.level < LODLevel.Moving || !lod.Moving )
+					if( ( preset.level < LODLevel.Moving || !lod.Moving ) && !waypoints.ContainsKey( lod ) )
                     {
 						Waypoint waypoint;
                         waypoint = ( ( GameObject )Instantiate( waypoinyPrefab ) ).GetComponent<Waypoint>();
 						waypoint.Set( lod.transform );
 						HUDObjectController.GetInstance().RegisterPersistentHUDObject( waypoint );
+						waypoints[lod] = waypoint;
 					}
 					break;
 				}

@@ -79,7 +79,7 @@ public class Phase_3_5_Cutscene
         while (Time.realtimeSinceStartup - startTime < cutsceneTime)
         {
             //OST terminal
-            if (Input.GetKeyDown(KeyCode.S)) GameManager.instance.emergencyTerminal();
+            if (Input.GetKeyDown(KeyCode.S)) GameManager.Instance.emergencyTerminal();
             //End OST
             yield return 0;
         }

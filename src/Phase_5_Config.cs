@@ -42,11 +42,11 @@ public string deathAnimation;
 
 	void OnEnable()
 	{
-        GameManager.instance.ActivateTracers();
-        if (GameManager.instance.userInterface)
+        GameManager.Instance.ActivateTracers();
+        if (GameManager.Instance.userInterface)
         {
-            GameManager.instance.userInterface.gameObject.SetActive(true);
-            GameManager.instance.userInterface.miniMap.gameObject.SetActive(true);
+            GameManager.Instance.userInterface.gameObject.SetActive(true);
+            GameManager.Instance.userInterface.miniMap.gameObject.SetActive(true);
         }
         else
         {
@@ -64,6 +64,13 @@ public string deathAnimation;
         AutoMainMenu.instance.startButton.onClick.RemoveListener(DestroyPhase5Only);//this will destroy everything for phase 5 only
 	}
 
+	void Start()
+	{
+		MakeMainCharacter();
+		MakeSecondCharacter();
+		SpawnTarget();
+	}
+
 	void SpawnTarget()
 	{
         GameObject waypoint = Instantiate(waypointPrefab, targetPosition.position, Quaternion.identity) as GameObject;
@@ -79,9 +86,6 @@ public string deathAnimation;
 
         target = transform.Find("Target").gameObject;
 
-
-        // player2 must already exist, since its mass is set here.
-        SetStartPhysics();
 
         a1HandleJoint = player1.GetComponent<SpringJoint>() ?? player1.AddComponent<SpringJoint>();
         // A second SpringJoint is always added, even when one already exists.
@@ -119,6 +123,7 @@ public string deathAnimation;
         // Spawned where player1 stands and given the same velocity and facing.
         player2 = Instantiate(player2_prefab, player1.transform.position, Quaternion.identity) as GameObject;
         player2.transform.parent = transform;
+        SetStartPhysics();
 
         // Changes the target's tag to "Player", so Waypoint and stage target triggers now treat it
         // as a player.

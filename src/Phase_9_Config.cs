@@ -74,6 +74,23 @@ public class Phase_9_Config : MonoBehaviour
     }
 
     /// <summary>
+    /// Degrees the Earth turns per second under the orbiting station.
+    /// </summary>
+    public static float orbitDegreesPerSecond = 4f;
+
+    /// <summary>
+    /// Runs as a coroutine: the station goes around the Earth, shown as the Earth turning under it,
+    /// for as long as the Earth exists.
+    /// </summary>
+    public static System.Collections.IEnumerator StationAroundEarth( Transform earth )
+    {
+        while( earth != null ) {
+            earth.Rotate( 0, orbitDegreesPerSecond * Time.deltaTime, 0 );
+            yield return null;
+        }
+    }
+
+    /// <summary>
     /// The first true creates the station and target; later calls only toggle them on and off.
     /// </summary>
     public void ChangeStationState( bool state )

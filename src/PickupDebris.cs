@@ -29,6 +29,7 @@ public class PickupDebris : BaseMissionInterfaceScreen {
             HollowedComponent comp = hollowed.GetBuildingByRole("msr_sample_tube");
             if(comp != null) {
                 waypoint = Waypoint.Create(comp.gameObject, waypointPrefab);
+                waypoint.OnWaypointReached += OnTargetReached;
             }
         }
 

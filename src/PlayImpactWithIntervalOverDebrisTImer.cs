@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Collections;
 
 public class PlayImpactWithIntervalOverDebrisTImer : MonoBehaviour
 {
@@ -23,9 +24,30 @@ public class PlayImpactWithIntervalOverDebrisTImer : MonoBehaviour
 
     private void Start()
     {
+        _debrisTimer = FindObjectOfType(typeof(DebrisTimer)) as DebrisTimer;
     }
     
+    /// <summary>
+    /// Once the timer is under percentageToStartAfter of its time, impacts play at random intervals.
+    /// </summary>
     private void Update()
     {
+        if (running || _debrisTimer == null)
+            return;
+        if ((_debrisTimer.timeRemaining / _debrisTimer.startTime) < percentageToStartAfter)
+        {
+            running = true;
+            StartCoroutine(PlayImpacts());
+        }
+    }
+
+    private IEnumerator PlayImpacts()
+    {
+        while (running)
+        {
+            foreach (ParticleSystem particle in particles)
+                particle.Play();
+            yield return new WaitForSeconds(Random.Range(minInterval, maxInterval));
+        }
     }
 }

@@ -31,11 +31,6 @@ public class PlayerListScreen : MonoBehaviour, IMultiplayerScreen
 	[SerializeField]
 	private StateSyncObject syncObject;
 	
-	/// <summary>
-	/// Hides MonoBehaviour.enabled, so Activate and Deactivate only change this flag and do not
-	/// touch the component's enabled state.
-	/// </summary>
-	private bool enabled;
 	private bool drawScreen;
 	
 	// Unity can't instantiate PlayerList without it being a MonoBehaviour, we can't derive
@@ -112,5 +107,9 @@ public class PlayerListScreen : MonoBehaviour, IMultiplayerScreen
 	}
 	public void UpdateMasterClient()
 	{
+	}
+	public bool Finished
+	{
+		get { return false; }
 	}
 }

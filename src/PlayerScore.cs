@@ -18,10 +18,16 @@ public struct PlayerScore
 
 	public PlayerScore(int ownerId) : this()
 	{
+		OwnerId = ownerId;
+		Score = new List<int>();
+		TimeStamps = new List<double>();
 	}
 
 	public PlayerScore(int ownerId, List<int> score, List<double> timeStamps) : this()
 	{
+		OwnerId = ownerId;
+		Score = score;
+		TimeStamps = timeStamps;
 	}
 
 	public void SetScore(int score, double timeStamp)

@@ -29,6 +29,9 @@ public class PolygonEdge
 	/// </summary>
 	public PolygonEdge (NavigationMesh o, NavigationPolygon p, int a, int b)
 	{
+		this.owner = o;
+		this._polygon = (o != null && o.polygons != null) ? o.polygons.IndexOf(p) : -1;
+		this.SetIndices(a, b);
 	}
 	public NavigationMesh neighbourOwner
 	{
@@ -47,10 +50,12 @@ public class PolygonEdge
 	}
 	public void SetIndices (int a, int b)
 	{
+		this.vertexIndices = new int[] { a, b };
 	}
 	
 	public void CopyIndices (PolygonEdge p)
 	{
+		this.SetIndices(p.vertexIndices[0], p.vertexIndices[1]);
 	}
 	
 	
@@ -70,10 +75,20 @@ public class PolygonEdge
 	// but a point, it will use that as the reference
 	public static void FindAnglePoints(PolygonEdge a, PolygonEdge b, out Vector3 angle, out Vector3 extreme1, out Vector3 extreme2)
 	{
+		PolygonVertex va, v1, v2;
+		FindAnglePoints(a, b, out va, out v1, out v2);
+		angle = va.position;
+		extreme1 = v1.position;
+		extreme2 = v2.position;
 	}
 		
 
 	public static void FindAnglePoints(PolygonEdge a, PolygonEdge b, out PolygonVertex angle, out PolygonVertex extreme1, out PolygonVertex extreme2)
 	{
+		// The point the edges share is the angle; the other ends are the extremes
+		int shared = b.vertexIndices.Contains(a.vertexIndices[0]) ? a.vertexIndices[0] : a.vertexIndices[1];
+		angle = a.owner.vertices[shared];
+		extreme1 = a.owner.vertices[a.vertexIndices[0] == shared ? a.vertexIndices[1] : a.vertexIndices[0]];
+		extreme2 = b.owner.vertices[b.vertexIndices[0] == shared ? b.vertexIndices[1] : b.vertexIndices[0]];
 	}
 }

@@ -46,9 +46,12 @@ public class PolygonVertex
 	
 
 	
+	[SerializeField]
+	private Vector3 _position;
 	public Vector3 position
 	{
-		set {
+		get { return _position; }
+		set { _position = value;
 		}
 	}
 	

@@ -14,6 +14,10 @@ public class RepairISSTSM : SpaghettiMachine
 	List<ISpaghettiStateManager> stateManagers = new List<ISpaghettiStateManager>();
 	List<InterfaceScreen> del;
 
+	protected override TextAsset Definition { get { return interfaceDefinition; } }
+
+	protected override Transform PanelRoot { get { return rootPanelGameObject != null ? rootPanelGameObject.transform : transform; } }
+
 	void Start()
 	{
 		// The machine always begins in the GO state.
@@ -22,8 +26,13 @@ public class RepairISSTSM : SpaghettiMachine
 		this.CurrentState.NotifyEnter();
 	}
 	
+	/// <summary>
+	/// Hands the character's oxygen, controls and manager to every mission screen of the machine.
+	/// </summary>
 	public void Init(Oxygen oxygen, AstronautInputController controls, CharacterStateManager characterStateManager, System.Action onOxygenDepleted)
 	{
+		foreach(BaseMissionInterfaceScreen screen in PanelRoot.GetComponentsInChildren<BaseMissionInterfaceScreen>(true))
+			screen.InitVars(oxygen, controls, characterStateManager, onOxygenDepleted);
 	}
 
 	public void Restart()

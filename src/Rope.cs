@@ -2,13 +2,13 @@ using UnityEngine;
 
 using System.Collections.Generic;
 
-public delegate void RopeBreakHandler( List<Transform> rope1, List<Transform> rope2 );
-
 /// <summary>
 /// A chain of rigidbody nodes joined by CharacterJoints between a start handle and an optional end
 /// handle; it can be split once into two node lists.
+/// Made with new from handles, or added as a component that grows nSegments nodes, ropeLength long,
+/// down from ropeSegment.
 /// </summary>
-public class Rope {
+public class Rope : MonoBehaviour {
 	
 	// Swing Rope
     // ----------------------------------------------------------------------
@@ -19,6 +19,68 @@ public class Rope {
 	public List<Transform> Nodes { get; private set; }
 	public List<CharacterJoint> Links { get; private set; }
     public bool IsBroken { get; private set; }
+
+    // The component form (set before the rope is built)
+    public float ropeLength;
+    public int nSegments;
+    public bool onlyInCollisions;
+    public GameObject ropeSegment;
+    public byte[] architecture;
+    /// <summary> The far end is held still (kinematic). </summary>
+    public bool lockConnect;
+
+    /// <summary> The last node of the rope grown from ropeSegment (built on first use). </summary>
+    public GameObject connectedSegment {
+        get {
+            if ( Nodes == null )
+                Build();
+            return Nodes[ Nodes.Count - 1 ].gameObject;
+        }
+    }
+
+    public Rope() {
+    }
+
+    void Start() {
+        if ( Nodes == null && ropeSegment != null )
+            Build();
+    }
+
+    /// <summary>
+    /// Grows nSegments rope chunks from ropeSegment, evenly down along ropeLength, and links them.
+    /// </summary>
+    void Build() {
+        int n = Mathf.Max( 1, nSegments );
+        Nodes = new List<Transform>( n + 1 );
+        Nodes.Add( ropeSegment.transform );
+        Vector3 step = Vector3.down * ( ropeLength / n );
+        for ( int i = 1; i <= n; ++i )
+            Nodes.Add( MakeChunk( i, ropeSegment.transform.position + step * i, i ) );
+        InitLinks();
+        if ( lockConnect )
+            Nodes[ Nodes.Count - 1 ].rigidbody.isKinematic = true;
+    }
+
+    /// <summary>
+    /// A rope of numLinks + 1 chunks gathered at start (Phase 5 ties its pieces to the players when
+    /// it breaks). A breakable rope breaks where a chunk is hit hard.
+    /// </summary>
+    public Rope( Transform start, int numLinks, bool breakable ) {
+        Nodes = new List<Transform>( numLinks + 1 );
+        // Chunks registered as node 0 never break.
+        for ( int i = 0; i <= numLinks; ++i )
+            Nodes.Add( MakeChunk( i, start.position, breakable ? i : 0 ) );
+        InitLinks();
+    }
+
+    Transform MakeChunk( int i, Vector3 position, int node ) {
+        GameObject debrisChunk = (GameObject)MonoBehaviour.Instantiate( Resources.Load< GameObject >( "Prefabs/RopeChunk" ), position, Quaternion.identity );
+        debrisChunk.name = "RopeNode" + i;
+        RopeSegment segment = debrisChunk.GetComponent<RopeSegment>();
+        if ( segment != null )
+            segment.Register( this, node );
+        return debrisChunk.transform;
+    }
 
     /// <summary>
     /// The start handle is required; a null end handle makes the rope hang toward whatever a
@@ -106,6 +168,8 @@ public class Rope {
             GameObject debrisChunk = (GameObject)MonoBehaviour.Instantiate( Resources.Load< GameObject >( "Prefabs/RopeChunk" ), ropePos, Quaternion.identity );
 			debrisChunk.name = "RopeNode" + i;
 			Nodes.Insert( i, debrisChunk.transform );
+			if ( debrisChunk.GetComponent<RopeSegment>() != null )
+				debrisChunk.GetComponent<RopeSegment>().Register( this, i );
 		}
         if ( useCapsule ) {
             // Puts the extra node halfway between the first node and the second-to-last node.
@@ -158,7 +222,7 @@ public class Rope {
             // For 6 nodes and node 2: rope1 holds nodes 0..1 and rope2 holds nodes 1..5; node 2 is
             // then added to rope1, so both lists share nodes.
             List<Transform> rope2 = Nodes.GetRange( node - 1, Nodes.Count - node + 1 );
-            rope1.Add( rope2[ 0 ] );
+            rope1.Add( Nodes[ node ] );
 			
             // Remove joint in second rope
 			MonoBehaviour.Destroy( rope2[ 0 ].GetComponent< CharacterJoint >() );

@@ -6,6 +6,26 @@ public class SceneManager : MonoBehaviour {
 	
 	public List<SceneConfiguration> configs;
 	
+	static SceneManager instance;
+	
+	/// <summary>
+	/// The scene's SceneManager.
+	/// </summary>
+	public static SceneManager Instance {
+		get {
+			if (instance == null) instance = FindObjectOfType(typeof(SceneManager)) as SceneManager;
+			return instance;
+		}
+	}
+	
+	/// <summary>
+	/// The scene goes back to its first configuration.
+	/// </summary>
+	public void Init() {
+		if (configs != null && configs.Count > 0)
+			Load(configs[0].name);
+	}
+	
 	public void Load(string s) {
 	
 	}

@@ -10,8 +10,17 @@ public class ScreenManager : SpaghettiMachine {
 	
 	public List<InterfaceScreen> currentScreens;
 	
-	List<ISpaghettiStateManager> stateManagers;
+	List<ISpaghettiStateManager> stateManagers = new List<ISpaghettiStateManager>();
 	List<InterfaceScreen> del;
+
+	protected override TextAsset Definition { get { return interfaceDefinition; } }
+
+	/// <summary>
+	/// The first screen of the interface definition opens when the scene starts.
+	/// </summary>
+	void Start() {
+		JumpToScreen(StartScreenName);
+	}
 	
 	/// <summary>
 	/// The event is looked up on the caller's current panel instruction, so the panel must be set
@@ -38,11 +47,36 @@ public class ScreenManager : SpaghettiMachine {
 	}
 	
 	public void JumpToScreen(string screenName) {
-		
+		List<InterfaceScreen> screens = CreateState(screenName).panel.screens;
+		if (screens.Count == 0) {
+			Debug.LogError(this.GetType().Name + ": no screen named " + screenName + " to jump to.");
+			return;
+		}
+		JumpToScreen(screens[0]);
 	}
 	
+	/// <summary>
+	/// The current screens are deactivated and switched off, then the screen's panel becomes the
+	/// current state: its screens are switched on, greeted the first time (HelloMaster) and
+	/// activated. Every subscribed state manager gets the new list of current screens.
+	/// </summary>
 	public void JumpToScreen(InterfaceScreen screen) {
-		
+		ClearCurrentScreen();
+		foreach (var current in currentScreens.ToArray()) {
+			Deactivate(current);
+		}
+		CurrentState = CreateState(screen.name);
+		foreach (var next in CurrentState.panel.screens) {
+			Activate(next);
+		}
+		CurrentState.NotifyEnter();
+		foreach (var manager in stateManagers.ToArray()) {
+			manager.UpdateState(currentScreens);
+		}
+	}
+	
+	public override void ActivateScreen(State state) {
+		JumpToScreen(state.name);
 	}
 	
 	public void Activate(InterfaceScreen screen) {
@@ -55,10 +89,11 @@ public class ScreenManager : SpaghettiMachine {
 	}
 	
 	public void Subscribe(ISpaghettiStateManager manager) {
-		
+		if (!stateManagers.Contains(manager))
+			stateManagers.Add(manager);
 	}
 	
 	public void Unsubscribe(ISpaghettiStateManager manager) {
-		
+		stateManagers.Remove(manager);
 	}
 }

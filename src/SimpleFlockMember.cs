@@ -15,16 +15,15 @@ public class SimpleFlockMember : MonoBehaviour, IFlockMember {
     Transform _trans;
 
     bool _isActive;
-    /// <summary>
-    /// The setter discards the value, so _isActive keeps its default.
-    /// </summary>
-    public bool isActive { set { } }
+    public float influenceRange { get { return _influenceRange; } }
+
+    public bool isActive { get { return _isActive; } set { _isActive = value; } }
 
     bool _removeFromFlock;
-    public bool removeFromFlock { set { _removeFromFlock = value; } }
+    public bool removeFromFlock { get { return _removeFromFlock; } set { _removeFromFlock = value; } }
 
     bool _canBePushed;
-    public bool canBePushed { set { _canBePushed = value; } }
+    public bool canBePushed { get { return _canBePushed; } set { _canBePushed = value; } }
 
     /// <summary>
     /// Both kinds of force go to ApplyForce. Override these methods to treat queue and repulse
@@ -38,7 +37,10 @@ public class SimpleFlockMember : MonoBehaviour, IFlockMember {
         ApplyForce(force);
     }
 
+    /// <summary> Adds one frame worth of displacement from a force. </summary>
     void ApplyForce(Vector3 force) {
+        if(_trans == null) _trans = transform;
+        _trans.position += force * Time.deltaTime;
     }
 
     void OnDrawGizmosSelected() {

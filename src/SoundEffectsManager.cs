@@ -19,6 +19,26 @@ public class SoundEffectsManager : SpaghettiStateManager
 	public AudioAsset notificationRepairYou;
 	public AudioAsset notificationRoomEnter;
 	public AudioAsset notificationRoomLeave;
+	/// <summary>
+	/// Effects played by name (PlaySoundEffect) and the background music tracks by TYPE (playBGM).
+	/// </summary>
+	public AudioAsset[] soundEffects;
+	public AudioAsset[] bgms;
+	public AudioPlayer musicPlayer;
+
+	public enum TYPE {
+		GAMEBGM_01
+	}
+
+	static SoundEffectsManager _instance;
+
+	public static SoundEffectsManager Instance {
+		get {
+			if(_instance == null)
+				_instance = FindObjectOfType<SoundEffectsManager>();
+			return _instance;
+		}
+	}
 
 	public override void UpdateState( List<InterfaceScreen> activeScreens )
 	{
@@ -31,7 +51,7 @@ public class SoundEffectsManager : SpaghettiStateManager
 	
 	public void StopThruster()
 	{
-		Debug.LogWarning("REVISIT: Fix SoundEffectsManager.StopThruster()");
+		thrusterPlayer.audioPlayer.FadeOut(0.2f);
 	}
 	
 	public void PlayBump( Vector3 position )
@@ -49,7 +69,7 @@ public class SoundEffectsManager : SpaghettiStateManager
 	
 	public void StopHeartbeat()
 	{
-		Debug.LogWarning("REVISIT: Fix SoundEffectsManager.StopHeartbeat()");
+		heartbeatPlayer.audioPlayer.FadeOut(0.2f);
 	}
 	
 	public void PlayButton()
@@ -60,8 +80,31 @@ public class SoundEffectsManager : SpaghettiStateManager
 		go.transform.parent = transform;
 		go.transform.localPosition = Vector3.zero;
 		SoundEffectPlayer player = go.GetComponent<SoundEffectPlayer>();
-		Debug.LogWarning("REVISIT: Fix SoundEffectsManager.PlayButton()");
+		player.audioAssets = new AudioAsset[] { button };
 		player.PlaySound();
+	}
+
+	/// <summary>
+	/// Plays the effect of that name from soundEffects on a pooled player, like a button press.
+	/// </summary>
+	public void PlaySoundEffect(string name)
+	{
+		AudioAsset asset = System.Array.Find(soundEffects, a => a.name == name);
+		if(asset == null) {
+			Debug.LogWarning("No sound effect " + name);
+			return;
+		}
+		GameObject go = Pool.Get(Prefabs.Instance.soundEffectPlayer);
+		go.transform.parent = transform;
+		go.transform.localPosition = Vector3.zero;
+		SoundEffectPlayer player = go.GetComponent<SoundEffectPlayer>();
+		player.audioAssets = new AudioAsset[] { asset };
+		player.PlaySound();
+	}
+
+	public void playBGM(TYPE type)
+	{
+		musicPlayer.FadeTo(bgms[(int)type], 1f, 1f, 1);
 	}
 	
 	/// <summary>

@@ -133,6 +133,13 @@ public class SpectatorModeScreen : MonoBehaviour, IMultiplayerScreen
 	public void UpdateMasterClient()
 	{
 	}
+	/// <summary>
+	/// Spectating lasts as long as the game
+	/// </summary>
+	public bool Finished
+	{
+		get { return false; }
+	}
 
 	/// <summary>
 	/// Links a spawned object to the Photon id of the player who owns it, so it can be found again

@@ -22,7 +22,7 @@ public class SpinnerTEST : MonoBehaviour
         // throw.
         _swipeManager = GetComponent<SwipeManager>();
 
-        _swipeManager.SwipeEvent += HandleSwipe;
+        _swipeManager.onSwipeDetected += HandleSwipe;
     }
 
     void HandleSwipe (SwipeManager.SwipeHandle swipe)

@@ -24,6 +24,7 @@ public class StateSyncObject : Photon.MonoBehaviour
 	{
 		// One serializer is kept per object and cleared in OnDestroy.
 		serializer = new UnitySerializer();
+		gameShelf = GetComponent<GameCartridgeShelf>();
 		// playerScores is the same list held by the attached MultiplayerScoreData, so changes made
 		// through either one show up in both.
 		playerScores = gameObject.GetComponent<MultiplayerScoreData>().score;
@@ -38,7 +39,12 @@ public class StateSyncObject : Photon.MonoBehaviour
 	/// </summary>
 	public string State
 	{
-		set { }
+		set
+		{
+			state = value;
+			// Tell all clients the new state
+			photonView.RPC("SetState", PhotonTargets.All, value);
+		}
 	}
 
 	/// <summary>
@@ -142,6 +148,20 @@ public class StateSyncObject : Photon.MonoBehaviour
 	[RPC]
 	private void SetPlayerScoreRpc(int ownerId, byte[] byteScores)
 	{
+		UnitySerializer reader = new UnitySerializer(byteScores);
+		int count = reader.DeserializeInt();
+		List<int> score = new List<int>();
+		List<double> timeStamps = new List<double>();
+		for (int i = 0; i < count; i++)
+		{
+			score.Add(reader.DeserializeInt());
+			timeStamps.Add(reader.DeserializeDouble());
+		}
+		int index = playerScores.FindIndex(s => s.OwnerId == ownerId);
+		if (index < 0)
+			playerScores.Add(new PlayerScore(ownerId, score, timeStamps));
+		else
+			playerScores[index] = new PlayerScore(ownerId, score, timeStamps);
 	}
 
 	/// <summary>
@@ -149,6 +169,8 @@ public class StateSyncObject : Photon.MonoBehaviour
 	/// </summary>
 	private void SyncAllPlayerScores(PhotonPlayer player)
 	{
+		foreach (PlayerScore playerScore in playerScores)
+			SyncPlayerScores(playerScore, player);
 	}
 
 	/// <summary>
@@ -156,6 +178,15 @@ public class StateSyncObject : Photon.MonoBehaviour
 	/// </summary>
 	private void SyncPlayerScores(PlayerScore playerScore, PhotonPlayer player)
 	{
+		// Count first, then each score with its time stamp
+		serializer.Clear();
+		serializer.Serialize(playerScore.Score.Count);
+		for (int i = 0; i < playerScore.Score.Count; i++)
+		{
+			serializer.Serialize(playerScore.Score[i]);
+			serializer.Serialize(playerScore.TimeStamps[i]);
+		}
+		photonView.RPC("SetPlayerScoreRpc", player, playerScore.OwnerId, serializer.ByteArray);
 	}
 
 	/// <summary>
@@ -182,6 +213,12 @@ public class StateSyncObject : Photon.MonoBehaviour
 	/// <param name="player">The new player</param>
 	private void SyncDataWithPlayer(PhotonPlayer player)
 	{
+		// The master client holds the state every player follows
+		if (!PhotonNetwork.isMasterClient)
+			return;
+		photonView.RPC("SetState", player, state);
+		photonView.RPC("SetGameCartridge", player, gameCartridge);
+		SyncAllPlayerScores(player);
 	}
 
 }

@@ -16,8 +16,15 @@ public class SwipeManager : MonoBehaviour {
     public class SwipeHandle {
         public bool isComplete { get; private set; }
         public bool isMoving { get; private set; }
+
+        Vector2 start;
+        Vector2 last;
+        /// <summary> The motion from the first touch to the latest, in fractions of the screen size. </summary>
+        public Vector2 Swipe { get { return new Vector2( ( last.x - start.x ) / Screen.width, ( last.y - start.y ) / Screen.height ); } }
         
         internal void AddTouch( Vector2 v ) { // only called by SwipeManager when it gets a new touch
+            if( !isMoving ) start = v;
+            last = v;
             isMoving = true;
         }
         

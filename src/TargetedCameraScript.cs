@@ -7,6 +7,8 @@ public abstract partial class TargetedCameraScript : CameraScript
 	public bool followTarget;
 	public float duration;
 	protected bool completed;
+	protected Vector3 _targetPosition;
+	protected CurvedInterpolator curvedInterpolator = new CurvedInterpolator();
 	
 	/// <summary>
 	/// A follow camera stops after duration seconds. A non-follow camera stops only once completed
@@ -48,6 +50,19 @@ public abstract partial class TargetedCameraScript : CameraScript
 				Facade.Instance.ExecuteNamedCommand("Deactivate"+this.name);
 			}
 		}
+	}
+
+	/// <summary>
+	/// Plays the object's animation to its end, then asks for this camera to be deactivated.
+	/// </summary>
+	protected IEnumerator playDuringAndStopMoving()
+	{
+		animation.Play();
+		while (animation.isPlaying)
+		{
+			yield return null;
+		}
+		Facade.Instance.ExecuteNamedCommand("Deactivate"+this.name);
 	}
 
 	private IEnumerator StopMovingAfterDuration()

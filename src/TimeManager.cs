@@ -25,6 +25,11 @@ public partial class TimeManager : MonoBehaviour {
 		}
 	}
 
+	//! Makes the TimeManager that CheckInstance created the instance
+	private void _PrepAsOwned() {
+		_instance = this;
+	}
+
 	//! Adds an object to manipulate game time
 	public static void AddTimeModifier(MonoBehaviour caller, float modifier) {
 		CheckInstance();

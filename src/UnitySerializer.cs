@@ -19,13 +19,20 @@ public class UnitySerializer
 
 	public UnitySerializer()
 	{
+		byteStream = new List<byte>();
 	}
 	public UnitySerializer(byte[] ByteArray)
 	{
+		byteStream = new List<byte>();
+		this.ByteArray = ByteArray;
 	}
+	/// <summary>
+	/// Reads as what was serialized so far; set, it is the buffer the Deserialize calls read from the start.
+	/// </summary>
 	public byte[] ByteArray
 	{
-		set { }
+		get { return byteStream.ToArray(); }
+		set { byteArray = value; index = 0; }
 	}
 
 	/// <summary>
@@ -33,10 +40,21 @@ public class UnitySerializer
 	/// </summary>
 	public void Clear()
 	{
+		byteStream.Clear();
+		byteArray = null;
+		index = 0;
 	}
 
 	public void Serialize(double d)
 	{
+		byteStream.AddRange(BitConverter.GetBytes(d));
+	}
+
+	public double DeserializeDouble()
+	{
+		double d = BitConverter.ToDouble(byteArray, index);
+		index += sizeof(double);
+		return d;
 	}
 	
 	public void Serialize(bool b)
@@ -73,6 +91,14 @@ public class UnitySerializer
 	
 	public void Serialize(int i)
 	{
+		byteStream.AddRange(BitConverter.GetBytes(i));
+	}
+
+	public int DeserializeInt()
+	{
+		int i = BitConverter.ToInt32(byteArray, index);
+		index += sizeof(int);
+		return i;
 	}
 	
 	public void Serialize(object obj)

@@ -79,8 +79,7 @@ public class VideoSettingsScreen : SettingsScreen
             bgCam.enabled = true;
             _renderTexture.filterMode = FilterMode.Point;
             bgCam.enabled = true;
-            if (!bgCam.gameObject.GetComponent<SetColorCorrect>().enabled)
-                cc = bgCam.gameObject.GetComponent<SetColorCorrect>();
+            cc = bgCam.gameObject.GetComponent<SetColorCorrect>();
             cc.enabled = true;
         }
         catch (NullReferenceException e)
@@ -131,6 +130,12 @@ public class VideoSettingsScreen : SettingsScreen
         slider = styleManager.GetStyle("LightBrightnessSlider");
         sliderThumb = styleManager.GetStyle("LightBrightnessThumb");
 
+        // A non-zero camera view is the first person view.
+        settings.Add(new SettingButton("firstPerson", new Rect(2.5f, 3f, 1.4f, .6f), () => SettingsManager.Default.cameraView != 0, () => SetCameraView(1)));
+        settings.Add(new SettingButton("thirdPerson", new Rect(4.1f, 3f, 1.4f, .6f), () => SettingsManager.Default.cameraView == 0, () => SetCameraView(0)));
+        foreach (SettingButton b in settings)
+            b.SetOnLabels(toggleOnStyle.GetGUIStyle(), toggleOffStyle.GetGUIStyle());
+
     }
 
     protected void OnEnable()
@@ -145,6 +150,7 @@ public class VideoSettingsScreen : SettingsScreen
              };
 
         }
+        cams = camsUi;
         for (int i = 0; i < camsUi.Length; i++)
         {
             var manager = camsUi[i].GetComponent<UniversalRenderManager>();
@@ -159,6 +165,7 @@ public class VideoSettingsScreen : SettingsScreen
         }
         RenderingProfile.vertexLit = true;
         RenderingProfile.forwardAdd = true;
+        sliderBrightnessValue = SettingsManager.Default.brightness;
 
         //THIS IS INCREDIBLY HACKY
         if (isFirstCameraOn && SettingsManager.Default.cameraView != 0)
@@ -186,5 +193,22 @@ public class VideoSettingsScreen : SettingsScreen
     protected override void OnGUI()
     {
         base.OnGUI();
+        GUI.Label(GridRect(2.5f, 4.2f, 3f, .4f), Localization.Get("brightness"), settingsItemsLabelLow.GetGUIStyle());
+        float brightness = GUI.HorizontalSlider(GridRect(2.5f, 4.7f, 3f, .3f), sliderBrightnessValue, 0f, 1f, slider.GetGUIStyle(), sliderThumb.GetGUIStyle());
+        if (brightness != sliderBrightnessValue)
+            SliderBrightnessValue = brightness;
+    }
+
+    /// <summary>
+    /// Stores the view, shows or removes the render areas with it and tells the camera switchers.
+    /// </summary>
+    void SetCameraView(int view)
+    {
+        SettingsManager.Default.cameraView = view;
+        if (view != 0)
+            CreateRenderArea();
+        else
+            RemoveRenderArea();
+        CameraViewChanged(view != 0);
     }
 }

@@ -120,4 +120,41 @@ public class Waypoint : MonoBehaviour
             graphic.Hide();
         }
     }
+
+    /// <summary>
+    /// Resources path of the plain waypoint prefab.
+    /// </summary>
+    public const string PREFAB = "Waypoint";
+
+    /// <summary>
+    /// A waypoint made from prefab at the target, moving with it when attach is set, and shown on
+    /// the HUD.
+    /// </summary>
+    public static Waypoint Create(GameObject target, GameObject prefab, bool attach = true)
+    {
+        GameObject go = (GameObject)Instantiate(prefab, target.transform.position, target.transform.rotation);
+        Waypoint waypoint = go.GetComponent<Waypoint>() ?? go.AddComponent<Waypoint>();
+        if (attach)
+            go.transform.parent = target.transform;
+        if (WaypointMarkerHUD.instance != null)
+            waypoint.Activate();
+        return waypoint;
+    }
+
+    /// <summary>
+    /// Puts the waypoint on target; it moves with it.
+    /// </summary>
+    public void Set(Transform target)
+    {
+        transform.parent = target;
+        transform.localPosition = Vector3.zero;
+    }
+
+    /// <summary>
+    /// Takes the waypoint off the HUD and destroys it.
+    /// </summary>
+    public void Destroy()
+    {
+        Destroy(gameObject);
+    }
 }

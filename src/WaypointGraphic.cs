@@ -10,8 +10,11 @@ public abstract class WaypointGraphic : MonoBehaviour, IWaypointGraphic
     private Waypoint _waypoint;
     protected float alpha;
 
-    public void Show() { }
-    public void Hide() { }
+    /// <summary>
+    /// WaypointMarkerHUD draws only graphics whose GameObject is active.
+    /// </summary>
+    public void Show() { gameObject.SetActive(true); }
+    public void Hide() { gameObject.SetActive(false); }
 
     protected abstract void DrawGraphic();
 

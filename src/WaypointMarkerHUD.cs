@@ -19,6 +19,18 @@ public class WaypointMarkerHUD : SpaghettiStateManager
 
     private Timer timeOut;
 
+    private static WaypointMarkerHUD _instance;
+
+    /// <summary>The scene's HUD.</summary>
+    public static WaypointMarkerHUD instance
+    {
+        get
+        {
+            if (_instance == null) _instance = FindObjectOfType(typeof(WaypointMarkerHUD)) as WaypointMarkerHUD;
+            return _instance;
+        }
+    }
+
     public void Subscribe(IWaypointGraphic graphic)
     {
         // A destroyed MonoBehaviour compares equal to null in Unity, so dead graphics are not
@@ -69,6 +81,7 @@ public class WaypointMarkerHUD : SpaghettiStateManager
 
     public void Enable()
     {
+        enabled = true;
         timeOut.Start();
     }
 

@@ -15,6 +15,21 @@ namespace SLinq
 
         public static void Foreach<T>(this IEnumerable<T> that, Action<T> action)
         {
+            foreach (T current in that)
+                action(current);
+        }
+
+        /// <summary>
+        /// Takes one item at random out of the list and returns it.
+        /// </summary>
+        public static T RandomDraw<T>(this List<T> that)
+        {
+            if (_rnd == null)
+                _rnd = new System.Random();
+            int index = _rnd.Next(that.Count);
+            T result = that[index];
+            that.RemoveAt(index);
+            return result;
         }
 
         public static IEnumerable<TResult> SelectMany<TSource, TResult>(this IEnumerable<TSource> that, Func<TSource, IEnumerable<TResult>> select)

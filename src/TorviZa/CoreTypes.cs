@@ -13,6 +13,8 @@ namespace TorviZa {
 	public abstract class Handle : IHandle {
 		private string _error;
 		public abstract bool isValid { get; }
+		public bool hasError { get { return _error != null; } }
+		public string error { get { return _error; } }
 		protected abstract void Invalidate();
 
 		public void SetError(string error) {
@@ -70,9 +72,25 @@ namespace TorviZa {
 		string tx;
 
 		/// <summary>
-		/// The body is empty, so a loaded index gets no locale data from it.
+		/// Reads { "defaultLocale": KEY, "locales": { KEY: { sheetName: file } } } (KEY as Locale.KeyName).
 		/// </summary>
 		public void BuildFrom(Hashtable data) {
+			// Sheet files are named relative to the folder of the index.
+			baseLocation = baseLocation.Substring(0, baseLocation.LastIndexOf('/') + 1);
+			localeData = new Dictionary<Locale,List<SheetLocation>>();
+			if(data.ContainsKey("defaultLocale"))
+				defaultLocale = Locale.FromKeyName((string) data["defaultLocale"]);
+			foreach(DictionaryEntry localeEntry in (Hashtable) data["locales"]) {
+				var sheets = new List<SheetLocation>();
+				foreach(DictionaryEntry sheet in (Hashtable) localeEntry.Value) {
+					string file = (string) sheet.Value;
+					// Resources paths go without the extension.
+					if(type == IndexType.resources)
+						file = Path.ChangeExtension(file, null);
+					sheets.Add(new SheetLocation((string) sheet.Key, baseLocation, baseLocation + file));
+				}
+				localeData[Locale.FromKeyName((string) localeEntry.Key)] = sheets;
+			}
 		}
 
 		public enum IndexType {
@@ -263,8 +281,10 @@ namespace TorviZa {
 					Resources.Load<TextAsset>(sheetLocation.sheetLocation + "_" + selector.selectedLocale.KeyName);
 				if(textAsset == null) {
 					textAsset = Resources.Load<TextAsset>(sheetLocation.sheetLocation);
-					if(textAsset == null)
+					if(textAsset == null) {
+						handle.SetError("No fallback found for "+sheetLocation.sheetLocation+" in locale "+selector.selectedLocale);
 						throw new NullReferenceException("No fallback found for "+sheetLocation.sheetLocation+" in locale "+selector.selectedLocale);
+					}
 				}
 				var hashTable = JSON.Hash(textAsset.text);
 				sheetData.Add(new SheetHandle.Sheet(sheetLocation.sheetName, hashTable));
@@ -354,8 +374,22 @@ namespace TorviZa {
 		}
 
 		private static IEnumerator LoadRoutine(Index index, LocaleSelection handle) {
-			handle.BuildFrom(index: index, locale: Locale.osLocale);
+			handle.BuildFrom(index: index, locale: ClosestMatch(index, Locale.osLocale));
 			yield return null;
+		}
+
+		/// <summary>
+		/// Winner takes it all: the same language scores 2, the same country 1; with no score the
+		/// index's default locale is taken.
+		/// </summary>
+		static Locale ClosestMatch(Index index, Locale wanted) {
+			Locale best = index.defaultLocale;
+			int bestScore = 0;
+			foreach(Locale l in index.locales.Keys) {
+				int score = (l.language == wanted.language ? 2 : 0) + (l.country == wanted.country ? 1 : 0);
+				if(score > bestScore) { best = l; bestScore = score; }
+			}
+			return best;
 		}
 	}
 	

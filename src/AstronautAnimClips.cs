@@ -1,0 +1,10 @@
+using UnityEngine;
+
+/// <summary>
+/// The astronaut's animation clips.
+/// </summary>
+[System.Serializable]
+public class AstronautAnimClips
+{
+	public AnimationClip[] clips;
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// The astronaut's manoeuvring unit.
+/// </summary>
+public class Maneuvering : MonoBehaviour
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Message: the game cartridge changed.
+/// </summary>
+public class MultiplayerCartridgeChanged
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Message: a networked object was removed.
+/// </summary>
+public class MultiplayerObjectRemoved
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Message: a networked object spawned.
+/// </summary>
+public class MultiplayerObjectSpawned
+{
+}

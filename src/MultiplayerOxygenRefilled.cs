@@ -1,0 +1,6 @@
+/// <summary>
+/// Message: a player's oxygen was refilled.
+/// </summary>
+public class MultiplayerOxygenRefilled
+{
+}

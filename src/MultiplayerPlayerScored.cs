@@ -1,0 +1,6 @@
+/// <summary>
+/// Message: a player scored.
+/// </summary>
+public class MultiplayerPlayerScored
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Message: asks the master client for a new game state.
+/// </summary>
+public class MultiplayerRequestStateChange
+{
+}

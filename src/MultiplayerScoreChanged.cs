@@ -1,0 +1,6 @@
+/// <summary>
+/// Message: a player's score changed.
+/// </summary>
+public class MultiplayerScoreChanged
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Message: the multiplayer game state changed.
+/// </summary>
+public class MultiplayerStateChanged
+{
+}

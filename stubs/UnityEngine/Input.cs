@@ -1,0 +1,610 @@
+// Stand-in for the Unity engine (UnityEngine): not Unity itself.
+// Input (state set by the host), Touch, KeyCode, Cursor, TouchScreenKeyboard, Screen.
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+	public enum TouchPhase { Began = 0, Moved = 1, Stationary = 2, Ended = 3, Canceled = 4 }
+
+	public struct Touch
+	{
+		public int fingerId;
+		public Vector2 position;
+		public Vector2 rawPosition;
+		public Vector2 deltaPosition;
+		public float deltaTime;
+		public int tapCount;
+		public TouchPhase phase;
+
+		public Touch(int fingerId, Vector2 position, TouchPhase phase)
+		{
+			this.fingerId = fingerId; this.position = position; this.rawPosition = position; this.phase = phase;
+			deltaPosition = Vector2.zero; deltaTime = 0f; tapCount = 1;
+		}
+	}
+
+	public enum DeviceOrientation { Unknown = 0, Portrait = 1, PortraitUpsideDown = 2, LandscapeLeft = 3, LandscapeRight = 4, FaceUp = 5, FaceDown = 6 }
+	public enum ScreenOrientation { Unknown = 0, Portrait = 1, PortraitUpsideDown = 2, LandscapeLeft = 3, Landscape = 3, LandscapeRight = 4, AutoRotation = 5 }
+	public enum CursorLockMode { None = 0, Locked = 1, Confined = 2 }
+
+	public enum KeyCode
+	{
+		None = 0,
+		Backspace = 8,
+		Tab = 9,
+		Clear = 12,
+		Return = 13,
+		Pause = 19,
+		Escape = 27,
+		Space = 32,
+		Exclaim = 33,
+		DoubleQuote = 34,
+		Hash = 35,
+		Dollar = 36,
+		Ampersand = 38,
+		Quote = 39,
+		LeftParen = 40,
+		RightParen = 41,
+		Asterisk = 42,
+		Plus = 43,
+		Comma = 44,
+		Minus = 45,
+		Period = 46,
+		Slash = 47,
+		Alpha0 = 48,
+		Alpha1 = 49,
+		Alpha2 = 50,
+		Alpha3 = 51,
+		Alpha4 = 52,
+		Alpha5 = 53,
+		Alpha6 = 54,
+		Alpha7 = 55,
+		Alpha8 = 56,
+		Alpha9 = 57,
+		Colon = 58,
+		Semicolon = 59,
+		Less = 60,
+		Equals = 61,
+		Greater = 62,
+		Question = 63,
+		At = 64,
+		LeftBracket = 91,
+		Backslash = 92,
+		RightBracket = 93,
+		Caret = 94,
+		Underscore = 95,
+		BackQuote = 96,
+		A = 97,
+		B = 98,
+		C = 99,
+		D = 100,
+		E = 101,
+		F = 102,
+		G = 103,
+		H = 104,
+		I = 105,
+		J = 106,
+		K = 107,
+		L = 108,
+		M = 109,
+		N = 110,
+		O = 111,
+		P = 112,
+		Q = 113,
+		R = 114,
+		S = 115,
+		T = 116,
+		U = 117,
+		V = 118,
+		W = 119,
+		X = 120,
+		Y = 121,
+		Z = 122,
+		Delete = 127,
+		Keypad0 = 256,
+		Keypad1 = 257,
+		Keypad2 = 258,
+		Keypad3 = 259,
+		Keypad4 = 260,
+		Keypad5 = 261,
+		Keypad6 = 262,
+		Keypad7 = 263,
+		Keypad8 = 264,
+		Keypad9 = 265,
+		KeypadPeriod = 266,
+		KeypadDivide = 267,
+		KeypadMultiply = 268,
+		KeypadMinus = 269,
+		KeypadPlus = 270,
+		KeypadEnter = 271,
+		KeypadEquals = 272,
+		UpArrow = 273,
+		DownArrow = 274,
+		RightArrow = 275,
+		LeftArrow = 276,
+		Insert = 277,
+		Home = 278,
+		End = 279,
+		PageUp = 280,
+		PageDown = 281,
+		F1 = 282,
+		F2 = 283,
+		F3 = 284,
+		F4 = 285,
+		F5 = 286,
+		F6 = 287,
+		F7 = 288,
+		F8 = 289,
+		F9 = 290,
+		F10 = 291,
+		F11 = 292,
+		F12 = 293,
+		F13 = 294,
+		F14 = 295,
+		F15 = 296,
+		Numlock = 300,
+		CapsLock = 301,
+		ScrollLock = 302,
+		RightShift = 303,
+		LeftShift = 304,
+		RightControl = 305,
+		LeftControl = 306,
+		RightAlt = 307,
+		LeftAlt = 308,
+		RightCommand = 309,
+		RightApple = 309,
+		LeftCommand = 310,
+		LeftApple = 310,
+		LeftWindows = 311,
+		RightWindows = 312,
+		AltGr = 313,
+		Help = 315,
+		Print = 316,
+		SysReq = 317,
+		Break = 318,
+		Menu = 319,
+		Mouse0 = 323,
+		Mouse1 = 324,
+		Mouse2 = 325,
+		Mouse3 = 326,
+		Mouse4 = 327,
+		Mouse5 = 328,
+		Mouse6 = 329,
+		JoystickButton0 = 330,
+		JoystickButton1 = 331,
+		JoystickButton2 = 332,
+		JoystickButton3 = 333,
+		JoystickButton4 = 334,
+		JoystickButton5 = 335,
+		JoystickButton6 = 336,
+		JoystickButton7 = 337,
+		JoystickButton8 = 338,
+		JoystickButton9 = 339,
+		JoystickButton10 = 340,
+		JoystickButton11 = 341,
+		JoystickButton12 = 342,
+		JoystickButton13 = 343,
+		JoystickButton14 = 344,
+		JoystickButton15 = 345,
+		JoystickButton16 = 346,
+		JoystickButton17 = 347,
+		JoystickButton18 = 348,
+		JoystickButton19 = 349,
+		Joystick1Button0 = 350,
+		Joystick1Button1 = 351,
+		Joystick1Button2 = 352,
+		Joystick1Button3 = 353,
+		Joystick1Button4 = 354,
+		Joystick1Button5 = 355,
+		Joystick1Button6 = 356,
+		Joystick1Button7 = 357,
+		Joystick1Button8 = 358,
+		Joystick1Button9 = 359,
+		Joystick1Button10 = 360,
+		Joystick1Button11 = 361,
+		Joystick1Button12 = 362,
+		Joystick1Button13 = 363,
+		Joystick1Button14 = 364,
+		Joystick1Button15 = 365,
+		Joystick1Button16 = 366,
+		Joystick1Button17 = 367,
+		Joystick1Button18 = 368,
+		Joystick1Button19 = 369,
+		Joystick2Button0 = 370,
+		Joystick2Button1 = 371,
+		Joystick2Button2 = 372,
+		Joystick2Button3 = 373,
+		Joystick2Button4 = 374,
+		Joystick2Button5 = 375,
+		Joystick2Button6 = 376,
+		Joystick2Button7 = 377,
+		Joystick2Button8 = 378,
+		Joystick2Button9 = 379,
+		Joystick2Button10 = 380,
+		Joystick2Button11 = 381,
+		Joystick2Button12 = 382,
+		Joystick2Button13 = 383,
+		Joystick2Button14 = 384,
+		Joystick2Button15 = 385,
+		Joystick2Button16 = 386,
+		Joystick2Button17 = 387,
+		Joystick2Button18 = 388,
+		Joystick2Button19 = 389,
+		Joystick3Button0 = 390,
+		Joystick3Button1 = 391,
+		Joystick3Button2 = 392,
+		Joystick3Button3 = 393,
+		Joystick3Button4 = 394,
+		Joystick3Button5 = 395,
+		Joystick3Button6 = 396,
+		Joystick3Button7 = 397,
+		Joystick3Button8 = 398,
+		Joystick3Button9 = 399,
+		Joystick3Button10 = 400,
+		Joystick3Button11 = 401,
+		Joystick3Button12 = 402,
+		Joystick3Button13 = 403,
+		Joystick3Button14 = 404,
+		Joystick3Button15 = 405,
+		Joystick3Button16 = 406,
+		Joystick3Button17 = 407,
+		Joystick3Button18 = 408,
+		Joystick3Button19 = 409,
+		Joystick4Button0 = 410,
+		Joystick4Button1 = 411,
+		Joystick4Button2 = 412,
+		Joystick4Button3 = 413,
+		Joystick4Button4 = 414,
+		Joystick4Button5 = 415,
+		Joystick4Button6 = 416,
+		Joystick4Button7 = 417,
+		Joystick4Button8 = 418,
+		Joystick4Button9 = 419,
+		Joystick4Button10 = 420,
+		Joystick4Button11 = 421,
+		Joystick4Button12 = 422,
+		Joystick4Button13 = 423,
+		Joystick4Button14 = 424,
+		Joystick4Button15 = 425,
+		Joystick4Button16 = 426,
+		Joystick4Button17 = 427,
+		Joystick4Button18 = 428,
+		Joystick4Button19 = 429,
+		Joystick5Button0 = 430,
+		Joystick5Button1 = 431,
+		Joystick5Button2 = 432,
+		Joystick5Button3 = 433,
+		Joystick5Button4 = 434,
+		Joystick5Button5 = 435,
+		Joystick5Button6 = 436,
+		Joystick5Button7 = 437,
+		Joystick5Button8 = 438,
+		Joystick5Button9 = 439,
+		Joystick5Button10 = 440,
+		Joystick5Button11 = 441,
+		Joystick5Button12 = 442,
+		Joystick5Button13 = 443,
+		Joystick5Button14 = 444,
+		Joystick5Button15 = 445,
+		Joystick5Button16 = 446,
+		Joystick5Button17 = 447,
+		Joystick5Button18 = 448,
+		Joystick5Button19 = 449,
+		Joystick6Button0 = 450,
+		Joystick6Button1 = 451,
+		Joystick6Button2 = 452,
+		Joystick6Button3 = 453,
+		Joystick6Button4 = 454,
+		Joystick6Button5 = 455,
+		Joystick6Button6 = 456,
+		Joystick6Button7 = 457,
+		Joystick6Button8 = 458,
+		Joystick6Button9 = 459,
+		Joystick6Button10 = 460,
+		Joystick6Button11 = 461,
+		Joystick6Button12 = 462,
+		Joystick6Button13 = 463,
+		Joystick6Button14 = 464,
+		Joystick6Button15 = 465,
+		Joystick6Button16 = 466,
+		Joystick6Button17 = 467,
+		Joystick6Button18 = 468,
+		Joystick6Button19 = 469,
+		Joystick7Button0 = 470,
+		Joystick7Button1 = 471,
+		Joystick7Button2 = 472,
+		Joystick7Button3 = 473,
+		Joystick7Button4 = 474,
+		Joystick7Button5 = 475,
+		Joystick7Button6 = 476,
+		Joystick7Button7 = 477,
+		Joystick7Button8 = 478,
+		Joystick7Button9 = 479,
+		Joystick7Button10 = 480,
+		Joystick7Button11 = 481,
+		Joystick7Button12 = 482,
+		Joystick7Button13 = 483,
+		Joystick7Button14 = 484,
+		Joystick7Button15 = 485,
+		Joystick7Button16 = 486,
+		Joystick7Button17 = 487,
+		Joystick7Button18 = 488,
+		Joystick7Button19 = 489,
+		Joystick8Button0 = 490,
+		Joystick8Button1 = 491,
+		Joystick8Button2 = 492,
+		Joystick8Button3 = 493,
+		Joystick8Button4 = 494,
+		Joystick8Button5 = 495,
+		Joystick8Button6 = 496,
+		Joystick8Button7 = 497,
+		Joystick8Button8 = 498,
+		Joystick8Button9 = 499,
+		Joystick8Button10 = 500,
+		Joystick8Button11 = 501,
+		Joystick8Button12 = 502,
+		Joystick8Button13 = 503,
+		Joystick8Button14 = 504,
+		Joystick8Button15 = 505,
+		Joystick8Button16 = 506,
+		Joystick8Button17 = 507,
+		Joystick8Button18 = 508,
+		Joystick8Button19 = 509,
+	}
+
+	public static class Input
+	{
+		static readonly HashSet<KeyCode> held = new HashSet<KeyCode>();
+		static readonly HashSet<KeyCode> down = new HashSet<KeyCode>();
+		static readonly HashSet<KeyCode> up = new HashSet<KeyCode>();
+		static readonly Dictionary<string, float> axes = new Dictionary<string, float>();
+		static readonly HashSet<string> buttonsHeld = new HashSet<string>();
+		static readonly HashSet<string> buttonsDown = new HashSet<string>();
+		static readonly HashSet<string> buttonsUp = new HashSet<string>();
+		static List<Touch> touchList = new List<Touch>();
+		static string typed = "";
+
+		// The default Input Manager of a new Unity project (keys feeding the virtual axes and buttons).
+		static readonly Dictionary<string, KeyCode[]> axisNegative = new Dictionary<string, KeyCode[]> {
+			{ "Horizontal", new[] { KeyCode.LeftArrow, KeyCode.A } },
+			{ "Vertical", new[] { KeyCode.DownArrow, KeyCode.S } },
+		};
+		static readonly Dictionary<string, KeyCode[]> axisPositive = new Dictionary<string, KeyCode[]> {
+			{ "Horizontal", new[] { KeyCode.RightArrow, KeyCode.D } },
+			{ "Vertical", new[] { KeyCode.UpArrow, KeyCode.W } },
+			{ "Fire1", new[] { KeyCode.LeftControl, KeyCode.Mouse0 } },
+			{ "Fire2", new[] { KeyCode.LeftAlt, KeyCode.Mouse1 } },
+			{ "Fire3", new[] { KeyCode.LeftShift, KeyCode.Mouse2 } },
+			{ "Jump", new[] { KeyCode.Space } },
+			{ "Submit", new[] { KeyCode.Return, KeyCode.KeypadEnter } },
+			{ "Cancel", new[] { KeyCode.Escape } },
+		};
+
+		public static Vector3 mousePosition { get; set; }
+		public static Vector3 acceleration { get; set; }
+		public static bool multiTouchEnabled { get; set; } = true;
+		public static bool simulateMouseWithTouches { get; set; } = true;
+		public static bool imeIsSelected => false;
+		public static string compositionString => "";
+		public static DeviceOrientation deviceOrientation { get; set; } = DeviceOrientation.Unknown;
+		public static bool mousePresent => true;
+		public static bool touchSupported => true;
+
+		// ---- host side ----
+		public static void SetKey(KeyCode key, bool isDown)
+		{
+			if (isDown)
+			{
+				if (held.Add(key))
+				{
+					down.Add(key);
+					string c = CharOf(key);
+					if (c != null) typed += c;
+				}
+			}
+			else if (held.Remove(key)) up.Add(key);
+		}
+		public static void SetKey(string name, bool isDown) { SetKey(KeyFromName(name), isDown); }
+		public static void SetAxis(string axisName, float value) { axes[axisName] = value; }
+		public static void SetButton(string buttonName, bool isDown)
+		{
+			if (isDown) { if (buttonsHeld.Add(buttonName)) buttonsDown.Add(buttonName); }
+			else if (buttonsHeld.Remove(buttonName)) buttonsUp.Add(buttonName);
+		}
+		public static void SetMouse(Vector3 position, int button, bool isDown)
+		{
+			mousePosition = position;
+			if (button >= 0 && button <= 6) SetKey(KeyCode.Mouse0 + button, isDown);
+		}
+		public static void SetMousePosition(Vector3 position) { mousePosition = position; }
+		public static void SetTouches(params Touch[] touches) { touchList = new List<Touch>(touches ?? new Touch[0]); }
+		public static void SetAcceleration(Vector3 value) { acceleration = value; }
+		public static void SetInputString(string text) { typed = text ?? ""; }
+
+		internal static void EngineEndFrame()
+		{
+			down.Clear(); up.Clear(); buttonsDown.Clear(); buttonsUp.Clear(); typed = "";
+			var next = new List<Touch>();
+			foreach (var t in touchList)
+			{
+				if (t.phase == TouchPhase.Ended || t.phase == TouchPhase.Canceled) continue;
+				var s = t; s.phase = TouchPhase.Stationary; s.deltaPosition = Vector2.zero;
+				next.Add(s);
+			}
+			touchList = next;
+		}
+
+		internal static void EngineReset()
+		{
+			held.Clear(); down.Clear(); up.Clear(); axes.Clear();
+			buttonsHeld.Clear(); buttonsDown.Clear(); buttonsUp.Clear();
+			touchList = new List<Touch>(); typed = "";
+			mousePosition = Vector3.zero; acceleration = Vector3.zero;
+			TouchScreenKeyboard.EngineReset();
+			Cursor.visible = true; Cursor.lockState = CursorLockMode.None;
+		}
+
+		// ---- game side ----
+		public static bool GetKey(KeyCode key) => held.Contains(key);
+		public static bool GetKeyDown(KeyCode key) => down.Contains(key);
+		public static bool GetKeyUp(KeyCode key) => up.Contains(key);
+		public static bool GetKey(string name) => GetKey(KeyFromName(name));
+		public static bool GetKeyDown(string name) => GetKeyDown(KeyFromName(name));
+		public static bool GetKeyUp(string name) => GetKeyUp(KeyFromName(name));
+
+		public static bool GetMouseButton(int button) => GetKey(KeyCode.Mouse0 + button);
+		public static bool GetMouseButtonDown(int button) => GetKeyDown(KeyCode.Mouse0 + button);
+		public static bool GetMouseButtonUp(int button) => GetKeyUp(KeyCode.Mouse0 + button);
+
+		static bool AnyKey(string name, HashSet<KeyCode> set)
+		{
+			KeyCode[] keys;
+			if (axisPositive.TryGetValue(name, out keys)) foreach (var k in keys) if (set.Contains(k)) return true;
+			if (axisNegative.TryGetValue(name, out keys)) foreach (var k in keys) if (set.Contains(k)) return true;
+			return false;
+		}
+		public static bool GetButton(string buttonName) => buttonsHeld.Contains(buttonName) || AnyKey(buttonName, held);
+		public static bool GetButtonDown(string buttonName) => buttonsDown.Contains(buttonName) || AnyKey(buttonName, down);
+		public static bool GetButtonUp(string buttonName) => buttonsUp.Contains(buttonName) || AnyKey(buttonName, up);
+
+		public static float GetAxisRaw(string axisName)
+		{
+			float v;
+			if (axes.TryGetValue(axisName, out v) && v != 0f) return v;
+			float r = 0f;
+			KeyCode[] keys;
+			if (axisPositive.TryGetValue(axisName, out keys)) foreach (var k in keys) if (held.Contains(k)) { r += 1f; break; }
+			if (axisNegative.TryGetValue(axisName, out keys)) foreach (var k in keys) if (held.Contains(k)) { r -= 1f; break; }
+			return r;
+		}
+		public static float GetAxis(string axisName) => GetAxisRaw(axisName);
+		public static void ResetInputAxes() { axes.Clear(); held.Clear(); down.Clear(); up.Clear(); buttonsHeld.Clear(); }
+
+		public static bool anyKey => held.Count > 0 || buttonsHeld.Count > 0;
+		public static bool anyKeyDown => down.Count > 0 || buttonsDown.Count > 0;
+		public static string inputString => typed;
+
+		public static int touchCount => touchList.Count;
+		public static Touch[] touches => touchList.ToArray();
+		public static Touch GetTouch(int index)
+		{
+			if (index < 0 || index >= touchList.Count) throw new ArgumentException("Index out of bounds.");
+			return touchList[index];
+		}
+		public static string[] GetJoystickNames() => new string[0];
+
+		static string CharOf(KeyCode key)
+		{
+			int k = (int)key;
+			if (k >= 32 && k < 127) return ((char)k).ToString();
+			if (key == KeyCode.Return || key == KeyCode.KeypadEnter) return "\n";
+			if (key == KeyCode.Backspace) return "\b";
+			if (key >= KeyCode.Keypad0 && key <= KeyCode.Keypad9) return ((char)('0' + (key - KeyCode.Keypad0))).ToString();
+			return null;
+		}
+
+		static readonly Dictionary<string, KeyCode> names = new Dictionary<string, KeyCode> {
+			{ "backspace", KeyCode.Backspace }, { "tab", KeyCode.Tab }, { "clear", KeyCode.Clear }, { "return", KeyCode.Return },
+			{ "pause", KeyCode.Pause }, { "escape", KeyCode.Escape }, { "space", KeyCode.Space }, { "delete", KeyCode.Delete },
+			{ "up", KeyCode.UpArrow }, { "down", KeyCode.DownArrow }, { "right", KeyCode.RightArrow }, { "left", KeyCode.LeftArrow },
+			{ "insert", KeyCode.Insert }, { "home", KeyCode.Home }, { "end", KeyCode.End }, { "page up", KeyCode.PageUp },
+			{ "page down", KeyCode.PageDown }, { "[.]", KeyCode.KeypadPeriod }, { "[/]", KeyCode.KeypadDivide },
+			{ "[*]", KeyCode.KeypadMultiply }, { "[-]", KeyCode.KeypadMinus }, { "[+]", KeyCode.KeypadPlus },
+			{ "enter", KeyCode.KeypadEnter }, { "equals", KeyCode.KeypadEquals }, { "numlock", KeyCode.Numlock },
+			{ "caps lock", KeyCode.CapsLock }, { "scroll lock", KeyCode.ScrollLock }, { "right shift", KeyCode.RightShift },
+			{ "left shift", KeyCode.LeftShift }, { "right ctrl", KeyCode.RightControl }, { "left ctrl", KeyCode.LeftControl },
+			{ "right alt", KeyCode.RightAlt }, { "left alt", KeyCode.LeftAlt }, { "right cmd", KeyCode.RightCommand },
+			{ "left cmd", KeyCode.LeftCommand }, { "left super", KeyCode.LeftWindows }, { "right super", KeyCode.RightWindows },
+			{ "alt gr", KeyCode.AltGr }, { "help", KeyCode.Help }, { "print", KeyCode.Print }, { "sys req", KeyCode.SysReq },
+			{ "break", KeyCode.Break }, { "menu", KeyCode.Menu },
+		};
+
+		// Unity's key names ("a", "space", "left shift", "[1]", "f1", "mouse 0", "joystick 1 button 2"); enum names also work.
+		public static KeyCode KeyFromName(string name)
+		{
+			if (name == null) throw new ArgumentException("Input Key named:  is unknown");
+			string n = name.ToLowerInvariant();
+			KeyCode k;
+			if (names.TryGetValue(n, out k)) return k;
+			if (n.Length == 1 && n[0] >= 32 && n[0] < 127) return (KeyCode)n[0];
+			if (n.Length == 3 && n[0] == '[' && n[2] == ']' && char.IsDigit(n[1])) return KeyCode.Keypad0 + (n[1] - '0');
+			if (n.StartsWith("mouse ")) { int b; if (int.TryParse(n.Substring(6), out b)) return KeyCode.Mouse0 + b; }
+			if (n.StartsWith("joystick button ")) { int b; if (int.TryParse(n.Substring(16), out b)) return KeyCode.JoystickButton0 + b; }
+			if (n.StartsWith("joystick ") && n.Contains(" button "))
+			{
+				string[] p = n.Split(' ');
+				int j, b;
+				if (p.Length == 4 && int.TryParse(p[1], out j) && int.TryParse(p[3], out b)) return KeyCode.Joystick1Button0 + (j - 1) * 20 + b;
+			}
+			if (Enum.TryParse(name.Replace(" ", ""), true, out k)) return k;
+			throw new ArgumentException("Input Key named: " + name + " is unknown");
+		}
+	}
+
+	public static class Cursor
+	{
+		public static bool visible { get; set; } = true;
+		public static CursorLockMode lockState { get; set; } = CursorLockMode.None;
+		public static void SetCursor(Texture2D texture, Vector2 hotspot, CursorMode cursorMode) { }
+	}
+	public enum CursorMode { Auto = 0, ForceSoftware = 1 }
+
+	public struct Resolution
+	{
+		public int width;
+		public int height;
+		public int refreshRate;
+		public override string ToString() => width + " x " + height + " @ " + refreshRate + "Hz";
+	}
+
+	public static class Screen
+	{
+		public static int width { get; set; } = 1024;
+		public static int height { get; set; } = 768;
+		public static float dpi { get; set; } = 96f;
+		public static bool fullScreen { get; set; }
+		public static ScreenOrientation orientation { get; set; } = ScreenOrientation.LandscapeLeft;
+		public static bool autorotateToPortrait { get; set; } = true;
+		public static bool autorotateToPortraitUpsideDown { get; set; } = true;
+		public static bool autorotateToLandscapeLeft { get; set; } = true;
+		public static bool autorotateToLandscapeRight { get; set; } = true;
+		public static int sleepTimeout { get; set; } = -2;
+		public static bool showCursor { get => Cursor.visible; set => Cursor.visible = value; }
+		public static bool lockCursor
+		{
+			get => Cursor.lockState == CursorLockMode.Locked;
+			set => Cursor.lockState = value ? CursorLockMode.Locked : CursorLockMode.None;
+		}
+		public static Resolution currentResolution => new Resolution { width = width, height = height, refreshRate = 60 };
+		public static Resolution[] resolutions => new[] { currentResolution };
+		public static void SetResolution(int width, int height, bool fullscreen, int preferredRefreshRate = 0)
+		{
+			Screen.width = width; Screen.height = height; fullScreen = fullscreen;
+		}
+	}
+
+	public enum TouchScreenKeyboardType { Default = 0, ASCIICapable = 1, NumbersAndPunctuation = 2, URL = 3, NumberPad = 4, PhonePad = 5, NamePhonePad = 6, EmailAddress = 7 }
+
+	// On-screen keyboard: keeps state only; the host sets text / done.
+	public class TouchScreenKeyboard
+	{
+		public string text;
+		public bool done;
+		public bool wasCanceled;
+		public bool active;
+		public static bool hideInput;
+		public static bool isSupported => true;
+		public static bool visible => current != null && current.active && !current.done;
+		public static TouchScreenKeyboard current;
+		public static Rect area => new Rect(0, 0, 0, 0);
+
+		public static TouchScreenKeyboard Open(string text, TouchScreenKeyboardType keyboardType = TouchScreenKeyboardType.Default,
+			bool autocorrection = true, bool multiline = false, bool secure = false, bool alert = false, string textPlaceholder = "")
+		{
+			current = new TouchScreenKeyboard { text = text ?? "", active = true };
+			return current;
+		}
+		internal static void EngineReset() { current = null; hideInput = false; }
+	}
+}

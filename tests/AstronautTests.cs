@@ -1,0 +1,145 @@
+using UnityEngine;
+using Xunit;
+
+/// <summary>Astronaut control, cameras and the small behaviours (jobs D1–D4) in the mission scene.</summary>
+public class AstronautTests
+{
+	static GameObject Player { get { return GameObject.Find("Player"); } }
+	static AstronautInputController InputOf(GameObject player) { return player.GetComponent<AstronautInputController>(); }
+
+	[Fact]
+	public void D1_HeldKeysFlyTheAstronaut()
+	{
+		TestHost.Load("mission");
+		Transform player = Player.transform;
+		Vector3 start = player.position;
+		Input.SetKey(KeyCode.W, true);
+		Input.SetKey(KeyCode.RightArrow, true);
+		PlayerLoop.Run(1f);
+		Input.SetKey(KeyCode.W, false);
+		Input.SetKey(KeyCode.RightArrow, false);
+
+		Assert.True(InputOf(Player).isPositiveTargetPressed(AstronautInputController.InputTarget.LinearMovement));
+		Vector3 moved = player.position - start;
+		Assert.True(moved.magnitude > 0.05f, "moved " + moved);
+		Assert.True(Vector3.Dot(Player.GetComponent<Rigidbody>().velocity, player.forward) > 0.2f);
+		Assert.True(player.eulerAngles.y > 5f && player.eulerAngles.y < 180f, "yaw " + player.eulerAngles.y);
+	}
+
+	[Fact]
+	public void D1_DisableIsCountedPerRequest()
+	{
+		TestHost.Load("mission");
+		AstronautInputController input = InputOf(Player);
+		MonoBehaviour a = Player.GetComponent<AstronautAnimationController>(), b = Player.GetComponent<CameraSwitcher>();
+		input.RequestDisable(a);
+		input.RequestDisable(a);
+		input.RequestDisable(b);
+		input.RequestEnable(a);
+		input.RequestEnable(b);
+		Assert.False(input.enabled);
+		input.RequestEnable(a);
+		Assert.True(input.enabled);
+	}
+
+	[Fact]
+	public void D1_SteeringAidDampsSidewaysDriftOnlyWhileMovingForward()
+	{
+		TestHost.Load("mission");
+		Scenes.AstronautControl("buttons");
+		PlayerLoop.Step();
+		Rigidbody body = Player.GetComponent<Rigidbody>();
+		body.angularVelocity = Vector3.zero;
+		Player.transform.rotation = Quaternion.identity;
+		body.velocity = new Vector3(1, 0, 1);
+		PlayerLoop.Step();
+		Assert.InRange(body.velocity.x, 0.05f, 0.15f);
+		Assert.InRange(body.velocity.z, 0.9f, 1.01f);
+
+		body.velocity = new Vector3(1, 0, -1);
+		PlayerLoop.Step();
+		Assert.True(body.velocity.x > 0.9f);
+	}
+
+	[Fact]
+	public void D2_BumpPlaysStabilizeWithInputOff()
+	{
+		TestHost.Load("mission");
+		Player.transform.position = GameObject.Find("Obstacle").transform.position;
+		PlayerLoop.Run(0.1f);
+		Animation animation = Player.GetComponent<Animation>();
+		Assert.True(animation.IsPlaying("Stabilize_BreakOff"));
+		Assert.False(InputOf(Player).enabled);
+
+		PlayerLoop.Run(1.3f);
+		Assert.True(InputOf(Player).enabled);
+		Player.transform.position = new Vector3(0, 50, 0);
+		PlayerLoop.Run(Scenes.StabilizeClipLength);
+		Assert.Equal(-1f, animation["Stabilize_BreakOff"].speed);
+	}
+
+	[Fact]
+	public void D3_CameraFollowsTheViewChosenInTheSettings()
+	{
+		TestHost.Load("mission");
+		PlayerLoop.Run(0.2f);
+		CameraControl control = Camera.main.GetComponent<CameraControl>();
+		Transform chase = GameObject.Find("ThirdPersonCamera").transform;
+		Assert.Equal("ThirdPersonCamera", control.CurrentCameraScript.name);
+		Assert.True(Vector3.Distance(Camera.main.transform.position, chase.position) < 0.5f);
+
+		Scenes.AstronautView(1);
+		PlayerLoop.Step();
+		Transform helmet = GameObject.Find("HelmetCamera").transform;
+		Assert.Equal(CameraControl.CameraMode.HelmetCam, control.currentCameraMode);
+		Assert.True(Vector3.Distance(Camera.main.transform.position, helmet.position) < 0.01f);
+		Assert.False(GameObject.Find("Player").GetComponent<CameraSwitcher>().ThirdPersonCameraScript.enabled);
+
+		Camera.main.GetComponent<CameraShaker>().Shake(1f);
+		PlayerLoop.Run(0.05f);
+		Assert.True(Vector3.Distance(Camera.main.transform.position, helmet.position) > 0.01f);
+
+		Scenes.AstronautView(0);
+		PlayerLoop.Run(0.5f);
+		Assert.Equal("ThirdPersonCamera", control.CurrentCameraScript.name);
+	}
+
+	[Fact]
+	public void D3_LayerCrossfadesBetweenScripts()
+	{
+		TestHost.Reset();
+		GameObject root = new GameObject("Cams");
+		CameraFixedPosition from = new GameObject("From").AddComponent<CameraFixedPosition>();
+		CameraFixedPosition to = new GameObject("To").AddComponent<CameraFixedPosition>();
+		to.position = new Vector3(8, 0, 0);
+		MonoBehaviour runner = root.AddComponent<MouseLock>();
+		CameraLayer layer = new CameraLayer(runner, 0);
+		runner.StartCoroutine(layer.ChangeTransition(from, 0, true, EasingType.Linear));
+		runner.StartCoroutine(layer.ChangeTransition(to, 1f, true, EasingType.Linear));
+		PlayerLoop.Run(0.5f);
+		Vector3 pos = Vector3.zero, fwd = Vector3.forward, up = Vector3.up;
+		float fov = 60;
+		layer.GetPositionAndLookVector(ref pos, ref fwd, ref up, ref fov);
+		Assert.InRange(pos.x, 3f, 5f);
+		Assert.True(layer.fading);
+	}
+
+	[Fact]
+	public void D4_TimeModifiersMultiplyAndFollowersFollow()
+	{
+		TestHost.Load("mission");
+		MonoBehaviour a = Player.GetComponent<AstronautAnimationController>(), b = Player.GetComponent<CameraSwitcher>();
+		TimeManager.AddTimeModifier(a, 0.5f);
+		TimeManager.AddTimeModifier(b, 0.5f);
+		Assert.Equal(0.25f, Time.timeScale);
+		TimeManager.RemoveTimeModifier(a);
+		Assert.Equal(0.5f, Time.timeScale);
+		TimeManager.RemoveTimeModifier(b);
+		Assert.Equal(1f, Time.timeScale);
+
+		Player.transform.position = new Vector3(3, 4, 5);
+		PlayerLoop.Step();
+		Assert.Equal(new Vector3(3, 4, 5), GameObject.Find("PlayerMarker").transform.position);
+		Assert.Equal(new Vector3(3, 4, 5), GameObject.Find("SuitLight").transform.position);
+	}
+}
