@@ -615,6 +615,12 @@ public class PlayerAnimationEvents : MonoBehaviour {
 		// A missing receiver is ignored.
 		this.forwardTo.SendMessage(func, SendMessageOptions.DontRequireReceiver);
 	}
+	/// <summary>
+	/// The animation events AnimationEntry adds: their string names the function to forward.
+	/// </summary>
+	public void OnAnimationEvent(string func) {
+		this.Forward(func);
+	}
 }
 
 // Customized RMC

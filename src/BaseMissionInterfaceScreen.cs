@@ -52,6 +52,20 @@ public class BaseMissionInterfaceScreen : InterfaceScreen
 	
 	public override void Skip() 
 	{
+		StopAllCoroutines();
+		ResetOnCutsceneEnd(-1);
+	}
+
+	/// <summary>
+	/// The cutscene is over: its cameras are dropped, the scene takes the configuration of that
+	/// index (-1 keeps the one it has) and the mission goes on to its next phase.
+	/// </summary>
+	protected void ResetOnCutsceneEnd(int sceneIndex)
+	{
+		_camControl.Reset();
+		if (sceneIndex >= 0)
+			SceneManager.Instance.Load(SceneManager.Instance.configs[sceneIndex].name);
+		StartNextPhase();
 	}
 
 	protected virtual void OnDrawGizmosSelected()

@@ -10,6 +10,24 @@ public class CutScene : InterfaceScreen
 	
 	public Texture2D bgGradient;
 	
+	/// <summary>The station the cutscene shows.</summary>
+	public GameObject station;
+	
+	/// <summary>Whether the end of the cutscene takes the mission on to its next phase.</summary>
+	public bool doTransition = true;
+	
+	/// <summary>
+	/// Ends the cutscene: on to the next phase, or (no transition) the screen is closed.
+	/// </summary>
+	public override void Skip() {
+		StopAllCoroutines();
+		hasFinished = true;
+		if (doTransition)
+			StartNextPhase();
+		else
+			InterfaceManager.Instance.CloseScreen(this);
+	}
+	
 
 	protected virtual void OnGUI()
 	{						

@@ -69,12 +69,11 @@ public partial class Cutscene7 : CutScene
 		{
 			foreach(Transform childTrans in _phase.currentRepairTarget.transform)
 			{	
-				// Names shorter than the compared prefix are skipped, because Substring would
-				// throw ArgumentOutOfRangeException on them.
+				// Names shorter than the compared prefix are skipped.
 				if(childTrans.name.Length < 7)
 					continue;
 				
-				if(childTrans.name.ToLower().Substring(0,7) == "cutsceneARobo")
+				if(childTrans.name.ToLower().StartsWith("cutscenearobo"))
 				{
 					Animation anim = childTrans.GetComponent(typeof(Animation)) as Animation;
 					
@@ -87,7 +86,7 @@ public partial class Cutscene7 : CutScene
 				if(childTrans.name.Length < 21)
 					continue;
 				
-				if(childTrans.name.ToLower().Substring(0,21) == "cutsceneAstronautCamStandard" || childTrans.name.ToLower().Substring(0,21) == "cutsceneAstronautCamMissio")
+				if(childTrans.name.ToLower().StartsWith("cutsceneastronautcamstandard") || childTrans.name.ToLower().StartsWith("cutsceneastronautcammissio"))
 				{
 					Animation anim = childTrans.GetComponent(typeof(Animation)) as Animation;
 					
@@ -102,7 +101,7 @@ public partial class Cutscene7 : CutScene
 				if(childTrans.name.Length < 11)
 					continue;
 
-				if(childTrans.name.ToLower().Substring(0,11) == "cutsceneARob" || childTrans.name.ToLower().Substring(0,11) == "cutsceneBRob")
+				if(childTrans.name.ToLower().StartsWith("cutscenearob") || childTrans.name.ToLower().StartsWith("cutscenebrob"))
 				{
 					Animation anim = childTrans.GetComponent(typeof(Animation)) as Animation;
 					
@@ -115,7 +114,7 @@ public partial class Cutscene7 : CutScene
 				if(childTrans.name.Length < 20)
 					continue;
 
-				if(childTrans.name.ToLower().Substring(0,20) == "cutsceneAAstronautCamStan" || childTrans.name.ToLower().Substring(0,20) == "cutsceneBAstronautCamMis")
+				if(childTrans.name.ToLower().StartsWith("cutsceneaastronautcamstan") || childTrans.name.ToLower().StartsWith("cutscenebastronautcammis"))
 				{
 					Animation anim = childTrans.GetComponent(typeof(Animation)) as Animation;
 					
@@ -123,7 +122,7 @@ public partial class Cutscene7 : CutScene
 				}
 				else if(childTrans.name.Length >= 23)
 				{		
-					if(childTrans.name.ToLower().Substring(0,23) == "cutsceneAAstronautCamStan" || childTrans.name.ToLower().Substring(0,23) == "cutsceneAAstronautCamMissio")
+					if(childTrans.name.ToLower().StartsWith("cutsceneaastronautcamstan") || childTrans.name.ToLower().StartsWith("cutsceneaastronautcammissio"))
 					{
 						Animation anim = childTrans.GetComponent(typeof(Animation)) as Animation;
 						

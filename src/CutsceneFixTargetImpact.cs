@@ -27,7 +27,7 @@ public class CutsceneFixTargetImpact : BaseMissionCutscene
 	{	
 		_soundFXManager		= SoundEffectsManager.Instance;
 
-		StartCoroutine(CutsceneSequence());
+		StartCoroutine("CutsceneSequence");
 	}
 
 	protected override void Deactivate() 

@@ -34,7 +34,7 @@ public class CutsceneMissionIntro : BaseMissionCutscene
 
 	protected override void Activate() 
 	{
-		StartCoroutine(CutsceneSequence());
+		StartCoroutine("CutsceneSequence");
 	}
 
 	protected override void Deactivate() 

@@ -62,7 +62,7 @@ public partial class CutsceneMissionOutro : BaseMissionInterfaceScreen
 			if(childTrans.name.Length < 11)
 				continue;
 
-			if(childTrans.name.ToLower().Substring(0,11) == "cutsceneARob" || childTrans.name.ToLower().Substring(0,11) == "cutsceneBRob")
+			if(childTrans.name.ToLower().StartsWith("cutscenearob") || childTrans.name.ToLower().StartsWith("cutscenebrob"))
 			{
 				Animation anim = childTrans.GetComponent(typeof(Animation)) as Animation;
 				
@@ -75,7 +75,7 @@ public partial class CutsceneMissionOutro : BaseMissionInterfaceScreen
 			if(childTrans.name.Length < 20)
 				continue;
 
-			if(childTrans.name.ToLower().Substring(0,20) == "cutsceneAAstronautCamStan" || childTrans.name.ToLower().Substring(0,20) == "cutsceneBAstronautCamMis")
+			if(childTrans.name.ToLower().StartsWith("cutsceneaastronautcamstan") || childTrans.name.ToLower().StartsWith("cutscenebastronautcammis"))
 			{
 				Animation anim = childTrans.GetComponent(typeof(Animation)) as Animation;
 				
@@ -83,7 +83,7 @@ public partial class CutsceneMissionOutro : BaseMissionInterfaceScreen
 			}
 			else if(childTrans.name.Length >= 23)
 			{		
-				if(childTrans.name.ToLower().Substring(0,23) == "cutsceneAAstronautCamStan" || childTrans.name.ToLower().Substring(0,23) == "cutsceneAAstronautCamMissio")
+				if(childTrans.name.ToLower().StartsWith("cutsceneaastronautcamstan") || childTrans.name.ToLower().StartsWith("cutsceneaastronautcammissio"))
 				{
 					Animation anim = childTrans.GetComponent(typeof(Animation)) as Animation;
 					

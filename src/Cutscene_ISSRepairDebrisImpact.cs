@@ -56,7 +56,7 @@ public class Cutscene_ISSRepairDebrisImpact : BaseMissionCutscene
 		this.earthPos = Mathfs.GetTransformFromPointID(instance.NodeID, Core.ActiveContext).transform;
 		Transform userSpaceshipTransform;
 		userSpaceshipTransform = ActiveShipController.GetCurrentShipTransform();
-		this.parentedCamScript.transform = userSpaceshipTransform;
+		this.parentedCamScript.transform.SetParent(userSpaceshipTransform, false);
 		Mission botDefinition;
 		botDefinition = galaxy.GetMissionNode(currentMissionIndex).GetMission<InitializeRepairISSMission>();
 		if (this.descriptionText != null)

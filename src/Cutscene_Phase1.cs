@@ -74,6 +74,7 @@ public class Cutscene_Phase1 : CutScene
 	{
 		this._camControl=(CameraControl)FindObjectOfType(typeof(CameraControl));
 		this._sceneManager=(SceneManager)FindObjectOfType(typeof(SceneManager));
+		this._soundFXManager=SoundEffectsManager.Instance;
 		if (this.parentedCamScript == null)
 		{
 			this.parentedCamScript = (CameraParentedPosition)FindObjectOfType(typeof(CameraParentedPosition));
@@ -96,7 +97,7 @@ public class Cutscene_Phase1 : CutScene
 		// Copies the astronaut's world position into the active character, then parks the
 		// astronaut under the TransformMarker parent.
 		characterStateManager.ActiveCharacter().Position=new Vector3(ActiveShipController.GetActiveAstronautPositions().transform.position.x, ActiveShipController.GetActiveAstronautPositions().transform.position.y, ActiveShipController.GetActiveAstronautPositions().transform.position.z);
-		characterStateManager.ActiveCharacter().Rotation=new Vector3(ActiveShipController.GetActiveAstronautPositions().transform.rotation.x, ActiveShipController.GetActiveAstronautPositions().transform.rotation.y, ActiveShipController.GetActiveAstronautPositions().transform.rotation.z);
+		characterStateManager.ActiveCharacter().Rotation=ActiveShipController.GetActiveAstronautPositions().transform.eulerAngles;
 		ActiveShipController.GetActiveAstronautPositions().transform.parent=Facade.Instance.GetOrCreateEmptyParentOf(Tags.TransformMarker);
 	}
 

@@ -55,7 +55,7 @@ public class Cutscene_Phase1_LOSE : InterfaceScreen
 		// Requires the current node to carry an InitializeRepairISSMission whose TargetPlanet
 		// names an instance in the galaxy.
 		position = Mathfs.GetTransformFromPointID(galaxy.GetInstanceByName(galaxy.GetMissionNode(currentMissionIndex).GetMission<InitializeRepairISSMission>().TargetPlanet).NodeID, Core.ActiveContext).transform;
-		this.parentedCamScript.transform = position;
+		this.parentedCamScript.transform.SetParent(position, false);
 		LORNETIARenniesScript[] renniesScripts = UnityEngine.Object.FindObjectsOfType<LORNETIARenniesScript>();
 		// The renderer list is filled only on the first activation.
 		if (this.rennies == null)

@@ -107,7 +107,7 @@ public class Cutscene_Phase1_WIN : CutScene
                if(this.characterStateManager!=null)
                {
                  characterStateManager.ActiveCharacter().Position=new Vector3(ActiveShipController.GetActiveAstronautPositions().transform.position.x, ActiveShipController.GetActiveAstronautPositions().transform.position.y, ActiveShipController.GetActiveAstronautPositions().transform.position.z);
-                 characterStateManager.ActiveCharacter().Rotation=new Vector3(ActiveShipController.GetActiveAstronautPositions().transform.rotation.x, ActiveShipController.GetActiveAstronautPositions().transform.rotation.y, ActiveShipController.GetActiveAstronautPositions().transform.rotation.z);
+                 characterStateManager.ActiveCharacter().Rotation=ActiveShipController.GetActiveAstronautPositions().transform.eulerAngles;
                  ActiveShipController.GetActiveAstronautPositions().transform.parent=Facade.Instance.GetOrCreateEmptyParentOf(Tags.TransformMarker);
                }
        }

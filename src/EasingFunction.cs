@@ -19,4 +19,11 @@ public class EasingFunction {
     public float Eval(float x) {
         return curve.GetY(x);
     }
+
+    /// <summary>
+    /// As an easing of time, start, change and duration (FadeInfo's form).
+    /// </summary>
+    public static implicit operator System.Func<float, float, float, float, float>(EasingFunction f) {
+        return f == null ? null : (System.Func<float, float, float, float, float>)((t, b, c, d) => b + c * f.Eval(t / d));
+    }
 }

@@ -25,6 +25,11 @@ public class FacebookObject : ISocialObject
         remove { _onLoggedIn -= value; }
     }
 
+    public SocialPlatform platform
+    {
+        get { return SocialPlatform.Facebook; }
+    }
+
     public SocialStatus status
     {
         get { return _status; }

@@ -6,7 +6,7 @@ using UnityEngine;
 public struct FadeInfo {
         public float targetValue;
         public float duration;
-        private EasingFunction easing;
+        private System.Func<float, float, float, float, float> easing;
 
         public FadeInfo(
                 float targetValue,

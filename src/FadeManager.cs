@@ -30,6 +30,11 @@ public class FadeManager : MonoBehaviour {
             get { return mc == null || mc.timer.complete; }
         }
 
+        /// <summary>Set: the fade is at its end at once.</summary>
+        public bool skip {
+            set { if(value && mc != null) mc.timer.Reset(0f); }
+        }
+
         public void Release(float d) {
             StickyCoroutineRunner.Run(StickyRelease(d));
         }
@@ -114,8 +119,28 @@ public class FadeManager : MonoBehaviour {
     /// </summary>
     public FadeHandle FadeOut(float duration, System.Action onDone = null) {
         FadeHandle handle = FadeTo(null, Color.black, duration);
-        if(onDone != null) StartCoroutine(WhenComplete(handle, onDone));
+        StartCoroutine(WhenComplete(handle, () => { if(onDone != null) onDone(); if(FadeOutComplete != null) FadeOutComplete(); }));
         return handle;
+    }
+
+    /// <summary>Runs whenever a FadeOut is complete.</summary>
+    public System.Action FadeOutComplete;
+
+    /// <summary>As FadeOut; with release, the overlay is dropped releaseDelay seconds after the call.</summary>
+    public FadeHandle FadeOut(string overlay, bool release, float duration, float releaseDelay, System.Action onDone) {
+        FadeHandle handle = FadeOut(duration, onDone);
+        if(release) handle.Release(releaseDelay);
+        return handle;
+    }
+
+    /// <summary>The black overlays give way to one that clears over duration.</summary>
+    public FadeHandle FadeIn(float duration) {
+        if(fades == null) fades = new List<InternalFadeHandle>();
+        fades.RemoveAll(f => !f.fadingOut);
+        InternalFadeHandle fade = new InternalFadeHandle(Color.black, duration);
+        fade.Release(duration);
+        fades.Add(fade);
+        return new FadeHandle(fade);
     }
 
     /// <summary>

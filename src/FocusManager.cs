@@ -7,6 +7,8 @@ public class FocusManager
 {
 	private static FocusManager _instance;
 
+	public enum Level { Normal, Absolute }
+
 	private List<object> owners = new List<object>();
 
 	public static FocusManager Instance
@@ -17,6 +19,13 @@ public class FocusManager
 				_instance = new FocusManager();
 			return _instance;
 		}
+	}
+
+	/// <summary>The owner takes the focus (the level is kept by nothing yet).</summary>
+	public void pushFocus(Level level, object owner)
+	{
+		owners.Remove(owner);
+		owners.Add(owner);
 	}
 
 	/// <summary>

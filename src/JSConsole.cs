@@ -10,15 +10,16 @@ public class JSConsole : MonoBehaviour
 	public KeyCode[] toggleKeys;
 	
 	RawJSRequest req;
+	bool open;
 	
 	public JSConsole() {
 	
 	}
 	
-	void Awake() {
+	System.Collections.IEnumerator Start() {
 		var cr = new SimpleConfigReader();
 		cr.AddAllowed("[[^:]+]", "?([^:]+)");
-		StartCoroutine(cr.ParseConfigFile(configFile));
+		yield return StartCoroutine(cr.ParseConfigFile(configFile));
 		// Each keys entry rebuilds toggleKeys, so only the last entry is kept.
 		foreach (var kc in cr["[[keys]]"]) {
 			toggleKeys = new KeyCode[kc.Split(' ').Length];
@@ -32,17 +33,25 @@ public class JSConsole : MonoBehaviour
 	}
 	
 	void OnGUI() {
-		for (int i=0; i<toggleKeys.Length-2; i++) {
+		for (int i=0; i<toggleKeys.Length; i++) {
 			var kc = toggleKeys[i];
 			if (Input.GetKeyDown(kc)) {
 				// Toggle runs 0.2 seconds later, called by method name.
 				Invoke("Toggle", 0.2f);
 			}
 		}
+		if (!open) return;
+		script = GUILayout.TextField(script ?? "");
+		if (GUILayout.Button("Evaluate")) Evaluate();
+		if (output != null) GUILayout.Label(output);
+	}
+	
+	void Toggle() {
+		open = !open;
 	}
 	
 	public void Evaluate() {
-		req = new RawJSRequest("");
+		req = new RawJSRequest(script);
 		Debug.Log("EVALUATE");
 		// Once complete, the text goes to output and the request reference is cleared.
 		req.onComplete += (rq) => {
@@ -50,5 +59,6 @@ public class JSConsole : MonoBehaviour
 			output = req.result;
 			req = null;
 		};
+		req.Start();
 	}
 }

@@ -37,7 +37,20 @@ protected abstract string CreateRequest();
 protected abstract T ParseResponse(string message);
 
 protected JSRequest() {
+	_id = ++lastId;
+	if (_groupingTransform == null) _groupingTransform = new GameObject("JSRequests").transform;
+	gameObject = new GameObject(string.Format(GAMEOBJECT_NAME_FORMAT, _id));
+	gameObject.transform.parent = _groupingTransform;
+	receiver = gameObject.AddComponent<JSReceiver>();
+	receiver.onResponse += OnResponse;
+	onCancelled += OnCancel;
+}
 
+// Hands the wrapped script to the page and waits for its answer.
+protected System.Collections.IEnumerator Dispatch() {
+	waiting = true;
+	Application.ExternalEval(string.Format(CODE_TEMPLATE, gameObject.name, JSReceiver.RESPONSE_FUNCTION_NAME, CALLBACK_FUNCTION_NAME, CreateRequest()));
+	while (waiting) yield return null;
 }
 
 void CleanUp() {
@@ -55,7 +68,10 @@ void OnCancel(Request<T> req) {
 
 
 void OnResponse(string message) {
-
+	response = message;
+	result = ParseResponse(message);
+	waiting = false;
+	CleanUp();
 }
 
 }

@@ -6,5 +6,6 @@ public class OutroCutsceneAnimationEventsDistributor : MonoBehaviour
 
     public void DoFade()
     {
+        receiver.DoFade();
     }
 }

@@ -13,6 +13,17 @@ public class ParameterGetter : MonoBehaviour
 	public static bool ready { get; private set; }
 	static bool started;
 	
+	void Awake() {
+		_instance = this;
+		ObtainParameters();
+	}
+	
+	// The page's value for one of Parameters' keys, or null.
+	public static string Get(string key) {
+		string val;
+		return _parameters != null && _parameters.TryGetValue(key, out val) ? val : null;
+	}
+	
 	
 	static void ObtainParameters() {
 		if (!Application.isEditor) {

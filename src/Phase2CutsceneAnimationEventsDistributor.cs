@@ -6,21 +6,26 @@ public class Phase2CutsceneAnimationEventsDistributor : MonoBehaviour
 
     public void SetCam2()
     {
+        receiver.SetCam2();
     }
 
     public void SetCam()
     {
+        receiver.SetCam();
     }
 
     public void DoTumblingAnim()
     {
+        receiver.DoTumblingAnim();
     }
 
     public void SetFPSMode()
     {
+        receiver.SetFPSMode();
     }
     
     public void DoFade()
     {
+        receiver.DoFade();
     }
 }

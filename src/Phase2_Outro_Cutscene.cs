@@ -34,4 +34,16 @@ public class Phase2_Outro_Cutscene : CutScene
 	bool cutsceneComplete;
 	bool fadeComplete;
 	FadeManager.FadeHandle fadeHandle;
+
+	public void DoFade()
+	{
+		fadeHandle = FadeManager.Instance.FadeOut(1f, null);
+	}
+
+	/// <summary>The helmet's first person renderers are shown.</summary>
+	public void SetFPSMode()
+	{
+		foreach (Renderer ren in fpsRenderers)
+			ren.enabled = true;
+	}
 }

@@ -6,9 +6,11 @@ public class Phase3IntroCutsceneAnimationEventsDistributor : MonoBehaviour
 
     public void DoFade()
     {
+        receiver.DoFade();
     }
     
     public void SetFPSMode()
     {
+        receiver.SetFPSMode();
     }
 }

@@ -6,13 +6,16 @@ public class Phase3WINCutsceneAnimationEventsDistributor : MonoBehaviour
 
     public void DoFade()
     {
+        receiver.DoFade();
     }
 
     public void ThrustTurn()
     {
+        receiver.ThrustTurn();
     }
 
     public void ThrustMove()
     {
+        receiver.ThrustMove();
     }
 }

@@ -5,6 +5,8 @@ public class RangeBase : MonoBehaviour, IRangeEntity {
 	
 	public float sleepRange;
 	
+	public float range { get { return sleepRange; } }
+	
 	public virtual void OnEnterRange(IRangeEntity other)
 	{}
 	

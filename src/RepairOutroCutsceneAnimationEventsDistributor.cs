@@ -6,5 +6,6 @@ public class RepairOutroCutsceneAnimationEventsDistributor : MonoBehaviour
 
     public void DoFade()
     {
+        receiver.DoFade();
     }
 }

@@ -26,19 +26,39 @@ protected Request() {
 
 // Suspend execution of the steps this class wraps over.
 public void Pause() {
-	
+	if (state == RequestState.PENDING) state = RequestState.PAUSED;
 }
 
 /// <summary>
 /// Resumes steps held by Pause.
 /// </summary>
 public void Unpause() {
-	
+	if (state == RequestState.PAUSED) state = RequestState.PENDING;
 }
 
 
 // Stop further execution of this request and fire cancellation events.
 public void Cancel() {
-	
+	if (state == RequestState.DONE || state == RequestState.CANCELLED) return;
+	state = RequestState.CANCELLED;
+	if (onCancelled != null) onCancelled(this);
+}
+
+// Runs the steps on the shared coroutine host; onComplete is raised when they end uncancelled.
+public void Start() {
+	state = RequestState.PENDING;
+	Coroutines.instance.StartCoroutine(Handle());
+}
+
+IEnumerator Handle() {
+	IEnumerator steps = DoHandle();
+	while (true) {
+		while (state == RequestState.PAUSED) yield return null;
+		if (state == RequestState.CANCELLED || !steps.MoveNext()) break;
+		yield return steps.Current;
+	}
+	if (state != RequestState.PENDING) yield break;
+	state = RequestState.DONE;
+	if (onComplete != null) onComplete(this);
 }
 }

@@ -6,6 +6,12 @@ public class SceneManager : MonoBehaviour {
 	
 	public List<SceneConfiguration> configs;
 	
+	/// <summary>The camera cuts of each cutscene of the scene.</summary>
+	public List<Cutscene> cutscenes;
+	
+	/// <summary>The index of the configuration loaded last.</summary>
+	public int CurrentSceneIndex { get; private set; }
+	
 	static SceneManager instance;
 	
 	/// <summary>
@@ -26,8 +32,22 @@ public class SceneManager : MonoBehaviour {
 			Load(configs[0].name);
 	}
 	
+	/// <summary>
+	/// Applies the configuration of that name to its objects.
+	/// </summary>
 	public void Load(string s) {
+		CurrentSceneIndex = configs.FindIndex(c => c.name == s);
+		configs[CurrentSceneIndex].Load();
+	}
 	
+	public Cutscene GetCutscene(string name) {
+		return cutscenes.Find(c => c.name == name);
+	}
+	
+	[Serializable]
+	public class Cutscene {
+		public string name;
+		public CamCut[] cams;
 	}
 	
 	[Serializable]
@@ -48,10 +68,12 @@ public class SceneManager : MonoBehaviour {
 		}
 		
 		public void Add(ManagedSceneObject mso) {
+			objects.Add(new ConfigurationEntry(mso));
 		}
 		
 		public void Load() {
-			
+			foreach (ConfigurationEntry entry in objects)
+				entry.Apply();
 		}
 		
 		public void Sort() {
@@ -66,16 +88,28 @@ public class SceneManager : MonoBehaviour {
 		/// </summary>
 		public ManagedSceneObject @object;
 		
+		public bool active;
+		public Vector3 position;
+		public Quaternion rotation;
+		
 		public ConfigurationEntry(ManagedSceneObject mso) {
-			
+			CopyFrom(mso);
 		}
 		
+		/// <summary>
+		/// Keeps the object with its state now: active or not, position and rotation.
+		/// </summary>
 		public void CopyFrom(ManagedSceneObject mso) {
-			
+			@object = mso;
+			active = mso.gameObject.activeSelf;
+			position = mso.transform.position;
+			rotation = mso.transform.rotation;
 		}
 		
 		public void Apply() {
-			
+			@object.gameObject.SetActive(active);
+			@object.transform.position = position;
+			@object.transform.rotation = rotation;
 		}
 		
 		public bool used;

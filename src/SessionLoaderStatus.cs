@@ -13,5 +13,6 @@ public enum SessionLoaderStatus {
     /// <summary>
     /// The data has been loaded.
     /// </summary>
-    Done
+    Done,
+    Idle
 }

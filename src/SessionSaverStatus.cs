@@ -13,5 +13,6 @@ public enum SessionSaverStatus {
     /// <summary>
     /// The data has been saved.
     /// </summary>
-    Done
+    Done,
+    Idle
 }

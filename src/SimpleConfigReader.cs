@@ -3,18 +3,21 @@ using System.Collections;
 using System.Collections.Generic;
 
 using System;
+using System.Text.RegularExpressions;
 
 
 public class SimpleConfigReader {
 
     public class Data {
         Dictionary<string, object> dict;
+        public readonly string text;
 
         public Data() {
 
         }
 
         public Data(string json) {
+            text = json;
         }
 
     }
@@ -28,7 +31,33 @@ public class SimpleConfigReader {
 
     public static string directory = null;
 
+    List<Regex> allowed = new List<Regex>();
+    Dictionary<string, List<string>> entries = new Dictionary<string, List<string>>();
+
+    public SimpleConfigReader() {
+    }
+
     public SimpleConfigReader(string fileName) {
+    }
+
+    // A line is "KEY:VALUE"; the key pattern's outer brackets are the key's own.
+    public void AddAllowed(string key, string value) {
+        allowed.Add(new Regex("^(\\" + key.Substring(0, key.Length - 1) + "\\]):" + value + "$"));
+    }
+
+    public IEnumerator ParseConfigFile(string fileName) {
+        yield return C_Read(fileName);
+        foreach (string line in data.text.Split('\n'))
+            foreach (Regex r in allowed) {
+                Match m = r.Match(line.Trim());
+                if (!m.Success) continue;
+                if (!entries.ContainsKey(m.Groups[1].Value)) entries[m.Groups[1].Value] = new List<string>();
+                entries[m.Groups[1].Value].Add(m.Groups[2].Value.Trim());
+            }
+    }
+
+    public IEnumerable<string> this[string key] {
+        get { return entries.ContainsKey(key) ? entries[key] : new List<string>(); }
     }
 
     IEnumerator C_Read(string fileName) {

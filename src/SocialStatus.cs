@@ -6,5 +6,6 @@ public enum SocialStatus {
 	LoggingIn,
 	LoggedIn,
 	Posting,
-	Posted
+	Posted,
+	Idle
 }

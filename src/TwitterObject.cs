@@ -28,6 +28,11 @@ public class TwitterObject : ISocialObject
         remove { _onLoggedIn -= value; }
     }
 
+    public SocialPlatform platform
+    {
+        get { return SocialPlatform.Twitter; }
+    }
+
     public SocialStatus status
     {
         get { return _status; }

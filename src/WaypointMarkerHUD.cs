@@ -17,7 +17,7 @@ public class WaypointMarkerHUD : SpaghettiStateManager
 
     private bool run;
 
-    private Timer timeOut;
+    private Timer timeOut = new Timer(0.1f);
 
     private static WaypointMarkerHUD _instance;
 
@@ -75,7 +75,7 @@ public class WaypointMarkerHUD : SpaghettiStateManager
 
     void Start()
     {
-        // timeOut is created in Start, so Enable called before Start would meet a null timer.
+        // timeOut is made with the HUD too, since Enable can come before Start (a HUD disabled at load starts late).
         timeOut = new Timer(0.1f);
     }
 

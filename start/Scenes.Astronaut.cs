@@ -5,8 +5,8 @@ using UnityEngine;
 
 /// <summary>
 /// The astronaut and the cameras of the mission scene (issue 6): "Player" (tag "Player") with its rigidbody,
-/// collider, input controller and the three input sources (keys on; touch buttons and stick off, with
-/// their HUD rectangles), the animation controller with the "Stabilize_BreakOff" clip, the camera switcher
+/// collider, input controller and the three input sources (keys on; touch buttons and stick off: their
+/// HUD rectangles, and the controls with their displays under the camera), the animation controller with the "Stabilize_BreakOff" clip, the camera switcher
 /// and the first / third person camera spots; the main camera "Camera" with CameraControl and a
 /// CameraShaker; an obstacle to bump into at (6, 0, 0); the small behaviours (followers, MouseLock,
 /// Letterbox, BobGraphic, Rotate, ExtraRotator). The mission (Mission_Mission) adds its parts to "Player".
@@ -31,6 +31,13 @@ public static partial class Scenes
 		AstronautHud(GUILink_hud.controls_right_down, 854, 668, 60, 60);
 		AstronautHud(GUILink_hud.controls_right_top, 854, 458, 60, 60);
 
+		// The main camera comes first: the touch controls are on it, a HUD facing the view.
+		GameObject cameraObject = new GameObject("Camera");
+		cameraObject.tag = "MainCamera";
+		cameraObject.SetActive(false);
+		GameObject hud = new GameObject("TouchControls");
+		hud.transform.parent = cameraObject.transform;
+
 		// --- the astronaut (components set up while inactive, as a scene file holds them)
 		GameObject player = new GameObject("Player");
 		player.tag = "Player";
@@ -45,20 +52,20 @@ public static partial class Scenes
 
 		KeyboardController keyboard = player.AddComponent<KeyboardController>();
 		ButtonController buttons = player.AddComponent<ButtonController>();
-		buttons.leftLeftButton = AstronautButton(player, GUILink_hud.controls_left_left);
-		buttons.leftRightButton = AstronautButton(player, GUILink_hud.controls_left_right);
-		buttons.leftUpButton = AstronautButton(player, GUILink_hud.controls_left_up);
-		buttons.leftDownButton = AstronautButton(player, GUILink_hud.controls_left_down);
-		buttons.rightLeftButton = AstronautButton(player, GUILink_hud.controls_right_left);
-		buttons.rightRightButton = AstronautButton(player, GUILink_hud.controls_right_right);
-		buttons.rightUpButton = AstronautButton(player, GUILink_hud.controls_right_up);
-		buttons.rightDownButton = AstronautButton(player, GUILink_hud.controls_right_down);
-		buttons.accelerateButton = AstronautButton(player, GUILink_hud.controls_right_top);
-		buttons.deccelerateButton = AstronautButton(player, GUILink_hud.controls_left_top);
+		buttons.leftLeftButton = AstronautButton(hud, GUILink_hud.controls_left_left);
+		buttons.leftRightButton = AstronautButton(hud, GUILink_hud.controls_left_right);
+		buttons.leftUpButton = AstronautButton(hud, GUILink_hud.controls_left_up);
+		buttons.leftDownButton = AstronautButton(hud, GUILink_hud.controls_left_down);
+		buttons.rightLeftButton = AstronautButton(hud, GUILink_hud.controls_right_left);
+		buttons.rightRightButton = AstronautButton(hud, GUILink_hud.controls_right_right);
+		buttons.rightUpButton = AstronautButton(hud, GUILink_hud.controls_right_up);
+		buttons.rightDownButton = AstronautButton(hud, GUILink_hud.controls_right_down);
+		buttons.accelerateButton = AstronautButton(hud, GUILink_hud.controls_right_top);
+		buttons.deccelerateButton = AstronautButton(hud, GUILink_hud.controls_left_top);
 		buttons.enabled = false;
 		JoystickController joystick = player.AddComponent<JoystickController>();
 		GameObject stick = new GameObject("LeftStick");
-		stick.transform.parent = player.transform;
+		stick.transform.parent = hud.transform;
 		joystick.leftStick = stick.AddComponent<VirtualJoystick>();
 		joystick.leftStick.rectangleId = GUILink_hud.controls_left;
 		joystick.leftStickDisplay = AstronautDisplay(stick, joystick.leftStick);
@@ -122,9 +129,6 @@ public static partial class Scenes
 		player.SetActive(true);
 
 		// --- the main camera: CameraControl places it from the current script, the shaker adds to it
-		GameObject cameraObject = new GameObject("Camera");
-		cameraObject.tag = "MainCamera";
-		cameraObject.SetActive(false);
 		Camera camera = cameraObject.AddComponent<Camera>();
 		CameraShaker shaker = cameraObject.AddComponent<CameraShaker>();
 		shaker.shocks = 4;
@@ -209,9 +213,9 @@ public static partial class Scenes
 		input.keyboard.enabled = keys;
 		input.buttons.enabled = mode == "buttons";
 		input.joystick.enabled = mode == "joysticks";
-		foreach (VirtualButtonDisplay display in player.GetComponentsInChildren<VirtualButtonDisplay>(true))
+		foreach (VirtualButtonDisplay display in Camera.main.GetComponentsInChildren<VirtualButtonDisplay>(true))
 			display.enabled = !keys;
-		player.GetComponentInChildren<VirtualJoystickDisplay>(true).enabled = mode == "joysticks";
+		Camera.main.GetComponentInChildren<VirtualJoystickDisplay>(true).enabled = mode == "joysticks";
 	}
 
 	/// <summary>Slows game time through the TimeManager (1 takes the slow motion off).</summary>
@@ -230,10 +234,10 @@ public static partial class Scenes
 		GUILinkExtensions.hudRects[id] = new Rect(x, y, width, height);
 	}
 
-	static VirtualButton AstronautButton(GameObject player, GUILink_hud id)
+	static VirtualButton AstronautButton(GameObject hud, GUILink_hud id)
 	{
 		GameObject go = new GameObject(id.ToString());
-		go.transform.parent = player.transform;
+		go.transform.parent = hud.transform;
 		VirtualButton button = go.AddComponent<VirtualButton>();
 		button.elementId = id;
 		VirtualButtonDisplay display = go.AddComponent<VirtualButtonDisplay>();

@@ -75,7 +75,7 @@ public static partial class Scenes
 		point.OnWaypointLeft += other => Debug.Log("waypoint left by " + other.name);
 		if (WaypointMarkerHUD.instance == null)
 			new GameObject("WaypointMarkerHUD", typeof(WaypointMarkerHUD));
-		point.Activate();
+		waypoint.AddComponent<GuiWaypointActivation>();
 
 		// rope hit N SPEED: a ball reaches the rope's chunk N at SPEED on the next fixed step;
 		// rope: prints the rope's node count.
@@ -102,6 +102,12 @@ public static partial class Scenes
 		ball.AddComponent<SphereCollider>().radius = 0.02f;
 		ball.AddComponent<Rigidbody>().useGravity = false;
 		ball.rigidbody.velocity = Vector3.right * speed;
+	}
+
+	/// <summary>Puts the scene's waypoint on the HUD once it is awake (as a mission phase would).</summary>
+	class GuiWaypointActivation : MonoBehaviour
+	{
+		void Start() { GetComponent<Waypoint>().Activate(); }
 	}
 
 	static GameObject GuiPrefab(GameObject holder, string path)

@@ -113,7 +113,7 @@ public static partial class Scenes
 				return;
 			GameObject astronaut = PhotonCloud.Instantiate(other, MultiplayerAstronaut, spawnPoint.position + Vector3.right * 2 * other.ID, spawnPoint.rotation);
 			PhotonCloud.RPC(other, 1, "SetPlayerObject", PhotonTargets.OthersBuffered, astronaut.GetComponent<PhotonView>().viewID);
-			Debug.Log(other.name + " joined; this client sent it: " + string.Join("; ", PhotonCloud.Received(other)));
+			Debug.Log(other.name + " joined; the room sent it: " + string.Join("; ", PhotonCloud.Received(other)));
 		};
 		// say NAME TEXT: that player chats
 		Commands["say"] = args =>

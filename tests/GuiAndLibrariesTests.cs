@@ -300,6 +300,7 @@ public class GuiAndLibrariesTests
 		Assert.Equal(30, r.width);
 		Assert.Equal(10, r.height);
 		Assert.Equal(2f / 3f, new HSBAColor(new Color(0, 0, 1, 1)).hue, 3);
+		Assert.NotEmpty(new SerializedStructure(new List<int> { 1, 2 }).bytes);
 
 		SwipeManager swipes = new GameObject("swipes").AddComponent<SwipeManager>();
 		SwipeManager.SwipeHandle last = null;

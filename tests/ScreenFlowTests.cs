@@ -30,6 +30,7 @@ public class ScreenFlowTests
 		for (int i = 0; i < 200 && levelInitialization.progress < 1f; i++) PlayerLoop.Step();
 		Assert.Equal(1f, levelInitialization.progress);
 		Assert.True(localization.finished);
+		PlayerLoop.Run(0.5f);
 		Assert.Equal(100f, localization.progress);
 	}
 
@@ -129,6 +130,7 @@ public class ScreenFlowTests
 		Assert.DoesNotContain(registerer, InterfaceScreen.activeScreens);
 		Assert.Same(game, InterfaceManager.Instance.GetScreenByType(typeof(Game.Game)));
 		Assert.True(hud.enabled);
+		Assert.DoesNotContain(Debug.logs, l => l.Contains("Exception"));
 
 		InterfaceManager.Instance.CloseScreen(game);
 		Assert.DoesNotContain(game, InterfaceScreen.activeScreens);

@@ -7,16 +7,11 @@ namespace ExitGames.Client.Photon
 	/// <summary>Photon's property table: a missing key reads as null.</summary>
 	public class Hashtable : Dictionary<object, object>
 	{
-		public Hashtable() { }
-		public Hashtable(int capacity) : base(capacity) { }
-
 		public new object this[object key]
 		{
 			get { object value; return TryGetValue(key, out value) ? value : null; }
 			set { base[key] = value; }
 		}
-
-		public object Clone() { var copy = new Hashtable(); foreach (var pair in this) copy[pair.Key] = pair.Value; return copy; }
 	}
 
 	/// <summary>The low-level peer; the stand-in's cloud lives in PhotonNetwork, so it holds nothing.</summary>

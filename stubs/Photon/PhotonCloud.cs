@@ -180,13 +180,6 @@ public static class PhotonCloud
 		}
 	}
 
-	internal static void SwitchMaster(Room target, PhotonPlayer newMaster)
-	{
-		if (!target.players.Contains(newMaster)) return;
-		target.master = newMaster;
-		PhotonNetwork.SendMonoMessage("OnMasterClientSwitched", newMaster);
-	}
-
 	/// <summary>Sends a room's cached events to a player who has just joined it.</summary>
 	internal static void ReplayCacheTo(Room target, PhotonPlayer joined)
 	{

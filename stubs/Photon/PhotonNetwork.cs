@@ -9,8 +9,6 @@ using UnityEngine;
 
 public static class PhotonNetwork
 {
-	public const string versionPUN = "1.25-stand-in";
-
 	static PhotonPlayer localPlayer = new PhotonPlayer(true, -1, "");
 	static bool isConnected;
 	static bool isOffline;
@@ -20,12 +18,6 @@ public static class PhotonNetwork
 	public static string gameVersion { get; set; }
 
 	public static bool autoJoinLobby = true;
-
-	public static bool automaticallySyncScene;
-
-	public static bool isMessageQueueRunning = true;
-
-	public static PhotonLogLevel logLevel = PhotonLogLevel.ErrorsOnly;
 
 	public static PhotonPlayer player
 	{
@@ -96,11 +88,6 @@ public static class PhotonNetwork
 		get { return isOffline || (currentRoom != null && currentRoom.master == localPlayer); }
 	}
 
-	public static bool isNonMasterClientInRoom
-	{
-		get { return !isMasterClient && currentRoom != null; }
-	}
-
 	public static PhotonPlayer[] playerList
 	{
 		get { return currentRoom == null ? new PhotonPlayer[0] : currentRoom.players.ToArray(); }
@@ -109,11 +96,6 @@ public static class PhotonNetwork
 	public static PhotonPlayer[] otherPlayers
 	{
 		get { return currentRoom == null ? new PhotonPlayer[0] : currentRoom.players.Where(p => p != localPlayer).ToArray(); }
-	}
-
-	public static int countOfPlayersOnMaster
-	{
-		get { return 0; }
 	}
 
 	public static double time
@@ -169,11 +151,6 @@ public static class PhotonNetwork
 		return PhotonCloud.rooms.Where(r => r.visible).Cast<RoomInfo>().ToArray();
 	}
 
-	public static bool CreateRoom(string roomName)
-	{
-		return CreateRoom(roomName, new RoomOptions(), null);
-	}
-
 	public static bool CreateRoom(string roomName, RoomOptions roomOptions, TypedLobby typedLobby)
 	{
 		if (!CanEnterRoom("CreateRoom")) return false;
@@ -220,11 +197,6 @@ public static class PhotonNetwork
 		return true;
 	}
 
-	public static bool JoinRoom(RoomInfo listedRoom)
-	{
-		return JoinRoom(listedRoom.name);
-	}
-
 	/// <summary>Joins the oldest open room that has space (matchmaking fills rooms).</summary>
 	public static bool JoinRandomRoom()
 	{
@@ -269,22 +241,12 @@ public static class PhotonNetwork
 
 	public static GameObject Instantiate(string prefabName, Vector3 position, Quaternion rotation, int group)
 	{
-		return Instantiate(prefabName, position, rotation, group, null);
-	}
-
-	public static GameObject Instantiate(string prefabName, Vector3 position, Quaternion rotation, int group, object[] data)
-	{
 		if (!isOffline && currentRoom == null)
 		{
 			Debug.LogError("Failed to Instantiate prefab: " + prefabName + ". Client should be in a room. Current connectionStateDetailed: " + connectionStateDetailed);
 			return null;
 		}
 		return PhotonCloud.InstantiateFor(localPlayer, currentRoom, prefabName, position, rotation, group);
-	}
-
-	public static void Destroy(PhotonView targetView)
-	{
-		if (targetView != null) Destroy(targetView.gameObject);
 	}
 
 	/// <summary>Removes a networked object of this client (or, for the master client, a scene object) everywhere.</summary>
@@ -316,12 +278,6 @@ public static class PhotonNetwork
 		foreach (PhotonView view in UnityEngine.Object.FindObjectsOfType(typeof(PhotonView)))
 			if (view != null && view.ownerId == targetPlayer.ID && view.instantiationId != 0 && view.viewID == view.instantiationId)
 				Destroy(view.gameObject);
-	}
-
-	public static void SetMasterClient(PhotonPlayer masterClientPlayer)
-	{
-		if (currentRoom == null || !isMasterClient) return;
-		PhotonCloud.SwitchMaster(currentRoom, masterClientPlayer);
 	}
 
 	static bool CanEnterRoom(string operation)

@@ -1,7 +1,5 @@
 // Stand-in for Photon PUN (Photon Unity Networking): not Photon itself.
 // PhotonPlayer: a player in a room (this client's or another client's).
-using ExitGames.Client.Photon;
-
 public class PhotonPlayer
 {
 	/// <summary>Actor number in the room; -1 until this player is in a room.</summary>
@@ -11,24 +9,16 @@ public class PhotonPlayer
 
 	public string name;
 
-	public Hashtable customProperties { get; internal set; }
-
 	internal PhotonPlayer(bool isLocal, int actorID, string name)
 	{
 		this.isLocal = isLocal;
 		this.ID = actorID;
 		this.name = name;
-		this.customProperties = new Hashtable();
 	}
 
 	public bool isMasterClient
 	{
 		get { return PhotonNetwork.masterClient == this; }
-	}
-
-	public void SetCustomProperties(Hashtable propertiesToSet)
-	{
-		foreach (var pair in propertiesToSet) customProperties[pair.Key] = pair.Value;
 	}
 
 	/// <summary>The player of that actor number in the current room, or null.</summary>

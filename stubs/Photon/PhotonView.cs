@@ -16,8 +16,6 @@ public class PhotonView : Photon.MonoBehaviour
 
 	public ViewSynchronization synchronization;
 
-	public Component observed;
-
 	public int viewID
 	{
 		get { return viewIdField; }

@@ -18,9 +18,6 @@ public class RoomInfo
 	/// <summary>The room's custom properties (an absent key reads as null).</summary>
 	public Hashtable customRoomProperties { get; internal set; }
 
-	/// <summary>Alias PUN uses for the same table.</summary>
-	public Hashtable customProperties { get { return customRoomProperties; } }
-
 	// The cloud's side of the room: its players in joining order, its master, its cached events.
 	internal readonly List<PhotonPlayer> players = new List<PhotonPlayer>();
 	internal readonly List<PhotonCloud.CachedEvent> cache = new List<PhotonCloud.CachedEvent>();
@@ -49,12 +46,6 @@ public class RoomInfo
 public class Room : RoomInfo
 {
 	internal Room(string name, RoomOptions options) : base(name, options) { }
-
-	public void SetCustomProperties(Hashtable propertiesToSet)
-	{
-		foreach (var pair in propertiesToSet) customRoomProperties[pair.Key] = pair.Value;
-		PhotonNetwork.SendMonoMessage("OnPhotonCustomRoomPropertiesChanged", propertiesToSet);
-	}
 }
 
 public class RoomOptions
@@ -65,11 +56,9 @@ public class RoomOptions
 	public int maxPlayers;
 	public bool cleanupCacheOnLeave = true;
 	public Hashtable customRoomProperties;
-	public string[] customRoomPropertiesForLobby;
 }
 
 public class TypedLobby
 {
 	public string Name;
-	public static readonly TypedLobby Default = new TypedLobby();
 }

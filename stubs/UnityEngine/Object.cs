@@ -99,7 +99,10 @@ namespace UnityEngine
 			}
 			foreach (Object o in ScriptableObject.EngineAll)
 				if (type.IsInstanceOfType(o) && !o.engineDestroyed) found.Add(o);
-			return found.ToArray();
+			// As Unity does, the array is of the type asked for, so (T[])FindObjectsOfType(typeof(T)) holds.
+			Object[] typed = (Object[])Array.CreateInstance(type, found.Count);
+			found.CopyTo(typed);
+			return typed;
 		}
 		public static T[] FindObjectsOfType<T>() where T : Object
 		{

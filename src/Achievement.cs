@@ -1,0 +1,7 @@
+namespace Bedtime.Events
+{
+	public enum Achievement
+	{
+		A7a_Cutscene7a
+	}
+}

@@ -1,0 +1,3 @@
+// Named by RawJSRequest's using directive; nothing in it is called.
+namespace BraleTra.Serialization {
+}

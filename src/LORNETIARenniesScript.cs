@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>A rennie (astronaut model) the cutscenes show or hide.</summary>
+public class LORNETIARenniesScript : MonoBehaviour
+{
+	public bool isNewActiveRennieCam;
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class MelodyPlayer : MonoBehaviour
+{
+	public static MelodyPlayer instance;
+
+	void Awake() { instance = this; }
+}

@@ -1,0 +1,5 @@
+public static class WebPlayerCursor
+{
+	public static bool LockCenter;
+	public static bool EnableLock;
+}

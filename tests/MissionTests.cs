@@ -1,0 +1,253 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+/// <summary>The ISS repair mission (jobs E1–E7) in the mission scene.</summary>
+public class MissionTests
+{
+	static GameObject Root { get { return GameObject.Find("PhaseRepairISSRoot"); } }
+	static GameObject Player { get { return GameObject.Find("Player"); } }
+	static Oxygen OxygenOf { get { return Player.GetComponent<Oxygen>(); } }
+	static bool Active<T>() where T : InterfaceScreen { return InterfaceScreen.activeScreens.Any(s => s is T); }
+	static bool Drawn(string text) { return GUIRecorder.lastFrame.Any(c => c.text == text); }
+
+	/// <summary>The mission scene, once the character has appeared (a frame after the start).</summary>
+	static void LoadMission()
+	{
+		TestHost.Load("mission");
+		PlayerLoop.Run(0.1f);
+	}
+
+	static void MoveTo(Vector3 position)
+	{
+		Player.GetComponent<Rigidbody>().velocity = Vector3.zero;
+		Player.transform.position = position;
+		PlayerLoop.Run(0.1f);
+	}
+
+	[Fact]
+	public void E1_CharacterPresentSetsOxygenAndRestartsTheMission()
+	{
+		LoadMission();
+		Assert.InRange(OxygenOf.GetOxygen(), 19.5f, 20f);
+		Assert.Equal("GO", Root.GetComponent<RepairISSTSM>().CurrentState.name);
+		Assert.Contains(Debug.logs, l => l.Contains("SceneManager Init while Restart"));
+
+		Root.GetComponent<InitializeRepairISSMission>().SetModelVisibility(true);
+		Assert.True(Root.transform.Find("ModelDisabled").gameObject.activeSelf);
+		Assert.False(Root.transform.Find("ModelEnabled").gameObject.activeSelf);
+	}
+
+	[Fact]
+	public void E2_OxygenDrainsToLowAndRefillsByFlow_HudsShowIt()
+	{
+		LoadMission();
+		Oxygen oxygen = OxygenOf;
+		int low = 0, danger = 0, flowDone = 0;
+		oxygen.lowOxygen.onStart += () => low++;
+		oxygen.dangerOxygen.onStart += () => danger++;
+		PlayerLoop.Run(30f);
+		Assert.InRange(oxygen.GetOxygen(), 12.5f, 14f);
+		Assert.Equal(1, low);
+		Assert.Equal(0, danger);
+		Assert.True(Drawn("oxygenLow"));
+		Assert.True(Drawn(Mathf.RoundToInt(oxygen.GetOxygen()) + "%"));
+		Assert.Equal(oxygen.GetOxygen().ToString(), GameObject.Find("OxygenPercentage").GetComponent<TextMesh>().text);
+
+		oxygen.RequestFlow(this, () => flowDone++, oxygen.maxOxygen);
+		PlayerLoop.Run(5f);
+		Assert.Equal(100f, oxygen.GetOxygen());
+		Assert.Equal(1, flowDone);
+		Assert.True(Drawn("oxygen"));
+		oxygen.ReleaseFlow(this);
+		PlayerLoop.Run(1f);
+		Assert.True(oxygen.GetOxygen() < 100f);
+	}
+
+	[Fact]
+	public void E2_OxygenRunningOut_DepletedOnceAndDeathGui()
+	{
+		LoadMission();
+		Scenes.MissionEvent("PHASE3");
+		PlayerLoop.Run(0.1f);
+		Oxygen oxygen = OxygenOf;
+		int depleted = 0;
+		oxygen.onOxygenDepleted += () => depleted++;
+		PlayerLoop.Run(95f);
+		Assert.Equal(1, depleted);
+		Assert.Equal(0f, oxygen.GetOxygen());
+		Assert.NotNull(GameObject.Find("Phase_Death_GUI(Clone)"));
+		Assert.False(Active<Phase3>());
+		Assert.Equal("GO", Root.GetComponent<RepairISSTSM>().CurrentState.name);
+	}
+
+	[Fact]
+	public void E3_Phase3SpawnsAtTheSpawnPointAndItsTargetOpensTheNextGui()
+	{
+		LoadMission();
+		Player.transform.position = new Vector3(5, 5, 5);
+		Scenes.MissionEvent("PHASE3");
+		PlayerLoop.Run(0.1f);
+		Assert.True(Active<Phase3>());
+		Assert.True(Vector3.Distance(Player.transform.position, Scenes.MissionPlace("spawn")) < 0.1f);
+
+		MoveTo(Scenes.MissionPlace("target"));
+		Assert.NotNull(GameObject.Find("Phase_3_5_GUI(Clone)"));
+		Assert.False(Active<Phase3>());
+	}
+
+	[Fact]
+	public void E4_MonitorDrawsTheTopRequesterUntilItsPriorityIsFinished()
+	{
+		LoadMission();
+		Phase8FixedMonitor monitor = Root.GetComponent<Phase8FixedMonitor>();
+		InterfaceScreen low = Root.transform.Find("Phase3").GetComponent<InterfaceScreen>();
+		InterfaceScreen high = Root.transform.Find("Phase5").GetComponent<InterfaceScreen>();
+		low.priority = 1;
+		high.priority = 2;
+		monitor.RequestHUD(low);
+		monitor.RequestHUD(high);
+		monitor.RequestHUD(low);
+		PlayerLoop.Step();
+		Assert.True(Drawn("Phase5"));
+
+		monitor.Finish(low);
+		PlayerLoop.Step();
+		Assert.True(Drawn("Phase5"));
+		monitor.Finish(high);
+		PlayerLoop.Step();
+		Assert.False(Drawn("Phase5"));
+
+		monitor.UnFinish(high);
+		Phase8FixedMonitor.OnPickupSpecimenContainer();
+		PlayerLoop.Step();
+		Assert.True(Drawn("Phase5"));
+		Assert.True(Drawn("1"));
+	}
+
+	/// <summary>A debris part shot at the Phase9 heat shield at speed.</summary>
+	static void HitShield(float speed)
+	{
+		Transform shield = GameObject.Find("HeatShield").transform;
+		GameObject part = new GameObject("TestDebris");
+		part.transform.position = shield.position + new Vector3(0, 0, 4.5f);
+		part.AddComponent<SphereCollider>().radius = 0.5f;
+		Rigidbody body = part.AddComponent<Rigidbody>();
+		body.useGravity = false;
+		body.velocity = new Vector3(0, 0, -speed);
+		part.AddComponent<Phase9DebrisReplacer>();
+		PlayerLoop.Run(0.6f);
+		Object.Destroy(part);
+	}
+
+	[Fact]
+	public void E5_ShieldHitsLeadToDeath_RetryOpensPhase9Again()
+	{
+		LoadMission();
+		Scenes.MissionEvent("PHASE9");
+		PlayerLoop.Run(0.1f);
+		Assert.True(Active<Phase9>());
+		Assert.True(Player.GetComponent<AstronautInputController>().enabled);
+		Assert.Equal(3, Notifiers._heatShieldBar.health);
+
+		HitShield(100f);
+		Assert.Equal(2, Notifiers._heatShieldBar.health);
+		HitShield(100f);
+		HitShield(100f);
+		Assert.Equal(0, Notifiers._heatShieldBar.health);
+		Assert.True(Active<Phase9Death>());
+		Assert.False(Player.GetComponent<AstronautInputController>().enabled);
+
+		PlayerLoop.Run(1.1f);
+		Assert.True(GUIRecorder.Click("retry"));
+		PlayerLoop.Run(0.2f);
+		Assert.False(Active<Phase9Death>());
+		Assert.Equal(3, Notifiers._heatShieldBar.health);
+		Assert.True(Vector3.Distance(Player.transform.position, Scenes.MissionPlace("spawn")) < 0.1f);
+	}
+
+	[Fact]
+	public void E5_ShieldHitUnder80IsIgnored()
+	{
+		LoadMission();
+		Scenes.MissionEvent("PHASE9");
+		PlayerLoop.Run(0.6f);
+		HitShield(60f);
+		Assert.Equal(3, Notifiers._heatShieldBar.health);
+		HitShield(90f);
+		Assert.Equal(2, Notifiers._heatShieldBar.health);
+	}
+
+	[Fact]
+	public void E5_CannonRearmsAndDebrisFarOrSlowGetsAnLodMarker()
+	{
+		LoadMission();
+		Scenes.Commands["fire"](new string[0]);
+		PlayerLoop.Run(9f);
+		Assert.True(Object.FindObjectsOfType<Phase9DebrisReplacer>().Count(r => r.name == "DebrisPart(Clone)") >= 2);
+		// Debris0 is in the Moving range: only its marker; Debris1 is in the High range: a LOD marker too.
+		Assert.Single(GameObject.Find("Debris0").GetComponentsInChildren<Waypoint>());
+		Assert.Equal(2, GameObject.Find("Debris1").GetComponentsInChildren<Waypoint>().Length);
+	}
+
+	[Fact]
+	public void E6_FlyToStation_RefillObjectiveAndNextPhase()
+	{
+		LoadMission();
+		Scenes.MissionEvent("REPAIR");
+		PlayerLoop.Run(0.1f);
+		Assert.True(Active<FlyToTarget>());
+		Waypoint waypoint = Object.FindObjectsOfType<Waypoint>().First(w => w.name == "Waypoint(Clone)");
+		Assert.Equal(Scenes.MissionPlace("station"), waypoint.transform.position);
+		Assert.Equal("flyToStation", Root.GetComponent<Mission>().checklist.goalText);
+
+		MoveTo(Scenes.MissionPlace("station") + new Vector3(0, 0, -3.5f));
+		Assert.Contains(Debug.logs, l => l.Contains("MessageCenter: ObjectiveCompleted repaired_target15"));
+		Assert.Null(GameObject.Find("repaired_target15"));
+		PlayerLoop.Run(5f);
+		Assert.InRange(OxygenOf.GetOxygen(), 99f, 100f);
+
+		MoveTo(Scenes.MissionPlace("station"));
+		Assert.True(Active<FixTarget>());
+		Assert.False(Active<FlyToTarget>());
+	}
+
+	[Fact]
+	public void E6_DebrisTimerRunsOut_ExpiresTheMissionOnce()
+	{
+		LoadMission();
+		Scenes.MissionEvent("REPAIR");
+		PlayerLoop.Run(0.1f);
+		int expired = 0;
+		Root.GetComponent<InitializeRepairISSMission>().onExpire += () => expired++;
+		MoveTo(Scenes.MissionPlace("station") + new Vector3(0, 0, -3.5f));
+		DebrisTimer timer = Root.GetComponentInChildren<DebrisTimer>();
+		PlayerLoop.Run(100f);
+		Assert.Equal(0, expired);
+		PlayerLoop.Run(6f);
+		Assert.Equal(1, expired);
+		Assert.Equal("0:00", timer.text.text);
+		Assert.False(timer.enabled);
+		Assert.Equal(0.7f, Root.GetComponentInChildren<ObjectiveGraphics>().attentionComponent.attention, 3);
+	}
+
+	[Fact]
+	public void E7_GameResultProceedsAndLobbyShowsThePlayer()
+	{
+		LoadMission();
+		Scenes.MissionEvent("RESULT");
+		PlayerLoop.Step();
+		Assert.True(Drawn("youWon"));
+		Assert.True(GUIRecorder.Click("proceed"));
+		PlayerLoop.Step();
+		Assert.Contains(Debug.logs, l => l.Contains("content unlocked Digital Goods / menu"));
+
+		Scenes.Commands["lobby"](new string[0]);
+		PlayerLoop.Step();
+		Assert.True(Drawn("2: Player"));
+		Assert.Contains(GUIRecorder.lastFrame, c => c.text.EndsWith("- 20%") || c.text.EndsWith("- 19%"));
+
+		PlayerLoop.Run(1.5f);
+		Assert.Equal("menu", Application.loadedLevelName);
+	}
+}
