@@ -26,7 +26,7 @@ public partial class Cutscene7
 		foreach(Animation anim in cutsceneAnimations)
 			anim.Play();
 		cutsceneCameraAnimation.Play();
-		_camControl.CurrentCameraScript = cameraScript;
+		_camControl.SwitchToCamera(new CamCut { cam = cameraScript }, 0f);
 		Animation last = waitForAnimation != null ? waitForAnimation : cutsceneCameraAnimation;
 		while(last.isPlaying)
 			yield return null;

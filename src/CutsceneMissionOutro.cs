@@ -48,7 +48,7 @@ public partial class CutsceneMissionOutro : BaseMissionInterfaceScreen
 		base.Initialize();
 		_phase					= GameObject.Find("PhaseRepairISSRoot").GetComponent<InitializeRepairISSMission>();
 		// Oxygen is refilled every time this screen initialises.
-		_phase.GetComponent<Oxygen>().Refill();
+		oxygen.Refill();
 
 		rennies					= FindObjectsOfType(typeof(Renderer)) as Renderer[];
 		DeactivateRennies		();

@@ -34,14 +34,21 @@ public partial class FixTarget : FlyToTarget
 		get { return GetComponentInParent<InitializeRepairISSMission>(); }
 	}
 
+	/// <summary>
+	/// The waypoint goes on this repair target.
+	/// </summary>
 	protected override void Activate()
 	{
-		base.Activate();
+		_mission.checklist.goalText = goalText;
+		waypoint = Waypoint.Create(gameObject, waypointPrefab);
+		waypoint.OnWaypointReached += OnTargetReached;
+		waypoint.OnWaypointLeft += OnTargetLeft;
 	}
 	
 	protected override void Deactivate()
 	{
-		base.Deactivate();
+		if(waypoint != null)
+			Destroy(waypoint.gameObject);
 		displayFixButton = false;
 		fixing = false;
 	}

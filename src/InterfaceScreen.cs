@@ -55,7 +55,7 @@ public abstract partial class InterfaceScreen : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// The panel argument is not used; only the Activate hook runs.
+	/// The panel argument is not used; the screen joins activeScreens and its Activate hook runs.
 	/// </summary>
 	public void OnPanelActivated(Panel panel) {
 		activeScreens.Add(this);

@@ -12,7 +12,7 @@ public class OxygenTank : MonoBehaviour
 		get
 		{
 			if (_oxygen == null)
-				_oxygen = GetComponentInChildren<Oxygen>() ?? FindObjectOfType(typeof(Oxygen)) as Oxygen;
+				_oxygen = GameObject.FindWithTag("Player").GetComponentInChildren<Oxygen>();
 			return _oxygen;
 		}
 	}

@@ -87,7 +87,7 @@ public partial class Phase9 : InterfaceScreen
 	{
         Phase9Death death = InterfaceManager.Instance.GetScreenByType( typeof( Phase9Death ) ) as Phase9Death;
         if( death != null )
-            death.SendMessage( "OnCharacterPresent", character );
+            death.OnCharacterPresent( character );
 	}
 	
 	/// <summary>

@@ -65,7 +65,7 @@ public partial class Phase9Death : InterfaceScreen
 	/// <summary>
 	/// Gives input back, keeps the character facing the ship body and starts the parented camera.
 	/// </summary>
-	void OnCharacterPresent( GameObject character ){
+	internal void OnCharacterPresent( GameObject character ){
         CameraSwitcher camSwitcher = GameObject.Find( "CameraSwitcher" ).GetComponent< CameraSwitcher >();
         _characterManager.GetComponent< AstronautInputController >().enabled = true;
         _characterManager.GetComponent< LookAtMovementDirection >().SetFixedTarget( "ADV_fall_spaceship_body" );

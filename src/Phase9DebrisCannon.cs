@@ -45,8 +45,7 @@ public class Phase9DebrisCannon : MonoBehaviour
     
     private void StartTimer()
     {
-        // Records the chosen wait and calls FirePart once the timer ends; as written it does not
-        // rearm.
+        // Records the chosen wait and calls FirePart once the timer ends.
         StartCoroutine( Util.TimedCoroutine( minRandomInterval, maxRandomInterval, ( i, start, max ) =>
             currentWaitTime = max, FirePart ) );
     }

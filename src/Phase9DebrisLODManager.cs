@@ -71,9 +71,6 @@ public class Phase9DebrisLODManager : MonoBehaviour
 		startIndex = 0;
 	}
 	
-    /// <summary>
-    /// subscribers and waypoints are never allocated in the code shown and must exist before Clear.
-    /// </summary>
     public void Clear() {
         subscribers.Clear();
         waypoints.Clear();
@@ -106,7 +103,6 @@ public class Phase9DebrisLODManager : MonoBehaviour
 	{
 		int count = subscribers.Count;
 		int max = (endIndex <= count ) ? endIndex : count;
-		// _player is read here and is never assigned in the code shown.
 		Vector3 playerPos = _player.position;
 		
         for( int i = startIndex; i < max; ++i )

@@ -18,9 +18,9 @@ public partial class Phase9Outro
 
 	private IEnumerator PlayCutscene(Transform character)
 	{
-		_camControl.CurrentCameraScript = dockingPanCamera;
+		_camControl.SwitchToCamera(new CamCut { cam = dockingPanCamera }, 0f);
 		yield return new WaitForSeconds(dockingPanAnimationComponent[dockingPanAnimationString].length);
-		_camControl.CurrentCameraScript = decopPanCamera;
+		_camControl.SwitchToCamera(new CamCut { cam = decopPanCamera }, 0f);
 		decopPanAnimationComponent.Play(decopPanAnimationString);
 		SetEarthPos(decopPanEarthTransform);
 		explosion1FX.transform.position = explosion1Trans.position;
@@ -30,7 +30,7 @@ public partial class Phase9Outro
 		foreach(Renderer ren in RenderersRoot.GetComponentsInChildren<Renderer>())
 			ren.sharedMaterial = burnyMat;
 		yield return new WaitForSeconds(decopPanAnimationComponent[decopPanAnimationString].length);
-		_camControl.CurrentCameraScript = finalPanCamera;
+		_camControl.SwitchToCamera(new CamCut { cam = finalPanCamera }, 0f);
 		finalPanAnimationComponent.Play(finalPanAnimationString);
 		SetEarthPos(finalPanEarthTransform);
 		yield return new WaitForSeconds(finalPanAnimationComponent[finalPanAnimationString].length);

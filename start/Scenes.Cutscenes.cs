@@ -21,7 +21,6 @@ public static partial class Scenes
 		CharacterStateManager character = player.GetComponent<CharacterStateManager>();
 		InitializeRepairISSMission mission = root.GetComponent<InitializeRepairISSMission>();
 		mission.TargetPlanet = "Earth";
-		if (root.GetComponent<Oxygen>() == null) root.AddComponent<Oxygen>();
 		GameObject astronaut = GameObject.Find("Astronaut") ?? new GameObject("Astronaut");
 		astronaut.tag = "Astronaut";
 		Transform startPos = new GameObject("CutsceneStartPos").transform;
@@ -74,7 +73,7 @@ public static partial class Scenes
 		thrusters.SetActive(true);
 		SceneManager sceneManager = Object.FindObjectOfType<SceneManager>() ?? new GameObject("SceneManager").AddComponent<SceneManager>();
 		SceneManager.SceneConfiguration start = new SceneManager.SceneConfiguration("Start");
-		start.Add(GameObject.Find("SpaceStation").AddComponent<ManagedSceneObject>());
+		start.Add(new GameObject("CutsceneSet").AddComponent<ManagedSceneObject>());
 		sceneManager.configs = new List<SceneManager.SceneConfiguration> { start };
 		sceneManager.cutscenes = new List<SceneManager.Cutscene> { new SceneManager.Cutscene { name = "Cutscene_Debris", cams = new[] { CutsceneCut("CamDebris") } } };
 		CutsceneCam("Pan_A");
@@ -189,7 +188,25 @@ public static partial class Scenes
 		cameraCutscene.target.playAutomatically = false;
 		cameraCutscene.clip = new AnimationClip("Camera_FlyBy", 2f);
 
+		// Phase_3_5_Cutscene (no screen): "deathcut" plays the dead character's clip at the phase's camera target, time stopped
+		new GameObject("Phase3_game_camera_target");
+		GameObject dead = new GameObject("Phase3_dead_character/Astronaut_Death");
+		dead.transform.parent = prefabs.transform;
+		CutsceneAnimation(dead, "Body", "Astronaut_Death", 2f);
+		Resources.Register(dead.name, dead);
+		if (player.GetComponent<FPSWalker>() == null) player.AddComponent<FPSWalker>();
+		new GameObject("AudioSfxManager", typeof(AudioSfxManager));
+		Commands["deathcut"] = args => Coroutines.instance.StartCoroutine(CutsceneDeath(new Phase_3_5_Cutscene(player, Cameras(), "Phase3", "Astronaut_Death")));
+
 		new GameObject("CutsceneWatch").AddComponent<CutsceneWatch>();
+	}
+
+	static CameraControl Cameras() { return InputManager.Instance.cameraControl; }
+
+	static System.Collections.IEnumerator CutsceneDeath(Phase_3_5_Cutscene cutscene)
+	{
+		while (!cutscene.completed) yield return null;
+		Debug.Log("Phase_3_5_Cutscene completed");
 	}
 
 	/// <summary>A cutscene camera: a camera script on its own object.</summary>

@@ -48,7 +48,9 @@ public static partial class Scenes
 		Resources.Register("Materials/Tethers/LightningBolt", new Material(Shader.Find("Tethers/LightningBolt")) { name = "LightningBolt" });
 
 		// --- the rope test, away from the station
+		// Ends scaled 4: TestRope grows 10 segments (40 at scale 1), 0.4 apart.
 		GameObject end = GuiPrefab(prefabs, "RopeEnd");
+		end.transform.localScale = new Vector3(4, 4, 4);
 		end.AddComponent<SphereCollider>().radius = 0.05f;
 		GameObject ropeTest = new GameObject("TestRope");
 		ropeTest.SetActive(false);

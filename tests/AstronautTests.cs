@@ -27,6 +27,30 @@ public class AstronautTests
 	}
 
 	[Fact]
+	public void D1_TouchButtonsAndStickFillTheirAxes()
+	{
+		TestHost.Load("mission");
+		AstronautInputController input = InputOf(Player);
+		Scenes.AstronautControl("buttons");
+		Rect up = GUILink_hud.controls_right_up.SuggestRect();
+		Input.SetTouches(new Touch(0, new Vector2(up.center.x, Screen.height - up.center.y), TouchPhase.Began));
+		PlayerLoop.Run(0.1f);
+		Assert.Equal(1f, input.buttons.input[0]);
+		Assert.True(input.isPositiveTargetPressed(AstronautInputController.InputTarget.TranslationRight));
+
+		Input.SetTouches();
+		Scenes.AstronautControl("joysticks");
+		Rect stick = GUILink_hud.controls_left.SuggestRect();
+		Vector2 centre = new Vector2(stick.center.x, Screen.height - stick.center.y);
+		Input.SetTouches(new Touch(1, centre, TouchPhase.Began));
+		PlayerLoop.Step();
+		Input.SetTouches(new Touch(1, centre + new Vector2(0, 1000), TouchPhase.Moved));
+		PlayerLoop.Run(0.1f);
+		Assert.Equal(-1f, input.joystick.input[3]);
+		Assert.Equal(0f, input.joystick.input[1]);
+	}
+
+	[Fact]
 	public void D1_DisableIsCountedPerRequest()
 	{
 		TestHost.Load("mission");

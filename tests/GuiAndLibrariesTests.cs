@@ -225,18 +225,18 @@ public class GuiAndLibrariesTests
 	{
 		TestHost.Load("mission");
 		Rope rope = GameObject.Find("TestRope").GetComponentInChildren<Rope>();
-		Assert.Equal(41, rope.Nodes.Count);
-		Assert.Same(rope.Nodes[40].gameObject, rope.connectedSegment);
+		Assert.Equal(11, rope.Nodes.Count);
+		Assert.Same(rope.Nodes[10].gameObject, rope.connectedSegment);
 		List<int> pieces = new List<int>();
 		rope.Broken += (a, b) => { pieces.Add(a.Count); pieces.Add(b.Count); };
 
-		Scenes.RopeHit(rope, 20, 2f);
+		Scenes.RopeHit(rope, 8, 2f);
 		PlayerLoop.Run(0.1f);
 		Assert.False(rope.IsBroken);
-		Scenes.RopeHit(rope, 10, 20f);
+		Scenes.RopeHit(rope, 5, 20f);
 		PlayerLoop.Run(0.1f);
 		Assert.True(rope.IsBroken);
-		Assert.Equal(new List<int> { 11, 32 }, pieces);
+		Assert.Equal(new List<int> { 6, 7 }, pieces);
 
 		GameObject spawned = new GameObject("Spawned");
 		GameObject spawnerObject = new GameObject("Spawner");

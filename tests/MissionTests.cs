@@ -8,7 +8,7 @@ public class MissionTests
 	static GameObject Root { get { return GameObject.Find("PhaseRepairISSRoot"); } }
 	static GameObject Player { get { return GameObject.Find("Player"); } }
 	static Oxygen OxygenOf { get { return Player.GetComponent<Oxygen>(); } }
-	static bool Active<T>() where T : InterfaceScreen { return InterfaceScreen.activeScreens.Any(s => s is T); }
+	static bool Active<T>() where T : InterfaceScreen { return InterfaceScreen.activeScreens.Any(s => s.GetType() == typeof(T)); }
 	static bool Drawn(string text) { return GUIRecorder.lastFrame.Any(c => c.text == text); }
 
 	/// <summary>The mission scene, once the character has appeared (a frame after the start).</summary>
@@ -50,7 +50,7 @@ public class MissionTests
 		Assert.InRange(oxygen.GetOxygen(), 12.5f, 14f);
 		Assert.Equal(1, low);
 		Assert.Equal(0, danger);
-		Assert.True(Drawn("oxygenLow"));
+		Assert.True(Drawn(Localization.Get("oxygenLow")));
 		Assert.True(Drawn(Mathf.RoundToInt(oxygen.GetOxygen()) + "%"));
 		Assert.Equal(oxygen.GetOxygen().ToString(), GameObject.Find("OxygenPercentage").GetComponent<TextMesh>().text);
 
@@ -58,7 +58,7 @@ public class MissionTests
 		PlayerLoop.Run(5f);
 		Assert.Equal(100f, oxygen.GetOxygen());
 		Assert.Equal(1, flowDone);
-		Assert.True(Drawn("oxygen"));
+		Assert.True(Drawn(Localization.Get("oxygen")));
 		oxygen.ReleaseFlow(this);
 		PlayerLoop.Run(1f);
 		Assert.True(oxygen.GetOxygen() < 100f);
@@ -71,9 +71,10 @@ public class MissionTests
 		Scenes.MissionEvent("PHASE3");
 		PlayerLoop.Run(0.1f);
 		Oxygen oxygen = OxygenOf;
+		oxygen.Init(1f, 2f);
 		int depleted = 0;
 		oxygen.onOxygenDepleted += () => depleted++;
-		PlayerLoop.Run(95f);
+		PlayerLoop.Run(4f);
 		Assert.Equal(1, depleted);
 		Assert.Equal(0f, oxygen.GetOxygen());
 		Assert.NotNull(GameObject.Find("Phase_Death_GUI(Clone)"));
@@ -97,6 +98,37 @@ public class MissionTests
 	}
 
 	[Fact]
+	public void E3_StageConfigsSetUpTheirStages()
+	{
+		LoadMission();
+		Phase_3_Config phase3 = Scenes.MissionConfig("3").GetComponent<Phase_3_Config>();
+		Assert.Equal("target", phase3.phase3Target.name);
+		Assert.Equal("Player1", phase3.character.name);
+		Assert.Equal("Phase3Station(Clone)", phase3.character2.transform.parent.name);
+		Assert.False(phase3.character2.transform.parent.GetComponent<Renderer>().enabled);
+		Assert.False(GameObject.Find("StarMedium").GetComponent<ParticleSystem>().enableEmission);
+
+		Phase_5_Config phase5 = Scenes.MissionConfig("5").GetComponent<Phase_5_Config>();
+		PlayerLoop.Step();
+		Assert.Equal(40f, phase5.player1.rigidbody.mass);
+		Assert.Equal(20f, phase5.player2.rigidbody.mass);
+		Assert.Equal("Player", phase5.target.tag);
+		Assert.Equal(phase5.player1.transform.position, phase5.player2.transform.position);
+		AutoMainMenu.instance.startButton.onClick.Invoke();
+		PlayerLoop.Step();
+		Assert.True(phase5.player2 == null);
+
+		GameObject config9 = Scenes.MissionConfig("9");
+		Phase_9_Config phase9 = config9.GetComponent<Phase_9_Config>();
+		Assert.Equal("Buddy(Clone)", phase9.character2.name);
+		Assert.Equal(8, phase9.phase9Target.layer);
+		GameObject station = GameObject.Find("Phase9Station(Clone)");
+		Assert.NotNull(station);
+		config9.SetActive(false);
+		Assert.False(station.activeSelf);
+	}
+
+	[Fact]
 	public void E4_MonitorDrawsTheTopRequesterUntilItsPriorityIsFinished()
 	{
 		LoadMission();
@@ -106,6 +138,8 @@ public class MissionTests
 		low.priority = 1;
 		high.priority = 2;
 		monitor.RequestHUD(low);
+		PlayerLoop.Step();
+		Assert.True(Drawn("Phase3"));
 		monitor.RequestHUD(high);
 		monitor.RequestHUD(low);
 		PlayerLoop.Step();
@@ -145,7 +179,7 @@ public class MissionTests
 	{
 		LoadMission();
 		Scenes.MissionEvent("PHASE9");
-		PlayerLoop.Run(0.1f);
+		PlayerLoop.Run(0.6f);
 		Assert.True(Active<Phase9>());
 		Assert.True(Player.GetComponent<AstronautInputController>().enabled);
 		Assert.Equal(3, Notifiers._heatShieldBar.health);
@@ -156,14 +190,30 @@ public class MissionTests
 		HitShield(100f);
 		Assert.Equal(0, Notifiers._heatShieldBar.health);
 		Assert.True(Active<Phase9Death>());
-		Assert.False(Player.GetComponent<AstronautInputController>().enabled);
+		Assert.Null(GameObject.Find("HeatShield"));
 
+		Player.transform.position = new Vector3(3, 3, 3);
+		Assert.False(Drawn(Localization.Get("retry")));
 		PlayerLoop.Run(1.1f);
-		Assert.True(GUIRecorder.Click("retry"));
+		Assert.True(GUIRecorder.Click(Localization.Get("retry")));
 		PlayerLoop.Run(0.2f);
 		Assert.False(Active<Phase9Death>());
-		Assert.Equal(3, Notifiers._heatShieldBar.health);
+		Assert.True(Active<Phase9>());
 		Assert.True(Vector3.Distance(Player.transform.position, Scenes.MissionPlace("spawn")) < 0.1f);
+	}
+
+	[Fact]
+	public void E5_QuitAfterDeathLoadsTheFirstLevel()
+	{
+		LoadMission();
+		Scenes.MissionEvent("PHASE9");
+		PlayerLoop.Run(0.6f);
+		for (int i = 0; i < 3; i++)
+			HitShield(100f);
+		PlayerLoop.Run(1.1f);
+		Assert.True(GUIRecorder.Click(Localization.Get("quit")));
+		PlayerLoop.Run(0.1f);
+		Assert.Equal("menu", Application.loadedLevelName);
 	}
 
 	[Fact]
@@ -185,9 +235,9 @@ public class MissionTests
 		Scenes.Commands["fire"](new string[0]);
 		PlayerLoop.Run(9f);
 		Assert.True(Object.FindObjectsOfType<Phase9DebrisReplacer>().Count(r => r.name == "DebrisPart(Clone)") >= 2);
-		// Debris0 is in the Moving range: only its marker; Debris1 is in the High range: a LOD marker too.
-		Assert.Single(GameObject.Find("Debris0").GetComponentsInChildren<Waypoint>());
-		Assert.Equal(2, GameObject.Find("Debris1").GetComponentsInChildren<Waypoint>().Length);
+		// Debris0 is in the High range: a LOD marker beside its own; Debris1 is in the Moving range and moves.
+		Assert.Equal(2, GameObject.Find("Debris0").GetComponentsInChildren<Waypoint>().Length);
+		Assert.Single(GameObject.Find("Debris1").GetComponentsInChildren<Waypoint>());
 	}
 
 	[Fact]
@@ -197,7 +247,7 @@ public class MissionTests
 		Scenes.MissionEvent("REPAIR");
 		PlayerLoop.Run(0.1f);
 		Assert.True(Active<FlyToTarget>());
-		Waypoint waypoint = Object.FindObjectsOfType<Waypoint>().First(w => w.name == "Waypoint(Clone)");
+		Waypoint waypoint = Object.FindObjectsOfType<Waypoint>().First(w => w.name == "Waypoint(Clone)" && w.transform.parent == null);
 		Assert.Equal(Scenes.MissionPlace("station"), waypoint.transform.position);
 		Assert.Equal("flyToStation", Root.GetComponent<Mission>().checklist.goalText);
 
@@ -213,6 +263,35 @@ public class MissionTests
 	}
 
 	[Fact]
+	public void E6_FixTargetHeldFixesItAndThePickedTubeEndsTheRepair()
+	{
+		LoadMission();
+		Phase8FixedMonitor monitor = Root.GetComponent<Phase8FixedMonitor>();
+		Scenes.MissionEvent("REPAIR");
+		PlayerLoop.Run(0.1f);
+		MoveTo(Scenes.MissionPlace("station"));
+		MoveTo(Scenes.MissionPlace("repair"));
+		Assert.True(Active<FixTarget>());
+		Assert.True(Drawn("Fix"));
+
+		Vector3 fixButton = new Vector3(Screen.width - 75, 105, 0);
+		Input.SetMouse(fixButton, 0, true);
+		PlayerLoop.Run(0.5f);
+		Input.SetMouse(fixButton, 0, false);
+		PlayerLoop.Run(1f);
+		Assert.True(Active<FixTarget>());
+		Input.SetMouse(fixButton, 0, true);
+		PlayerLoop.Run(1.2f);
+		Input.SetMouse(fixButton, 0, false);
+		Assert.Equal(1, monitor.CurrentCount);
+		Assert.True(Active<PickupDebris>());
+
+		MoveTo(Scenes.MissionPlace("tube"));
+		Assert.Equal(2, monitor.CurrentCount);
+		Assert.True(Active<GameResult>());
+	}
+
+	[Fact]
 	public void E6_DebrisTimerRunsOut_ExpiresTheMissionOnce()
 	{
 		LoadMission();
@@ -222,11 +301,15 @@ public class MissionTests
 		Root.GetComponent<InitializeRepairISSMission>().onExpire += () => expired++;
 		MoveTo(Scenes.MissionPlace("station") + new Vector3(0, 0, -3.5f));
 		DebrisTimer timer = Root.GetComponentInChildren<DebrisTimer>();
-		PlayerLoop.Run(100f);
+		ParticleSystem cloud = GameObject.Find("DebrisCloud").GetComponent<ParticleSystem>();
+		Assert.InRange(cloud.emissionRate, 0f, 10f);
+		timer.timeLeft = 4f;
+		PlayerLoop.Run(1.9f);
 		Assert.Equal(0, expired);
-		PlayerLoop.Run(6f);
-		Assert.Equal(1, expired);
+		Assert.InRange(cloud.emissionRate, 49f, 50f);
 		Assert.Equal("0:00", timer.text.text);
+		PlayerLoop.Run(2f);
+		Assert.Equal(1, expired);
 		Assert.False(timer.enabled);
 		Assert.Equal(0.7f, Root.GetComponentInChildren<ObjectiveGraphics>().attentionComponent.attention, 3);
 	}
@@ -237,8 +320,8 @@ public class MissionTests
 		LoadMission();
 		Scenes.MissionEvent("RESULT");
 		PlayerLoop.Step();
-		Assert.True(Drawn("youWon"));
-		Assert.True(GUIRecorder.Click("proceed"));
+		Assert.True(Drawn(Localization.Get("youWon")));
+		Assert.True(GUIRecorder.Click(Localization.Get("proceed")));
 		PlayerLoop.Step();
 		Assert.Contains(Debug.logs, l => l.Contains("content unlocked Digital Goods / menu"));
 

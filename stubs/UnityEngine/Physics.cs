@@ -554,4 +554,18 @@ namespace UnityEngine
 			return Overlap(new EngineShape { a = start, b = end, r = radius }, layerMask).Count > 0;
 		}
 	}
+	/// <summary>Layers by name: the built-in ones (0 Default, 1 TransparentFX, 2 Ignore Raycast, 4 Water, 5 UI)
+	/// and the user layers the host names in <see cref="names"/> (8 to 31); an unknown name gives -1.</summary>
+	public struct LayerMask
+	{
+		public static readonly string[] names = { "Default", "TransparentFX", "Ignore Raycast", "", "Water", "UI", "", "", "",
+			"", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "" };
+
+		int mask;
+		public int value { get { return mask; } set { mask = value; } }
+		public static implicit operator int(LayerMask m) { return m.mask; }
+		public static implicit operator LayerMask(int i) { return new LayerMask { mask = i }; }
+		public static int NameToLayer(string layerName) { return string.IsNullOrEmpty(layerName) ? -1 : System.Array.IndexOf(names, layerName); }
+		public static string LayerToName(int layer) { return layer >= 0 && layer < names.Length ? names[layer] : ""; }
+	}
 }

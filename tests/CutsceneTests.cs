@@ -1,0 +1,72 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+/// <summary>E8: the mission's cutscenes through the state machine, the FadeManager, the skip button.</summary>
+public class CutsceneTests
+{
+	static RepairISSTSM Machine => Object.FindObjectOfType<RepairISSTSM>();
+	static CameraControl Cameras => InputManager.Instance.cameraControl;
+	static bool Overlay => GUIRecorder.lastFrame.Any(c => c.kind == "Texture" && c.rect.width == Screen.width);
+
+	/// <summary>The mission with its character present, the cutscene opened by its event.</summary>
+	static InterfaceScreen Open(string cutscene)
+	{
+		TestHost.Load("mission");
+		PlayerLoop.Run(0.2f);
+		Scenes.MissionEvent(cutscene);
+		InterfaceScreen screen = InterfaceScreen.activeScreens.Single(s => s.name == cutscene);
+		PlayerLoop.Step();
+		return screen;
+	}
+
+	[Fact]
+	public void E8_Cutscene7PlaysItsClipsWithItsCameraFadesAndGoesOn()
+	{
+		InterfaceScreen cutscene = Open("Cutscene7");
+		Animation cameraClip = GameObject.Find("cutsceneAAstronautCamStandard").GetComponent<Animation>();
+		Assert.Equal("Cam7", Cameras.CurrentCameraScript.name);
+		Assert.True(cameraClip.isPlaying);
+		PlayerLoop.Run(2.5f);
+		Assert.True(Overlay);
+		PlayerLoop.Run(3f);
+		Assert.True(cutscene.hasFinished);
+		Assert.DoesNotContain(cutscene, InterfaceScreen.activeScreens);
+		Assert.Equal("GO", Machine.CurrentState.name);
+		Assert.NotEqual("Cam7", Cameras.CurrentCameraScript.name);
+		Assert.False(Overlay);
+	}
+
+	[Fact]
+	public void E8_FadeManagerFadesOutThenIn()
+	{
+		TestHost.Reset();
+		bool outDone = false;
+		FadeManager.FadeHandle fade = FadeManager.Instance.FadeOut(1f, () => outDone = true);
+		PlayerLoop.Run(0.5f);
+		Assert.False(fade.complete);
+		Assert.True(Overlay);
+		PlayerLoop.Run(0.6f);
+		Assert.True(outDone);
+		Assert.Equal(FadeManager.FadeHandle.FadeState.ShouldKill, fade.state);
+		FadeManager.FadeHandle back = FadeManager.Instance.FadeIn(0.5f);
+		PlayerLoop.Run(0.3f);
+		Assert.True(Overlay);
+		PlayerLoop.Run(0.3f);
+		Assert.True(back.complete);
+		Assert.False(Overlay);
+	}
+
+	[Fact]
+	public void E8_SkipButtonEndsTheCutsceneAndDropsItsCameras()
+	{
+		InterfaceScreen cutscene = Open("CutsceneFixTarget");
+		Assert.Equal("CamFix", Cameras.CurrentCameraScript.name);
+		Assert.True(GUIRecorder.Click(Localization.Get("skip")));
+		PlayerLoop.Step();
+		Assert.True(cutscene.hasFinished);
+		Assert.DoesNotContain(cutscene, InterfaceScreen.activeScreens);
+		Assert.Equal("GO", Machine.CurrentState.name);
+		Assert.NotEqual("CamFix", Cameras.CurrentCameraScript.name);
+	}
+}
