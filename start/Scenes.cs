@@ -30,6 +30,7 @@ public static partial class Scenes
 				Menu_Gui();
 				break;
 			case "mission":
+				Menu_Localization();
 				Mission_Astronaut();
 				Mission_Mission();
 				Mission_Cutscenes();
