@@ -17,15 +17,18 @@ public class CutScene : InterfaceScreen
 	public bool doTransition = true;
 	
 	/// <summary>
-	/// Ends the cutscene: on to the next phase, or (no transition) the screen is closed.
+	/// Ends the cutscene: on to the next phase, or (no transition) the screen is closed and switched
+	/// off, as a panel leaves it, so its skip button goes with it.
 	/// </summary>
 	public override void Skip() {
 		StopAllCoroutines();
 		hasFinished = true;
 		if (doTransition)
 			StartNextPhase();
-		else
+		else {
 			InterfaceManager.Instance.CloseScreen(this);
+			gameObject.SetActive(false);
+		}
 	}
 	
 

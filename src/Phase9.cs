@@ -123,11 +123,13 @@ public partial class Phase9 : InterfaceScreen
 		
         Notifiers._heatShieldBar.SetHealth( allowedImpactCount - impactCount );
 
-        // Damage stops at the limit: input is disabled, the camera switches, the death screen
-        // opens and the shield child is destroyed.
+        // Damage stops at the limit: input is disabled, the phase closes (the death screen's
+        // Retry opens it again), the camera switches, the death screen opens and the shield
+        // child is destroyed.
         if( impactCount >= allowedImpactCount ) {
             //sending the character to camera man space
             _characterManager.GetComponent< AstronautInputController >().enabled = false;
+            InterfaceManager.Instance.CloseScreen( this );
             OnCharacterPresent( _characterManager.gameObject );
 		
             //send camera to phase9Death

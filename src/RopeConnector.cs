@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections.Generic;
 
 /// <summary>
-/// Holds a list of points set in the inspector; nothing here reads it.
+/// Holds a list of points set in the inspector.
 /// Made with new, it ties two objects with a piece of a broken rope: the piece's points are laid
 /// anew from one object to the other, and SetMode gives the tie its length.
 /// </summary>

@@ -29,6 +29,10 @@ public class SoyuzIntroCutscene : CutScene
         // Nudges the station along Z by 0.0004 on every activation.
         station.transform.position = new Vector3( station.transform.position.x, station.transform.position.y, station.transform.position.z + 0.0004f );
 		StartCoroutine( Phase_9_Config.StationAroundEarth( earthNode ) );
+        // The pan plays on the cutscene camera, and the cutscene ends with it.
+        _camControl.SwitchToCamera( new CamCut { cam = parentedCamScript }, 0f );
+        cutsceneAnimationComponent.Play( pan );
+        StartCoroutine( Util.TimedCoroutine( cutsceneAnimationComponent[ pan ].length, cutsceneAnimationComponent[ pan ].length, null, Skip ) );
     }
 	
     private void DeactivateRennies()
@@ -63,6 +67,7 @@ public class SoyuzIntroCutscene : CutScene
 	{
 		base.Deactivate();
 		
+        _camControl.Reset();
         InterfaceManager.Instance.OpenScreen( typeof( Phase9 ) );
 		
         station.active = false;

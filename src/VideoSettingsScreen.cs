@@ -151,6 +151,7 @@ public class VideoSettingsScreen : SettingsScreen
 
         }
         cams = camsUi;
+        cc = camsUi[0].GetComponent<SetColorCorrect>();
         for (int i = 0; i < camsUi.Length; i++)
         {
             var manager = camsUi[i].GetComponent<UniversalRenderManager>();

@@ -12,7 +12,7 @@ using UnityEngine;
 public static partial class Scenes
 {
 	/// <summary>The cutscene screens, named as their panels in interface/mission.</summary>
-	public static readonly string[] MissionCutscenes = { "CutsceneMissionIntro", "CutsceneOxygenRefill", "CutsceneFixTarget", "CutsceneFixTargetImpact", "CutsceneDebrisBreaks", "CutScenePhase2", "CutscenePhase6Death", "Cutscene_Phase1", "Cutscene_Phase1_LOSE", "Cutscene_Phase1_WIN", "Cutscene_ISSRepairDebrisImpact", "Cutscene7", "CutsceneMissionOutro", "DummyCutScene", "CameraAnimationCutScene" };
+	public static readonly string[] MissionCutscenes = { "CutsceneMissionIntro", "CutsceneOxygenRefill", "CutsceneFixTarget", "CutsceneFixTargetImpact", "CutsceneDebrisBreaks", "CutScenePhase2", "CutscenePhase6Death", "Cutscene_Phase1", "Cutscene_Phase1_LOSE", "Cutscene_Phase1_WIN", "Cutscene_ISSRepairDebrisImpact", "Cutscene7", "CutsceneMissionOutro", "DummyCutScene", "CameraAnimationCutScene", "SoyuzIntroCutscene", "Phase9Outro" };
 
 	static partial void Mission_Cutscenes()
 	{
@@ -62,6 +62,7 @@ public static partial class Scenes
 		ship.helmetFPSCameraSpot = new GameObject("HelmetFPSSpot").transform;
 		ship.helmetGraphicsSpot = new GameObject("HelmetGraphicsSpot").transform;
 		GameObject rennie = new GameObject("rennie", typeof(MeshRenderer), typeof(LORNETIARenniesScript), typeof(RenderComponent));
+		CutsceneRennie(rennie, "AstroBoy_Idle_A");
 
 		// --- what the cutscenes reach in the scene: sounds, thrusters, the scene's configurations and cutscene cameras
 		SoundEffectsManager sounds = Object.FindObjectOfType<SoundEffectsManager>() ?? new GameObject("SoundEffects").AddComponent<SoundEffectsManager>();
@@ -188,6 +189,45 @@ public static partial class Scenes
 		cameraCutscene.target.playAutomatically = false;
 		cameraCutscene.clip = new AnimationClip("Camera_FlyBy", 2f);
 
+		// Phase 9 (they play in the phase 9 level, built by the first event that opens one): the Soyuz
+		// intro, its pan on its camera and then Phase9; the outro, its docking, decoupling and final pans
+		SoyuzIntroCutscene soyuz = MissionScreen<SoyuzIntroCutscene>(root, "SoyuzIntroCutscene");
+		soyuz.buttonStyle = MissionStyle();
+		soyuz.station = new GameObject("SoyuzStation");
+		soyuz.earthNode = new GameObject("SoyuzEarthNode").transform;
+		soyuz.parentedCamScript = CutsceneCam("CamSoyuz");
+		soyuz.pan = "Soyuz_Pan";
+		soyuz.cutsceneAnimationComponent = CutsceneAnimation(soyuz.gameObject, null, soyuz.pan, 3f);
+		soyuz.cutsceneAnimationComponent.playAutomatically = false;
+		CutsceneEvents(soyuz.cutsceneAnimationComponent, "SetEarthPos");
+		Phase9Outro outro9 = MissionScreen<Phase9Outro>(root, "Phase9Outro");
+		outro9.buttonStyle = MissionStyle();
+		foreach (string pan in new[] { "dockingPan", "decopPan", "finalPan" })
+		{
+			string clip = pan + "_v001";
+			Animation panAnimation = CutsceneAnimation(outro9.gameObject, pan, clip, 2f);
+			panAnimation.playAutomatically = false;
+			MissionSetField(outro9, pan + "AnimationComponent", panAnimation);
+			MissionSetField(outro9, pan + "AnimationString", clip);
+			MissionSetField(outro9, pan + "EarthTransform", new GameObject(pan + "Earth").transform);
+			MissionSetField(outro9, pan + "Camera", CutsceneCam("Cam_" + pan));
+		}
+		GameObject hull = new GameObject("Phase9OutroShip");
+		new GameObject("Hull", typeof(MeshRenderer)).transform.parent = hull.transform;
+		MissionSetField(outro9, "RenderersRoot", hull);
+		MissionSetField(outro9, "burnyMat", new Material(Shader.Find("FX/Burny")));
+		MissionSetField(outro9, "explosion1FX", new GameObject("Explosion1FX"));
+		MissionSetField(outro9, "flameTrailFX", new GameObject("FlameTrailFX"));
+		MissionSetField(outro9, "explosion1Trans", new GameObject("Explosion1").transform);
+		MissionSetField(outro9, "explosion2Trans", new GameObject("Explosion2").transform);
+		System.Action<string[]> sendEvent = Commands["event"];
+		Commands["event"] = args =>
+		{
+			if ((args[0] == "SoyuzIntroCutscene" || args[0] == "Phase9Outro") && Object.FindObjectOfType<Phase_9_Config>() == null)
+				MissionConfig("9");
+			sendEvent(args);
+		};
+
 		// Phase_3_5_Cutscene (no screen): "deathcut" plays the dead character's clip at the phase's camera target, time stopped
 		new GameObject("Phase3_game_camera_target");
 		GameObject dead = new GameObject("Phase3_dead_character/Astronaut_Death");
@@ -207,6 +247,17 @@ public static partial class Scenes
 	{
 		while (!cutscene.completed) yield return null;
 		Debug.Log("Phase_3_5_Cutscene completed");
+	}
+
+	/// <summary>What moves a rennie, and its idle display model AstroBoy_root/Astronaut_1, hidden until a cutscene shows it.</summary>
+	static void CutsceneRennie(GameObject rennie, string idle)
+	{
+		rennie.AddComponent<AstronautMotionController>();
+		GameObject model = new GameObject("Astronaut_1");
+		model.transform.parent = new GameObject("AstroBoy_root").transform;
+		model.transform.parent.parent = rennie.transform;
+		CutsceneAnimation(model, null, idle, 2f);
+		model.SetActive(false);
 	}
 
 	/// <summary>A cutscene camera: a camera script on its own object.</summary>

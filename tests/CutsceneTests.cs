@@ -69,4 +69,28 @@ public class CutsceneTests
 		Assert.Equal("GO", Machine.CurrentState.name);
 		Assert.NotEqual("CamFix", Cameras.CurrentCameraScript.name);
 	}
+
+	[Fact]
+	public void E8_SoyuzIntroPansThenOpensPhase9_Phase9OutroRunsItsPansToItsEnd()
+	{
+		TestHost.Load("mission");
+		PlayerLoop.Run(0.2f);
+		Scenes.Commands["event"](new[] { "SoyuzIntroCutscene" });
+		PlayerLoop.Step();
+		Assert.Equal("CamSoyuz", Cameras.CurrentCameraScript.name);
+		PlayerLoop.Run(3.1f);
+		Assert.IsType<Phase9>(InterfaceManager.Instance.CurScreen);
+		Assert.NotEqual("CamSoyuz", Cameras.CurrentCameraScript.name);
+		Assert.DoesNotContain(GUIRecorder.lastFrame, c => c.text == Localization.Get("skip"));
+
+		Scenes.MissionEvent("NEXT_PHASE");
+		Scenes.Commands["event"](new[] { "Phase9Outro" });
+		InterfaceScreen outro = InterfaceScreen.activeScreens.Single(s => s.name == "Phase9Outro");
+		PlayerLoop.Run(4.1f);
+		Assert.Equal("Cam_finalPan", Cameras.CurrentCameraScript.name);
+		PlayerLoop.Run(2f);
+		Assert.True(outro.hasFinished);
+		Assert.DoesNotContain(outro, InterfaceScreen.activeScreens);
+		Assert.DoesNotContain(Debug.logs, l => l.Contains("Exception"));
+	}
 }

@@ -72,6 +72,10 @@ public class SettingsTests
 		{
 			OpenPage("video");
 			Camera preview = GameObject.Find("ppCamera").camera;
+			// the brightness slider works in the third person view (no render area) too
+			GUIRecorder.SetSlider(0, 0.7f);
+			PlayerLoop.RunFrames(2);
+			Assert.Equal(0.7f, preview.GetComponent<SetColorCorrect>().colorBrightness);
 			Click("firstPerson");
 			Assert.Equal(1, SettingsManager.Default.cameraView);
 			Assert.True(firstPerson);
