@@ -159,6 +159,8 @@ public static partial class Scenes
 			if (args[0] == "video") settings.SwitchTo<VideoSettingsScreen>();
 			if (args[0] == "audio") settings.SwitchTo<AudioSettingsScreen>();
 		};
+		// clearprefs: the ClearPrefs utility script wipes the prefs and quits.
+		Commands["clearprefs"] = args => new GameObject("ClearPrefs").AddComponent<ClearPrefs>();
 		// slider N VALUE: the slider drawn N-th (from 0) takes VALUE on the next frame.
 		Commands["slider"] = args => GUIRecorder.SetSlider(int.Parse(args[0]), float.Parse(args[1], System.Globalization.CultureInfo.InvariantCulture));
 		// sound button|effect NAME|bgm|thruster|heartbeat|stop: plays through the SoundEffectsManager.

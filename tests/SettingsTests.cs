@@ -121,6 +121,12 @@ public class SettingsTests
 		music.muted = false;
 		PlayerLoop.Run(0.2f);
 		Assert.Equal(0.4f, Source("MenuMusic").volume, 3);
+
+		Scenes.Commands["clearprefs"](new string[0]);
+		PlayerLoop.Step();
+		Assert.False(PlayerPrefs.HasKey("aud"));
+		Assert.True(Application.quitRequested);
+		Application.CancelQuit();
 	}
 
 	[Fact]
