@@ -6,5 +6,4 @@ using UnityEngine;
 [System.Serializable]
 public class AstronautAnimClips
 {
-	public AnimationClip[] clips;
 }

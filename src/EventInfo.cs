@@ -13,14 +13,6 @@ public class EventInfo {
 		}
 	}
 
-	public void Add(Action callback) {
-		callbacks.Add(callback);
-	}
-
-	public void Remove(Action callback) {
-		callbacks.Remove(callback);
-	}
-
 	public void Clear() {
 		callbacks.Clear();
 	}
@@ -41,22 +33,6 @@ public class EventInfo<T1> {
 			Action<T1> c = callbacks[i];
 			c(arg1);
 		}
-	}
-
-	public void Add(Action<T1> callback) {
-		callbacks.Add(callback);
-	}
-
-	public void Add(Action callback) {
-		parameterlessCallbacks.Add(callback);
-	}
-
-	public void Remove(Action<T1> callback) {
-		callbacks.Remove(callback);
-	}
-
-	public void Remove(Action callback) {
-		parameterlessCallbacks.Remove(callback);
 	}
 
 	public void Clear() {
@@ -84,22 +60,6 @@ public class EventInfo<T1,T2> {
 		}
 	}
 
-	public void Add(Action<T1, T2> callback) {
-		callbacks.Add(callback);
-	}
-
-	public void Add(Action callback) {
-		parameterlessCallbacks.Add(callback);
-	}
-
-	public void Remove(Action<T1, T2> callback) {
-		callbacks.Remove(callback);
-	}
-
-	public void Remove(Action callback) {
-		parameterlessCallbacks.Remove(callback);
-	}
-
 	public void Clear() {
 		callbacks.Clear();
 		parameterlessCallbacks.Clear();
@@ -123,22 +83,6 @@ public class EventInfo<T1,T2,T3> {
 			Action<T1,T2,T3> c = callbacks[i];
 			c(arg1, arg2, arg3);
 		}
-	}
-
-	public void Add(Action<T1, T2, T3> callback) {
-		callbacks.Add(callback);
-	}
-
-	public void Add(Action callback) {
-		parameterlessCallbacks.Add(callback);
-	}
-
-	public void Remove(Action<T1, T2, T3> callback) {
-		callbacks.Remove(callback);
-	}
-
-	public void Remove(Action callback) {
-		parameterlessCallbacks.Remove(callback);
 	}
 
 	public void Clear() {

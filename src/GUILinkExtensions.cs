@@ -18,9 +18,4 @@ public static class GUILinkExtensions
 		hudRects.TryGetValue(id, out rect);
 		return rect;
 	}
-
-	extension(GUILink_hud id)
-	{
-		public Rect rect { get { return id.SuggestRect(); } }
-	}
 }

@@ -10,12 +10,6 @@ public class Line : Curve
         destination = dest;
     }
 
-    /// <summary> Start of the line. </summary>
-    public Vector3 pos { get { return origin; } }
-
-    /// <summary> From the start to the end. </summary>
-    public Vector3 dir { get { return destination - origin; } }
-
     protected override int samples { get { return 1; } }
 
     public override float GetLength()

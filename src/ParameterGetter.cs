@@ -18,12 +18,6 @@ public class ParameterGetter : MonoBehaviour
 		ObtainParameters();
 	}
 	
-	// The page's value for one of Parameters' keys, or null.
-	public static string Get(string key) {
-		string val;
-		return _parameters != null && _parameters.TryGetValue(key, out val) ? val : null;
-	}
-	
 	
 	static void ObtainParameters() {
 		if (!Application.isEditor) {

@@ -17,18 +17,6 @@ public class PersistentEventInfo {
 		}
 	}
 
-	/// <summary>
-	/// A callback added after the event fired is called at once.
-	/// </summary>
-	public void Add(Action callback) {
-		callbacks.Add(callback);
-		if(invoked) callback();
-	}
-
-	public void Remove(Action callback) {
-		callbacks.Remove(callback);
-	}
-
 	public void Clear() {
 		callbacks.Clear();
 	}
@@ -55,27 +43,6 @@ public class PersistentEventInfo<T> {
 			Action<T> c = callbacks[i];
 			c(param);
 		}
-	}
-
-	/// <summary>
-	/// A callback added after the event fired is called at once, with the kept argument.
-	/// </summary>
-	public void Add(Action<T> callback) {
-		callbacks.Add(callback);
-		if(invoked) callback(value);
-	}
-
-	public void Add(Action callback) {
-		parameterlessCallbacks.Add(callback);
-		if(invoked) callback();
-	}
-
-	public void Remove(Action<T> callback) {
-		callbacks.Remove(callback);
-	}
-
-	public void Remove(Action callback) {
-		parameterlessCallbacks.Remove(callback);
 	}
 
 	public void Clear() {
@@ -107,27 +74,6 @@ public class PersistentEventInfo<T1,T2> {
 			Action<T1,T2> c = callbacks[i];
 			c(param1, param2);
 		}
-	}
-
-	/// <summary>
-	/// A callback added after the event fired is called at once, with the kept arguments.
-	/// </summary>
-	public void Add(Action<T1,T2> callback) {
-		callbacks.Add(callback);
-		if(invoked) callback(value1, value2);
-	}
-
-	public void Add(Action callback) {
-		parameterlessCallbacks.Add(callback);
-		if(invoked) callback();
-	}
-
-	public void Remove(Action<T1,T2> callback) {
-		callbacks.Remove(callback);
-	}
-
-	public void Remove(Action callback) {
-		parameterlessCallbacks.Remove(callback);
 	}
 
 	public void Clear() {

@@ -64,12 +64,12 @@ public string deathAnimation;
         AutoMainMenu.instance.startButton.onClick.RemoveListener(DestroyPhase5Only);//this will destroy everything for phase 5 only
 	}
 
-	void Start()
-	{
-		MakeMainCharacter();
-		MakeSecondCharacter();
-		SpawnTarget();
-	}
+    void Start()
+    {
+        MakeMainCharacter();
+        MakeSecondCharacter();
+        SpawnTarget();
+    }
 
 	void SpawnTarget()
 	{

@@ -47,7 +47,7 @@ public class VirtualJoystick : MonoBehaviour
 	protected void Start() 
 	{
 		backgroundRadius = moveRange * Screen.height;
-		Rect rect = rectangleId.rect;
+		Rect rect = rectangleId.SuggestRect();
 		background = thumb = new Vector2(rect.center.x, Screen.height - rect.center.y);
 	}
 
@@ -105,7 +105,7 @@ public class VirtualJoystick : MonoBehaviour
 
 	bool Inside(Vector2 screenPosition)
 	{
-		return rectangleId.rect.Contains(new Vector2(screenPosition.x, Screen.height - screenPosition.y));
+		return rectangleId.SuggestRect().Contains(new Vector2(screenPosition.x, Screen.height - screenPosition.y));
 	}
 
 	float Shape(float value, AnimationCurve curve)

@@ -34,7 +34,7 @@ public class VirtualJoystickDisplay : MonoBehaviour
         var th = backgroundHeight * thumbSize;
 
 
-        var rectJoystick = rectangleId.rect;
+        var rectJoystick = rectangleId.SuggestRect();
 
         GUI.color = new Color(1, 1, 1, backgroundAlpha);
         GUI.DrawTexture(rectJoystick, backgroundTexture);

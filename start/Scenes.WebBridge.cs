@@ -38,7 +38,7 @@ public static partial class Scenes
 		Commands["query"] = args =>
 		{
 			GameObject.Find("JSReceiver").SendMessage(JSReceiver.RESPONSE_FUNCTION_NAME, args[0]);
-			foreach (var f in typeof(Parameters).GetFields()) Console.WriteLine(f.GetValue(null) + " = " + ParameterGetter.Get((string)f.GetValue(null)));
+			Console.WriteLine("parameters ready: " + ParameterGetter.ready);
 		};
 	}
 

@@ -278,14 +278,6 @@ public class GuiAndLibrariesTests
 		List<int> shuffled = SLinq.Enumerable.Shuffle(Enumerable.Range(0, 20)).ToList();
 		Assert.Equal(Enumerable.Range(0, 20), shuffled.OrderBy(i => i));
 
-		List<string> order = new List<string>();
-		EventInfo<int> changed = new EventInfo<int>();
-		changed.Add(v => order.Add("first " + v));
-		changed.Add(() => order.Add("plain"));
-		changed.Add(v => order.Add("second " + v));
-		changed.Invoke(7);
-		Assert.Equal(new[] { "plain", "second 7", "first 7" }, order);
-
 		int received = 0;
 		System.Action<string> handler = s => received++;
 		StaticEventDispatcher.Subscribe(handler);
@@ -311,16 +303,5 @@ public class GuiAndLibrariesTests
 		PlayerLoop.RunFrames(2);
 		Assert.True(last.isComplete);
 		Assert.Equal(0.5f, last.Swipe.x, 3);
-	}
-
-	[Fact]
-	public void H5_PersistentEventCallsALateSubscriberWithTheKeptValue()
-	{
-		PersistentEventInfo<string> loaded = new PersistentEventInfo<string>();
-		List<string> got = new List<string>();
-		loaded.Add(s => got.Add("early " + s));
-		loaded.Invoke("level");
-		loaded.Add(s => got.Add("late " + s));
-		Assert.Equal(new[] { "early level", "late level" }, got);
 	}
 }

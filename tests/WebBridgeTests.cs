@@ -45,9 +45,10 @@ public class WebBridgeTests
 		TestHost.Load("menu");
 		GameObject.Find("JSReceiver").SendMessage(JSReceiver.RESPONSE_FUNCTION_NAME, "language=de&novalue&cdn_url=http://cdn.example/");
 		Assert.True(ParameterGetter.ready);
-		Assert.Equal("de", ParameterGetter.Get(Parameters.LANGUAGE));
-		Assert.Equal("http://cdn.example/", ParameterGetter.Get(Parameters.WEB_CONTENT_DIR));
-		Assert.Null(ParameterGetter.Get("novalue"));
+		var parameters = (System.Collections.Generic.Dictionary<string, string>)typeof(ParameterGetter).GetField("_parameters", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
+		Assert.Equal("de", parameters[Parameters.LANGUAGE]);
+		Assert.Equal("http://cdn.example/", parameters[Parameters.WEB_CONTENT_DIR]);
+		Assert.False(parameters.ContainsKey("novalue"));
 	}
 
 	[Fact]
