@@ -14,29 +14,27 @@ public static class Align {
 		// be read after it has been shifted.
 		foreach(Transform t in transforms)
 			xPos[t] = t.position.x;
-		// Each transform takes the x of its parent. The parent must be in the set, or the
-		// dictionary lookup throws KeyNotFoundException. A root transform has a null parent, which
-		// also throws.
+		// Each transform takes the x of the first element.
 		foreach(Transform t in transforms)
-			t.position = t.position.WithX(xPos[t.parent]);
+			t.position = t.position.WithX(xPos[transforms.First()]);
 		
 	}
 	public static void PivotY(IEnumerable<Transform> transforms) {
 		Dictionary<Transform,float> yPos = new Dictionary<Transform,float>();
 		foreach(Transform t in transforms)
 			yPos[t] = t.position.y;
-		// Same rule as PivotX: every transform's parent must be in the set.
+		// Same rule as PivotX: every transform takes the first element's value.
 		foreach(Transform t in transforms)
-			t.position = t.position.WithY(yPos[t.parent]);
+			t.position = t.position.WithY(yPos[transforms.First()]);
 
 	}
 	public static void PivotZ(IEnumerable<Transform> transforms) {
 		Dictionary<Transform,float> zPos = new Dictionary<Transform,float>();
 		foreach(Transform t in transforms)
 			zPos[t] = t.position.z;
-		// Same rule as PivotX: every transform's parent must be in the set.
+		// Same rule as PivotX: every transform takes the first element's value.
 		foreach(Transform t in transforms)
-			t.position = t.position.WithZ(zPos[t.parent]);
+			t.position = t.position.WithZ(zPos[transforms.First()]);
 	}
 	
 	/// <summary>
@@ -51,11 +49,12 @@ public static class Align {
 		// "first" is normally that same element.
 		Transform first = transforms.OrderBy(t => Vector3.Distance(t.position, offsetFeeler)).First();
 		Vector3 originalFirstPosition = first.position;
-		foreach(var t in transforms.OrderBy(t => Vector3.Distance(t.position, first.position)).Skip(1)) {
-			// Division by the first element's distance to the feeler, which is 0. The scale
-			// becomes infinite or NaN unless the first enumerated element has moved before this
-			// point.
-			t.position = originalFirstPosition + (transforms.First().localPosition * Vector3.Distance(t.position, offsetFeeler))/Vector3.Distance(transforms.First().position, offsetFeeler);
+		List<Transform> others = transforms.OrderBy(t => Vector3.Distance(t.position, first.position)).Skip(1).ToList();
+		int k = 0;
+		foreach(var t in others) {
+			// The k-th nearest goes k even steps out along its own direction; the farthest keeps its
+			// distance.
+			t.position = originalFirstPosition + ((t.position - originalFirstPosition).normalized * Vector3.Distance(others.Last().position, originalFirstPosition) * ++k)/others.Count;
 		}
 	}
 	

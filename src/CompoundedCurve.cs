@@ -97,12 +97,12 @@ public partial class CompoundedCurve : Curve
             {
                 // Add delta to other segment
                 float delta = curves[i].curve.GetLength() - (curves[i].curve.destination - curves[i].curve.origin).magnitude;
-                // Only the following segment's start shifts by delta; later starts and len keep
-                // their values.
-                if(i < curves.Count -1)
+                // Every following segment's start and len shift by delta.
+                for(int j = i + 1; j < curves.Count; ++j)
                 {
-                    curves[i + 1].startTime -= delta;
+                    curves[j].startTime -= delta;
                 }
+                len -= delta;
 
                 // The new segment keeps the start time of the one it replaces.
                 curves[i] = new CurveSegment(new Line(curves[i].curve.origin, curves[i].curve.destination), curves[i].radius) { startTime = curves[i].startTime };

@@ -9,10 +9,12 @@ using System.Collections;
 public class FlyInAnimation : GUIAnimation {
     public float delay = 0.0f;
     Matrix4x4 prev;
+    float val;
     public EasingType easing;
     public override void Play(float duration, float from, float to) {
 
         // Play returns immediately; the delay and the movement run in the coroutine.
+        val = from;
         StickyCoroutineRunner.Run(PlayAnimation(delay, duration, from, to));
     }
 
@@ -24,24 +26,13 @@ public class FlyInAnimation : GUIAnimation {
         }
 
         t = new Timer(duration);
-        float halfDuration = duration / 2.0f;
-        // Both control points sit at x = duration / 2. For a duration of 2 they are (1, from) and
-        // (1, to).
-        EasingFunction ef = new EasingFunction(new Vector2(halfDuration, from), new Vector2(halfDuration, to));
-
+        // The offset eases from from to to; BeginAnimate applies it in OnGUI.
         while(!t.complete) {
             t.Update();
-            Matrix4x4 current = GUI.matrix;
-            // Saves the matrix from before this frame's offset so EndAnimate can restore it.
-            prev = current;
-
-            float val = ef.Eval(t.progress);
-            // The translation is multiplied on the left, so the x offset is applied after the
-            // existing GUI transform.
-            GUI.matrix = Matrix4x4.TRS(new Vector3(val, 0), Quaternion.identity, new Vector3(1, 1, 1)) * current;
-
+            val = from + (to - from) * EaserFactory.Ease(t.progress, easing);
             yield return null;
         }
+        val = to;
     }
 
     public override void Stop() {
@@ -49,7 +40,13 @@ public class FlyInAnimation : GUIAnimation {
     }
 
     public override void BeginAnimate() {
+        Matrix4x4 current = GUI.matrix;
+        // Saves the matrix from before this frame's offset so EndAnimate can restore it.
+        prev = current;
 
+        // The translation is multiplied on the left, so the x offset is applied after the
+        // existing GUI transform.
+        GUI.matrix = Matrix4x4.TRS(new Vector3(val, 0), Quaternion.identity, new Vector3(1, 1, 1)) * current;
     }
 
     public override void EndAnimate() {

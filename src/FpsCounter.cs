@@ -26,9 +26,10 @@ public class FpsCounter : MonoBehaviour{
     public GUIStyle resultStyle;
 
     /// <summary>
-    /// Static but never changed here, so every run label shows 0.
+    /// The number of the current run: the results table column its figures take.
     /// </summary>
     private static int run;
+    private bool stopped;
 
     private struct FpsData
     {
@@ -56,6 +57,7 @@ public class FpsCounter : MonoBehaviour{
             tests = new List<FpsData>();
         }
         instance = this;
+        run = tests.Count + 1;
         fpsIndex = 0;
         fps = new float[smoothingSteps];
         frameRate = new List<float>();
@@ -79,12 +81,11 @@ public class FpsCounter : MonoBehaviour{
     /// </summary>
     public void Stop()
     {
-        enabled = false;
+        stopped = true;
         // Average, Min and Max throw on an empty list: StoreFps adds a sample each OnGUI.
         tests.Add(new FpsData(Mathf.RoundToInt(frameRate.Average()*100)/100f,Mathf.RoundToInt(frameRate.Min()*100)/100f,Mathf.RoundToInt(frameRate.Max()*100)/100f));
 
-        // Disabling stops Update but OnGUI keeps running, which is how the results table below
-        // gets drawn.
+        // The behaviour stays enabled: OnGUI keeps running and draws the results table below.
         StartCoroutine(DelayedStop());
     }
 
@@ -137,7 +138,7 @@ public class FpsCounter : MonoBehaviour{
             GUI.Label(new Rect(Screen.width - 200, 105, 200, 90), "Run: " + run, textStyle);
         }
 
-        if (!enabled) {
+        if (stopped) {
 
             if (tests.Count == 0)
             {
@@ -154,9 +155,9 @@ public class FpsCounter : MonoBehaviour{
             GUI.Label(new Rect(x - width, 120, width, 30), "Min fps", resultStyle);
             GUI.Label(new Rect(x - width, 150, width, 30), "Max fps", resultStyle);
             x += 300;
-            int minFps = 0;
-            int maxFps = 0;
-            int avgFps = 0;
+            float minFps = 0;
+            float maxFps = 0;
+            float avgFps = 0;
             for (int i = 0; i < tests.Count; i++)
             {
                 GUI.Label(new Rect(x, 60, width, 30), (i+1).ToString(), resultStyle);
@@ -164,11 +165,9 @@ public class FpsCounter : MonoBehaviour{
                 GUI.Label(new Rect(x, 120, width, 30), tests[i].lowFps.ToString(), resultStyle);
                 GUI.Label(new Rect(x, 150, width, 30), tests[i].highFps.ToString(), resultStyle);
                 x += width;
-                // Sums are truncated to int per run, so the overall averages drop fractions: runs
-                // at 59.9 and 60.9 average to 59.
-                minFps += (int)tests[i].lowFps;
-                maxFps += (int)tests[i].highFps;
-                avgFps += (int)tests[i].avgFps;
+                minFps += tests[i].lowFps;
+                maxFps += tests[i].highFps;
+                avgFps += tests[i].avgFps;
             }
 
              

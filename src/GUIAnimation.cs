@@ -41,7 +41,7 @@ public abstract class GUIAnimation {
     /// </summary>
     public abstract void BeginAnimate();
     /// <summary>
-    /// FlyInAnimation restores the GUI matrix it saved during playback here.
+    /// FlyInAnimation restores the GUI matrix that BeginAnimate saved.
     /// </summary>
     public abstract void EndAnimate();
 }

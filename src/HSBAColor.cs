@@ -66,23 +66,22 @@ public struct HSBAColor {
 	}
 
 	public float hue {
-		// The setters cap values at 1 only. Negative values pass through unchanged.
 		get { return h; }
-		set { h = value <= 1f  ? (float)value : 1f; }
+		set { h = Mathf.Clamp01(value); }
 	}
 
 	public float saturation {
 		get { return s; }
-		set { s = value <= 1f  ? (float)value : 1f; }
+		set { s = Mathf.Clamp01(value); }
 	}
 
 	public float brightness {
 		get { return b; }
-		set { b = value <= 1f  ? (float)value : 1f; }
+		set { b = Mathf.Clamp01(value); }
 	}
 
 	public float alpha {
 		get { return a; }
-		set { a = value <= 1f  ? (float)value : 1f; }
+		set { a = Mathf.Clamp01(value); }
 	}
 }

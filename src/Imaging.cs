@@ -17,8 +17,8 @@ public static class Imaging {
 	}
 
 	/// <summary>
-	/// Fits the texture to the rect, then places it by the anchor. The placement is relative to the
-	/// rect's origin, offset by half the fitted texture's size.
+	/// Fits the texture to the rect, then places it inside the rect by the anchor, relative to the
+	/// rect's origin.
 	/// </summary>
 	public static void DrawTextureAligned(Rect rect, Texture2D texture, ScaleMode scaleMode, TextAnchor alignment) {
 		if(texture==null)return;
@@ -27,39 +27,38 @@ public static class Imaging {
 		texturePosition.Fit((int)rect.width, (int)rect.height, scaleMode);
 
 		IntRect targetPosition = new IntRect(0, 0, texturePosition.width, texturePosition.height);
-		// Each case sets the centre at that anchor point. UpperLeft keeps the origin 0,0.
+		// Each case sets the centre so the texture touches the anchor's edges of the rect. UpperLeft
+		// keeps the origin 0,0.
 		switch(alignment) {
 			case TextAnchor.UpperLeft:
 				break;
 			case TextAnchor.UpperCenter:
-				targetPosition.center = new Vector2((int)rect.width/2, 0);
+				targetPosition.center = new Vector2((int)rect.width/2, texturePosition.height/2f);
 				break;
 			case TextAnchor.UpperRight:
-				targetPosition.center = new Vector2((int)rect.width, 0);
+				targetPosition.center = new Vector2((int)rect.width - texturePosition.width/2f, texturePosition.height/2f);
 				break;
 				
 			case TextAnchor.MiddleLeft:
-				targetPosition.center = new Vector2(0, (int)rect.height/2);
+				targetPosition.center = new Vector2(texturePosition.width/2f, (int)rect.height/2);
 				break;
 			case TextAnchor.MiddleCenter:
 				targetPosition.center = new Vector2((int)rect.width/2, (int)rect.height/2);
 				break;
 			case TextAnchor.MiddleRight:
-				targetPosition.center = new Vector2((int)rect.width, (int)rect.height/2);
+				targetPosition.center = new Vector2((int)rect.width - texturePosition.width/2f, (int)rect.height/2);
 				break;
 			
 			case TextAnchor.LowerLeft:
-				targetPosition.center = new Vector2(0, (int)rect.height);
+				targetPosition.center = new Vector2(texturePosition.width/2f, (int)rect.height - texturePosition.height/2f);
 				break;
 			case TextAnchor.LowerCenter:
-				targetPosition.center = new Vector2((int)rect.width/2, (int)rect.height);
+				targetPosition.center = new Vector2((int)rect.width/2, (int)rect.height - texturePosition.height/2f);
 				break;
 			case TextAnchor.LowerRight:
-				targetPosition.center = new Vector2((int)rect.width, (int)rect.height);
+				targetPosition.center = new Vector2((int)rect.width - texturePosition.width/2f, (int)rect.height - texturePosition.height/2f);
 				break;
 		}
-		// The y value is flipped against Screen.height, which treats rect.y as measured from the
-		// bottom of the screen.
-		GUI.DrawTexture(new Rect(rect.x + targetPosition.x, (Screen.height - rect.y) - targetPosition.y, texturePosition.width, texturePosition.height), texture, ScaleMode.ScaleToFit, true);
+		GUI.DrawTexture(new Rect(rect.x + targetPosition.x, rect.y + targetPosition.y, texturePosition.width, texturePosition.height), texture, ScaleMode.ScaleToFit, true);
 	}
 }

@@ -7,19 +7,19 @@ public static class Math {
 	/// </summary>
 	public static void ComputeOrthonormalBasis(Vector3 forward, out Vector3 up, out Vector3 right) {
 		up = Vector3.up;
-		right = Vector3.forward;
+		right = Vector3.Cross(up, forward);
 		
 		Vector3 cross = Vector3.Cross(forward, Vector3.up);
-		// Exact vector equality decides this case, so a forward close to up but not equal still
-		// takes the OrthoNormalize branch.
-		if (cross.normalized == forward || cross.normalized == -forward) {
+		// The cross product vanishes when forward is parallel to up.
+		if (cross == Vector3.zero) {
 			// Angle too close to up
 			cross = Vector3.Cross(forward, Vector3.forward);
 			cross.Normalize();
 			
 			right = cross;
-			// Up is rebuilt from right and forward, so the three vectors are perpendicular.
-			up = Vector3.Cross(right, forward);
+			// Up is rebuilt from forward and right, so the three vectors are perpendicular and right
+			// stays Cross(up, forward).
+			up = Vector3.Cross(forward, right);
 			up.Normalize();
 		} else {
 			// angle far enough from up

@@ -133,6 +133,8 @@ public partial class NavigationMesh : MonoBehaviour{
 	
 	public void UpdateUsedVertices()
 	{
+		foreach (PolygonVertex v in this.vertices)
+			v.used = false;
 		foreach (PolygonEdge current in this.edges)
 		{
 		  this.vertices[current.vertexIndices[0]].used = true;

@@ -227,13 +227,10 @@ public class Rope : MonoBehaviour {
             // Remove joint in second rope
 			MonoBehaviour.Destroy( rope2[ 0 ].GetComponent< CharacterJoint >() );
 			
-			// Listeners get the two lists before Remove destroys every node, so they see objects
-			// that are about to be destroyed.
+			// Listeners get the two pieces, which live on.
 			IsBroken = true;
             if ( Broken != null )
                 Broken( rope1, rope2 );
-			
-			Remove();
 		}
 	}
 	

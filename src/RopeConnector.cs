@@ -17,19 +17,14 @@ public class RopeConnector : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// The piece's nodes go with the broken rope, so new points (as many) are laid evenly from a to b
-	/// and handed back through nodes.
+	/// The piece's own nodes are kept as the points and laid evenly from a to b.
 	/// </summary>
 	public RopeConnector( GameObject a, GameObject b, ref List< Transform > nodes ) {
 		from = a;
 		to = b;
-		points = new List< Transform >( nodes.Count );
-		for ( int i = 0; i < nodes.Count; ++i ) {
-			GameObject point = new GameObject( "RopePoint" + i );
-			point.transform.position = Vector3.Lerp( a.transform.position, b.transform.position, nodes.Count > 1 ? i / (float)( nodes.Count - 1 ) : 0f );
-			points.Add( point.transform );
-		}
-		nodes = points;
+		points = nodes;
+		for ( int i = 0; i < nodes.Count; ++i )
+			nodes[i].position = Vector3.Lerp( a.transform.position, b.transform.position, nodes.Count > 1 ? i / (float)( nodes.Count - 1 ) : 0f );
 	}
 
 	/// <summary>

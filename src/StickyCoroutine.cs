@@ -17,7 +17,8 @@ public class StickyCoroutine {
     public StickyCoroutine depend;
 
     /// <summary>
-    /// Stop, Pause and Resume only set flags; nothing in this class halts the enumerator.
+    /// Stop, Pause and Resume set flags; StickyCoroutineRunner halts a stopped coroutine and holds a
+    /// paused one until Resume.
     /// </summary>
     bool _paused;
     public bool paused { get { return _paused; } private set { _paused = value; } }

@@ -20,7 +20,7 @@ public class GuiAndLibrariesTests
 	}
 
 	[Fact]
-	public void H1_MenuShowsHudValuesAndFpsOverlay_UntilStopped()
+	public void H1_MenuShowsHudValuesAndFpsOverlay_AndTheRunsTableAfterStop()
 	{
 		TestHost.Load("menu");
 		PlayerLoop.Run(0.5f);
@@ -30,23 +30,49 @@ public class GuiAndLibrariesTests
 		Assert.True(Drawn("3"));
 		Assert.True(Drawn("FPS: 50"));
 		Assert.True(Drawn("Avg: 50"));
+		Assert.True(Drawn("Run: 1"));
 
-		FpsCounter.instance.Stop();
+		Time.timeScale = 50f / 51f;     // one frame at 51 fps: the run's 28 frames average 50.04
 		PlayerLoop.Step();
-		Assert.False(Drawn("FPS: 50"));
+		Time.timeScale = 1f;
+		Scenes.Commands["fps"](new[] { "stop" });
+		PlayerLoop.Step();
+		Assert.True(Drawn("FPS: 50"));
+		Assert.True(Drawn("Final results"));
+		Assert.Equal(2, GUIRecorder.lastFrame.Count(c => c.text == "50.04"));     // the run's average and the average of the runs
 	}
 
 	[Fact]
-	public void H1_AlignedTextureIsPlacedByTheFittedSize()
+	public void H1_FlyInAnimationMovesWhatIsDrawnFromTo()
+	{
+		TestHost.Reset();
+		FlyInAnimation fly = new FlyInAnimation();
+		float drawnAt = float.NaN;
+		new GameObject("probe").AddComponent<GuiProbe>().draw = () => { fly.BeginAnimate(); drawnAt = GUI.matrix.m03; fly.EndAnimate(); };
+		fly.Play(1f, -200f, 0f);
+		PlayerLoop.Run(0.5f);
+		Assert.InRange(drawnAt, -110f, -90f);
+		PlayerLoop.Run(0.6f);
+		Assert.Equal(0f, drawnAt);
+	}
+
+	[Fact]
+	public void H1_AlignedTextureIsPlacedByTheFittedSizeInsideTheRect()
 	{
 		TestHost.Reset();
 		Texture2D tall = new Texture2D(50, 100) { name = "tall" };
+		Texture2D square = new Texture2D(100, 100) { name = "square" };
+		Texture2D wide = new Texture2D(100, 25) { name = "wide" };
 		new GameObject("probe").AddComponent<GuiProbe>().draw = () =>
+		{
 			Imaging.DrawTextureAligned(new Rect(10, 0, 200, 200), tall, ScaleMode.ScaleToFit, TextAnchor.MiddleCenter);
+			Imaging.DrawTextureAligned(new Rect(100, 100, 200, 100), square, ScaleMode.ScaleToFit, TextAnchor.UpperRight);
+			Imaging.DrawTextureAligned(new Rect(100, 100, 200, 100), wide, ScaleMode.ScaleToFit, TextAnchor.LowerCenter);
+		};
 		PlayerLoop.Step();
-		GUIRecorder.Control drawn = GUIRecorder.lastFrame.Single(c => c.text == "tall");
-		Assert.Equal(60f, drawn.rect.x);
-		Assert.Equal(100f, drawn.rect.width);
+		Assert.Equal(new Rect(60, 0, 100, 200), GUIRecorder.lastFrame.Single(c => c.text == "tall").rect);
+		Assert.Equal(new Rect(200, 100, 100, 100), GUIRecorder.lastFrame.Single(c => c.text == "square").rect);
+		Assert.Equal(new Rect(100, 150, 200, 50), GUIRecorder.lastFrame.Single(c => c.text == "wide").rect);
 	}
 
 	[Fact]
@@ -145,6 +171,12 @@ public class GuiAndLibrariesTests
 		Assert.Equal(0.375f, slow.GetPointAtTime(false, 0.5f).x, 3);
 		Assert.Equal(1.5f, slow.GetPointAtTime(true, 1.5f).x, 2);
 
+		// A straight Bezier that runs back on itself, swapped for its line: later starts and the length follow.
+		CompoundedCurve swapped = new CompoundedCurve(new List<Curve> { new Bezier(Vector3.zero, new Vector3(3, 0, 0), new Vector3(-1, 0, 0), new Vector3(2, 0, 0)), new Line(new Vector3(2, 0, 0), new Vector3(4, 0, 0)), new Line(new Vector3(4, 0, 0), new Vector3(6, 0, 0)) });
+		swapped.ReplaceStraightBeziersByLines(0.01f);
+		Assert.Equal(6f, swapped.GetLength(), 3);
+		Near(new Vector3(5, 0, 0), swapped.GetPointAtTime(true, 5f));
+
 		// Two lines at a right angle, and the same path flipped.
 		CompoundedCurve corner = new CompoundedCurve(new List<Curve> { new Line(Vector3.zero, new Vector3(3, 0, 0)), new Line(new Vector3(3, 0, 0), new Vector3(3, 4, 0)) });
 		Assert.Equal(7f, corner.length, 3);
@@ -180,6 +212,7 @@ public class GuiAndLibrariesTests
 		TestHost.Reset();
 		NavigationPolygon low, high;
 		NavigationMesh mesh = SmallMesh(out low, out high);
+		mesh.UpdateUsedVertices();
 		mesh.Flatten();
 		Assert.Equal(3, mesh.edges.Count);
 		Assert.All(mesh.vertices, v => Assert.Equal(0f, v.position.y));
@@ -237,6 +270,7 @@ public class GuiAndLibrariesTests
 		PlayerLoop.Run(0.1f);
 		Assert.True(rope.IsBroken);
 		Assert.Equal(new List<int> { 6, 7 }, pieces);
+		Assert.All(rope.Nodes, node => Assert.True(node != null));
 
 		GameObject spawned = new GameObject("Spawned");
 		GameObject spawnerObject = new GameObject("Spawner");
@@ -272,6 +306,19 @@ public class GuiAndLibrariesTests
 	}
 
 	[Fact]
+	public void H4_Phase5TiesTheBrokenRopesOwnPiecesToThePlayers()
+	{
+		TestHost.Load("mission");
+		Phase_5_Config phase5 = Scenes.MissionConfig("5").GetComponent<Phase_5_Config>();
+		PlayerLoop.Step();
+		phase5.player2.rigidbody.velocity = new Vector3(0, 0, 10);
+		PlayerLoop.RunFrames(2);
+		Transform[] nodes = Object.FindObjectsOfType<RopeSegment>().Select(s => s.transform).Where(t => t.position.x > 100).OrderBy(t => t.name).ToArray();
+		Assert.Equal(3, nodes.Length);
+		Assert.True(Vector3.Distance(phase5.player2.transform.position, nodes[2].position) < 1f);     // 3 from the target
+	}
+
+	[Fact]
 	public void H5_SmallLibraries()
 	{
 		TestHost.Reset();
@@ -300,6 +347,25 @@ public class GuiAndLibrariesTests
 		Assert.Equal(30, r.width);
 		Assert.Equal(10, r.height);
 		Assert.Equal(2f / 3f, new HSBAColor(new Color(0, 0, 1, 1)).hue, 3);
+		HSBAColor clamped = new HSBAColor(0.5f, 0.5f, 0.5f, 0.5f) { hue = -1, saturation = -1, brightness = -1, alpha = 2 };
+		Assert.Equal(new[] { 0f, 0f, 0f, 1f }, new[] { clamped.hue, clamped.saturation, clamped.brightness, clamped.alpha });
+
+		Transform[] row = Enumerable.Range(0, 4).Select(i => new GameObject("t" + i).transform).ToArray();
+		row[0].position = new Vector3(5, 0, 0); row[1].position = new Vector3(6, 0, 1); row[2].position = new Vector3(7, 0, 5); row[3].position = new Vector3(8, 0, 6);
+		Align.PivotX(row);
+		Assert.All(row, t => Assert.Equal(5f, t.position.x));
+		Align.SpaceEvenly(row);
+		Assert.Equal(new[] { 0f, 2f, 4f, 6f }, row.Select(t => Mathf.Round(Vector3.Distance(t.position, row[0].position) * 1000) / 1000));
+
+		Vector3 up, right;
+		Math.ComputeOrthonormalBasis(new Vector3(0, 2, 0), out up, out right);
+		Near(new Vector3(1, 0, 0), right);
+		Near(new Vector3(0, 0, -1), up);
+		Math.ComputeOrthonormalBasis(Vector3.forward, out up, out right);
+		Near(Vector3.right, right);
+		Math.ComputeOrthonormalBasis(Vector3.right, out up, out right);
+		Near(Vector3.back, right);
+		Near(Vector3.up, up);
 		Assert.NotEmpty(new SerializedStructure(new List<int> { 1, 2 }).bytes);
 
 		SwipeManager swipes = new GameObject("swipes").AddComponent<SwipeManager>();
