@@ -22,9 +22,8 @@ public class LevelInitialization : MonoBehaviour {
 	private IEnumerator RunInitializers() {
 		ready = false;
 		foreach(Initializer i in initializers) {
-			// A null or disabled entry adds a full 1 to progress. A completed one adds only
-			// 1/Count, so the two scales differ.
-			if(i == null || i.enabled == false) { progress += 1; continue; }
+			// A null or disabled entry counts as done: it adds 1/Count, as a completed one does.
+			if(i == null || i.enabled == false) { progress = internalProgress += 1f/(float)initializers.Count; continue; }
 			current = i;
 			// The step runs on the shared Coroutines host, not on this component, so disabling
 			// this object does not stop it.

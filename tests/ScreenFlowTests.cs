@@ -35,6 +35,22 @@ public class ScreenFlowTests
 	}
 
 	[Fact]
+	public void A1_NullEntryCountsOneStepLikeAFinishedOne()
+	{
+		TestHost.Load("menu");
+		GameObject go = new GameObject("Staged");
+		go.SetActive(false);
+		LevelInitialization staged = go.AddComponent<LevelInitialization>();
+		staged.initializers = new List<Initializer> { null, go.AddComponent<Localization>() };
+		go.SetActive(true);
+		PlayerLoop.Step();
+		Assert.Equal(0.5f, staged.progress);
+		for (int i = 0; i < 200 && !Localization.loadingFinished; i++) PlayerLoop.Step();
+		PlayerLoop.Step();
+		Assert.Equal(1f, staged.progress);
+	}
+
+	[Fact]
 	public void A2_EventJumpsByInterfaceDefinitionAndGreetsTheNextScreen()
 	{
 		InterfaceScreen lobby = LoadLobby();
