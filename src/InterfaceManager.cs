@@ -35,11 +35,11 @@ public class InterfaceManager : MonoBehaviour {
 			screens.Add(screen);
 	}
 
-	/// <summary>The registered screen of that type, or the screen of that type beside a registered one.</summary>
+	/// <summary>The registered screen of that type, or the screen of that type beside or under a registered one.</summary>
 	public InterfaceScreen GetScreenByType(Type type) {
 		foreach(InterfaceScreen registered in screens) {
 			if(registered == null) continue;
-			InterfaceScreen screen = registered.GetComponent(type) as InterfaceScreen;
+			InterfaceScreen screen = registered.gameObject.GetComponentInChildren(type, true) as InterfaceScreen;
 			if(screen != null) return screen;
 		}
 		return null;

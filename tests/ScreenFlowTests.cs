@@ -159,6 +159,16 @@ public class ScreenFlowTests
 	}
 
 	[Fact]
+	public void A4_MissionScreenRegistererRegistersThePhase9ScreensUnderIt()
+	{
+		TestHost.Load("mission");
+		ScreenRegisterer registerer = GameObject.Find("PhaseRepairISSRoot/GO").GetComponent<ScreenRegisterer>();
+		Assert.DoesNotContain(registerer, InterfaceScreen.activeScreens);
+		Assert.Same(registerer.GetComponentInChildren<Phase9>(true), InterfaceManager.Instance.GetScreenByType(typeof(Phase9)));
+		Assert.Same(registerer.GetComponentInChildren<Phase9Death>(true), InterfaceManager.Instance.GetScreenByType(typeof(Phase9Death)));
+	}
+
+	[Fact]
 	public void A5_NotifiersPopupsCloseNoSoonerThanWaitTime()
 	{
 		TestHost.Load("menu");
