@@ -32,12 +32,9 @@ public partial class Localization : Initializer {
 	/// </summary>
 	System.Collections.IEnumerator SetupLocalization(IndexLoader indexLoader = null, SheetLoader sheetLoader = null, TranslatorLoader translatorLoader = null, Locale? locale = null, Index index = null, string location = null) {
 		loadingFinished = false;
-		if(indexLoader != null) Localization.indexLoader = indexLoader;
-		if(sheetLoader != null) Localization.sheetLoader = sheetLoader;
-		if(translatorLoader != null) Localization.translatorLoader = translatorLoader;
 
 		if(index == null && location != null)
-			yield return Localization.indexLoader.Load(location, out index);
+			yield return (indexLoader ?? Localization.indexLoader).Load(location, out index);
 		if(index == null)
 			index = currentIndex;
 		if(index == null || index.isValid == false) {
@@ -45,6 +42,10 @@ public partial class Localization : Initializer {
 			yield break;
 		}
 		currentIndex = index;
+		// The new loaders are kept only once their index is valid.
+		if(indexLoader != null) Localization.indexLoader = indexLoader;
+		if(sheetLoader != null) Localization.sheetLoader = sheetLoader;
+		if(translatorLoader != null) Localization.translatorLoader = translatorLoader;
 
 		LocaleMatcher matcher;
 		if(locale.HasValue) {

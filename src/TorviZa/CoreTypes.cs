@@ -341,7 +341,8 @@ namespace TorviZa {
 	/// <description>
 	/// Whichever locale that is defined at runtime (passed into the Localization component) is loaded.
 	/// If there is none, the OS locale is evaluated.
-	/// NOTE: If the locale is not available in locale set, this setup will throw an error!
+	/// If the locale is not available in locale set, the closest one is taken as for the OS locale; if the
+	/// index has none, the error is kept in the handle.
 	/// </description>
 	public class LocaleClosestMatchToCustom : LocaleMatcher {
 		private Locale locale;
@@ -352,9 +353,10 @@ namespace TorviZa {
 		}
 
 		private IEnumerator LoadRoutine(Index index, LocaleSelection handle) {
-			// Takes usedLocale as it is, with no check that the index contains it.
-			locale = Locale.usedLocale;
+			locale = LocaleClosestMatchToOS.ClosestMatch(index, Locale.usedLocale);
 			handle.BuildFrom(index: index, locale: locale);
+			if(index.locales.ContainsKey(locale) == false)
+				handle.SetError("Locale "+Locale.usedLocale+" has no match in the index");
 			yield return null;
 		}
 	}
@@ -382,7 +384,7 @@ namespace TorviZa {
 		/// Winner takes it all: the same language scores 2, the same country 1; with no score the
 		/// index's default locale is taken.
 		/// </summary>
-		static Locale ClosestMatch(Index index, Locale wanted) {
+		internal static Locale ClosestMatch(Index index, Locale wanted) {
 			Locale best = index.defaultLocale;
 			int bestScore = 0;
 			foreach(Locale l in index.locales.Keys) {

@@ -72,7 +72,8 @@ namespace UnityEngine
 		public static bool isWebPlayer { get; set; }
 		public static bool isMobilePlatform { get { return platform == RuntimePlatform.Android || platform == RuntimePlatform.IPhonePlayer; } }
 		public static RuntimePlatform platform { get; set; } = RuntimePlatform.LinuxPlayer;
-		public static SystemLanguage systemLanguage { get; set; } = SystemLanguage.English;
+		/// <summary>The machine's language: the first word of the current culture's English name ("German (Germany)").</summary>
+		public static SystemLanguage systemLanguage { get { return Enum.TryParse(System.Globalization.CultureInfo.CurrentCulture.EnglishName.Split(' ')[0], out SystemLanguage language) ? language : SystemLanguage.Unknown; } }
 		public static string dataPath { get { return AppContext.BaseDirectory.TrimEnd('/', '\\'); } }
 		public static string persistentDataPath { get { return System.IO.Path.Combine(dataPath, "persistent"); } }
 		public static string temporaryCachePath { get { return System.IO.Path.GetTempPath(); } }
