@@ -20,10 +20,10 @@ public class JSConsole : MonoBehaviour
 		var cr = new SimpleConfigReader();
 		cr.AddAllowed("[[^:]+]", "?([^:]+)");
 		yield return StartCoroutine(cr.ParseConfigFile(configFile));
-		// Each keys entry rebuilds toggleKeys, so only the last entry is kept.
+		// The keys of every keys entry are added to toggleKeys.
 		foreach (var kc in cr["[[keys]]"]) {
-			toggleKeys = new KeyCode[kc.Split(' ').Length];
-			int i = 0;
+			int i = toggleKeys.Length;
+			System.Array.Resize(ref toggleKeys, i + kc.Split(' ').Length);
 			foreach (var bc in kc.Split(' ')) {
 				// Enum.Parse throws on any name that is not a KeyCode member.
 				toggleKeys[i] = (KeyCode)System.Enum.Parse(typeof(KeyCode), bc);
@@ -51,6 +51,8 @@ public class JSConsole : MonoBehaviour
 	}
 	
 	public void Evaluate() {
+		// A request the page never answered is cancelled first, which frees its object.
+		if (req != null) req.Cancel();
 		req = new RawJSRequest(script);
 		Debug.Log("EVALUATE");
 		// Once complete, the text goes to output and the request reference is cleared.

@@ -1,3 +1,4 @@
+using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -11,6 +12,9 @@ public class WebBridgeTests
 	public void ConsoleScriptGoesToThePageAndItsAnswerComesBack()
 	{
 		TestHost.Load("menu");
+		// The page fails on the first script and never answers it: the next one cancels it
+		Scenes.Commands["js"](new[] { "1/0)" });
+		PlayerLoop.Step();
 		Scenes.Commands["js"](new[] { "6*7" });
 		PlayerLoop.Step();
 		Assert.True(Drawn("42"));
@@ -51,11 +55,17 @@ public class WebBridgeTests
 	}
 
 	[Fact]
-	public void ConsoleOpensOnlyOnTheKeyItsConfigNames()
+	public void ConsoleOpensOnlyOnTheKeysOfEveryEntryItsConfigNames()
 	{
-		TestHost.Load("menu");
+		string file = Path.Combine(Application.dataPath, "Resources", "jsconsole_two_entries.txt");
+		File.WriteAllText(file, "[[keys]]: BackQuote\n[[keys]]: F2\n");
+		TestHost.Reset();
+		Scenes.Load("menu");
+		Object.FindObjectOfType<JSConsole>().configFile = "jsconsole_two_entries";
 		PlayerLoop.Step();
-		Assert.Equal(new[] { KeyCode.BackQuote }, Object.FindObjectOfType<JSConsole>().toggleKeys);
+		PlayerLoop.Step();
+		File.Delete(file);
+		Assert.Equal(new[] { KeyCode.BackQuote, KeyCode.F2 }, Object.FindObjectOfType<JSConsole>().toggleKeys);
 		Input.SetKey(KeyCode.F1, true); PlayerLoop.Step(); Input.SetKey(KeyCode.F1, false);
 		PlayerLoop.Run(0.5f);
 		Assert.False(Drawn("Evaluate"));
