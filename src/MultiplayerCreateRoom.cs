@@ -89,8 +89,7 @@ public class MultiplayerCreateRoom : InterfaceScreen
 	/// </summary>
 	private void CreateRoom()
 	{
-		// Cleared before the join attempt, so if the coroutine runs without a successful join it
-		// takes the suffix branch.
+		// Cleared before the join attempt; a failed random join sets it from the room list.
 		roomNameUnique = false;
 		// A random join is tried first; creating a room by name happens from the callbacks or the
 		// coroutine.
@@ -104,8 +103,8 @@ public class MultiplayerCreateRoom : InterfaceScreen
 	/// </summary>
 	private void OnPhotonRandomJoinFailed()
 	{
-		// Creates the room using the stored name and the configured player capacity.
-		PhotonNetwork.CreateRoom(_roomName, new RoomOptions() { maxPlayers = MaxPlayers }, null);
+		// Check if room exists: a name no listed room has is unique, and the coroutine creates the room.
+		roomNameUnique = System.Array.Find(PhotonNetwork.GetRoomList(), room => room.name == _roomName) == null;
 	}
 	
 	/// <summary>

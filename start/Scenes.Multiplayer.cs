@@ -86,7 +86,7 @@ public static partial class Scenes
 		{
 			GUIRecorder.SetText("", string.Join(" ", args));
 			GUIRecorder.Click("Create Room");
-			PlayerLoop.Run(0.1f);
+			PlayerLoop.Run(0.2f);
 		};
 		// chat TEXT: this player sends TEXT through the chat screen (Chat, Custom, the text, Send)
 		Commands["chat"] = args =>

@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Reflection;
 using ExitGames.Client.Photon;
 using UnityEngine;
 using Xunit;
@@ -24,7 +25,7 @@ public class MultiplayerTests
 	{
 		GUIRecorder.SetText("", roomName);
 		GUIRecorder.Click("Create Room");
-		PlayerLoop.RunFrames(5);
+		PlayerLoop.Run(0.2f);
 	}
 
 	static bool Drawn(string text)
@@ -47,16 +48,22 @@ public class MultiplayerTests
 	}
 
 	[Fact]
-	public void RandomJoinFailingCreatesTheRoomUnderAUniqueName()
+	public void RandomJoinFailingCreatesAFreeNameAtOnceWithThePasswordAndATakenOneUnderAUniqueName()
 	{
 		Load();
 		PhotonCloud.AddRoom("my-room", 1, null, "Ann");
+		typeof(MultiplayerCreateRoom).GetProperty("password", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(Object.FindObjectOfType<MultiplayerCreateRoom>(), "open sesame");
+		ClickCreate("free room");
+		Assert.Equal("free-room", PhotonNetwork.room.name);
+		Assert.Equal("open-sesame", PhotonNetwork.room.customRoomProperties["password"]);
 
+		Load();
+		PhotonCloud.AddRoom("my-room", 1, null, "Ann");
 		ClickCreate("my room");
 		Assert.Null(PhotonNetwork.room);
 		PlayerLoop.Run(1f);
 		GUIRecorder.Click("Create Room");
-		PlayerLoop.RunFrames(5);
+		PlayerLoop.Run(0.2f);
 
 		Assert.StartsWith("my-room", PhotonNetwork.room.name);
 		Assert.NotEqual("my-room", PhotonNetwork.room.name);
