@@ -53,8 +53,6 @@ public class MultiplayerFreeFlightMode : MonoBehaviour
 		
 		// Show the screen indicating to the players that we're in freeflight mode
 		textToDisplay = Localization.Get("Multiplayer Message - Complete - Game Is Free Flight");
-		// The same text is sent twice in a row to the player UI.
-		playerObject.GetComponent<AstronautInputController>().playerUI.NotifyGetText(textToDisplay);
 		playerObject.GetComponent<AstronautInputController>().playerUI.NotifyGetText(textToDisplay);
 		// Make sure that EV Navigation is disabled for this mode
 		pauseScreen.enabled = false;

@@ -38,8 +38,8 @@ public class MultiplayerIconManager : Photon.MonoBehaviour
 	{
 		if( photonView.owner == message.photonPlayer )
 		{
-			// Subscribe does not check for duplicates, so every chat message from the owner adds
-			// this icon to the list again.
+			// Subscribe does not check for duplicates: the icon is taken off first, so it is listed once.
+			WaypointMarkerHUD.instance.Unsubscribe( GetComponent<Multiplayer_ChatIcon>() );
 			WaypointMarkerHUD.instance.Subscribe( GetComponent<Multiplayer_ChatIcon>() );
 		}
 	}

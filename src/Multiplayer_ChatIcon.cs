@@ -26,6 +26,9 @@ public class Multiplayer_ChatIcon : Photon.MonoBehaviour, IWaypointGraphic
 	private void OnEnable()
 	{
 		NotificationCenter.defaultCenter.AddObserver( this, "ReceiveChatMessage" );
+		// DrawOffScreen changes the style: each icon changes its own copy, not the shared asset.
+		iconStyle = Instantiate( iconStyle ) as GUIStyleAsset;
+		iconStyle.guiStyle = new GUIStyle( iconStyle.guiStyle );
 	}
 	
 	private void OnDisable()
@@ -40,8 +43,8 @@ public class Multiplayer_ChatIcon : Photon.MonoBehaviour, IWaypointGraphic
 	{
 		if( message.photonPlayer == photonView.owner )
 		{
-			// A second message while the timer is running starts another coroutine, and the first
-			// one to finish clears isChatting.
+			// A second message while the timer is running restarts it.
+			StopCoroutine( "ShowChatTimer" );
 			StartCoroutine( "ShowChatTimer" );
 		}
 	}
@@ -73,7 +76,7 @@ public class Multiplayer_ChatIcon : Photon.MonoBehaviour, IWaypointGraphic
 	
 	private void DrawOffScreen()
 	{
-		// The shared style asset is changed in place, so its background and width stay set after
+		// The icon's own copy of the style is changed, so its background and width stay set after
 		// this call.
 		iconStyle.guiStyle.normal.background = isChatting ? chatIcon : markerIcon;
 		iconStyle.Width = isChatting ? chatIcon.width : markerIcon.width;

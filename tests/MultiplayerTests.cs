@@ -112,14 +112,24 @@ public class MultiplayerTests
 		Load();
 		ClickCreate("chat");
 		PhotonPlayer bob = PhotonCloud.AddPlayer("Bob");
-		PhotonCloud.Instantiate(bob, Scenes.MultiplayerAstronaut, Vector3.right * 2, Quaternion.identity);
+		GameObject bobs = PhotonCloud.Instantiate(bob, Scenes.MultiplayerAstronaut, Vector3.right * 2, Quaternion.identity);
 
 		PhotonCloud.RPC(bob, 2, "ReceiveChatMessage", PhotonTargets.All, bob, "hello");
 		PlayerLoop.Step();
 		Assert.True(Drawn("Bob: hello"));
 		Assert.True(Drawn("chat"));
-		PlayerLoop.Run(5.1f);
+		// A second message restarts the 5 s; Bob's icon is still drawn once
+		PlayerLoop.Run(3f);
+		PhotonCloud.RPC(bob, 2, "ReceiveChatMessage", PhotonTargets.All, bob, "again");
+		PlayerLoop.Run(2.1f);
+		Assert.True(Drawn("chat"));
+		PlayerLoop.Run(3f);
 		Assert.False(Drawn("chat"));
+		Assert.Equal(2, GUIRecorder.lastFrame.Count(c => c.text == "marker"));
+		// Drawn off screen, the icon changes its own style, not the asset the prefab shares
+		bobs.transform.position = new Vector3(0, 0, -20);
+		PlayerLoop.Step();
+		Assert.Null(((GameObject)Resources.Load(Scenes.MultiplayerAstronaut)).GetComponent<Multiplayer_ChatIcon>().iconStyle.guiStyle.normal.background);
 
 		GUIRecorder.Click("Chat");
 		PlayerLoop.Step();
