@@ -94,12 +94,9 @@ public class StateSyncObject : Photon.MonoBehaviour
 	/// <param name="change"></param>
 	private void RequestGameCartridgeChange(MultiplayerRequestCartridgeChange change)
 	{
-		// Unlike the GameCartridge setter, this path does not check the ID against the shelf's
-		// range before storing and broadcasting it.
-		gameCartridge = change.ID;
-		// Sending with AllBuffered stores the call on the server, so players who join later also
-		// receive the current cartridge.
-		photonView.RPC("SetGameCartridge", PhotonTargets.AllBuffered, gameCartridge);
+		// Through the setter, which checks the ID against the shelf's range before storing and
+		// broadcasting it.
+		GameCartridge = change.ID;
 	}
 
 	/// <summary>
@@ -118,7 +115,15 @@ public class StateSyncObject : Photon.MonoBehaviour
 	/// </summary>
 	public List<PlayerScore> PlayerScores
 	{
-		set { }
+		set
+		{
+			if (!PhotonNetwork.isMasterClient)
+				return;
+			// Each score goes to every player, this one too: SetPlayerScoreRpc adds or replaces it
+			foreach (PlayerScore playerScore in value)
+				foreach (PhotonPlayer player in PhotonNetwork.playerList)
+					SyncPlayerScores(playerScore, player);
+		}
 	}
 
 	/// <summary>
@@ -127,6 +132,7 @@ public class StateSyncObject : Photon.MonoBehaviour
 	/// <param name="change">Contains: ownerId, timestamp, score, additive</param>
 	public void RequestScoreChange(MultiplayerRequestScoreChange change)
 	{
+		ChangeScore(change.OwnerId, change.Score, change.TimeStamp, change.Additive);
 	}
 
 	/// <summary>
@@ -138,6 +144,14 @@ public class StateSyncObject : Photon.MonoBehaviour
 	/// <param name="additive">Whether or not to add to an existing score</param>
 	private void ChangeScore(int ownerId, int score, double timeStamp, bool additive)
 	{
+		// Added after the player's earlier scores, or replacing them
+		PlayerScore playerScore = new PlayerScore(ownerId);
+		int index = playerScores.FindIndex(s => s.OwnerId == ownerId);
+		if (additive && index >= 0)
+			playerScore = new PlayerScore(ownerId, new List<int>(playerScores[index].Score), new List<double>(playerScores[index].TimeStamps));
+		playerScore.Score.Add(score);
+		playerScore.TimeStamps.Add(timeStamp);
+		PlayerScores = new List<PlayerScore> { playerScore };
 	}
 
 	/// <summary>

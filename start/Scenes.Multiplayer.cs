@@ -133,6 +133,17 @@ public static partial class Scenes
 		};
 		// cartridge N: the master client changes the game cartridge
 		Commands["cartridge"] = args => sync.GetComponent<StateSyncObject>().GameCartridge = int.Parse(args[0]);
+		// score NAME POINTS [set]: the player NAME (this one or another) scores POINTS, added to its scores or
+		// replacing them (set); prints the scores this client holds
+		Commands["score"] = args =>
+		{
+			PhotonPlayer player = PhotonCloud.FindPlayer(args[0]);
+			if (player == null)
+				Debug.LogError("no player " + args[0] + " in the room");
+			else
+				sync.GetComponent<StateSyncObject>().RequestScoreChange(new MultiplayerRequestScoreChange { OwnerId = player.ID, Score = int.Parse(args[1]), TimeStamp = PhotonNetwork.time, Additive = args.Length < 3 || args[2] != "set" });
+			Debug.Log("scores: " + string.Join("; ", sync.GetComponent<MultiplayerScoreData>().score.Select(s => s.OwnerId + " [" + string.Join(", ", s.Score) + "]")));
+		};
 		// leave: exit to the main menu (leaves the room and disconnects)
 		Commands["leave"] = args => MultiplayerUtils.Exit();
 	}

@@ -171,9 +171,29 @@ public class MultiplayerTests
 
 		Debug.logs.Clear();
 		sync.GameCartridge = 2;
+		sync.SendMessage("RequestGameCartridgeChange", new MultiplayerRequestCartridgeChange { ID = 5 });
 
-		Assert.Contains(Debug.logs, l => l.Contains("Cartridge index out-of-bounds"));
+		Assert.Equal(2, Debug.logs.Count(l => l.Contains("Cartridge index out-of-bounds")));
 		PhotonPlayer bob = PhotonCloud.AddPlayer("Bob");
-		Assert.DoesNotContain(PhotonCloud.Received(bob), m => m.method == "SetGameCartridge" && (int)m.args[0] == 2);
+		Assert.DoesNotContain(PhotonCloud.Received(bob), m => m.method == "SetGameCartridge" && (int)m.args[0] > 1);
+	}
+
+	[Fact]
+	public void F5_ScoresAreAddedOrReplacedByTheMasterAndReachEveryPlayer()
+	{
+		Load();
+		ClickCreate("score");
+		PhotonPlayer bob = PhotonCloud.AddPlayer("Bob");
+		foreach (string command in new[] { "Player 10", "Player 5", "Bob 7", "Bob 3 set" })
+			Scenes.Commands["score"](command.Split(' '));
+
+		var scores = Object.FindObjectOfType<MultiplayerScoreData>().score;
+		Assert.Equal(new[] { 10, 5 }, scores.Find(s => s.OwnerId == PhotonNetwork.player.ID).Score);
+		Assert.Equal(new[] { 3 }, scores.Find(s => s.OwnerId == bob.ID).Score);
+		var sent = PhotonCloud.Received(bob).Where(m => m.method == "SetPlayerScoreRpc").ToList();
+		Assert.Equal(4, sent.Count);
+		var last = new UnitySerializer((byte[])sent[3].args[1]);
+		Assert.Equal(new object[] { bob.ID, 1, 3 }, new object[] { sent[3].args[0], last.DeserializeInt(), last.DeserializeInt() });
+		Assert.Equal(2, PhotonCloud.Received(PhotonCloud.AddPlayer("Cid")).Count(m => m.method == "SetPlayerScoreRpc"));
 	}
 }
