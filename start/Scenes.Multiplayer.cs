@@ -15,6 +15,8 @@ public static partial class Scenes
 
 	static partial void Multiplayer_Photon()
 	{
+		// The localization, loaded as the menu and mission scenes load it
+		Menu_Localization();
 		GameObject camera = new GameObject("Main Camera", typeof(Camera));
 		camera.tag = "MainCamera";
 		camera.transform.position = new Vector3(0, 2, -10);

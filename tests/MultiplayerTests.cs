@@ -94,8 +94,10 @@ public class MultiplayerTests
 	[Fact]
 	public void F3_FreeFlightSpawnsTheAstronautAndTheMasterEnablesJoiners()
 	{
+		Localization.UpdateTranslators(null, new System.Collections.Generic.List<Translator>());
 		Load();
 		ClickCreate("flight");
+		Assert.True(Drawn("Mission complete - free flight"));
 
 		GameObject astronaut = GameObject.FindWithTag("Astronaut");
 		Assert.True(astronaut.GetComponent<PhotonView>().isMine);
