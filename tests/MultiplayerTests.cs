@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Reflection;
 using ExitGames.Client.Photon;
 using UnityEngine;
 using Xunit;
@@ -24,7 +25,7 @@ public class MultiplayerTests
 	{
 		GUIRecorder.SetText("", roomName);
 		GUIRecorder.Click("Create Room");
-		PlayerLoop.RunFrames(5);
+		PlayerLoop.Run(0.2f);
 	}
 
 	static bool Drawn(string text)
@@ -47,16 +48,22 @@ public class MultiplayerTests
 	}
 
 	[Fact]
-	public void RandomJoinFailingCreatesTheRoomUnderAUniqueName()
+	public void RandomJoinFailingCreatesAFreeNameAtOnceWithThePasswordAndATakenOneUnderAUniqueName()
 	{
 		Load();
 		PhotonCloud.AddRoom("my-room", 1, null, "Ann");
+		typeof(MultiplayerCreateRoom).GetProperty("password", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(Object.FindObjectOfType<MultiplayerCreateRoom>(), "open sesame");
+		ClickCreate("free room");
+		Assert.Equal("free-room", PhotonNetwork.room.name);
+		Assert.Equal("open-sesame", PhotonNetwork.room.customRoomProperties["password"]);
 
+		Load();
+		PhotonCloud.AddRoom("my-room", 1, null, "Ann");
 		ClickCreate("my room");
 		Assert.Null(PhotonNetwork.room);
 		PlayerLoop.Run(1f);
 		GUIRecorder.Click("Create Room");
-		PlayerLoop.RunFrames(5);
+		PlayerLoop.Run(0.2f);
 
 		Assert.StartsWith("my-room", PhotonNetwork.room.name);
 		Assert.NotEqual("my-room", PhotonNetwork.room.name);
@@ -87,8 +94,10 @@ public class MultiplayerTests
 	[Fact]
 	public void F3_FreeFlightSpawnsTheAstronautAndTheMasterEnablesJoiners()
 	{
+		Localization.UpdateTranslators(null, new System.Collections.Generic.List<Translator>());
 		Load();
 		ClickCreate("flight");
+		Assert.True(Drawn("Mission complete - free flight"));
 
 		GameObject astronaut = GameObject.FindWithTag("Astronaut");
 		Assert.True(astronaut.GetComponent<PhotonView>().isMine);
@@ -105,14 +114,24 @@ public class MultiplayerTests
 		Load();
 		ClickCreate("chat");
 		PhotonPlayer bob = PhotonCloud.AddPlayer("Bob");
-		PhotonCloud.Instantiate(bob, Scenes.MultiplayerAstronaut, Vector3.right * 2, Quaternion.identity);
+		GameObject bobs = PhotonCloud.Instantiate(bob, Scenes.MultiplayerAstronaut, Vector3.right * 2, Quaternion.identity);
 
 		PhotonCloud.RPC(bob, 2, "ReceiveChatMessage", PhotonTargets.All, bob, "hello");
 		PlayerLoop.Step();
 		Assert.True(Drawn("Bob: hello"));
 		Assert.True(Drawn("chat"));
-		PlayerLoop.Run(5.1f);
+		// A second message restarts the 5 s; Bob's icon is still drawn once
+		PlayerLoop.Run(3f);
+		PhotonCloud.RPC(bob, 2, "ReceiveChatMessage", PhotonTargets.All, bob, "again");
+		PlayerLoop.Run(2.1f);
+		Assert.True(Drawn("chat"));
+		PlayerLoop.Run(3f);
 		Assert.False(Drawn("chat"));
+		Assert.Equal(2, GUIRecorder.lastFrame.Count(c => c.text == "marker"));
+		// Drawn off screen, the icon changes its own style, not the asset the prefab shares
+		bobs.transform.position = new Vector3(0, 0, -20);
+		PlayerLoop.Step();
+		Assert.Null(((GameObject)Resources.Load(Scenes.MultiplayerAstronaut)).GetComponent<Multiplayer_ChatIcon>().iconStyle.guiStyle.normal.background);
 
 		GUIRecorder.Click("Chat");
 		PlayerLoop.Step();
@@ -154,9 +173,29 @@ public class MultiplayerTests
 
 		Debug.logs.Clear();
 		sync.GameCartridge = 2;
+		sync.SendMessage("RequestGameCartridgeChange", new MultiplayerRequestCartridgeChange { ID = 5 });
 
-		Assert.Contains(Debug.logs, l => l.Contains("Cartridge index out-of-bounds"));
+		Assert.Equal(2, Debug.logs.Count(l => l.Contains("Cartridge index out-of-bounds")));
 		PhotonPlayer bob = PhotonCloud.AddPlayer("Bob");
-		Assert.DoesNotContain(PhotonCloud.Received(bob), m => m.method == "SetGameCartridge" && (int)m.args[0] == 2);
+		Assert.DoesNotContain(PhotonCloud.Received(bob), m => m.method == "SetGameCartridge" && (int)m.args[0] > 1);
+	}
+
+	[Fact]
+	public void F5_ScoresAreAddedOrReplacedByTheMasterAndReachEveryPlayer()
+	{
+		Load();
+		ClickCreate("score");
+		PhotonPlayer bob = PhotonCloud.AddPlayer("Bob");
+		foreach (string command in new[] { "Player 10", "Player 5", "Bob 7", "Bob 3 set" })
+			Scenes.Commands["score"](command.Split(' '));
+
+		var scores = Object.FindObjectOfType<MultiplayerScoreData>().score;
+		Assert.Equal(new[] { 10, 5 }, scores.Find(s => s.OwnerId == PhotonNetwork.player.ID).Score);
+		Assert.Equal(new[] { 3 }, scores.Find(s => s.OwnerId == bob.ID).Score);
+		var sent = PhotonCloud.Received(bob).Where(m => m.method == "SetPlayerScoreRpc").ToList();
+		Assert.Equal(4, sent.Count);
+		var last = new UnitySerializer((byte[])sent[3].args[1]);
+		Assert.Equal(new object[] { bob.ID, 1, 3 }, new object[] { sent[3].args[0], last.DeserializeInt(), last.DeserializeInt() });
+		Assert.Equal(2, PhotonCloud.Received(PhotonCloud.AddPlayer("Cid")).Count(m => m.method == "SetPlayerScoreRpc"));
 	}
 }
