@@ -67,7 +67,6 @@ public class AstronautAnimationController : MonoBehaviour
         }
         
         // Stop the control input while stabilizing
-        _astronautInputController.LogicUpdate();
         // Each coroutine registers this component once and removes one entry later, so overlapping
         // collisions keep input off until all of them have ended.
         _astronautInputController.RequestDisable(this);

@@ -81,17 +81,17 @@ public class AstronautInputController : MonoBehaviour
 
     protected void OnDisable()
     {
-        foreach (var input in dampedInput)
+        for (int i = 0; i < dampedInput.Length; i++)
         {
-            // axisMode is static, so this resets it for every controller.
-            axisMode = AxisMode.NORMAL;
+            // The damped axes of this controller start again from rest.
+            dampedInput[i] = 0;
         }
     }
 
     /// <summary>
     /// KEYBOARD is not a ControlMode value; here the keyboard is always switched off.
     /// </summary>
-    private void SetControlMode(ControlMode mode)
+    public void SetControlMode(ControlMode mode)
     {
         switch (mode)
         {
@@ -208,6 +208,9 @@ public class AstronautInputController : MonoBehaviour
 
         // rotation
         var torque = new Vector3(-input[(int)InputTarget.RotationPitch], input[(int)InputTarget.RotationYaw], -input[(int)InputTarget.RotationRoll]);
+        // The game settings: the sensitivity scales the steer (15, its default, leaves it as it is) and
+        // the INVERTED axis mode flips the pitch.
+        torque = Vector3.Scale(torque, new Vector3(axisMode == AxisMode.INVERTED ? -1 : 1, 1, 1)) * (SensitivityFactor / 15f);
         var localTorque = transform.TransformVector(torque);
         // VelocityChange adds the value straight to angular velocity, ignoring mass, on every
         // physics step.

@@ -82,16 +82,16 @@ public class ButtonController :  InputController
         }
 
         //accelerate: forward right
-        if (rightUpButton.Pressed)
+        if (accelerateButton.Pressed)
         {
-            // Axis 0 takes the accelerate and brake buttons.
-            _input[0] += 1;
+            // Axis 2 (forward translation) takes the accelerate and brake buttons.
+            _input[2] += 1;
             Debug.Log("accelerate " + miscVariables.androidTime);
         }
         //deccelerate: backward left
-        if (rightDownButton.Pressed)
+        if (deccelerateButton.Pressed)
         {
-            _input[0] -= 1;
+            _input[2] -= 1;
             Debug.Log("brake " + miscVariables.androidTime);
         }
 
