@@ -22,14 +22,19 @@ public class AstronautCamera : MonoBehaviour
         _cameraTransform = transform;
         // Needs a parent with a child named "Astronaut"; otherwise Update throws.
         _astronautTransform = transform.parent.Find("Astronaut");
-        // Runs on every enable, so the height offset builds up each time the object is re-enabled.
+    }
+
+    protected void Start()
+    {
+        // Once, not on every enable.
         rigidbody.position += heightOffset * _cameraTransform.up;
     }
 
 
     protected void Update()
     {
-        float speed = rigidbody.velocity.magnitude;
+        // The speed of the astronaut followed (the rig's own body is kinematic).
+        float speed = _astronautTransform.GetComponentInParent<Rigidbody>().velocity.magnitude;
 
         // Below 0.1 units per second the fixed damping fields are used instead of the curves.
         if (speed < 0.1f)
@@ -41,8 +46,8 @@ public class AstronautCamera : MonoBehaviour
 
         // Speed as a fraction of maxVelocity. With maxVelocity 10, speed 5 evaluates both curves
         // at 0.5.
-        float positionPercentage = speed / rigidbody.GetComponent<AstronautInputController>().maxVelocity;
-        float rotationPercentage = speed / rigidbody.GetComponent<AstronautInputController>().maxVelocity;
+        float positionPercentage = speed / _astronautTransform.GetComponentInParent<AstronautInputController>().maxVelocity;
+        float rotationPercentage = speed / _astronautTransform.GetComponentInParent<AstronautInputController>().maxVelocity;
         float newPositionDamping = positionCurve.Evaluate(positionPercentage);
         float newRotationDamping = rotationCurve.Evaluate(rotationPercentage);
 

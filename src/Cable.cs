@@ -22,8 +22,7 @@ public class Cable : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Only the first transform's position is written, as the single vertex of the line; the loop
-	/// exits after its first pass.
+	/// One vertex of the line per transform, at its position.
 	/// </summary>
 	void ResamplePositions()
 	{
@@ -31,12 +30,11 @@ public class Cable : MonoBehaviour
 		if(transforms == null || transforms.Count == 0)
 			return;		
 		
-		_lineRenderer.SetVertexCount(1);
+		_lineRenderer.SetVertexCount(transforms.Count);
 		
 		for(int i=0; i<transforms.Count; i++)
 		{	
-			_lineRenderer.SetPosition(0, transforms[i].position);
-			break;
+			_lineRenderer.SetPosition(i, transforms[i].position);
 		}
 	}
 

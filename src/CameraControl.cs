@@ -228,16 +228,18 @@ public class CameraControl : MonoBehaviour
         Vector3 pos = mainCamera.transform.position;
         Vector3 fwd = mainCamera.transform.forward;
         Vector3 up = mainCamera.transform.up;
+        float fov = mainCamera.fieldOfView;
 
-        // mainScript runs once per entry in layers, each time starting from the previous call's
-        // output; with no layers it is not called.
+        // Each layer blends its own script in, starting from the previous layer's output; with no
+        // main script the camera stays where it is.
         foreach (CameraLayer layer in layers)
         {
             if (mainScript != null)
-                mainScript.GetPositionAndLookVector(ref pos, ref fwd, ref up);
+                layer.GetPositionAndLookVector(ref pos, ref fwd, ref up, ref fov);
         }
 
         mainCamera.transform.position = pos;
+        mainCamera.fieldOfView = fov;
 
 
         // Calculate the amount by which the position and rotation changes due to the additive cameras.

@@ -37,6 +37,7 @@ public class CameraLayer
     private void ForceTo(CameraScript c)
     {
         current = c;
+        crossfadeFrac = 1;
     }
 
     #region cam-control

@@ -83,8 +83,8 @@ public class CameraSwitcher : MonoBehaviour
     public void ActivateCamera(float duration = 0)
     {
         isActive = true;
-        // forcedViewState is stored but plays no part in the view chosen here.
-        ActivateCameraView(_ctrl == CameraControl.FirstPerson ? ViewState.FirstPerson : ViewState.ThirdPerson);
+        // A forced view (other than None) wins over the camera view setting.
+        ActivateCameraView(forcedViewState != ViewState.None ? forcedViewState : _ctrl == CameraControl.FirstPerson ? ViewState.FirstPerson : ViewState.ThirdPerson);
     }
 
     public void DeactivateCamera()

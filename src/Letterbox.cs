@@ -34,8 +34,8 @@ public class Letterbox : MonoBehaviour {
 
     /// <summary> Fades the amount of letterboxing to destination over duration. </summary>
     public void Fade(float duration, float destination){
-        // Each call starts a new coroutine. Overlapping fades all write t, and the last one to
-        // write each frame wins.
+        // A new fade stops the previous one; it goes on from the current t.
+        StopAllCoroutines();
         StartCoroutine(_Fade(duration,destination));
     }
     

@@ -14,10 +14,9 @@ public class NavigationEntityMoveByCC : NavigationEntityMove
 	#region implemented abstract members of NavigationEntityMove
 	public override Vector3 position
 	{
-	  // This setter does nothing with the value, so entities using this mover never change
-	  // position through it.
+	  // The CharacterController is moved to the value.
 	  set{
-		  
+		  characterController.Move(value - characterController.transform.position);
 	  }
 	}
 	#endregion

@@ -9,16 +9,22 @@ public class ShrinkOnProximity : MonoBehaviour
 		
 	private Transform						_cameraTrans;
 	private Transform						_trans;
+	private Vector3							_baseScale;
+	
+	private void Awake()
+	{
+		_baseScale				= transform.localScale;
+	}
 	
 	private void Update()
 	{
-		// The scale is multiplied, not set, so it compounds every frame. At a distance of 100 and
-		// farDistance 50, the scale halves each frame. A distance of 0 divides by zero.
+		// The scale is set from the base scale each frame. At a distance of 100 and farDistance 50
+		// it is half the base scale. A distance of 0 divides by zero.
 		Camera cam				= Camera.mainCamera;
 		float dist				= Vector3.Distance(cam.transform.position,transform.position);
 
 		// scale this thing by its distance to the camera
 		transform.localScale	= farDistance / dist 
-									* new Vector3(transform.localScale.x, transform.localScale.y, transform.localScale.z);
+									* _baseScale;
 	}
 }
