@@ -1,6 +1,5 @@
 using System;
 using System.Globalization;
-using System.Reflection;
 using UnityEngine;
 
 /// <summary>
@@ -109,6 +108,8 @@ public static partial class Scenes
 		AstronautCamera chaseCamera = chase.AddComponent<AstronautCamera>();
 		chaseCamera.positionDamping = 10f;
 		chaseCamera.rotationDamping = 2f;
+		chaseCamera.positionCurve = AnimationCurve.Linear(0, 10f, 1, 20f);
+		chaseCamera.rotationCurve = AnimationCurve.Linear(0, 0.2f, 1, 0.5f);
 		GameObject spot = new GameObject("ThirdPersonCamera");
 		spot.transform.parent = chase.transform;
 		spot.transform.localPosition = new Vector3(0, 1.5f, -5f);
@@ -145,7 +146,7 @@ public static partial class Scenes
 		inputManager.myFollowers.Add(light);
 		new GameObject("MouseLock").AddComponent<MouseLock>();
 		if (UnityEngine.Object.FindObjectOfType<SettingsManager>() == null)
-			new GameObject("SettingsManager").AddComponent<SettingsManager>();
+			SettingsPages();
 
 		// --- what is there to bump into, and the small props
 		GameObject obstacle = new GameObject("Obstacle");
@@ -157,9 +158,13 @@ public static partial class Scenes
 		GameObject beacon = new GameObject("Beacon");
 		beacon.transform.position = new Vector3(0, 3, 10);
 		beacon.AddComponent<Rotate>().Y_Rot = 45f;
-		beacon.AddComponent<ExtraRotator>();
 		GameObject beaconLight = new GameObject("BeaconLight");
 		beaconLight.transform.parent = beacon.transform;
+		beaconLight.AddComponent<ExtraRotator>();
+		beaconLight.AddComponent<ShrinkOnProximity>();
+		GameObject tether = new GameObject("Tether", typeof(LineRenderer));
+		tether.renderer.sharedMaterial = new Material(Shader.Find("Tethers/Cable"));
+		tether.AddComponent<Cable>().transforms = new System.Collections.Generic.List<Transform> { player.transform, beacon.transform, obstacle.transform };
 		BobGraphic bob = beacon.AddComponent<BobGraphic>();
 		bob.graphic = beaconLight.transform;
 		bob.bobSpeed = 20f;
@@ -169,11 +174,17 @@ public static partial class Scenes
 		marker.Follow(player.transform);
 
 		Commands["pose"] = args => Console.WriteLine(AstronautPose());
+		Commands["props"] = args => Console.WriteLine(AstronautProps());
 		Commands["view"] = args => AstronautView(args.Length > 0 && args[0] == "first" ? 1 : 0);
-		Commands["control"] = args => AstronautControl(args.Length > 0 ? args[0] : "keyboard");
+		Commands["control"] = args => AstronautControl(args.Length > 0 ? args[0] : "buttons");
 		Commands["shake"] = args => UnityEngine.Object.FindObjectOfType<CameraShaker>().Shake(args.Length > 0 ? float.Parse(args[0], CultureInfo.InvariantCulture) : 1f);
 		Commands["slowmo"] = args => AstronautSlowMotion(args.Length > 0 ? float.Parse(args[0], CultureInfo.InvariantCulture) : 1f);
-		Commands["letterbox"] = args => { Letterbox box = UnityEngine.Object.FindObjectOfType<Letterbox>(); if (args.Length > 0 && args[0] == "off") box.Hide(); else box.Show(); };
+		Commands["letterbox"] = args =>
+		{
+			Letterbox box = UnityEngine.Object.FindObjectOfType<Letterbox>();
+			float seconds = args.Length > 0 && args[args.Length - 1] != "off" ? float.Parse(args[args.Length - 1], CultureInfo.InvariantCulture) : Letterbox.DURATION;
+			if (args.Length > 0 && args[0] == "off") box.Hide(seconds); else box.Show(seconds);
+		};
 	}
 
 	/// <summary>The astronaut's position, rotation and speed, and where the main camera is and looks.</summary>
@@ -189,32 +200,44 @@ public static partial class Scenes
 			control.currentCameraMode, player.GetComponent<AstronautInputController>().enabled ? "on" : "off");
 	}
 
+	/// <summary>The spin (degrees) and scale of the beacon's light, and the vertices of the tether.</summary>
+	public static string AstronautProps()
+	{
+		Transform light = GameObject.Find("BeaconLight").transform;
+		LineRenderer tether = GameObject.Find("Tether").GetComponent<LineRenderer>();
+		string vertices = "";
+		for (int i = 0; i < tether.positionCount; i++)
+			vertices += string.Format(CultureInfo.InvariantCulture, " ({0:0.0}, {1:0.0}, {2:0.0})", tether.GetPosition(i).x, tether.GetPosition(i).y, tether.GetPosition(i).z);
+		return string.Format(CultureInfo.InvariantCulture, "beacon light spun {0:0.0} degrees, scale {1:0.00}; tether {2} vertices:{3}",
+			Quaternion.Angle(Quaternion.identity, light.localRotation), light.localScale.x, tether.positionCount, vertices);
+	}
+
 	/// <summary>
-	/// What the video settings page does on a view change: stores the view (0 third person, 1 first person)
-	/// and raises VideoSettingsScreen.CameraViewChanged; then the astronaut's switcher is activated, as
-	/// a mission phase does.
+	/// The user's view change (0 third person, 1 first person): the video settings page is opened, its
+	/// button of that view clicked and the page closed. The page raises CameraViewChanged; an active
+	/// camera switcher (a mission phase activates it) follows.
 	/// </summary>
 	public static void AstronautView(int view)
 	{
-		SettingsManager.Default.cameraView = view;
-		FieldInfo field = typeof(VideoSettingsScreen).GetField("CameraViewChanged", BindingFlags.Static | BindingFlags.NonPublic);
-		((Action<bool>)field.GetValue(null))(view != 0);
-		GameObject.Find("Player").GetComponent<CameraSwitcher>().ActivateCamera();
+		SettingsManager settings = SettingsManager.Default;
+		settings.enabled = true;
+		settings.SwitchTo<VideoSettingsScreen>();
+		PlayerLoop.RunFrames(1);
+		GUIRecorder.Click(Localization.Get(view != 0 ? "firstPerson" : "thirdPerson"));
+		PlayerLoop.RunFrames(1);
+		settings.enabled = false;
 	}
 
-	/// <summary>Switches the astronaut's input source: keyboard, buttons or joysticks (with their HUD displays).</summary>
+	/// <summary>
+	/// Switches the astronaut's input source to the touch buttons or the joysticks through the controller's
+	/// SetControlMode (the keyboard goes off), with the touch HUD displays of that source shown.
+	/// </summary>
 	public static void AstronautControl(string mode)
 	{
-		GameObject player = GameObject.Find("Player");
-		AstronautInputController input = player.GetComponent<AstronautInputController>();
-		bool keys = mode == "keyboard";
-		if (!keys)
-			input.controlMode = mode == "joysticks" ? AstronautInputController.ControlMode.JOYSTICKS : AstronautInputController.ControlMode.BUTTONS;
-		input.keyboard.enabled = keys;
-		input.buttons.enabled = mode == "buttons";
-		input.joystick.enabled = mode == "joysticks";
+		AstronautInputController input = GameObject.Find("Player").GetComponent<AstronautInputController>();
+		input.SetControlMode(mode == "joysticks" ? AstronautInputController.ControlMode.JOYSTICKS : AstronautInputController.ControlMode.BUTTONS);
 		foreach (VirtualButtonDisplay display in Camera.main.GetComponentsInChildren<VirtualButtonDisplay>(true))
-			display.enabled = !keys;
+			display.enabled = true;
 		Camera.main.GetComponentInChildren<VirtualJoystickDisplay>(true).enabled = mode == "joysticks";
 	}
 

@@ -32,11 +32,11 @@ public class AstronautTests
 		TestHost.Load("mission");
 		AstronautInputController input = InputOf(Player);
 		Scenes.AstronautControl("buttons");
-		Rect up = GUILink_hud.controls_right_up.SuggestRect();
-		Input.SetTouches(new Touch(0, new Vector2(up.center.x, Screen.height - up.center.y), TouchPhase.Began));
+		Rect accelerate = GUILink_hud.controls_right_top.SuggestRect();
+		Input.SetTouches(new Touch(0, new Vector2(accelerate.center.x, Screen.height - accelerate.center.y), TouchPhase.Began));
 		PlayerLoop.Run(0.1f);
-		Assert.Equal(1f, input.buttons.input[0]);
-		Assert.True(input.isPositiveTargetPressed(AstronautInputController.InputTarget.TranslationRight));
+		Assert.Equal(1f, input.buttons.input[2]);
+		Assert.True(input.isPositiveTargetPressed(AstronautInputController.InputTarget.TranslationForward));
 
 		Input.SetTouches();
 		Scenes.AstronautControl("joysticks");
@@ -48,6 +48,33 @@ public class AstronautTests
 		PlayerLoop.Run(0.1f);
 		Assert.Equal(-1f, input.joystick.input[3]);
 		Assert.Equal(0f, input.joystick.input[1]);
+	}
+
+	[Fact]
+	public void D1_SensitivityScalesAndInvertedModeFlipsThePitch()
+	{
+		try
+		{
+			float[] spin = new float[3];
+			for (int i = 0; i < 3; i++)
+			{
+				TestHost.Load("mission");
+				AstronautInputController.axisMode = i == 1 ? AstronautInputController.AxisMode.INVERTED : AstronautInputController.AxisMode.NORMAL;
+				AstronautInputController.SensitivityFactor = i == 2 ? 0f : 15f;
+				Input.SetKey(KeyCode.DownArrow, true);
+				PlayerLoop.Run(0.3f);
+				Input.SetKey(KeyCode.DownArrow, false);
+				spin[i] = Player.GetComponent<Rigidbody>().angularVelocity.x;
+			}
+			Assert.True(spin[0] < -0.1f, "normal " + spin[0]);
+			Assert.Equal(-spin[0], spin[1], 3);
+			Assert.Equal(0f, spin[2]);
+		}
+		finally
+		{
+			AstronautInputController.axisMode = AstronautInputController.AxisMode.NORMAL;
+			AstronautInputController.SensitivityFactor = 15f;
+		}
 	}
 
 	[Fact]
@@ -103,6 +130,31 @@ public class AstronautTests
 	}
 
 	[Fact]
+	public void D2_BumpStopsTheInputButKeepsTheAxisMode()
+	{
+		TestHost.Load("mission");
+		AstronautInputController input = InputOf(Player);
+		Rigidbody body = Player.GetComponent<Rigidbody>();
+		try
+		{
+			AstronautInputController.axisMode = AstronautInputController.AxisMode.INVERTED;
+			Input.SetKey(KeyCode.W, true);
+			PlayerLoop.Run(0.5f);
+			body.velocity = Vector3.zero;
+			Player.SendMessage("OnCollisionEnter", new Collision());
+			Input.SetKey(KeyCode.W, false);
+			Assert.Equal(Vector3.zero, body.velocity);
+			Assert.False(input.enabled);
+			Assert.All(input.input, axis => Assert.Equal(0f, axis));
+			Assert.Equal(AstronautInputController.AxisMode.INVERTED, AstronautInputController.axisMode);
+		}
+		finally
+		{
+			AstronautInputController.axisMode = AstronautInputController.AxisMode.NORMAL;
+		}
+	}
+
+	[Fact]
 	public void D3_CameraFollowsTheViewChosenInTheSettings()
 	{
 		TestHost.Load("mission");
@@ -112,11 +164,13 @@ public class AstronautTests
 		Assert.Equal("ThirdPersonCamera", control.CurrentCameraScript.name);
 		Assert.True(Vector3.Distance(Camera.main.transform.position, chase.position) < 0.5f);
 
+		Player.GetComponent<CameraSwitcher>().ActivateCamera();
 		Scenes.AstronautView(1);
 		PlayerLoop.Step();
 		Transform helmet = GameObject.Find("HelmetCamera").transform;
 		Assert.Equal(CameraControl.CameraMode.HelmetCam, control.currentCameraMode);
 		Assert.True(Vector3.Distance(Camera.main.transform.position, helmet.position) < 0.01f);
+		Assert.Equal(70f, Camera.main.fieldOfView);
 		Assert.False(GameObject.Find("Player").GetComponent<CameraSwitcher>().ThirdPersonCameraScript.enabled);
 
 		Camera.main.GetComponent<CameraShaker>().Shake(1f);
@@ -126,6 +180,32 @@ public class AstronautTests
 		Scenes.AstronautView(0);
 		PlayerLoop.Run(0.5f);
 		Assert.Equal("ThirdPersonCamera", control.CurrentCameraScript.name);
+
+		// A forced view (the Phase 2 cutscene's SwitchToFPS) wins over the setting.
+		Player.GetComponent<CharacterStateManager>().SwitchToFPS();
+		Assert.Equal(CameraControl.CameraMode.HelmetCam, control.currentCameraMode);
+
+		// A cut switched to over a duration is blended in by the layer.
+		CameraFixedPosition cut = new GameObject("CutCam").AddComponent<CameraFixedPosition>();
+		cut.position = new Vector3(0, 20, 0);
+		control.AddCamera(new CamCut { cam = cut });
+		control.SwitchToCamera("CutCam", 1f);
+		PlayerLoop.Run(0.5f);
+		Assert.InRange(Camera.main.transform.position.y, 5f, 15f);
+	}
+
+	[Fact]
+	public void D3_ChaseRigAddsItsHeightOffsetOnce()
+	{
+		TestHost.Load("mission");
+		PlayerLoop.Run(2f);
+		GameObject rig = GameObject.Find("ChaseRig");
+		rig.SetActive(false);
+		rig.SetActive(true);
+		Input.SetKey(KeyCode.W, true);
+		PlayerLoop.Step();
+		Input.SetKey(KeyCode.W, false);
+		Assert.True(rig.transform.localPosition.magnitude < 0.01f, "rig at " + rig.transform.localPosition);
 	}
 
 	[Fact]
@@ -165,5 +245,37 @@ public class AstronautTests
 		PlayerLoop.Step();
 		Assert.Equal(new Vector3(3, 4, 5), GameObject.Find("PlayerMarker").transform.position);
 		Assert.Equal(new Vector3(3, 4, 5), GameObject.Find("SuitLight").transform.position);
+	}
+
+	[Fact]
+	public void D4_LetterboxRotatorShrinkCableAndNavigationMover()
+	{
+		TestHost.Load("mission");
+		Letterbox box = Camera.main.GetComponent<Letterbox>();
+		box.Show(3f);
+		PlayerLoop.Run(0.5f);
+		box.Hide(0.5f);
+		PlayerLoop.Run(1f);
+		Assert.DoesNotContain(GUIRecorder.lastFrame, c => c.kind == "Texture" && c.rect.y == 0 && c.rect.width == Screen.width);
+
+		Transform light = GameObject.Find("BeaconLight").transform;
+		float spun = Quaternion.Angle(Quaternion.identity, light.localRotation);
+		Scenes.AstronautSlowMotion(0.5f);
+		PlayerLoop.Run(1f);
+		Scenes.AstronautSlowMotion(1f);
+		Assert.InRange(Quaternion.Angle(Quaternion.identity, light.localRotation) - spun, 40f, 50f);
+		float scale = 50f / Vector3.Distance(Camera.main.transform.position, light.position);
+		Assert.InRange(light.localScale.x, scale * 0.95f, scale * 1.05f);
+
+		LineRenderer tether = GameObject.Find("Tether").GetComponent<LineRenderer>();
+		Assert.Equal(3, tether.positionCount);
+		Assert.Equal(GameObject.Find("Obstacle").transform.position, tether.GetPosition(2));
+
+		NavigationEntity walker = new GameObject("Walker").AddComponent<NavigationEntity>();
+		NavigationEntityMoveByCC mover = walker.gameObject.AddComponent<NavigationEntityMoveByCC>();
+		mover.characterController = walker.gameObject.AddComponent<CharacterController>();
+		walker.navigationEntityMove = mover;
+		walker.position = new Vector3(1, 2, 3);
+		Assert.Equal(new Vector3(1, 2, 3), walker.transform.position);
 	}
 }
