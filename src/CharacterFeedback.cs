@@ -113,11 +113,14 @@ public class CharacterFeedback : MonoBehaviour
     {
         set
         {
+            _chaosWeight = value;
+            heartbeatController.chaosWeight = _chaosWeight;
         }
     }
 
     private void OnEnable()
     {
+        heartbeatController = FindObjectOfType<HeartbeatController>();
     }
 
     private void OnDisable()

@@ -92,9 +92,7 @@ public class GameSettingsScreen : SettingsScreen {
 		
 		// setting up GUI
 		Matrix4x4 oldGuiMatrix = GUI.matrix;
-		// Screen.width / 90 is integer division, so widths below 90 give a zero scale and a matrix
-		// that cannot be inverted.
-		GUI.matrix =  Matrix4x4.Scale( new Vector3(Screen.width / 90, Screen.height / 50, 1) ).inverse;
+		GUI.matrix =  Matrix4x4.Scale( new Vector3(Screen.width / 90f, Screen.height / 50f, 1) ).inverse;
 		// The slider shows sliderValue in the range 0 to 25.
 		SliderValue = GUI.HorizontalSlider (dragPosition, sliderValue, 0, 25);		
 		

@@ -16,12 +16,13 @@ public class HeartbeatController : MonoBehaviour
 	void Start()
 	{
 		lerpSpeed = 0.05f;
+		// Until chaosWeight is first set, the heartbeat beats at its lowest pitch.
+		heartbeatPitch = heartbeatPitchMin;
 	}
 	
 	void Update()
 	{
-		// Applied every frame. Until chaosWeight is first set, heartbeatPitch keeps its default of
-		// zero.
+		// Applied every frame.
 		audioSource.pitch = heartbeatPitch;
 	}
 	

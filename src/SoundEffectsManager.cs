@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Collections;
 using System.Collections.Generic;
 using Game.Pooling;
 
@@ -82,6 +83,7 @@ public class SoundEffectsManager : SpaghettiStateManager
 		SoundEffectPlayer player = go.GetComponent<SoundEffectPlayer>();
 		player.audioAssets = new AudioAsset[] { button };
 		player.PlaySound();
+		StartCoroutine(BackToPool(go));
 	}
 
 	/// <summary>
@@ -100,6 +102,17 @@ public class SoundEffectsManager : SpaghettiStateManager
 		SoundEffectPlayer player = go.GetComponent<SoundEffectPlayer>();
 		player.audioAssets = new AudioAsset[] { asset };
 		player.PlaySound();
+		StartCoroutine(BackToPool(go));
+	}
+
+	/// <summary>
+	/// A pooled player whose clip has ended goes back to the pool (inactive, so Pool.Get hands it out again).
+	/// </summary>
+	IEnumerator BackToPool(GameObject go)
+	{
+		while(go.audio.isPlaying)
+			yield return null;
+		go.SetActive(false);
 	}
 
 	public void playBGM(TYPE type)

@@ -166,7 +166,7 @@ public class VideoSettingsScreen : SettingsScreen
         }
         RenderingProfile.vertexLit = true;
         RenderingProfile.forwardAdd = true;
-        sliderBrightnessValue = SettingsManager.Default.brightness;
+        SliderBrightnessValue = SettingsManager.Default.brightness;
 
         //THIS IS INCREDIBLY HACKY
         if (isFirstCameraOn && SettingsManager.Default.cameraView != 0)

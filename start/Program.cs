@@ -19,7 +19,7 @@ public static class Program
   notouch             lift all touches
   wait SECONDS        run the player loop for simulated seconds
   frames N            run N frames
-  show                print the GUI drawn in the last frame
+  show                print the GUI drawn in the last frame, the sounds playing and the 3D texts
   load SCENE          load a scene (menu, mission, multiplayer)
   help                this text
   quit                leave";
@@ -59,6 +59,21 @@ public static class Program
 		string now = GUIRecorder.Describe();
 		if (always || now != last) Console.WriteLine("--- screen ---\n" + now + "--------------");
 		return now;
+	}
+
+	/// <summary>The audio sources that play (on active objects), as the engine stand-in holds them.</summary>
+	static void PrintSounds()
+	{
+		foreach (AudioSource source in UnityEngine.Object.FindObjectsOfType<AudioSource>())
+			if (source.isPlaying)
+				Console.WriteLine(string.Format(CultureInfo.InvariantCulture, "sound {0} (#{4}): {1} volume {2:0.##} pitch {3:0.##}", source.name, source.clip != null ? source.clip.name : "(no clip)", source.volume, source.pitch, source.gameObject.GetInstanceID()));
+	}
+
+	/// <summary>The text of the TextMeshes on active objects (the 3D HUD).</summary>
+	static void PrintTexts()
+	{
+		foreach (TextMesh mesh in UnityEngine.Object.FindObjectsOfType<TextMesh>())
+			Console.WriteLine("text " + mesh.name + ": " + mesh.text);
 	}
 
 	static float F(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }
@@ -103,13 +118,14 @@ public static class Program
 			case "notouch": Input.SetTouches(); Run(1); return true;
 			case "wait": PlayerLoop.Run(F(a[0])); return true;
 			case "frames": Run(int.Parse(a[0])); return true;
-			case "show": return true;
+			case "show": PrintSounds(); PrintTexts(); return true;
 			case "load": Scenes.Load(a[0]); Run(1); return true;
 		}
 		if (Scenes.Commands.TryGetValue(verb, out Action<string[]> command))
 		{
 			command(a);
 			Run(1);
+			if (verb == "sound") PrintSounds();
 			return true;
 		}
 		Console.WriteLine("unknown command '" + verb + "'; 'help' lists the commands");

@@ -61,7 +61,11 @@ public static partial class Scenes
 		return player;
 	}
 
-	static partial void Menu_Settings()
+	/// <summary>
+	/// The settings pages (game, video, audio) under a disabled SettingsManager, with the two preview cameras
+	/// of the video page, and the commands that open them and move their sliders.
+	/// </summary>
+	static void SettingsPages()
 	{
 		// The cameras the video page previews with (VideoSettingsScreen finds them by name).
 		foreach (string name in new[] { "ppCamera", "ppBackgroundCamera" })
@@ -106,6 +110,22 @@ public static partial class Scenes
 		manager.initialScreen = game;
 		manager.enabled = false;
 
+		// settings game|video|audio opens that page; settings off closes them.
+		Commands["settings"] = args =>
+		{
+			SettingsManager settings = SettingsManager.Default;
+			settings.enabled = args[0] != "off";
+			if (args[0] == "game") settings.SwitchTo<GameSettingsScreen>();
+			if (args[0] == "video") settings.SwitchTo<VideoSettingsScreen>();
+			if (args[0] == "audio") settings.SwitchTo<AudioSettingsScreen>();
+		};
+		// slider N VALUE: the slider drawn N-th (from 0) takes VALUE on the next frame.
+		Commands["slider"] = args => GUIRecorder.SetSlider(int.Parse(args[0]), float.Parse(args[1], System.Globalization.CultureInfo.InvariantCulture));
+	}
+
+	static partial void Menu_Settings()
+	{
+		SettingsPages();
 		new GameObject("AudioSettings").AddComponent<AudioSettings>();
 
 		// The sound managers: effects through pooled players, the menu music through an AudioPlayer.
@@ -128,6 +148,8 @@ public static partial class Scenes
 		heartbeat.audioSource = sounds.heartbeatPlayer.GetComponent<AudioSource>();
 		heartbeat.heartbeatPitchMin = 0.8f;
 		heartbeat.heartbeatPitchMax = 1.6f;
+		// The swipe phase's feedback, whose chaos weight drives the heartbeat.
+		new GameObject("CharacterFeedback").AddComponent<CharacterFeedback>();
 		sounds.button = Sound("button", Channel.Identifier.INTERFACE, 0.2f);
 		sounds.notificationChat = Sound("notificationChat", Channel.Identifier.INTERFACE);
 		sounds.notificationOxygenRefill = Sound("notificationOxygenRefill", Channel.Identifier.INTERFACE);
@@ -150,20 +172,10 @@ public static partial class Scenes
 		PlayOnStart ambience = new GameObject("Ambience").AddComponent<PlayOnStart>();
 		ambience.asset = Sound("StationAmbience", Channel.Identifier.SFX, 30f);
 
-		// settings game|video|audio opens that page; settings off closes them.
-		Commands["settings"] = args =>
-		{
-			SettingsManager settings = SettingsManager.Default;
-			settings.enabled = args[0] != "off";
-			if (args[0] == "game") settings.SwitchTo<GameSettingsScreen>();
-			if (args[0] == "video") settings.SwitchTo<VideoSettingsScreen>();
-			if (args[0] == "audio") settings.SwitchTo<AudioSettingsScreen>();
-		};
 		// clearprefs: the ClearPrefs utility script wipes the prefs and quits.
 		Commands["clearprefs"] = args => new GameObject("ClearPrefs").AddComponent<ClearPrefs>();
-		// slider N VALUE: the slider drawn N-th (from 0) takes VALUE on the next frame.
-		Commands["slider"] = args => GUIRecorder.SetSlider(int.Parse(args[0]), float.Parse(args[1], System.Globalization.CultureInfo.InvariantCulture));
-		// sound button|effect NAME|bgm|thruster|heartbeat|stop: plays through the SoundEffectsManager.
+		// sound button|effect NAME|bgm|thruster|heartbeat|stop: plays through the SoundEffectsManager;
+		// sound chaos WEIGHT: the character feedback's chaos weight (0 to 1), which the heartbeat follows.
 		Commands["sound"] = args =>
 		{
 			SoundEffectsManager s = SoundEffectsManager.Instance;
@@ -175,6 +187,7 @@ public static partial class Scenes
 				case "thruster": s.StartThruster(); break;
 				case "heartbeat": s.StartHeartbeat(); break;
 				case "stop": s.StopThruster(); s.StopHeartbeat(); break;
+				case "chaos": UnityEngine.Object.FindObjectOfType<CharacterFeedback>().chaosWeight = float.Parse(args[1], System.Globalization.CultureInfo.InvariantCulture); break;
 			}
 		};
 	}

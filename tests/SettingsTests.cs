@@ -90,10 +90,20 @@ public class SettingsTests
 			Assert.Equal(0, SettingsManager.Default.cameraView);
 			Assert.False(firstPerson);
 			Assert.Null(preview.targetTexture);
+
+			// Next start: the saved brightness is applied when the page comes up.
+			SettingsManager.Default.Save();
+			EncryptedPrefs.SetData(PlayerPrefs.GetString("_ep"));
+			PlayerLoop.Reset();
+			Scenes.Load("menu");
+			Scenes.Commands["settings"](new[] { "video" });
+			PlayerLoop.Step();
+			Assert.Equal(0.4f, GameObject.Find("ppCamera").GetComponent<SetColorCorrect>().colorBrightness);
 		}
 		finally
 		{
 			VideoSettingsScreen.CameraViewChanged -= heard;
+			EncryptedPrefs.SetData("");
 		}
 	}
 
@@ -149,9 +159,16 @@ public class SettingsTests
 		Assert.False(Source("Thruster").isPlaying);
 
 		sounds.StartHeartbeat();
-		sounds.heartbeatPlayer.GetComponent<HeartbeatController>().chaosWeight = 0.5f;
+		PlayerLoop.Step();
+		Assert.Equal(0.8f, Source("Heartbeat").pitch, 3);
+		Object.FindObjectOfType<CharacterFeedback>().chaosWeight = 0.5f;
 		PlayerLoop.Step();
 		Assert.Equal(1.2f, Source("Heartbeat").pitch, 3);
+
+		// The pooled players whose clips have ended are handed out again.
+		PlayerLoop.Run(2f);
+		sounds.PlayButton();
+		Assert.Equal(2, sounds.GetComponentsInChildren<SoundEffectPlayer>(true).Count(p => p.name.EndsWith("(Clone)")));
 	}
 
 	[Fact]
