@@ -7,8 +7,9 @@ using UnityEngine;
 /// collider, input controller and the three input sources (keys on; touch buttons and stick off: their
 /// HUD rectangles, and the controls with their displays under the camera), the animation controller with the "Stabilize_BreakOff" clip, the camera switcher
 /// and the first / third person camera spots; the main camera "Camera" with CameraControl and a
-/// CameraShaker; an obstacle to bump into at (6, 0, 0); the small behaviours (followers, MouseLock,
-/// Letterbox, BobGraphic, Rotate, ExtraRotator). The mission (Mission_Mission) adds its parts to "Player".
+/// CameraShaker; the settings pages; an obstacle to bump into at (6, 0, 0); the small behaviours (followers,
+/// MouseLock, Letterbox, BobGraphic, Rotate, ExtraRotator, ShrinkOnProximity, a Cable tether). The mission
+/// (Mission_Mission) adds its parts to "Player".
 /// </summary>
 public static partial class Scenes
 {
