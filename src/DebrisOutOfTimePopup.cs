@@ -38,10 +38,11 @@ public partial class DebrisOutOfTimePopup : BaseMissionInterfaceScreen
 		{
 		this.fixesToReset[i].gameObject.SetActive(true);
 		}
-		// The retry coroutine runs only for missions where things are stationed.
+		// The retry coroutine runs only for missions where things are stationed, on the shared
+		// runner: this screen is switched off as it closes, which would stop its own coroutines.
 		if (galaxy.IsCurrentMissionAMissionWhereYouStationThings())
 		{
-			this.StartCoroutine_Auto(this.HandleTimerOut(result));
+			StaticCoroutine.Start(this.HandleTimerOut(result));
 		}
 	}
 

@@ -66,6 +66,7 @@ public class DebrisTimer : MonoBehaviour
 	public void Reset()
 	{
 		this._timeLeft = 210f;
+		base.enabled = true;
 	}
 
 	public void StartTimer( Action outOfTimeCallback )
@@ -84,15 +85,14 @@ public class DebrisTimer : MonoBehaviour
 
 	private void Update()
 	{
-		// The timer runs at twice real time, so 210 units last 105 seconds.
-		this._timeLeft -= Time.deltaTime * 2f;
+		this._timeLeft -= Time.deltaTime;
 		if (this.text != null)
 			this.text.text = string.Format("{0}:{1:00}", (int)Mathf.Max(this._timeLeft, 0f) / 60, (int)Mathf.Max(this._timeLeft, 0f) % 60);
 		if (this._timeLeft <= 0f)
 		{
 			Debug.LogWarning("TODO: Create an interface for finishing a mission you've failed.");
 			// Clamped at zero, and the component disables itself, so callbacks fire once. Reset
-			// does not re-enable it.
+			// enables it again.
 			this._timeLeft = 0f;
 			if (this.onOutOfTime != null)
 			{

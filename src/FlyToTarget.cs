@@ -58,7 +58,7 @@ public class FlyToTarget : BaseMissionInterfaceScreen {
             }
 
             CollisionTrigger trigger = station.GetComponentInChildren<CollisionTrigger>();
-            // Deactivate removes these handlers and then destroys this trigger component.
+            // Deactivate removes these handlers again; the trigger stays for the next activation.
             trigger.onTriggerEnter += OnStationReached;
             trigger.onTriggerExit += OnStationLeft;
         }
@@ -87,6 +87,7 @@ public class FlyToTarget : BaseMissionInterfaceScreen {
         _mission.self.GetComponentInChildren<ObjectiveGraphics>().attentionComponent.attention += 0.7f;
 
         _mission.scriptableEventQueue.AddEvent(trunkAudioClip, crewAudioClip);
+        _phase.GetComponent<RepairISSTSM>().SendEvent(this, "OUT_OF_TIME");
     }
 
     protected override void Deactivate() {
@@ -98,7 +99,6 @@ public class FlyToTarget : BaseMissionInterfaceScreen {
             CollisionTrigger trigger = _refillStation.GetComponentInChildren<CollisionTrigger>();
             trigger.onTriggerEnter -= OnStationReached;
             trigger.onTriggerExit -= OnStationLeft;
-            Destroy(trigger);
         }
 
         if((_phase != null) && (_phase.gameObject != null)) {
@@ -169,9 +169,8 @@ public class FlyToTarget : BaseMissionInterfaceScreen {
 
             }
 
-            // The name match is exact and case-sensitive. When canRefillOxygen is also set, both
-            // branches run and StartRefill is called twice.
-            if(_refillStation.name.Equals("alpha hab")) {
+            // The name match is exact and case-sensitive; it is used only when canRefillOxygen is not set.
+            else if(_refillStation.name.Equals("alpha hab")) {
                 BuildingManager.DestroyWithKey("repaired_target14");
                 Logger.Log("it should be destroying the dirty alpha hab");
                 BuildingOxygenRefillStation boRS = _refillStation.gameObject.GetComponentInChildren<BuildingOxygenRefillStation>();

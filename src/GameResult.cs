@@ -23,6 +23,7 @@ public class GameResult : InterfaceScreen
 	
 	public bool refillOxygen;
 	Oxygen _oxygen;
+	bool proceeding;
 	
 	void OnGUI()
 	{		
@@ -49,15 +50,13 @@ public class GameResult : InterfaceScreen
 		congratulationsStyle.SetFontSize(20);
 		GUI.Label(GridRect(3, 1.5f, 1, 0.85f), Localization.Get("congratsMessage"), congratulationsStyle.GetGUIStyle());
 		
-		// Checks comingSoonStyle but draws textStyle, so the texture appears only when the style
-		// asset is assigned.
-		if( comingSoonStyle != null ) {
+		if( textStyle != null ) {
 			GUI.DrawTexture( GridRect( 1, 2.5f, 5, 1 ), textStyle );
 		}
 		
-		if( GUI.Button(GridRect(3, 4, 1 ,0.5f ), Localization.Get( "proceed" ), textButtonStyle.GetGUIStyle() ) ) {
-			// Analytics are sent on each click, so repeated clicks during the fade log the unlock
-			// more than once and start more fades.
+		if( GUI.Button(GridRect(3, 4, 1 ,0.5f ), Localization.Get( "proceed" ), textButtonStyle.GetGUIStyle() ) && !proceeding ) {
+			// Only the first click counts: the unlock is logged and the fade started once.
+			proceeding = true;
 			AnalyticsHelper.ContentUnlocked( "Digital Goods", nextScene );
 			StartCoroutine( FadeTo(nextScene, "screenOverlay") );
 		}

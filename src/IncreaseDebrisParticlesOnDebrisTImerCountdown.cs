@@ -33,13 +33,11 @@ public class IncreaseDebrisParticlesOnDebrisTImerCountdown : MonoBehaviour
         if ((_debrisTimer.timeRemaining / _debrisTimer.startTime) < startAfterPercentageOfTimer)
         {
             float perc = (1 - (_debrisTimer.timeRemaining / _debrisTimer.startTime));
-            // input is computed but the lerp below uses perc, the elapsed fraction: with 70%
-            // elapsed, min 10 and max 50, the rate is 38.
             float input = (perc - startAfterPercentageOfTimer) / (1 - startAfterPercentageOfTimer);
 
             foreach (ParticleSystem particle in _particles)
             {
-                particle.emissionRate = (int)Mathf.Lerp(minSpawn, maxSpawn, perc);
+                particle.emissionRate = (int)Mathf.Lerp(minSpawn, maxSpawn, input);
             }
         }
     }

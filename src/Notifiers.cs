@@ -100,8 +100,10 @@ public class Notifiers : SpaghettiStateManager
 		Instance.onQuit = onQuit;
 	}
 
+	/// <summary>While a retry question is open the message goes under it, so the question stays.</summary>
 	public static void ShowHelmetMessageMedium(string message, bool showButton) {
-		Instance.Show(Localization.Get(message), null, showButton, null);
+		if (Instance.result != null) Instance.subtext = Instance.lastSubtext = Localization.Get(message);
+		else Instance.Show(Localization.Get(message), null, showButton, null);
 	}
 
 	/// <summary>Asks whether to retry after the time ran out; the answer is written to the result.</summary>

@@ -59,10 +59,19 @@ public class Phase3 : InterfaceScreen
 
         // The brake button is switched off for this stage.
         characterManager.currentCharacter.transform.Find("Astronaut_P3").GetComponent<AstronautInputController>().tomsBrakeButton = false;
+
+        // The oxygen handlers are added while this stage is the active screen and removed in Deactivate.
+        oxygen = characterManager.currentCharacter.GetComponent<Oxygen>();
+        oxygen.lowOxygen.onStart += Notifiers.OxygenLow;
+        oxygen.dangerOxygen.onStart += Notifiers.OxygenDanger;
+        oxygen.onOxygenDepleted += OnOxygenDepleted;
     }
 
     protected override void Deactivate()
     {
+        oxygen.lowOxygen.onStart -= Notifiers.OxygenLow;
+        oxygen.dangerOxygen.onStart -= Notifiers.OxygenDanger;
+        oxygen.onOxygenDepleted -= OnOxygenDepleted;
         camSwitcher.DeactivateCamera();
         characterManager.currentCharacter.SetActive(false);
     }
@@ -83,10 +92,6 @@ public class Phase3 : InterfaceScreen
         camSwitcher.ActivateCamera();
 
         oxygen = character.GetComponent<Oxygen>();
-        // These handlers are added each time a character appears and are never removed.
-        oxygen.lowOxygen.onStart += Notifiers.OxygenLow;
-        oxygen.dangerOxygen.onStart += Notifiers.OxygenDanger;
-        oxygen.onOxygenDepleted += OnOxygenDepleted;
     }
 
     void OnOxygenDepleted()

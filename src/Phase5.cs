@@ -55,10 +55,19 @@ public class Phase5 : InterfaceScreen
 
         // ctrl keeps the camera view that was active when the stage started.
         ctrl = (CameraControl)SettingsManager.Default.cameraView;
+
+        // The oxygen handlers are added while this stage is the active screen and removed in Deactivate.
+        oxygen = characterManager.currentCharacter.GetComponent<Oxygen>();
+        oxygen.lowOxygen.onStart += Notifiers.OxygenLow;
+        oxygen.dangerOxygen.onStart += Notifiers.OxygenDanger;
+        oxygen.onOxygenDepleted += OnOxygenDepleted;
     }
 
     protected override void Deactivate()
     {
+        oxygen.lowOxygen.onStart -= Notifiers.OxygenLow;
+        oxygen.dangerOxygen.onStart -= Notifiers.OxygenDanger;
+        oxygen.onOxygenDepleted -= OnOxygenDepleted;
         camSwitcher.DeactivateCamera();
         characterManager.currentCharacter.SetActive(false);
     }
@@ -81,10 +90,6 @@ public class Phase5 : InterfaceScreen
 
 
         oxygen = character.GetComponent<Oxygen>();
-        // Adds handlers on every call and never removes them.
-        oxygen.lowOxygen.onStart += Notifiers.OxygenLow;
-        oxygen.dangerOxygen.onStart += Notifiers.OxygenDanger;
-        oxygen.onOxygenDepleted += OnOxygenDepleted;
     }
 
     void OnOxygenDepleted()

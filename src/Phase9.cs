@@ -58,9 +58,10 @@ public partial class Phase9 : InterfaceScreen
 		
         _soundFXManager.playBGM( SoundEffectsManager.TYPE.GAMEBGM_01 );
 
-        // The hit counter and the bar are reset on each activation so a retry starts at full
-        // shield.
+        // The hit counter, the bar and the heat shield are reset on each activation so a retry
+        // starts at full shield.
         impactCount = 0;
+        transform.GetChild( 0 ).GetChild( 1 ).gameObject.SetActive( true );
         Notifiers._heatShieldBar.SetHealth( allowedImpactCount );
 		
 		// Starting the cooldown here ignores hits in the first damageInterval seconds.
@@ -125,7 +126,7 @@ public partial class Phase9 : InterfaceScreen
 
         // Damage stops at the limit: input is disabled, the phase closes (the death screen's
         // Retry opens it again), the camera switches, the death screen opens and the shield
-        // child is destroyed.
+        // child is switched off (Activate switches it on again).
         if( impactCount >= allowedImpactCount ) {
             //sending the character to camera man space
             _characterManager.GetComponent< AstronautInputController >().enabled = false;
@@ -139,8 +140,8 @@ public partial class Phase9 : InterfaceScreen
 		
             InterfaceManager.Instance.OpenScreen( typeof( Phase9Death ) );
 		
-            //destroy the heat shield
-            Destroy( gameObject.transform.GetChild( 0 ).GetChild( 1 ).gameObject, 0.1f );
+            //switch off the heat shield
+            gameObject.transform.GetChild( 0 ).GetChild( 1 ).gameObject.SetActive( false );
         }
 		// Reached only by a hit that counted, so the cooldown restarts from it.
 		lastImpactTime = Time.time;

@@ -88,8 +88,8 @@ public string deathAnimation;
 
 
         a1HandleJoint = player1.GetComponent<SpringJoint>() ?? player1.AddComponent<SpringJoint>();
-        // A second SpringJoint is always added, even when one already exists.
-        a2HandleJoint = player1.gameObject.AddComponent<SpringJoint>();
+        // The handle joint already on player1 is reused.
+        a2HandleJoint = a1HandleJoint;
         a2BodyJoint = target.gameObject.AddComponent<SpringJoint>();
 
         player1.transform.LookAt(target.transform);

@@ -26,8 +26,8 @@ public class SoyuzIntroCutscene : CutScene
 		doTransition = false;
 		
 		DeactivateRennies();
-        // Nudges the station along Z by 0.0004 on every activation.
-        station.transform.position = new Vector3( station.transform.position.x, station.transform.position.y, station.transform.position.z + 0.0004f );
+        // Sets the station's Z to 0.0004 on every activation.
+        station.transform.position = new Vector3( station.transform.position.x, station.transform.position.y, 0.0004f );
 		StartCoroutine( Phase_9_Config.StationAroundEarth( earthNode ) );
         // The pan plays on the cutscene camera, and the cutscene ends with it.
         _camControl.SwitchToCamera( new CamCut { cam = parentedCamScript }, 0f );

@@ -30,14 +30,14 @@ public static partial class Scenes
 		GameObject fx = new GameObject("ImpactFX");
 		fx.transform.parent = prefabs.transform;
 
-		// --- the galaxy: Earth at the point "EarthPoint" of the active context, the user's ship, the one mission node
+		// --- the galaxy: Earth at the point "EarthPoint" of the active context, the user's ship, the one mission node (it stations its fixes)
 		Transform context = new GameObject("GalaxyContext").transform;
 		Transform earthPoint = new GameObject("EarthPoint").transform;
 		earthPoint.parent = context;
 		earthPoint.position = new Vector3(0, 0, 1000);
 		Core.ActiveContext = context;
 		GameObject earth = GameObject.Find("Earth");
-		Galaxy galaxy = new Galaxy();
+		Galaxy galaxy = new Galaxy { stationsThings = true };
 		galaxy.instances.Add(new PlanetInstance { name = "Earth", NodeID = "EarthPoint", celestialSpaceObjectElem = earth });
 		ShipInstance spaceship = new ShipInstance { name = "Spaceship", NodeID = "EarthPoint" };
 		spaceship.ruleset.ElementPrefab = fx;
@@ -228,7 +228,7 @@ public static partial class Scenes
 			sendEvent(args);
 		};
 
-		// Phase_3_5_Cutscene (no screen): "deathcut" plays the dead character's clip at the phase's camera target, time stopped
+		// Phase_3_5_Cutscene (no screen): the death GUI prefab of Phase3/Phase5 plays the dead character's clip at the phase's camera target, time stopped
 		new GameObject("Phase3_game_camera_target");
 		GameObject dead = new GameObject("Phase3_dead_character/Astronaut_Death");
 		dead.transform.parent = prefabs.transform;
@@ -236,17 +236,11 @@ public static partial class Scenes
 		Resources.Register(dead.name, dead);
 		if (player.GetComponent<FPSWalker>() == null) player.AddComponent<FPSWalker>();
 		new GameObject("AudioSfxManager", typeof(AudioSfxManager));
-		Commands["deathcut"] = args => Coroutines.instance.StartCoroutine(CutsceneDeath(new Phase_3_5_Cutscene(player, Cameras(), "Phase3", "Astronaut_Death")));
+		Phase_3_5_DeathCutscene deathCutscene = ((GameObject)Resources.Load("Phase_Death_GUI")).AddComponent<Phase_3_5_DeathCutscene>();
+		deathCutscene.phase = "Phase3";
+		deathCutscene.deathAnimation = "Astronaut_Death";
 
 		new GameObject("CutsceneWatch").AddComponent<CutsceneWatch>();
-	}
-
-	static CameraControl Cameras() { return InputManager.Instance.cameraControl; }
-
-	static System.Collections.IEnumerator CutsceneDeath(Phase_3_5_Cutscene cutscene)
-	{
-		while (!cutscene.completed) yield return null;
-		Debug.Log("Phase_3_5_Cutscene completed");
 	}
 
 	/// <summary>What moves a rennie, and its idle display model AstroBoy_root/Astronaut_1, hidden until a cutscene shows it.</summary>
@@ -297,10 +291,12 @@ public static partial class Scenes
 			animation.clip.AddEvent(new AnimationEvent { functionName = functions[i], time = animation.clip.length * (i + 1) / (functions.Length + 1) });
 	}
 
-	/// <summary>Logs camera switches, and screens opening, finishing and closing.</summary>
+	/// <summary>Logs camera switches, screens opening, finishing and closing, time scale changes and the death GUIs in the scene.</summary>
 	class CutsceneWatch : MonoBehaviour
 	{
 		CameraScript camera;
+		float timeScale = 1f;
+		int deathGuis;
 		List<InterfaceScreen> open = new List<InterfaceScreen>();
 		List<InterfaceScreen> finished = new List<InterfaceScreen>();
 
@@ -310,6 +306,13 @@ public static partial class Scenes
 			if (now != camera)
 				Debug.Log("camera: " + (now != null ? now.name : "none"));
 			camera = now;
+			if (Time.timeScale != timeScale)
+				Debug.Log("time scale: " + Time.timeScale);
+			timeScale = Time.timeScale;
+			int deaths = FindObjectsOfType<Phase_3_5_DeathCutscene>().Length;
+			if (deaths != deathGuis)
+				Debug.Log("death GUIs: " + deaths);
+			deathGuis = deaths;
 			List<InterfaceScreen> active = InterfaceScreen.activeScreens;
 			foreach (InterfaceScreen screen in active)
 				if (!open.Contains(screen)) { Debug.Log("opened: " + screen.name); finished.Remove(screen); }

@@ -98,6 +98,27 @@ public class MissionTests
 	}
 
 	[Fact]
+	public void E3_Phase5TargetWins_OnlyTheActivePhaseDiesOfDepletedOxygen()
+	{
+		LoadMission();
+		Scenes.MissionConfig("5");
+		Scenes.MissionEvent("PHASE5");
+		PlayerLoop.Run(0.1f);
+		MoveTo(Scenes.MissionPlace("target"));
+		Assert.False(Active<Phase5>());
+		Assert.NotNull(GameObject.Find("Phase_3_5_GUI(Clone)"));
+
+		Scenes.MissionEvent("PHASE3");
+		PlayerLoop.Run(0.1f);
+		OxygenOf.Init(1f, 2f);
+		PlayerLoop.Run(3.5f);
+		Assert.Single(Object.FindObjectsOfType<Phase_3_5_DeathCutscene>());
+		Assert.Equal(0f, Time.timeScale);
+		PlayerLoop.Run(5f);
+		Assert.Equal(1f, Time.timeScale);
+	}
+
+	[Fact]
 	public void E3_StageConfigsSetUpTheirStages()
 	{
 		LoadMission();
@@ -114,6 +135,10 @@ public class MissionTests
 		Assert.Equal(20f, phase5.player2.rigidbody.mass);
 		Assert.Equal("Player", phase5.target.tag);
 		Assert.Equal(phase5.player1.transform.position, phase5.player2.transform.position);
+		Assert.Single(phase5.player1.GetComponents<SpringJoint>());
+		phase5.player1.transform.position = phase5.target.transform.position;
+		PlayerLoop.Run(0.1f);
+		Assert.True(phase5.player1.animation.IsPlaying("Stabilize_BreakOff"));
 		AutoMainMenu.instance.startButton.onClick.Invoke();
 		PlayerLoop.Step();
 		Assert.True(phase5.player2 == null);
@@ -192,9 +217,10 @@ public class MissionTests
 		Assert.True(Active<Phase9Death>());
 		Assert.Null(GameObject.Find("HeatShield"));
 
-		Player.transform.position = new Vector3(3, 3, 3);
 		Assert.False(Drawn(Localization.Get("retry")));
-		PlayerLoop.Run(1.1f);
+		PlayerLoop.Run(2.1f);
+		Assert.True(Vector3.Distance(Player.transform.position, GameObject.Find("PromptFlee").transform.position) < 0.1f);
+		Assert.True(Drawn(Localization.Get("P9DeathMessage")));
 		Assert.True(GUIRecorder.Click(Localization.Get("retry")));
 		PlayerLoop.Run(0.2f);
 		Assert.False(Active<Phase9Death>());
@@ -203,6 +229,9 @@ public class MissionTests
 		Assert.Equal(3, Notifiers._heatShieldBar.health);
 		Assert.True(Player.GetComponent<AstronautInputController>().enabled);
 		Assert.True(Vector3.Distance(Player.transform.position, Scenes.MissionPlace("spawn")) < 0.1f);
+		PlayerLoop.Run(0.5f);
+		HitShield(100f);
+		Assert.Equal(2, Notifiers._heatShieldBar.health);
 	}
 
 	[Fact]
@@ -277,15 +306,16 @@ public class MissionTests
 		Assert.True(Active<FixTarget>());
 		Assert.True(Drawn("Fix"));
 
-		Vector3 fixButton = new Vector3(Screen.width - 75, 105, 0);
-		Input.SetMouse(fixButton, 0, true);
+		// A touch on the Fix box is the mouse (Input.simulateMouseWithTouches).
+		Touch fixButton = new Touch(0, new Vector2(Screen.width - 75, 105), TouchPhase.Began);
+		Input.SetTouches(fixButton);
 		PlayerLoop.Run(0.5f);
-		Input.SetMouse(fixButton, 0, false);
+		Input.SetTouches();
 		PlayerLoop.Run(1f);
 		Assert.True(Active<FixTarget>());
-		Input.SetMouse(fixButton, 0, true);
+		Input.SetTouches(fixButton);
 		PlayerLoop.Run(1.2f);
-		Input.SetMouse(fixButton, 0, false);
+		Input.SetTouches();
 		Assert.Equal(1, monitor.CurrentCount);
 		Assert.True(Active<PickupDebris>());
 
@@ -295,26 +325,47 @@ public class MissionTests
 	}
 
 	[Fact]
-	public void E6_DebrisTimerRunsOut_ExpiresTheMissionOnce()
+	public void E6_DebrisTimerRunsOut_OutOfTimePopupRetriesTheMission()
 	{
 		LoadMission();
 		Scenes.MissionEvent("REPAIR");
 		PlayerLoop.Run(0.1f);
 		int expired = 0;
 		Root.GetComponent<InitializeRepairISSMission>().onExpire += () => expired++;
-		MoveTo(Scenes.MissionPlace("station") + new Vector3(0, 0, -3.5f));
+		MoveTo(Scenes.MissionPlace("refill"));
+		Assert.Single(Debug.logs, l => l.Contains("OxygenTank: refill at alpha hab"));
 		DebrisTimer timer = Root.GetComponentInChildren<DebrisTimer>();
 		ParticleSystem cloud = GameObject.Find("DebrisCloud").GetComponent<ParticleSystem>();
 		Assert.InRange(cloud.emissionRate, 0f, 10f);
-		timer.timeLeft = 4f;
+		// 20% of the time left is 5/7 of the ramp past its 30% threshold
+		timer.timeLeft = 42f;
+		PlayerLoop.Step();
+		Assert.Equal(38f, cloud.emissionRate);
+		timer.timeLeft = 2f;
 		PlayerLoop.Run(1.9f);
 		Assert.Equal(0, expired);
 		Assert.InRange(cloud.emissionRate, 49f, 50f);
 		Assert.Equal("0:00", timer.text.text);
-		PlayerLoop.Run(2f);
+		PlayerLoop.Run(0.2f);
 		Assert.Equal(1, expired);
 		Assert.False(timer.enabled);
 		Assert.Equal(0.7f, Root.GetComponentInChildren<ObjectiveGraphics>().attentionComponent.attention, 3);
+		Assert.True(Active<DebrisOutOfTimePopup>());
+		timer.Reset();
+		Assert.True(timer.enabled);
+
+		// the popup asks as it closes; Retry restarts the mission, whose FlyToTarget comes up again
+		RepairISSTSM machine = Root.GetComponent<RepairISSTSM>();
+		Scenes.MissionEvent("RETRY");
+		Spaghetti.State go = machine.CurrentState;
+		PlayerLoop.Run(1.1f);
+		Assert.True(GUIRecorder.Click(Localization.Get("retry")));
+		PlayerLoop.Run(0.1f);
+		Assert.NotSame(go, machine.CurrentState);
+		Scenes.MissionEvent("REPAIR");
+		MoveTo(Scenes.MissionPlace("spawn"));
+		MoveTo(Scenes.MissionPlace("refill"));
+		Assert.Equal(2, Debug.logs.Count(l => l.Contains("OxygenTank: refill at alpha hab")));
 	}
 
 	[Fact]
@@ -324,9 +375,13 @@ public class MissionTests
 		Scenes.MissionEvent("RESULT");
 		PlayerLoop.Step();
 		Assert.True(Drawn(Localization.Get("youWon")));
+		Rect text = Root.GetComponentInChildren<GameResult>().GridRect(1, 2.5f, 5, 1);
+		Assert.Contains(GUIRecorder.lastFrame, c => c.kind == "Texture" && c.rect == text);
 		Assert.True(GUIRecorder.Click(Localization.Get("proceed")));
 		PlayerLoop.Step();
-		Assert.Contains(Debug.logs, l => l.Contains("content unlocked Digital Goods / menu"));
+		Assert.True(GUIRecorder.Click(Localization.Get("proceed")));
+		PlayerLoop.Step();
+		Assert.Single(Debug.logs, l => l.Contains("content unlocked Digital Goods / menu"));
 
 		Scenes.Commands["lobby"](new string[0]);
 		PlayerLoop.Step();

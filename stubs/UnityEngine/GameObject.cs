@@ -167,12 +167,14 @@ namespace UnityEngine
 			if (name == null) return null;
 			if (name.Contains("/"))
 			{
+				// A path with a leading "/" starts at a root; without one, at any object of the first name.
+				bool rooted = name.StartsWith("/");
 				string path = name.TrimStart('/');
 				int slash = path.IndexOf('/');
 				string rootName = slash < 0 ? path : path.Substring(0, slash);
 				foreach (GameObject go in EngineAll)
 				{
-					if (go.engineDestroyed || go.transform.parent != null || go.name != rootName) continue;
+					if (go.engineDestroyed || (rooted && go.transform.parent != null) || go.name != rootName) continue;
 					if (slash < 0) { if (go.activeInHierarchy) return go; continue; }
 					Transform t = go.transform.Find(path.Substring(slash + 1));
 					if (t != null && t.gameObject.activeInHierarchy) return t.gameObject;

@@ -418,7 +418,14 @@ namespace UnityEngine
 			if (button >= 0 && button <= 6) SetKey(KeyCode.Mouse0 + button, isDown);
 		}
 		public static void SetMousePosition(Vector3 position) { mousePosition = position; }
-		public static void SetTouches(params Touch[] touches) { touchList = new List<Touch>(touches ?? new Touch[0]); }
+		// With simulateMouseWithTouches (the default) the first touch is also the mouse: its position, and button 0 held until it ends.
+		public static void SetTouches(params Touch[] touches)
+		{
+			touchList = new List<Touch>(touches ?? new Touch[0]);
+			if (!simulateMouseWithTouches) return;
+			if (touchList.Count > 0) mousePosition = touchList[0].position;
+			SetKey(KeyCode.Mouse0, touchList.Count > 0 && touchList[0].phase != TouchPhase.Ended && touchList[0].phase != TouchPhase.Canceled);
+		}
 		public static void SetAcceleration(Vector3 value) { acceleration = value; }
 		public static void SetInputString(string text) { typed = text ?? ""; }
 
