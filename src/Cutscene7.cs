@@ -151,14 +151,8 @@ public partial class Cutscene7 : CutScene
 	
 	protected override void OnGUI()
 	{
+		// Skip runs only from the skip button that base.OnGUI draws.
 		base.OnGUI();
-		
-		// While the HUD is active, Skip runs on every OnGUI call, and OnGUI can run several times
-		// per frame. Each call starts another OutroSequence.
-		if(hudActive)
-		{
-			Skip();
-		}
 		
 		return;
 	}

@@ -43,8 +43,9 @@ public class CutsceneDebrisBreaks : BaseMissionInterfaceScreen
 
 	private void OnGUI()
 	{
-		// Skip runs on every OnGUI call while this is enabled.
-		Skip();
+		// Skip runs when the skip button is pressed.
+		if (GUI.Button(new Rect(GetGUIRect().center.x - 75, GetGUIRect().yMax - 70, 150, 50), Localization.Get("skip")))
+			Skip();
 
 		return;
 	}

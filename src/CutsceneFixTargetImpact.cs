@@ -52,9 +52,12 @@ public class CutsceneFixTargetImpact : BaseMissionCutscene
 
 		#region CAMERA ANIMATIONS
 		
+		// Each cut comes on in turn for its activeTime.
 		foreach(CamCut cam in cams)
 		{
 			_camControl.AddCamera(cam);
+			_camControl.SwitchToCamera(cam.name);
+			yield return new WaitForSeconds(cam.activeTime);
 		}
 		
 		// now wait for camera animation to end

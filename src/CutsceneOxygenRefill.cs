@@ -120,9 +120,8 @@ public class CutsceneOxygenRefill : BaseMissionCutscene
 			yield return new WaitForEndOfFrame();
 		}
 
-		ThrusterController thruster = GameObject.FindObjectOfType( typeof(ThrusterController) ) as ThrusterController; 
-		// Stops coroutines only on the first ThrusterController found.
-		thruster.StopAllCoroutines();
+		foreach (ThrusterController thruster in GameObject.FindObjectsOfType( typeof(ThrusterController) ))
+			thruster.StopAllCoroutines();
 		
 		// finish state and transition
 		_phase.SetModelVisibility(false);

@@ -129,8 +129,8 @@ public class Cutscene_ISSRepairDebrisImpact : BaseMissionCutscene
 
 	private void DeactivateRennies()
 	{
-		// Only the first renderer is toggled, so the list must hold at least one.
-		this.rennies[0].renderer.enabled=false;
+		foreach (Renderer ren in this.rennies)
+			ren.renderer.enabled=false;
 	}
 
 	private void ActivateRennies()

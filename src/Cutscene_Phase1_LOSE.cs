@@ -74,7 +74,8 @@ public class Cutscene_Phase1_LOSE : InterfaceScreen
 
 	private void DeactivateRennies()
 	{
-		this.rennies[0].renderer.enabled=false;
+		foreach (Renderer ren in this.rennies)
+			ren.renderer.enabled=false;
 	}
 
 	private void ActivateRennies()
@@ -84,7 +85,7 @@ public class Cutscene_Phase1_LOSE : InterfaceScreen
 
 	protected override void Deactivate()
 	{
-		// Only the first cached renderer is hidden, so at least one rennie must exist.
+		// Every cached rennie renderer is hidden.
 		this.DeactivateRennies();
 	}
 

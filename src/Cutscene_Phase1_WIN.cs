@@ -81,6 +81,9 @@ public class Cutscene_Phase1_WIN : CutScene
 
        protected override void Activate()
        {
+               // Skipping forward moves past this cutscene once it is complete (the fade-out has ended).
+               this.cutsceneComplete = false;
+               Facade.Instance.commands["SkipForwardPhase1_Win"] = (a, b) => { if (this.cutsceneComplete) this.Skip(); };
                this._camControl= (CameraControl)FindObjectOfType(typeof(CameraControl));
                this._sceneManager=(SceneManager)FindObjectOfType(typeof(SceneManager));
                WJLogger.Log("On Cutscene Initialize");
@@ -245,7 +248,7 @@ public class Cutscene_Phase1_WIN : CutScene
 
        public void DoFade()
        {
-               // The handle is kept for the 1 second fade-out.
-               this.fadeHandle = FadeManager.Instance.FadeOut(1f, null);
+               // The handle is kept for the 1 second fade-out, at whose end the cutscene is complete.
+               this.fadeHandle = FadeManager.Instance.FadeOut(1f, this.CutsceneComplete);
        }
 }

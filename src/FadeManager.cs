@@ -58,6 +58,8 @@ public class FadeManager : MonoBehaviour {
     public class InternalFadeHandle {
         internal Timer timer;
         internal float baseAlpha;
+        /// <summary>The alpha a fade in starts from, and the alpha last drawn.</summary>
+        internal float startAlpha, shownAlpha;
 
         bool fading;
         public bool fadingOut {
@@ -144,11 +146,16 @@ public class FadeManager : MonoBehaviour {
     }
 
     /// <summary>
-    /// The screen is covered with color over duration (the overlay is drawn as a plain color).
+    /// The overlays on screen give way to one that goes from what they show to color's alpha over
+    /// duration (the overlay is drawn as a plain color); a clear color leaves the screen clear.
     /// </summary>
     public FadeHandle FadeTo(string overlay, Color color, float duration) {
         if(fades == null) fades = new List<InternalFadeHandle>();
+        float shown = 0f;
+        foreach(InternalFadeHandle f in fades) shown = 1f - (1f - shown) * (1f - f.shownAlpha);
+        fades.Clear();
         InternalFadeHandle fade = new InternalFadeHandle(color, duration);
+        fade.startAlpha = fade.shownAlpha = shown;
         fades.Add(fade);
         return new FadeHandle(fade);
     }
@@ -166,9 +173,9 @@ public class FadeManager : MonoBehaviour {
 
             fade.timer.Update();
             float a;
-            // Fading in goes from 0 up to baseAlpha; fading out goes from 1 down to 0 and ignores
-            // baseAlpha. With baseAlpha 0.8 and progress 0.25, fading in gives 0.2 and fading out
-            // gives 0.75.
+            // Fading in goes from startAlpha to baseAlpha; fading out goes from 1 down to 0 and
+            // ignores baseAlpha. With startAlpha 0, baseAlpha 0.8 and progress 0.25, fading in gives
+            // 0.2 and fading out gives 0.75.
             if(fade.fadingOut)
                 a = 1f - fade.timer.progress;
             else
@@ -179,15 +186,17 @@ public class FadeManager : MonoBehaviour {
             if(fade.fadingOut)
                 c.a = a;
             else
-                c.a *= a;
+                c.a = Mathf.Lerp(fade.startAlpha, fade.baseAlpha, a);
+            fade.shownAlpha = c.a;
             Color prev = GUI.color;
             GUI.color = c;
             GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), ButtonUtils.GetColorTexture());
 
             GUI.color = prev;
 
-            // Stepping i back after RemoveAt keeps the next entry from being skipped.
-            if(fade.fadingOut && fade.timer.complete) {
+            // Stepping i back after RemoveAt keeps the next entry from being skipped. A fade to a
+            // clear color goes when it is done.
+            if((fade.fadingOut || fade.baseAlpha <= 0f) && fade.timer.complete) {
                 fades.RemoveAt(i);
                 fade = null;
                 i--;

@@ -103,12 +103,13 @@ public partial class Phase9Outro : CutScene
     }
 	
 	/// <summary>
-	/// Gives the astronauts back before starting the docking pan.
+	/// Hands the camera back and gives the astronauts back before starting the docking pan.
 	/// </summary>
 	protected override void Deactivate()
 	{
 		base.Deactivate();
 
+        _camControl.Reset();
         ActivateRennies();
 
 		DockingPan();

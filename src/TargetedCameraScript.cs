@@ -16,6 +16,8 @@ public abstract partial class TargetedCameraScript : CameraScript
 	/// </summary>
 	public override void OnStartMoving()
 	{
+		// The command this camera runs when it has stopped: it switches itself off.
+		Facade.Instance.commands["Deactivate" + this.name] = (a, b) => enabled = false;
 		if (followTarget)
 		{
 			StartCoroutine(StopMovingAfterDuration());

@@ -64,10 +64,17 @@ public static partial class Scenes
 		GameObject rennie = new GameObject("rennie", typeof(MeshRenderer), typeof(LORNETIARenniesScript), typeof(RenderComponent));
 		CutsceneRennie(rennie, "AstroBoy_Idle_A");
 
-		// --- what the cutscenes reach in the scene: sounds, thrusters, the scene's configurations and cutscene cameras
+		// --- what the cutscenes reach in the scene: sounds (the effects they name), thrusters, the scene's configurations and cutscene cameras
 		SoundEffectsManager sounds = Object.FindObjectOfType<SoundEffectsManager>() ?? new GameObject("SoundEffects").AddComponent<SoundEffectsManager>();
-		sounds.soundEffects = sounds.soundEffects ?? new AudioAsset[0];
+		sounds.soundEffects = sounds.soundEffects ?? new[] { Sound("ITV_Explosion", Channel.Identifier.SFX, 2f) };
 		sounds.bumpPlayer = sounds.bumpPlayer ?? EffectPlayer(sounds.gameObject, "Bump");
+		if (Object.FindObjectOfType<Prefabs>() == null)
+		{
+			GameObject effectPlayer = new GameObject("SoundEffectPlayer", typeof(AudioSource));
+			effectPlayer.AddComponent<SoundEffectPlayer>().audioPlayer = effectPlayer.AddComponent<AudioPlayer>();
+			effectPlayer.SetActive(false);
+			new GameObject("Prefabs").AddComponent<Prefabs>().soundEffectPlayer = effectPlayer;
+		}
 		GameObject thrusters = new GameObject("ThrusterController");
 		thrusters.SetActive(false);
 		thrusters.AddComponent<ThrusterController>().thrusters = new ThrusterController.Thruster[0];
@@ -76,7 +83,14 @@ public static partial class Scenes
 		SceneManager.SceneConfiguration start = new SceneManager.SceneConfiguration("Start");
 		start.Add(new GameObject("CutsceneSet").AddComponent<ManagedSceneObject>());
 		sceneManager.configs = new List<SceneManager.SceneConfiguration> { start };
-		sceneManager.cutscenes = new List<SceneManager.Cutscene> { new SceneManager.Cutscene { name = "Cutscene_Debris", cams = new[] { CutsceneCut("CamDebris") } } };
+		// the debris cutscene's camera pans from the start position to the station for 3 s
+		CameraPanToTarget debrisPan = new GameObject("CamDebris").AddComponent<CameraPanToTarget>();
+		debrisPan.origin = startPos;
+		debrisPan.destination = GameObject.Find("SpaceStation").transform;
+		debrisPan.followTarget = true;
+		debrisPan.duration = 3f;
+		debrisPan.destFov = 60f;
+		sceneManager.cutscenes = new List<SceneManager.Cutscene> { new SceneManager.Cutscene { name = "Cutscene_Debris", cams = new[] { new CamCut { cam = debrisPan, activeTime = 3f } } } };
 		CutsceneCam("Pan_A");
 		Camera camera = Camera.main;
 
@@ -174,6 +188,7 @@ public static partial class Scenes
 		Cutscene7 cutscene7 = MissionScreen<Cutscene7>(root, "Cutscene7");
 		cutscene7.buttonStyle = MissionStyle();
 		cutscene7.sequence = "outro";
+		cutscene7.hudActive = true;
 		cutscene7.cameraScript = CutsceneCam("Cam7");
 		cutscene7.airlockUnanimatedRenderers = new Renderer[] { new GameObject("Airlock").AddComponent<MeshRenderer>() };
 		armCamera.gameObject.AddComponent<OutroCutsceneAnimationEventsDistributor>().receiver = cutscene7;

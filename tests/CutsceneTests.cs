@@ -58,6 +58,94 @@ public class CutsceneTests
 	}
 
 	[Fact]
+	public void E8_DummyCutSceneFadesInFromTheBlackOnScreen()
+	{
+		TestHost.Load("mission");
+		PlayerLoop.Run(0.2f);
+		FadeManager.Instance.FadeOut(0.5f);
+		PlayerLoop.Run(0.6f);
+		Scenes.MissionEvent("DummyCutScene");
+		PlayerLoop.Run(0.6f);
+		Assert.True(Overlay);
+		PlayerLoop.Run(1f);
+		Assert.False(Overlay);
+		Assert.Equal("GO", Machine.CurrentState.name);
+	}
+
+	[Fact]
+	public void E8_DebrisBreaksRunsUntilSkipped_ItsPanCameraSwitchesItselfOff()
+	{
+		InterfaceScreen cutscene = Open("CutsceneDebrisBreaks");
+		CameraScript pan = Cameras.CurrentCameraScript;
+		Assert.Equal("CamDebris", pan.name);
+		PlayerLoop.Run(3.1f);
+		Assert.False(pan.enabled);
+		Assert.DoesNotContain(Debug.logs, l => l.Contains("no command"));
+		Assert.Contains(cutscene, InterfaceScreen.activeScreens);
+		Assert.True(GUIRecorder.Click(Localization.Get("skip")));
+		PlayerLoop.Step();
+		Assert.DoesNotContain(cutscene, InterfaceScreen.activeScreens);
+	}
+
+	[Fact]
+	public void E8_Phase1WinEndsByItselfOnceFadedOut()
+	{
+		InterfaceScreen cutscene = Open("Cutscene_Phase1_WIN");
+		PlayerLoop.Run(7.5f);
+		Assert.Contains(cutscene, InterfaceScreen.activeScreens);
+		PlayerLoop.Run(2.5f);
+		Assert.DoesNotContain(cutscene, InterfaceScreen.activeScreens);
+		Assert.Equal("GO", Machine.CurrentState.name);
+		Assert.DoesNotContain(Debug.logs, l => l.Contains("no command"));
+	}
+
+	[Fact]
+	public void E8_FixTargetImpactPlaysItsCutsAndItsSound()
+	{
+		Open("CutsceneFixTargetImpact");
+		PlayerLoop.Run(1.5f);
+		Assert.Equal("CamImpactA", Cameras.CurrentCameraScript.name);
+		PlayerLoop.Run(2f);
+		Assert.Equal("CamImpactB", Cameras.CurrentCameraScript.name);
+		Assert.DoesNotContain(Debug.logs, l => l.Contains("No sound effect"));
+	}
+
+	static System.Collections.IEnumerator Count(int[] frames, int i)
+	{
+		while (true) { frames[i]++; yield return null; }
+	}
+
+	[Fact]
+	public void E8_LoseAndDebrisImpactHideEveryRennie_RefillStopsEveryThruster()
+	{
+		TestHost.Load("mission");
+		PlayerLoop.Run(0.2f);
+		Renderer[] rennies = { GameObject.Find("rennie").renderer, new GameObject("rennie2", typeof(MeshRenderer), typeof(LORNETIARenniesScript)).renderer };
+		foreach (string cutscene in new[] { "Cutscene_Phase1_LOSE", "Cutscene_ISSRepairDebrisImpact" })
+		{
+			foreach (Renderer rennie in rennies) rennie.enabled = true;
+			Scenes.MissionEvent(cutscene);
+			PlayerLoop.Step();
+			Scenes.MissionEvent("NEXT_PHASE");
+			PlayerLoop.Step();
+			Assert.All(rennies, rennie => Assert.False(rennie.enabled));
+		}
+
+		GameObject second = new GameObject("ThrusterController2");
+		second.SetActive(false);
+		second.AddComponent<ThrusterController>().thrusters = new ThrusterController.Thruster[0];
+		second.SetActive(true);
+		int[] frames = new int[2];
+		ThrusterController[] thrusters = Object.FindObjectsOfType<ThrusterController>();
+		for (int i = 0; i < 2; i++) thrusters[i].StartCoroutine(Count(frames, i));
+		Scenes.MissionEvent("CutsceneOxygenRefill");
+		PlayerLoop.Run(6f);
+		int[] seen = (int[])frames.Clone();
+		PlayerLoop.Step();
+		Assert.Equal(seen, frames);
+	}
+
+	[Fact]
 	public void E8_SkipButtonEndsTheCutsceneAndDropsItsCameras()
 	{
 		InterfaceScreen cutscene = Open("CutsceneFixTarget");
@@ -75,9 +163,12 @@ public class CutsceneTests
 	{
 		TestHost.Load("mission");
 		PlayerLoop.Run(0.2f);
+		Transform station = GameObject.Find("SoyuzStation").transform;
+		station.position = new Vector3(0, 0, 5);
 		Scenes.Commands["event"](new[] { "SoyuzIntroCutscene" });
 		PlayerLoop.Step();
 		Assert.Equal("CamSoyuz", Cameras.CurrentCameraScript.name);
+		Assert.Equal(0.0004f, station.position.z);
 		PlayerLoop.Run(3.1f);
 		Assert.IsType<Phase9>(InterfaceManager.Instance.CurScreen);
 		Assert.NotEqual("CamSoyuz", Cameras.CurrentCameraScript.name);
@@ -91,6 +182,7 @@ public class CutsceneTests
 		PlayerLoop.Run(2f);
 		Assert.True(outro.hasFinished);
 		Assert.DoesNotContain(outro, InterfaceScreen.activeScreens);
+		Assert.NotEqual("Cam_finalPan", Cameras.CurrentCameraScript.name);
 		Assert.DoesNotContain(Debug.logs, l => l.Contains("Exception"));
 	}
 }
