@@ -188,7 +188,6 @@ public static partial class Scenes
 		Cutscene7 cutscene7 = MissionScreen<Cutscene7>(root, "Cutscene7");
 		cutscene7.buttonStyle = MissionStyle();
 		cutscene7.sequence = "outro";
-		cutscene7.hudActive = true;
 		cutscene7.cameraScript = CutsceneCam("Cam7");
 		cutscene7.airlockUnanimatedRenderers = new Renderer[] { new GameObject("Airlock").AddComponent<MeshRenderer>() };
 		armCamera.gameObject.AddComponent<OutroCutsceneAnimationEventsDistributor>().receiver = cutscene7;
