@@ -14,8 +14,8 @@ public static partial class Scenes
 		hud.HeaderText = "Debris collected";
 		hud.ProgressText = "0 of 3";
 		hud.SetValues(0, 0, 0);
-		GuiSetField(hud, "headerStyle", StyleAsset("HudHeader"));
-		GuiSetField(hud, "counterStyle", StyleAsset("HudCounter"));
+		MissionSetField(hud, "headerStyle", StyleAsset("HudHeader"));
+		MissionSetField(hud, "counterStyle", StyleAsset("HudCounter"));
 
 		FpsCounter fps = new GameObject("FpsCounter").AddComponent<FpsCounter>();
 		fps.smoothingSteps = 10;
@@ -38,18 +38,18 @@ public static partial class Scenes
 		// --- the prefabs the rope loads
 		GameObject prefabs = new GameObject("RopePrefabs");
 		prefabs.SetActive(false);
-		GameObject chunk = GuiPrefab(prefabs, "Prefabs/RopeChunk");
+		GameObject chunk = MissionPrefab(prefabs, "Prefabs/RopeChunk");
 		chunk.AddComponent<Rigidbody>().useGravity = false;
 		chunk.AddComponent<SphereCollider>().radius = 0.04f;
 		chunk.AddComponent<CharacterJoint>();
 		chunk.AddComponent<RopeSegment>();
-		GuiPrefab(prefabs, "Prefabs/Ropes/Rope Line").AddComponent<LineRenderer>();
-		GuiPrefab(prefabs, "Prefabs/Ropes/FallStartHandle");
+		MissionPrefab(prefabs, "Prefabs/Ropes/Rope Line").AddComponent<LineRenderer>();
+		MissionPrefab(prefabs, "Prefabs/Ropes/FallStartHandle");
 		Resources.Register("Materials/Tethers/LightningBolt", new Material(Shader.Find("Tethers/LightningBolt")) { name = "LightningBolt" });
 
 		// --- the rope test, away from the station
 		// Ends scaled 4: TestRope grows 10 segments (40 at scale 1), 0.4 apart.
-		GameObject end = GuiPrefab(prefabs, "RopeEnd");
+		GameObject end = MissionPrefab(prefabs, "RopeEnd");
 		end.transform.localScale = new Vector3(4, 4, 4);
 		end.AddComponent<SphereCollider>().radius = 0.05f;
 		GameObject ropeTest = new GameObject("TestRope");
@@ -110,18 +110,5 @@ public static partial class Scenes
 	class GuiWaypointActivation : MonoBehaviour
 	{
 		void Start() { GetComponent<Waypoint>().Activate(); }
-	}
-
-	static GameObject GuiPrefab(GameObject holder, string path)
-	{
-		GameObject go = new GameObject(path);
-		go.transform.parent = holder.transform;
-		Resources.Register(path, go);
-		return go;
-	}
-
-	static void GuiSetField(object target, string field, object value)
-	{
-		target.GetType().GetField(field, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public).SetValue(target, value);
 	}
 }

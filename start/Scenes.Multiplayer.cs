@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
 
 /// <summary>
@@ -53,9 +52,9 @@ public static partial class Scenes
 		flight.SetActive(false);
 		flight.AddComponent<PhotonView>().viewID = 1;
 		MultiplayerFreeFlightMode freeFlight = flight.AddComponent<MultiplayerFreeFlightMode>();
-		MultiplayerField(freeFlight, "spawnPoint", spawnPoint);
-		MultiplayerField(freeFlight, "playerObjectPrefab", Resources.Load(MultiplayerAstronaut));
-		MultiplayerField(freeFlight, "pauseScreen", pause.GetComponent<GameOptionsIcon>());
+		MissionSetField(freeFlight, "spawnPoint", spawnPoint);
+		MissionSetField(freeFlight, "playerObjectPrefab", Resources.Load(MultiplayerAstronaut));
+		MissionSetField(freeFlight, "pauseScreen", pause.GetComponent<GameOptionsIcon>());
 		freeFlight.enabled = false;
 		flight.SetActive(true);
 
@@ -63,7 +62,7 @@ public static partial class Scenes
 		chat.AddComponent<PhotonView>().viewID = 2;
 		ChatScreen chatScreen = chat.AddComponent<ChatScreen>();
 		foreach (string style in new[] { "style_chatWindowBackground", "style_chatWindowText", "style_chatButtonIcon", "style_chatButtonBackground", "style_genericButton", "style_messageButton", "style_title" })
-			MultiplayerField(chatScreen, style, StyleAsset(style.Substring("style_".Length)));
+			MissionSetField(chatScreen, style, StyleAsset(style.Substring("style_".Length)));
 
 		GameObject sync = new GameObject("StateSyncObject");
 		sync.SetActive(false);
@@ -173,12 +172,6 @@ public static partial class Scenes
 		icon.markerIcon = new Texture2D(32, 32) { name = "marker" };
 		astronaut.AddComponent<MultiplayerIconManager>();
 		return astronaut;
-	}
-
-	/// <summary>Sets a serialized private field as the scene file would.</summary>
-	static void MultiplayerField(object target, string field, object value)
-	{
-		target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(target, value);
 	}
 }
 

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Reflection;
 using UnityEngine;
 
 /// <summary>
@@ -19,15 +18,15 @@ public static partial class Scenes
 		ScreenManager manager = screens.AddComponent<ScreenManager>();
 		manager.interfaceDefinition = Resources.Load("interface/menu") as TextAsset;
 		manager.currentScreens = new List<InterfaceScreen>();
-		ScreenFlowScreen<Initialize>(screens, "Initialize");
-		ScreenFlowScreen<Lobby>(screens, "Lobby");
-		Game.Game game = ScreenFlowScreen<Game.Game>(screens, "Game");
+		MissionScreen<Initialize>(screens, "Initialize");
+		MissionScreen<Lobby>(screens, "Lobby");
+		Game.Game game = MissionScreen<Game.Game>(screens, "Game");
 		game.gameObject.AddComponent<ScreenRegisterer>();
 
 		// The marker HUD is on while the game screen is: the TargetMarker sends it Enable / Disable.
 		GameObject markers = new GameObject("Markers");
 		WaypointMarkerHUD hud = markers.AddComponent<WaypointMarkerHUD>();
-		typeof(WaypointMarkerHUD).GetField("screens", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(hud, new List<InterfaceScreen> { game });
+		MissionSetField(hud, "screens", new List<InterfaceScreen> { game });
 		markers.AddComponent<TargetMarker>().screens = new List<InterfaceScreen> { game };
 
 		new GameObject("InterfaceManager").AddComponent<InterfaceManager>();
@@ -55,14 +54,5 @@ public static partial class Scenes
 				default: Notifiers.ShowHelmetMessageMedium(args[0], true); break;
 			}
 		};
-	}
-
-	/// <summary>A screen on its own GameObject under the ScreenManager, off until its panel opens.</summary>
-	static T ScreenFlowScreen<T>(GameObject parent, string name) where T : InterfaceScreen
-	{
-		GameObject go = new GameObject(name);
-		go.transform.parent = parent.transform;
-		go.SetActive(false);
-		return go.AddComponent<T>();
 	}
 }
