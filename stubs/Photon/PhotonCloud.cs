@@ -2,7 +2,7 @@
 // PhotonCloud: the in-process stand-in of Photon's servers. It holds the rooms, their players (this
 // client's and other clients'), their masters and their cached events (networked objects, buffered
 // RPCs). A test or the start plays the other clients through its public calls: AddRoom, AddPlayer,
-// RemovePlayer, Instantiate, RPC; what another client was sent is kept in Received(player).
+// Instantiate, RPC; what another client was sent is kept in Received(player).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -55,12 +55,6 @@ public static class PhotonCloud
 		PhotonNetwork.ResetClient();
 	}
 
-	/// <summary>The rooms on the server, listed or not.</summary>
-	public static IList<Room> Rooms
-	{
-		get { return rooms.AsReadOnly(); }
-	}
-
 	/// <summary>A room other clients made, with their players in it (the first is its master).</summary>
 	public static Room AddRoom(string name, int maxPlayers, Hashtable customRoomProperties, params string[] playerNames)
 	{
@@ -84,20 +78,6 @@ public static class PhotonCloud
 		ReplayCacheTo(current, joined);
 		PhotonNetwork.SendMonoMessage("OnPhotonPlayerConnected", joined);
 		return joined;
-	}
-
-	/// <summary>Another client's player leaves the room this client is in.</summary>
-	public static void RemovePlayer(PhotonPlayer leaving)
-	{
-		Room current = PhotonNetwork.room;
-		if (current == null || !current.players.Contains(leaving)) return;
-		PhotonPlayer oldMaster = current.master;
-		foreach (PhotonView view in UnityEngine.Object.FindObjectsOfType(typeof(PhotonView)))
-			if (view != null && view.ownerId == leaving.ID && view.instantiationId != 0 && view.viewID == view.instantiationId)
-				UnityEngine.Object.Destroy(view.gameObject);
-		RemoveFromRoom(current, leaving);
-		PhotonNetwork.SendMonoMessage("OnPhotonPlayerDisconnected", leaving);
-		if (current.master != oldMaster) PhotonNetwork.SendMonoMessage("OnMasterClientSwitched", current.master);
 	}
 
 	public static PhotonPlayer FindPlayer(string name)

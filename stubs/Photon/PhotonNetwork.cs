@@ -35,11 +35,6 @@ public static class PhotonNetwork
 		get { return isOffline || isConnected; }
 	}
 
-	public static ConnectionState connectionState
-	{
-		get { return connected ? ConnectionState.Connected : ConnectionState.Disconnected; }
-	}
-
 	public static PeerState connectionStateDetailed
 	{
 		get
@@ -48,11 +43,6 @@ public static class PhotonNetwork
 			if (currentRoom != null) return PeerState.Joined;
 			return isInLobby ? PeerState.JoinedLobby : PeerState.ConnectedToMaster;
 		}
-	}
-
-	public static bool insideLobby
-	{
-		get { return isInLobby && currentRoom == null; }
 	}
 
 	public static bool offlineMode
@@ -75,11 +65,6 @@ public static class PhotonNetwork
 	public static Room room
 	{
 		get { return currentRoom; }
-	}
-
-	public static PhotonPlayer masterClient
-	{
-		get { return currentRoom == null ? null : currentRoom.master; }
 	}
 
 	/// <summary>True offline, and in a room when this client is its master.</summary>

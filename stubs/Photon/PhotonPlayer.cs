@@ -16,11 +16,6 @@ public class PhotonPlayer
 		this.name = name;
 	}
 
-	public bool isMasterClient
-	{
-		get { return PhotonNetwork.masterClient == this; }
-	}
-
 	/// <summary>The player of that actor number in the current room, or null.</summary>
 	public static PhotonPlayer Find(int ID)
 	{

@@ -14,8 +14,6 @@ public class PhotonView : Photon.MonoBehaviour
 
 	public int group;
 
-	public ViewSynchronization synchronization;
-
 	public int viewID
 	{
 		get { return viewIdField; }
@@ -51,11 +49,6 @@ public class PhotonView : Photon.MonoBehaviour
 	public static PhotonView Get(Component component)
 	{
 		return component.GetComponent<PhotonView>();
-	}
-
-	public static PhotonView Get(GameObject gameObj)
-	{
-		return gameObj.GetComponent<PhotonView>();
 	}
 
 	public static PhotonView Find(int viewID)

@@ -60,5 +60,4 @@ public class RoomOptions
 
 public class TypedLobby
 {
-	public string Name;
 }
