@@ -10,10 +10,7 @@ namespace UnityEngine
 {
 	public enum AnimationBlendMode { Blend = 0, Additive = 1 }
 	public enum PlayMode { StopSameLayer = 0, StopAll = 4 }
-	public enum QueueMode { CompleteOthers = 0, PlayNow = 2 }
 	public enum AnimationCullingType { AlwaysAnimate = 0, BasedOnRenderers = 1, BasedOnClipBounds = 2, BasedOnUserBounds = 3 }
-	public enum AnimatorCullingMode { AlwaysAnimate = 0, BasedOnRenderers = 1, CullUpdateTransforms = 1, CullCompletely = 2 }
-	public enum AnimatorUpdateMode { Normal = 0, AnimatePhysics = 1, UnscaledTime = 2 }
 
 	public sealed class AnimationEvent
 	{
@@ -24,16 +21,12 @@ namespace UnityEngine
 		public int intParameter { get; set; }
 		public Object objectReferenceParameter { get; set; }
 		public SendMessageOptions messageOptions { get; set; }
-		public string data { get { return stringParameter; } set { stringParameter = value; } }
 		public AnimationState animationState { get; internal set; }
-		public bool isFiredByLegacy { get { return animationState != null; } }
-		public bool isFiredByAnimator { get { return false; } }
 	}
 
 	public class AnimationClip : Object
 	{
 		readonly List<AnimationEvent> clipEvents = new List<AnimationEvent>();
-		readonly Dictionary<string, AnimationCurve> curves = new Dictionary<string, AnimationCurve>();
 
 		public AnimationClip() { }
 		/// <summary>For the host: a clip of the given name and length in seconds.</summary>
@@ -42,9 +35,6 @@ namespace UnityEngine
 		public float length { get; internal set; }
 		public float frameRate { get; set; } = 60f;
 		public WrapMode wrapMode { get; set; }
-		public bool legacy { get; set; } = true;
-		public Bounds localBounds { get; set; }
-		public bool humanMotion { get { return false; } }
 
 		/// <summary>A copy of the events, sorted by time; setting replaces them.</summary>
 		public AnimationEvent[] events
@@ -60,18 +50,6 @@ namespace UnityEngine
 			clipEvents.Insert(i, evt);
 		}
 		internal List<AnimationEvent> EngineEvents { get { return clipEvents; } }
-
-		public void SetCurve(string relativePath, Type type, string propertyName, AnimationCurve curve)
-		{
-			string key = relativePath + "|" + (type != null ? type.Name : "") + "|" + propertyName;
-			if (curve == null) { curves.Remove(key); return; }
-			curves[key] = curve;
-			Keyframe[] keys = curve.keys;
-			if (keys != null && keys.Length > 0) length = Mathf.Max(length, keys[keys.Length - 1].time);
-		}
-		public void ClearCurves() { curves.Clear(); }
-		public void EnsureQuaternionContinuity() { }
-		public void SampleAnimation(GameObject go, float time) { }
 	}
 
 	public sealed class AnimationState
@@ -96,14 +74,7 @@ namespace UnityEngine
 			get { return length > 0f ? time / length : 0f; }
 			set { time = value * length; }
 		}
-		public float normalizedSpeed
-		{
-			get { return length > 0f ? speed / length : 0f; }
-			set { speed = value * length; }
-		}
-		public void AddMixingTransform(Transform mix) { AddMixingTransform(mix, true); }
 		public void AddMixingTransform(Transform mix, bool recursive) { mixing.Add(mix); }
-		public void RemoveMixingTransform(Transform mix) { mixing.Remove(mix); }
 
 		internal AnimationState Copy(Animation newOwner)
 		{
@@ -121,10 +92,7 @@ namespace UnityEngine
 		bool autoPlayDone;
 
 		public bool playAutomatically { get; set; } = true;
-		public bool animatePhysics { get; set; }
-		public bool animateOnlyIfVisible { get; set; } = true;
 		public AnimationCullingType cullingType { get; set; }
-		public Bounds localBounds { get; set; }
 
 		public AnimationClip clip
 		{
@@ -175,33 +143,10 @@ namespace UnityEngine
 			if (s != null) { s.clip = clip; return; }
 			states.Add(new AnimationState { owner = this, clip = clip, name = newName, wrapMode = clip.wrapMode, weight = 0f });
 		}
-		public void AddClip(AnimationClip clip, string newName, int firstFrame, int lastFrame) { AddClip(clip, newName, firstFrame, lastFrame, false); }
-		public void AddClip(AnimationClip clip, string newName, int firstFrame, int lastFrame, bool addLoopFrame)
-		{
-			if (clip == null) return;
-			float rate = clip.frameRate > 0f ? clip.frameRate : 60f, from = firstFrame / rate, to = lastFrame / rate;
-			var part = new AnimationClip(newName, Mathf.Max(0f, to - from)) { frameRate = clip.frameRate, wrapMode = clip.wrapMode };
-			foreach (AnimationEvent e in clip.EngineEvents)
-				if (e.time >= from && e.time <= to)
-					part.AddEvent(new AnimationEvent { time = e.time - from, functionName = e.functionName, stringParameter = e.stringParameter, floatParameter = e.floatParameter, intParameter = e.intParameter, objectReferenceParameter = e.objectReferenceParameter, messageOptions = e.messageOptions });
-			AddClip(part, newName);
-		}
-		public void RemoveClip(AnimationClip clip)
-		{
-			states.RemoveAll(s => ReferenceEquals(s.clip, clip));
-			if (ReferenceEquals(defaultClip, clip)) defaultClip = null;
-		}
-		public void RemoveClip(string clipName) { states.RemoveAll(s => s.name == clipName); }
 		public AnimationClip GetClip(string name)
 		{
 			AnimationState s = this[name];
 			return s != null ? s.clip : null;
-		}
-		public int GetClipCount()
-		{
-			int n = 0;
-			foreach (AnimationState s in states) if (!s.queued) n++;
-			return n;
 		}
 		public void SyncLayer(int layer) { }
 
@@ -264,7 +209,6 @@ namespace UnityEngine
 			state.stopWhenFaded = false;
 		}
 
-		public void Blend(string animation) { Blend(animation, 1f, 0.3f); }
 		public void Blend(string animation, float targetWeight) { Blend(animation, targetWeight, 0.3f); }
 		public void Blend(string animation, float targetWeight, float fadeLength)
 		{
@@ -275,33 +219,6 @@ namespace UnityEngine
 			state.targetWeight = targetWeight;
 			state.fadeRate = fadeLength > 0f ? Mathf.Max(Mathf.Abs(targetWeight - state.weight), 1e-6f) / fadeLength : float.PositiveInfinity;
 			state.stopWhenFaded = false;
-		}
-
-		public AnimationState PlayQueued(string animation) { return PlayQueued(animation, QueueMode.CompleteOthers, PlayMode.StopSameLayer); }
-		public AnimationState PlayQueued(string animation, QueueMode queue) { return PlayQueued(animation, queue, PlayMode.StopSameLayer); }
-		public AnimationState PlayQueued(string animation, QueueMode queue, PlayMode mode) { return Queue(animation, queue, mode, 0f); }
-		public AnimationState CrossFadeQueued(string animation) { return CrossFadeQueued(animation, 0.3f, QueueMode.CompleteOthers, PlayMode.StopSameLayer); }
-		public AnimationState CrossFadeQueued(string animation, float fadeLength) { return CrossFadeQueued(animation, fadeLength, QueueMode.CompleteOthers, PlayMode.StopSameLayer); }
-		public AnimationState CrossFadeQueued(string animation, float fadeLength, QueueMode queue) { return CrossFadeQueued(animation, fadeLength, queue, PlayMode.StopSameLayer); }
-		public AnimationState CrossFadeQueued(string animation, float fadeLength, QueueMode queue, PlayMode mode) { return Queue(animation, queue, mode, fadeLength); }
-
-		/// <summary>A queued play runs on a clone of the state, started when the others of its layer end (or now).</summary>
-		AnimationState Queue(string animation, QueueMode queue, PlayMode mode, float fade)
-		{
-			autoPlayDone = true;
-			AnimationState source = Find(animation);
-			if (source == null) return null;
-			AnimationState clone = source.Copy(this);
-			clone.name = source.name + " - Queued Clone";
-			clone.queued = true;
-			clone.enabled = false;
-			clone.time = 0f;
-			clone.weight = 0f;
-			clone.running = false;
-			states.Add(clone);
-			if (queue == QueueMode.PlayNow) StartQueued(clone, mode, fade);
-			else clone.fadeRate = -1f - fade; // waiting; holds the fade length until started
-			return clone;
 		}
 
 		void StartQueued(AnimationState s, PlayMode mode, float fade)
@@ -330,7 +247,6 @@ namespace UnityEngine
 			AnimationState s = this[name];
 			if (s != null) StopState(s);
 		}
-		public void Rewind() { foreach (AnimationState s in states) s.time = 0f; }
 		public void Rewind(string name)
 		{
 			AnimationState s = this[name];
@@ -484,85 +400,12 @@ namespace UnityEngine
 		}
 	}
 
-	public class RuntimeAnimatorController : Object { }
-
-	public struct AnimatorStateInfo
-	{
-		internal string stateName;
-		public int nameHash { get; internal set; }
-		public int fullPathHash { get { return nameHash; } }
-		public int shortNameHash { get { return nameHash; } }
-		public int tagHash { get; internal set; }
-		public float normalizedTime { get; internal set; }
-		public float length { get; internal set; }
-		public bool loop { get; internal set; }
-		public bool IsName(string name) { return name == stateName || Animator.StringToHash(name) == nameHash; }
-		public bool IsTag(string tag) { return Animator.StringToHash(tag) == tagHash; }
-	}
-
 	/// <summary>Mecanim is not run: the Animator keeps its parameters and the state it was told to play.</summary>
 	public class Animator : Behaviour
 	{
-		readonly Dictionary<int, object> parameters = new Dictionary<int, object>();
-		readonly Dictionary<int, float> layerWeights = new Dictionary<int, float>();
-		string currentState = "";
 		float stateTime;
 
 		public float speed { get; set; } = 1f;
-		public bool applyRootMotion { get; set; }
-		public AnimatorCullingMode cullingMode { get; set; }
-		public AnimatorUpdateMode updateMode { get; set; }
-		public RuntimeAnimatorController runtimeAnimatorController { get; set; }
-		public bool isHuman { get { return false; } }
-		public int layerCount { get { return 1; } }
-		public bool hasRootMotion { get { return false; } }
-		public Vector3 deltaPosition { get { return Vector3.zero; } }
-		public Quaternion deltaRotation { get { return Quaternion.identity; } }
-
-		public static int StringToHash(string name)
-		{
-			uint crc = 0xFFFFFFFFu;
-			foreach (char ch in name ?? "")
-			{
-				crc ^= (byte)ch;
-				for (int k = 0; k < 8; k++) crc = (crc & 1) != 0 ? (crc >> 1) ^ 0xEDB88320u : crc >> 1;
-			}
-			return (int)~crc;
-		}
-
-		public void Play(string stateName, int layer = -1, float normalizedTime = float.NegativeInfinity)
-		{
-			currentState = stateName ?? "";
-			stateTime = float.IsNegativeInfinity(normalizedTime) ? 0f : normalizedTime;
-		}
-		public void CrossFade(string stateName, float transitionDuration, int layer = -1, float normalizedTime = float.NegativeInfinity) { Play(stateName, layer, normalizedTime); }
-
-		T Get<T>(int id) { return parameters.TryGetValue(id, out object v) && v is T t ? t : default(T); }
-		public void SetBool(string name, bool value) { parameters[StringToHash(name)] = value; }
-		public void SetBool(int id, bool value) { parameters[id] = value; }
-		public bool GetBool(string name) { return Get<bool>(StringToHash(name)); }
-		public bool GetBool(int id) { return Get<bool>(id); }
-		public void SetFloat(string name, float value) { parameters[StringToHash(name)] = value; }
-		public void SetFloat(string name, float value, float dampTime, float deltaTime) { parameters[StringToHash(name)] = value; }
-		public void SetFloat(int id, float value) { parameters[id] = value; }
-		public float GetFloat(string name) { return Get<float>(StringToHash(name)); }
-		public float GetFloat(int id) { return Get<float>(id); }
-		public void SetInteger(string name, int value) { parameters[StringToHash(name)] = value; }
-		public void SetInteger(int id, int value) { parameters[id] = value; }
-		public int GetInteger(string name) { return Get<int>(StringToHash(name)); }
-		public int GetInteger(int id) { return Get<int>(id); }
-		public void SetTrigger(string name) { parameters[StringToHash(name)] = true; }
-		public void SetTrigger(int id) { parameters[id] = true; }
-		public void ResetTrigger(string name) { parameters[StringToHash(name)] = false; }
-		public void ResetTrigger(int id) { parameters[id] = false; }
-		public float GetLayerWeight(int layerIndex) { return layerWeights.TryGetValue(layerIndex, out float w) ? w : (layerIndex == 0 ? 1f : 0f); }
-		public void SetLayerWeight(int layerIndex, float weight) { layerWeights[layerIndex] = weight; }
-		public bool IsInTransition(int layerIndex) { return false; }
-		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
-		{
-			return new AnimatorStateInfo { stateName = currentState, nameHash = StringToHash(currentState), normalizedTime = stateTime, length = 1f };
-		}
-		public AnimatorStateInfo GetNextAnimatorStateInfo(int layerIndex) { return default(AnimatorStateInfo); }
 
 		internal override void EngineUpdate(float dt) { stateTime += dt * speed; }
 	}

@@ -21,16 +21,13 @@ namespace UnityEngine
 		float m_Value;
 		float m_InTangent;
 		float m_OutTangent;
-		int m_TangentMode;
 
-		public Keyframe(float time, float value) { m_Time = time; m_Value = value; m_InTangent = 0f; m_OutTangent = 0f; m_TangentMode = 0; }
-		public Keyframe(float time, float value, float inTangent, float outTangent) { m_Time = time; m_Value = value; m_InTangent = inTangent; m_OutTangent = outTangent; m_TangentMode = 0; }
+		public Keyframe(float time, float value, float inTangent, float outTangent) { m_Time = time; m_Value = value; m_InTangent = inTangent; m_OutTangent = outTangent; }
 
 		public float time { get { return m_Time; } set { m_Time = value; } }
 		public float value { get { return m_Value; } set { m_Value = value; } }
 		public float inTangent { get { return m_InTangent; } set { m_InTangent = value; } }
 		public float outTangent { get { return m_OutTangent; } set { m_OutTangent = value; } }
-		public int tangentMode { get { return m_TangentMode; } set { m_TangentMode = value; } }
 	}
 
 	[Serializable]
@@ -47,15 +44,7 @@ namespace UnityEngine
 			Sort();
 		}
 
-		public Keyframe[] keys
-		{
-			get { return m_Keys.ToArray(); }
-			set { m_Keys = new List<Keyframe>(value ?? new Keyframe[0]); Sort(); }
-		}
-		public Keyframe this[int index] { get { return m_Keys[index]; } }
 		public int length { get { return m_Keys.Count; } }
-		public WrapMode preWrapMode { get { return m_PreWrapMode; } set { m_PreWrapMode = value; } }
-		public WrapMode postWrapMode { get { return m_PostWrapMode; } set { m_PostWrapMode = value; } }
 
 		void Sort() { m_Keys.Sort((a, b) => a.time.CompareTo(b.time)); }
 
@@ -89,42 +78,10 @@ namespace UnityEngine
 			return time;
 		}
 
-		public int AddKey(float time, float value) { return AddKey(new Keyframe(time, value)); }
-		public int AddKey(Keyframe key)
-		{
-			for (int i = 0; i < m_Keys.Count; i++)
-				if (m_Keys[i].time == key.time) return -1;
-			m_Keys.Add(key);
-			Sort();
-			return m_Keys.IndexOf(key);
-		}
-		public int MoveKey(int index, Keyframe key)
-		{
-			m_Keys.RemoveAt(index);
-			int i = AddKey(key);
-			return i;
-		}
-		public void RemoveKey(int index) { m_Keys.RemoveAt(index); }
-		public void SmoothTangents(int index, float weight)
-		{
-			if (index < 0 || index >= m_Keys.Count || m_Keys.Count < 2) return;
-			Keyframe k = m_Keys[index];
-			Keyframe prev = m_Keys[Math.Max(0, index - 1)], next = m_Keys[Math.Min(m_Keys.Count - 1, index + 1)];
-			float dt = next.time - prev.time;
-			float slope = dt > 0f ? (next.value - prev.value) / dt : 0f;
-			k.inTangent = slope;
-			k.outTangent = slope;
-			m_Keys[index] = k;
-		}
-
 		public static AnimationCurve Linear(float timeStart, float valueStart, float timeEnd, float valueEnd)
 		{
 			float tangent = (valueEnd - valueStart) / (timeEnd - timeStart);
 			return new AnimationCurve(new Keyframe(timeStart, valueStart, 0f, tangent), new Keyframe(timeEnd, valueEnd, tangent, 0f));
-		}
-		public static AnimationCurve EaseInOut(float timeStart, float valueStart, float timeEnd, float valueEnd)
-		{
-			return new AnimationCurve(new Keyframe(timeStart, valueStart, 0f, 0f), new Keyframe(timeEnd, valueEnd, 0f, 0f));
 		}
 	}
 }

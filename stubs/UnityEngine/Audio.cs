@@ -4,12 +4,9 @@
 namespace UnityEngine
 {
 	public enum AudioRolloffMode { Logarithmic = 0, Linear = 1, Custom = 2 }
-	public enum AudioVelocityUpdateMode { Auto = 0, Fixed = 1, Dynamic = 2 }
 
 	public sealed class AudioClip : Object
 	{
-		float[] data;
-
 		public AudioClip() { }
 		/// <summary>For the host: a silent clip of the given name and length in seconds.</summary>
 		public AudioClip(string name, float length) : this(name, Mathf.Max(0, Mathf.RoundToInt(length * 44100f)), 1, 44100) { }
@@ -21,45 +18,16 @@ namespace UnityEngine
 			this.frequency = frequency;
 		}
 
-		public static AudioClip Create(string name, int lengthSamples, int channels, int frequency, bool _3D, bool stream)
-		{
-			return new AudioClip(name, lengthSamples, channels, frequency);
-		}
-		public static AudioClip Create(string name, int lengthSamples, int channels, int frequency, bool stream)
-		{
-			return new AudioClip(name, lengthSamples, channels, frequency);
-		}
-
 		public int samples { get; private set; }
 		public int channels { get; private set; } = 1;
 		public int frequency { get; private set; } = 44100;
 		public float length { get { return frequency > 0 ? (float)samples / frequency : 0f; } }
-		public bool isReadyToPlay { get { return true; } }
-
-		public bool GetData(float[] buffer, int offsetSamples)
-		{
-			if (buffer == null) return false;
-			for (int i = 0; i < buffer.Length; i++)
-			{
-				int k = offsetSamples * channels + i;
-				buffer[i] = data != null && k < data.Length ? data[k] : 0f;
-			}
-			return true;
-		}
-		public bool SetData(float[] buffer, int offsetSamples)
-		{
-			if (buffer == null) return false;
-			if (data == null) data = new float[samples * channels];
-			for (int i = 0; i < buffer.Length && offsetSamples * channels + i < data.Length; i++) data[offsetSamples * channels + i] = buffer[i];
-			return true;
-		}
 	}
 
 	public sealed class AudioListener : Behaviour
 	{
 		public static float volume = 1f;
 		public static bool pause;
-		public AudioVelocityUpdateMode velocityUpdateMode { get; set; }
 	}
 
 	public sealed class AudioSource : Behaviour
@@ -71,30 +39,16 @@ namespace UnityEngine
 		public float volume { get; set; } = 1f;
 		public float pitch { get; set; } = 1f;
 		public bool loop { get; set; }
-		public bool mute { get; set; }
 		public float time { get; set; }
-		public int timeSamples
-		{
-			get { return clip != null ? Mathf.RoundToInt(time * clip.frequency) : 0; }
-			set { time = clip != null && clip.frequency > 0 ? (float)value / clip.frequency : 0f; }
-		}
 		public bool playOnAwake { get; set; } = true;
 		public int priority { get; set; } = 128;
 		public float minDistance { get; set; } = 1f;
 		public float maxDistance { get; set; } = 500f;
 		public AudioRolloffMode rolloffMode { get; set; }
 		public float spatialBlend { get; set; } = 1f;
-		public float panLevel { get { return spatialBlend; } set { spatialBlend = value; } }
-		public float pan { get; set; }
-		public float panStereo { get { return pan; } set { pan = value; } }
 		public float dopplerLevel { get; set; } = 1f;
 		public float spread { get; set; }
-		public bool ignoreListenerVolume { get; set; }
 		public bool ignoreListenerPause { get; set; }
-		public bool bypassEffects { get; set; }
-		public bool bypassListenerEffects { get; set; }
-		public bool bypassReverbZones { get; set; }
-		public AudioVelocityUpdateMode velocityUpdateMode { get; set; }
 
 		/// <summary>True while a clip plays (or is waiting for its delay), and while a one-shot sounds.</summary>
 		public bool isPlaying { get { return (playing && !paused) || oneShotLeft > 0f; } }
@@ -107,26 +61,6 @@ namespace UnityEngine
 			delay = 0f;
 			time = 0f;
 		}
-		/// <summary>Unity 4: the delay is in samples at 44.1 kHz.</summary>
-		public void Play(ulong delay)
-		{
-			Play();
-			this.delay = delay / 44100f;
-		}
-		public void PlayDelayed(float delay)
-		{
-			Play();
-			this.delay = Mathf.Max(0f, delay);
-		}
-		public void PlayScheduled(double time) { Play(); }
-		public void PlayOneShot(AudioClip clip) { PlayOneShot(clip, 1f); }
-		public void PlayOneShot(AudioClip clip, float volumeScale)
-		{
-			startHandled = true;
-			if (clip == null) return;
-			float p = Mathf.Abs(pitch) > 1e-6f ? Mathf.Abs(pitch) : 1f;
-			oneShotLeft = Mathf.Max(oneShotLeft, clip.length / p);
-		}
 		public void Stop()
 		{
 			startHandled = true;
@@ -135,10 +69,6 @@ namespace UnityEngine
 			time = 0f;
 			oneShotLeft = 0f;
 		}
-		public void Pause() { startHandled = true; if (playing) paused = true; }
-		public void UnPause() { paused = false; }
-
-		public static void PlayClipAtPoint(AudioClip clip, Vector3 position) { PlayClipAtPoint(clip, position, 1f); }
 		public static void PlayClipAtPoint(AudioClip clip, Vector3 position, float volume)
 		{
 			if (clip == null) return;

@@ -4,20 +4,10 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public enum PhysicMaterialCombine { Average = 0, Multiply = 1, Minimum = 2, Maximum = 3 }
-
 	public class PhysicMaterial : Object
 	{
 		public PhysicMaterial() { }
-		public PhysicMaterial(string name) { this.name = name; }
-		public float dynamicFriction { get; set; } = 0.6f;
-		public float staticFriction { get; set; } = 0.6f;
 		public float bounciness { get; set; }
-		public float dynamicFriction2 { get; set; }
-		public float staticFriction2 { get; set; }
-		public Vector3 frictionDirection2 { get; set; }
-		public PhysicMaterialCombine frictionCombine { get; set; }
-		public PhysicMaterialCombine bounceCombine { get; set; }
 	}
 
 	/// <summary>World shape of a collider: a segment core with a radius (sphere, capsule) or an oriented box.</summary>
@@ -49,15 +39,6 @@ namespace UnityEngine
 			if (len2 < 1e-12f) return a;
 			return a + ab * Mathf.Clamp01(Vector3.Dot(p - a, ab) / len2);
 		}
-
-		/// <summary>Closest point of the shape's surface/volume to p (p itself when inside).</summary>
-		public Vector3 ClosestPoint(Vector3 p)
-		{
-			Vector3 q = ClosestOnCore(p);
-			if (box) return q;
-			Vector3 d = p - q;
-			return d.magnitude <= r ? p : q + d.normalized * r;
-		}
 	}
 
 	public class Collider : Component
@@ -74,28 +55,7 @@ namespace UnityEngine
 
 		public bool enabled { get { return colliderEnabled; } set { colliderEnabled = value; } }
 		public bool isTrigger { get; set; }
-		public float contactOffset { get; set; } = 0.01f;
 		public PhysicMaterial sharedMaterial { get; set; }
-		public PhysicMaterial material
-		{
-			get
-			{
-				if (instanceMaterial == null)
-				{
-					instanceMaterial = new PhysicMaterial((sharedMaterial != null ? sharedMaterial.name : "Default") + " (Instance)");
-					if (sharedMaterial != null)
-					{
-						instanceMaterial.dynamicFriction = sharedMaterial.dynamicFriction;
-						instanceMaterial.staticFriction = sharedMaterial.staticFriction;
-						instanceMaterial.bounciness = sharedMaterial.bounciness;
-						instanceMaterial.frictionCombine = sharedMaterial.frictionCombine;
-						instanceMaterial.bounceCombine = sharedMaterial.bounceCombine;
-					}
-				}
-				return instanceMaterial;
-			}
-			set { instanceMaterial = value; sharedMaterial = value; }
-		}
 		internal PhysicMaterial EngineMaterial { get { return instanceMaterial ?? sharedMaterial; } }
 
 		/// <summary>The Rigidbody on this object or the nearest parent.</summary>
@@ -164,20 +124,6 @@ namespace UnityEngine
 			Vector3 min = Vector3.Min(s.a, s.b) - Vector3.one * s.r, max = Vector3.Max(s.a, s.b) + Vector3.one * s.r;
 			return new Bounds((min + max) * 0.5f, max - min);
 		}
-
-		public Vector3 ClosestPointOnBounds(Vector3 position)
-		{
-			Bounds b = bounds;
-			Vector3 min = b.min, max = b.max;
-			return new Vector3(Mathf.Clamp(position.x, min.x, max.x), Mathf.Clamp(position.y, min.y, max.y), Mathf.Clamp(position.z, min.z, max.z));
-		}
-
-		public bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance)
-		{
-			hitInfo = default(RaycastHit);
-			if (!EngineLive) return false;
-			return Physics.EngineRayShape(this, ray.origin, ray.direction, 0f, maxDistance, out hitInfo);
-		}
 	}
 
 	public class SphereCollider : Collider
@@ -198,7 +144,6 @@ namespace UnityEngine
 	{
 		public Vector3 center { get; set; }
 		public Vector3 size { get; set; } = Vector3.one;
-		public Vector3 extents { get { return size * 0.5f; } set { size = value * 2f; } }
 
 		internal override EngineShape EngineWorldShape() { return EngineBoxShape(new Bounds(center, size)); }
 	}
@@ -218,8 +163,6 @@ namespace UnityEngine
 	public class MeshCollider : Collider
 	{
 		public Mesh sharedMesh { get; set; }
-		public bool convex { get; set; }
-		public bool smoothSphereCollisions { get; set; }
 
 		internal override EngineShape EngineWorldShape()
 		{

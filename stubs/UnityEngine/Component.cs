@@ -1,7 +1,6 @@
 // Stand-in for the Unity engine (UnityEngine): not Unity itself.
 // Component and Behaviour, with the hooks through which the player loop drives engine components.
 using System;
-using System.Collections.Generic;
 
 namespace UnityEngine
 {
@@ -15,7 +14,6 @@ namespace UnityEngine
 
 		public GameObject gameObject { get { return owner; } }
 		public Transform transform { get { return owner == null ? null : owner.transform; } }
-		public string tag { get { return owner.tag; } set { owner.tag = value; } }
 		public bool CompareTag(string t) { return owner.CompareTag(t); }
 
 		/// <summary>Once, when the component is first on an active object (where Awake would run).</summary>
@@ -31,44 +29,24 @@ namespace UnityEngine
 
 		public Component GetComponent(Type type) { return owner.GetComponent(type); }
 		public T GetComponent<T>() { return owner.GetComponent<T>(); }
-		public Component GetComponent(string type) { return owner.GetComponent(type); }
-		public Component[] GetComponents(Type type) { return owner.GetComponents(type); }
 		public T[] GetComponents<T>() { return owner.GetComponents<T>(); }
-		public void GetComponents<T>(List<T> results) { owner.GetComponents(results); }
-		public Component GetComponentInChildren(Type type) { return owner.GetComponentInChildren(type); }
 		public T GetComponentInChildren<T>() { return owner.GetComponentInChildren<T>(); }
 		public T GetComponentInChildren<T>(bool includeInactive) { return owner.GetComponentInChildren<T>(includeInactive); }
 		public Component[] GetComponentsInChildren(Type type) { return owner.GetComponentsInChildren(type); }
-		public Component[] GetComponentsInChildren(Type type, bool includeInactive) { return owner.GetComponentsInChildren(type, includeInactive); }
 		public T[] GetComponentsInChildren<T>() { return owner.GetComponentsInChildren<T>(); }
 		public T[] GetComponentsInChildren<T>(bool includeInactive) { return owner.GetComponentsInChildren<T>(includeInactive); }
-		public Component GetComponentInParent(Type type) { return owner.GetComponentInParent(type); }
 		public T GetComponentInParent<T>() { return owner.GetComponentInParent<T>(); }
-		public Component[] GetComponentsInParent(Type type, bool includeInactive = false) { return owner.GetComponentsInParent(type, includeInactive); }
-		public T[] GetComponentsInParent<T>(bool includeInactive = false) { return owner.GetComponentsInParent<T>(includeInactive); }
 
 		public void SendMessage(string methodName) { owner.SendMessage(methodName); }
 		public void SendMessage(string methodName, object value) { owner.SendMessage(methodName, value); }
 		public void SendMessage(string methodName, SendMessageOptions options) { owner.SendMessage(methodName, options); }
-		public void SendMessage(string methodName, object value, SendMessageOptions options) { owner.SendMessage(methodName, value, options); }
-		public void BroadcastMessage(string methodName) { owner.BroadcastMessage(methodName); }
-		public void BroadcastMessage(string methodName, object parameter) { owner.BroadcastMessage(methodName, parameter); }
-		public void BroadcastMessage(string methodName, SendMessageOptions options) { owner.BroadcastMessage(methodName, options); }
-		public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options) { owner.BroadcastMessage(methodName, parameter, options); }
-		public void SendMessageUpwards(string methodName) { owner.SendMessageUpwards(methodName); }
-		public void SendMessageUpwards(string methodName, object value) { owner.SendMessageUpwards(methodName, value); }
-		public void SendMessageUpwards(string methodName, SendMessageOptions options) { owner.SendMessageUpwards(methodName, options); }
-		public void SendMessageUpwards(string methodName, object value, SendMessageOptions options) { owner.SendMessageUpwards(methodName, value, options); }
 
 		// Shortcuts (Unity 4)
 		public Renderer renderer { get { return GetComponent<Renderer>(); } }
 		public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
-		public Collider collider { get { return GetComponent<Collider>(); } }
 		public AudioSource audio { get { return GetComponent<AudioSource>(); } }
 		public Animation animation { get { return GetComponent<Animation>(); } }
-		public Camera camera { get { return GetComponent<Camera>(); } }
 		public Light light { get { return GetComponent<Light>(); } }
-		public ParticleSystem particleSystem { get { return GetComponent<ParticleSystem>(); } }
 	}
 
 	public class Behaviour : Component

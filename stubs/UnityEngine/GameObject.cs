@@ -3,11 +3,9 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 
 namespace UnityEngine
 {
-	public enum PrimitiveType { Sphere, Capsule, Cylinder, Cube, Plane, Quad }
 	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
 
 	public sealed class GameObject : Object
@@ -36,7 +34,6 @@ namespace UnityEngine
 		public GameObject gameObject { get { return this; } }
 		public string tag { get { return objectTag; } set { objectTag = value ?? "Untagged"; } }
 		public int layer { get; set; }
-		public bool isStatic { get; set; }
 		public bool activeSelf { get { return engineActiveSelf; } }
 		public bool activeInHierarchy
 		{
@@ -86,17 +83,6 @@ namespace UnityEngine
 			return c;
 		}
 		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
-		public Component AddComponent(string className) { return AddComponent(EngineFindType(className)); }
-
-		internal static Type EngineFindType(string className)
-		{
-			foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies())
-			{
-				Type t = a.GetType(className, false);
-				if (t != null && typeof(Component).IsAssignableFrom(t)) return t;
-			}
-			throw new ArgumentException("no component type " + className);
-		}
 
 		public Component GetComponent(Type type)
 		{
@@ -108,7 +94,6 @@ namespace UnityEngine
 		public Component GetComponent(string type) { return EngineComponents.FirstOrDefault(c => !c.engineDestroyed && c.GetType().Name == type); }
 		public Component[] GetComponents(Type type) { return EngineComponents.Where(c => !c.engineDestroyed && type.IsInstanceOfType(c)).ToArray(); }
 		public T[] GetComponents<T>() { return EngineComponents.Where(c => !c.engineDestroyed && c is T).Cast<T>().ToArray(); }
-		public void GetComponents<T>(List<T> results) { results.Clear(); results.AddRange(GetComponents<T>()); }
 
 		public Component GetComponentInChildren(Type type) { return GetComponentInChildren(type, false); }
 		public Component GetComponentInChildren(Type type, bool includeInactive)
@@ -143,13 +128,6 @@ namespace UnityEngine
 			return null;
 		}
 		public T GetComponentInParent<T>() { return (T)(object)GetComponentInParent(typeof(T)); }
-		public Component[] GetComponentsInParent(Type type, bool includeInactive = false)
-		{
-			var list = new List<Component>();
-			for (Transform t = transform; t != null; t = t.parent) list.AddRange(t.gameObject.GetComponents(type));
-			return list.ToArray();
-		}
-		public T[] GetComponentsInParent<T>(bool includeInactive = false) { return GetComponentsInParent(typeof(T), includeInactive).Cast<T>().ToArray(); }
 
 		// Shortcuts (Unity 4)
 		public Renderer renderer { get { return GetComponent<Renderer>(); } }
@@ -158,8 +136,6 @@ namespace UnityEngine
 		public AudioSource audio { get { return GetComponent<AudioSource>(); } }
 		public Animation animation { get { return GetComponent<Animation>(); } }
 		public Camera camera { get { return GetComponent<Camera>(); } }
-		public Light light { get { return GetComponent<Light>(); } }
-		public ParticleSystem particleSystem { get { return GetComponent<ParticleSystem>(); } }
 
 		// Lookups
 		public static GameObject Find(string name)
@@ -192,25 +168,6 @@ namespace UnityEngine
 				if (!go.engineDestroyed && go.tag == tag && go.activeInHierarchy) return go;
 			return null;
 		}
-		public static GameObject[] FindGameObjectsWithTag(string tag)
-		{
-			return EngineAll.Where(go => !go.engineDestroyed && go.tag == tag && go.activeInHierarchy).ToArray();
-		}
-
-		public static GameObject CreatePrimitive(PrimitiveType type)
-		{
-			var go = new GameObject(type.ToString());
-			go.AddComponent<MeshFilter>();
-			go.AddComponent<MeshRenderer>();
-			switch (type)
-			{
-				case PrimitiveType.Sphere: go.AddComponent<SphereCollider>(); break;
-				case PrimitiveType.Capsule: go.AddComponent<CapsuleCollider>(); break;
-				case PrimitiveType.Cylinder: go.AddComponent<CapsuleCollider>(); break;
-				default: go.AddComponent<BoxCollider>(); break;
-			}
-			return go;
-		}
 
 		// Messages, by reflection, to every MonoBehaviour of the object (enabled or not) while the object is active
 		public void SendMessage(string methodName) { SendMessage(methodName, null, SendMessageOptions.RequireReceiver); }
@@ -221,26 +178,6 @@ namespace UnityEngine
 			bool received = EngineDeliver(methodName, value);
 			if (!received && options == SendMessageOptions.RequireReceiver)
 				Debug.LogError("SendMessage " + methodName + " has no receiver!");
-		}
-		public void BroadcastMessage(string methodName) { BroadcastMessage(methodName, null, SendMessageOptions.RequireReceiver); }
-		public void BroadcastMessage(string methodName, object parameter) { BroadcastMessage(methodName, parameter, SendMessageOptions.RequireReceiver); }
-		public void BroadcastMessage(string methodName, SendMessageOptions options) { BroadcastMessage(methodName, null, options); }
-		public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options)
-		{
-			bool received = false;
-			foreach (Transform t in transform.EngineDescendantsAndSelf().ToArray()) received |= t.gameObject.EngineDeliver(methodName, parameter);
-			if (!received && options == SendMessageOptions.RequireReceiver)
-				Debug.LogError("BroadcastMessage " + methodName + " has no receiver!");
-		}
-		public void SendMessageUpwards(string methodName) { SendMessageUpwards(methodName, null, SendMessageOptions.RequireReceiver); }
-		public void SendMessageUpwards(string methodName, object value) { SendMessageUpwards(methodName, value, SendMessageOptions.RequireReceiver); }
-		public void SendMessageUpwards(string methodName, SendMessageOptions options) { SendMessageUpwards(methodName, null, options); }
-		public void SendMessageUpwards(string methodName, object value, SendMessageOptions options)
-		{
-			bool received = false;
-			for (Transform t = transform; t != null; t = t.parent) received |= t.gameObject.EngineDeliver(methodName, value);
-			if (!received && options == SendMessageOptions.RequireReceiver)
-				Debug.LogError("SendMessageUpwards " + methodName + " has no receiver!");
 		}
 
 		internal bool EngineDeliver(string methodName, object value)

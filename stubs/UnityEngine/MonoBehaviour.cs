@@ -19,9 +19,6 @@ namespace UnityEngine
 	public class AsyncOperation : YieldInstruction
 	{
 		public bool isDone { get; internal set; } = true;
-		public float progress { get { return isDone ? 1f : 0f; } }
-		public int priority { get; set; }
-		public bool allowSceneActivation { get; set; } = true;
 	}
 
 	public sealed class Coroutine : YieldInstruction
@@ -49,8 +46,6 @@ namespace UnityEngine
 		internal bool engineStarted;
 		internal bool engineLive;
 
-		public bool useGUILayout { get; set; } = true;
-
 		public static void print(object message) { Debug.Log(message); }
 
 		public Coroutine StartCoroutine(IEnumerator routine) { return PlayerLoop.StartCoroutine(this, routine, null); }
@@ -65,17 +60,11 @@ namespace UnityEngine
 			}
 			return PlayerLoop.StartCoroutine(this, routine, methodName);
 		}
-		public Coroutine StartCoroutine_Auto(IEnumerator routine) { return StartCoroutine(routine); }
 		public void StopCoroutine(string methodName) { PlayerLoop.StopCoroutines(this, c => c.methodName == methodName); }
 		public void StopCoroutine(IEnumerator routine) { PlayerLoop.StopCoroutines(this, c => c.routine == routine); }
-		public void StopCoroutine(Coroutine routine) { PlayerLoop.StopCoroutines(this, c => c == routine); }
 		public void StopAllCoroutines() { PlayerLoop.StopCoroutines(this, c => true); }
 
 		public void Invoke(string methodName, float time) { PlayerLoop.ScheduleInvoke(this, methodName, time, -1f); }
-		public void InvokeRepeating(string methodName, float time, float repeatRate) { PlayerLoop.ScheduleInvoke(this, methodName, time, repeatRate); }
 		public void CancelInvoke() { PlayerLoop.CancelInvokes(this, null); }
-		public void CancelInvoke(string methodName) { PlayerLoop.CancelInvokes(this, methodName); }
-		public bool IsInvoking() { return PlayerLoop.IsInvoking(this, null); }
-		public bool IsInvoking(string methodName) { return PlayerLoop.IsInvoking(this, methodName); }
 	}
 }

@@ -40,8 +40,6 @@ namespace UnityEngine
 		public static void Destroy(Object obj, float t) { if (!IsNull(obj)) PlayerLoop.ScheduleDestroy(obj, t); }
 		public static void DestroyImmediate(Object obj) { DestroyImmediate(obj, false); }
 		public static void DestroyImmediate(Object obj, bool allowDestroyingAssets) { if (!IsNull(obj)) PlayerLoop.DestroyNow(obj); }
-		public static void DestroyObject(Object obj) { Destroy(obj); }
-		public static void DestroyObject(Object obj, float t) { Destroy(obj, t); }
 
 		public static void DontDestroyOnLoad(Object target)
 		{
@@ -111,7 +109,6 @@ namespace UnityEngine
 			for (int i = 0; i < all.Length; i++) result[i] = (T)all[i];
 			return result;
 		}
-		public static Object[] FindSceneObjectsOfType(Type type) { return FindObjectsOfType(type); }
 	}
 
 	/// <summary>Deep copy of a GameObject tree: components and their field values, references inside the tree remapped.</summary>

@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine (UnityEngine): not Unity itself.
-// Physics: overlap tests with trigger/collision messages and a simple resolution, ray and sphere queries,
+// Physics: overlap tests with trigger/collision messages and a simple resolution, ray queries,
 // RaycastHit, Collision, ContactPoint, CharacterController, ControllerColliderHit.
 using System;
 using System.Collections;
@@ -7,7 +7,6 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public enum QueryTriggerInteraction { UseGlobal = 0, Ignore = 1, Collide = 2 }
 	[Flags]
 	public enum CollisionFlags { None = 0, Sides = 1, CollidedSides = 1, Above = 2, CollidedAbove = 2, Below = 4, CollidedBelow = 4 }
 
@@ -17,21 +16,6 @@ namespace UnityEngine
 		public Vector3 normal { get; set; }
 		public float distance { get; set; }
 		public Collider collider { get; internal set; }
-		public Vector3 barycentricCoordinate { get; set; }
-		public int triangleIndex { get { return -1; } }
-		public Vector2 textureCoord { get { return Vector2.zero; } }
-		public Vector2 textureCoord2 { get { return Vector2.zero; } }
-		public Vector2 lightmapCoord { get { return Vector2.zero; } }
-		public Rigidbody rigidbody { get { return collider != null ? collider.attachedRigidbody : null; } }
-		public Transform transform
-		{
-			get
-			{
-				Rigidbody rb = rigidbody;
-				if (rb != null) return rb.transform;
-				return collider != null ? collider.transform : null;
-			}
-		}
 	}
 
 	public struct ContactPoint
@@ -40,7 +24,6 @@ namespace UnityEngine
 		public Vector3 normal { get; internal set; }
 		public Collider thisCollider { get; internal set; }
 		public Collider otherCollider { get; internal set; }
-		public float separation { get; internal set; }
 	}
 
 	public class Collision : IEnumerable
@@ -49,25 +32,12 @@ namespace UnityEngine
 		public Collider collider { get; internal set; }
 		public ContactPoint[] contacts { get; internal set; } = new ContactPoint[0];
 		public Vector3 impactForceSum { get; internal set; }
-		public Vector3 frictionForceSum { get; internal set; }
-		public Rigidbody rigidbody { get { return collider != null ? collider.attachedRigidbody : null; } }
-		public Transform transform { get { return ReferenceEquals(collider, null) ? null : collider.transform; } }
 		public GameObject gameObject { get { return ReferenceEquals(collider, null) ? null : collider.gameObject; } }
-		public Component other { get { return (Component)rigidbody ?? collider; } }
 		public IEnumerator GetEnumerator() { return contacts.GetEnumerator(); }
 	}
 
 	public class ControllerColliderHit
 	{
-		public CharacterController controller { get; internal set; }
-		public Collider collider { get; internal set; }
-		public Vector3 point { get; internal set; }
-		public Vector3 normal { get; internal set; }
-		public Vector3 moveDirection { get; internal set; }
-		public float moveLength { get; internal set; }
-		public Rigidbody rigidbody { get { return collider != null ? collider.attachedRigidbody : null; } }
-		public GameObject gameObject { get { return collider != null ? collider.gameObject : null; } }
-		public Transform transform { get { return collider != null ? collider.transform : null; } }
 	}
 
 	/// <summary>Moves its transform as told (no sweeping); takes part in trigger messages like a kinematic body.</summary>
@@ -76,12 +46,6 @@ namespace UnityEngine
 		public float radius { get; set; } = 0.5f;
 		public float height { get; set; } = 2f;
 		public Vector3 center { get; set; }
-		public float slopeLimit { get; set; } = 45f;
-		public float stepOffset { get; set; } = 0.3f;
-		public float skinWidth { get; set; } = 0.08f;
-		public float minMoveDistance { get; set; }
-		public bool detectCollisions { get; set; } = true;
-		public bool isGrounded { get { return false; } }
 		public Vector3 velocity { get; private set; }
 		public CollisionFlags collisionFlags { get; private set; }
 
@@ -92,34 +56,17 @@ namespace UnityEngine
 			collisionFlags = CollisionFlags.None;
 			return collisionFlags;
 		}
-		public bool SimpleMove(Vector3 speed)
-		{
-			Move(speed * Time.deltaTime);
-			return isGrounded;
-		}
 
 		internal override EngineShape EngineWorldShape() { return EngineCapsuleShape(center, radius, height, 1); }
 	}
 
 	public static class Physics
 	{
-		public const int IgnoreRaycastLayer = 4;
 		public const int DefaultRaycastLayers = -5;
-		public const int AllLayers = -1;
-		public const int kIgnoreRaycastLayer = 4;
-		public const int kDefaultRaycastLayers = -5;
-		public const int kAllLayers = -1;
 
 		public static Vector3 gravity { get; set; } = new Vector3(0f, -9.81f, 0f);
-		public static float minPenetrationForPenalty { get; set; } = 0.01f;
-		public static float defaultContactOffset { get; set; } = 0.01f;
 		public static float bounceThreshold { get; set; } = 2f;
-		public static float sleepVelocity { get; set; } = 0.15f;
-		public static float sleepAngularVelocity { get; set; } = 0.14f;
-		public static float maxAngularVelocity { get; set; } = 7f;
-		public static int solverIterationCount { get; set; } = 6;
 		public static bool raycastsHitTriggers { get; set; } = true;
-		public static bool queriesHitTriggers { get { return raycastsHitTriggers; } set { raycastsHitTriggers = value; } }
 
 		sealed class Pair
 		{
@@ -138,20 +85,6 @@ namespace UnityEngine
 			if (x > y) { int t = x; x = y; y = t; }
 			return ((long)x << 32) ^ (uint)y;
 		}
-
-		public static void IgnoreCollision(Collider collider1, Collider collider2) { IgnoreCollision(collider1, collider2, true); }
-		public static void IgnoreCollision(Collider collider1, Collider collider2, bool ignore)
-		{
-			if (collider1 == null || collider2 == null) return;
-			if (ignore) ignoredPairs.Add(Key(collider1, collider2)); else ignoredPairs.Remove(Key(collider1, collider2));
-		}
-		public static void IgnoreLayerCollision(int layer1, int layer2) { IgnoreLayerCollision(layer1, layer2, true); }
-		public static void IgnoreLayerCollision(int layer1, int layer2, bool ignore)
-		{
-			ignoredLayers[layer1 & 31, layer2 & 31] = ignore;
-			ignoredLayers[layer2 & 31, layer1 & 31] = ignore;
-		}
-		public static bool GetIgnoreLayerCollision(int layer1, int layer2) { return ignoredLayers[layer1 & 31, layer2 & 31]; }
 
 		internal static void EngineReset()
 		{
@@ -478,80 +411,9 @@ namespace UnityEngine
 			return hits.Count > 0;
 		}
 
-		public static bool Raycast(Vector3 origin, Vector3 direction, float distance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers)
-		{
-			return Cast(origin, direction, 0f, distance, layerMask).Count > 0;
-		}
 		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float distance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers)
 		{
 			return First(Cast(origin, direction, 0f, distance, layerMask), out hitInfo);
-		}
-		public static bool Raycast(Ray ray, float distance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers)
-		{
-			return Raycast(ray.origin, ray.direction, distance, layerMask);
-		}
-		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float distance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers)
-		{
-			return Raycast(ray.origin, ray.direction, out hitInfo, distance, layerMask);
-		}
-		public static RaycastHit[] RaycastAll(Ray ray, float distance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers)
-		{
-			return Cast(ray.origin, ray.direction, 0f, distance, layerMask).ToArray();
-		}
-		public static RaycastHit[] RaycastAll(Vector3 origin, Vector3 direction, float distance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers)
-		{
-			return Cast(origin, direction, 0f, distance, layerMask).ToArray();
-		}
-		public static bool Linecast(Vector3 start, Vector3 end, int layerMask = DefaultRaycastLayers)
-		{
-			return Raycast(start, end - start, (end - start).magnitude, layerMask);
-		}
-		public static bool Linecast(Vector3 start, Vector3 end, out RaycastHit hitInfo, int layerMask = DefaultRaycastLayers)
-		{
-			return Raycast(start, end - start, out hitInfo, (end - start).magnitude, layerMask);
-		}
-		public static bool SphereCast(Vector3 origin, float radius, Vector3 direction, out RaycastHit hitInfo, float distance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers)
-		{
-			return First(Cast(origin, direction, radius, distance, layerMask), out hitInfo);
-		}
-		public static bool SphereCast(Ray ray, float radius, float distance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers)
-		{
-			return Cast(ray.origin, ray.direction, radius, distance, layerMask).Count > 0;
-		}
-		public static bool SphereCast(Ray ray, float radius, out RaycastHit hitInfo, float distance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers)
-		{
-			return First(Cast(ray.origin, ray.direction, radius, distance, layerMask), out hitInfo);
-		}
-		public static RaycastHit[] SphereCastAll(Ray ray, float radius, float distance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers)
-		{
-			return Cast(ray.origin, ray.direction, radius, distance, layerMask).ToArray();
-		}
-		public static RaycastHit[] SphereCastAll(Vector3 origin, float radius, Vector3 direction, float distance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers)
-		{
-			return Cast(origin, direction, radius, distance, layerMask).ToArray();
-		}
-
-		static List<Collider> Overlap(EngineShape probe, int layerMask)
-		{
-			var found = new List<Collider>();
-			foreach (Collider c in Collider.EngineAll.ToArray())
-			{
-				if (!c.EngineLive || ((1 << (c.gameObject.layer & 31)) & layerMask) == 0) continue;
-				if (EngineContact(probe, c.EngineWorldShape(), out Vector3 n, out float depth, out Vector3 p) || depth >= 0f) found.Add(c);
-			}
-			return found;
-		}
-		public static Collider[] OverlapSphere(Vector3 position, float radius, int layerMask = AllLayers)
-		{
-			return Overlap(new EngineShape { a = position, b = position, r = radius }, layerMask).ToArray();
-		}
-		public static bool CheckSphere(Vector3 position, float radius, int layerMask = DefaultRaycastLayers)
-		{
-			return Overlap(new EngineShape { a = position, b = position, r = radius }, layerMask).Count > 0;
-		}
-		public static bool CheckCapsule(Vector3 start, Vector3 end, float radius, int layerMask = DefaultRaycastLayers)
-		{
-			return Overlap(new EngineShape { a = start, b = end, r = radius }, layerMask).Count > 0;
 		}
 	}
 	/// <summary>Layers by name: the built-in ones (0 Default, 1 TransparentFX, 2 Ignore Raycast, 4 Water, 5 UI)
@@ -561,11 +423,6 @@ namespace UnityEngine
 		public static readonly string[] names = { "Default", "TransparentFX", "Ignore Raycast", "", "Water", "UI", "", "", "",
 			"", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "" };
 
-		int mask;
-		public int value { get { return mask; } set { mask = value; } }
-		public static implicit operator int(LayerMask m) { return m.mask; }
-		public static implicit operator LayerMask(int i) { return new LayerMask { mask = i }; }
 		public static int NameToLayer(string layerName) { return string.IsNullOrEmpty(layerName) ? -1 : System.Array.IndexOf(names, layerName); }
-		public static string LayerToName(int layer) { return layer >= 0 && layer < names.Length ? names[layer] : ""; }
 	}
 }

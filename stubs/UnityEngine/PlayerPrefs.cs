@@ -8,8 +8,6 @@ using System.Text;
 
 namespace UnityEngine
 {
-	public class PlayerPrefsException : Exception { public PlayerPrefsException(string message) : base(message) { } }
-
 	public static class PlayerPrefs
 	{
 		static Dictionary<string, object> values;
@@ -62,16 +60,12 @@ namespace UnityEngine
 		static T Get<T>(string key, T defaultValue) { return Values.TryGetValue(key, out object v) && v is T t ? t : defaultValue; }
 
 		public static void SetInt(string key, int value) { Set(key, value); }
-		public static void SetFloat(string key, float value) { Set(key, value); }
 		public static void SetString(string key, string value) { Set(key, value ?? ""); }
 		public static int GetInt(string key) { return Get(key, 0); }
 		public static int GetInt(string key, int defaultValue) { return Get(key, defaultValue); }
-		public static float GetFloat(string key) { return Get(key, 0f); }
 		public static float GetFloat(string key, float defaultValue) { return Get(key, defaultValue); }
 		public static string GetString(string key) { return Get(key, ""); }
-		public static string GetString(string key, string defaultValue) { return Get(key, defaultValue); }
 		public static bool HasKey(string key) { return Values.ContainsKey(key); }
-		public static void DeleteKey(string key) { if (Values.Remove(key)) Save(); }
 		public static void DeleteAll() { Values.Clear(); Save(); }
 	}
 }

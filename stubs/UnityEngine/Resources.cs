@@ -4,7 +4,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Linq;
 using System.Text;
 
 namespace UnityEngine
@@ -16,7 +15,6 @@ namespace UnityEngine
 		public TextAsset(string text) { data = Encoding.UTF8.GetBytes(text ?? ""); }
 		public TextAsset(byte[] bytes) { data = bytes; }
 		public string text { get { return Encoding.UTF8.GetString(data); } }
-		public byte[] bytes { get { return data; } }
 		public override string ToString() { return text; }
 	}
 
@@ -32,15 +30,6 @@ namespace UnityEngine
 			so.EngineMessage("Awake");
 			so.EngineMessage("OnEnable");
 			return so;
-		}
-		public static ScriptableObject CreateInstance(string className)
-		{
-			foreach (var a in AppDomain.CurrentDomain.GetAssemblies())
-			{
-				Type t = a.GetType(className, false);
-				if (t != null) return CreateInstance(t);
-			}
-			return null;
 		}
 		public static T CreateInstance<T>() where T : ScriptableObject { return (T)CreateInstance(typeof(T)); }
 
@@ -92,22 +81,6 @@ namespace UnityEngine
 			return null;
 		}
 
-		public static Object[] LoadAll(string path) { return LoadAll(path, typeof(Object)); }
-		public static T[] LoadAll<T>(string path) where T : Object { return LoadAll(path, typeof(T)).Cast<T>().ToArray(); }
-		public static Object[] LoadAll(string path, Type systemTypeInstance)
-		{
-			path = Normalize(path);
-			var found = new List<Object>();
-			foreach (var pair in registered)
-				if ((pair.Key == path || pair.Key.StartsWith(path + "/") || path.Length == 0) && systemTypeInstance.IsInstanceOfType(pair.Value)) found.Add(pair.Value);
-			string dir = Path.Combine(folder, path);
-			if (systemTypeInstance.IsAssignableFrom(typeof(TextAsset)) && Directory.Exists(dir))
-				foreach (string file in Directory.GetFiles(dir).OrderBy(f => f))
-					if (textExtensions.Contains(Path.GetExtension(file))) found.Add(new TextAsset(File.ReadAllBytes(file)) { name = Path.GetFileNameWithoutExtension(file) });
-			return found.ToArray();
-		}
-
 		public static void UnloadAsset(Object assetToUnload) { }
-		public static AsyncOperation UnloadUnusedAssets() { return new AsyncOperation(); }
 	}
 }

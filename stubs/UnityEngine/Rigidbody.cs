@@ -6,7 +6,6 @@ namespace UnityEngine
 {
 	public enum ForceMode { Force = 0, Impulse = 1, VelocityChange = 2, Acceleration = 5 }
 	public enum RigidbodyInterpolation { None = 0, Interpolate = 1, Extrapolate = 2 }
-	public enum CollisionDetectionMode { Discrete = 0, Continuous = 1, ContinuousDynamic = 2 }
 
 	[Flags]
 	public enum RigidbodyConstraints
@@ -36,19 +35,8 @@ namespace UnityEngine
 		public bool isKinematic { get; set; }
 		public bool detectCollisions { get; set; } = true;
 		public RigidbodyConstraints constraints { get; set; }
-		public bool freezeRotation
-		{
-			get { return (constraints & RigidbodyConstraints.FreezeRotation) == RigidbodyConstraints.FreezeRotation; }
-			set { constraints = value ? constraints | RigidbodyConstraints.FreezeRotation : constraints & ~RigidbodyConstraints.FreezeRotation; }
-		}
 		public float maxAngularVelocity { get; set; } = 7f;
 		public RigidbodyInterpolation interpolation { get; set; }
-		public CollisionDetectionMode collisionDetectionMode { get; set; }
-		public float sleepVelocity { get; set; } = 0.14f;
-		public float sleepAngularVelocity { get; set; } = 0.14f;
-		public float sleepThreshold { get; set; } = 0.005f;
-		public int solverIterationCount { get; set; } = 6;
-		public bool useConeFriction { get; set; }
 		public Quaternion inertiaTensorRotation { get; set; } = Quaternion.identity;
 
 		/// <summary>Local centre of mass; by default the centre of the attached colliders' bounds.</summary>
@@ -82,31 +70,14 @@ namespace UnityEngine
 			}
 			set { inertiaValue = value; inertiaSet = true; }
 		}
-		public void ResetCenterOfMass() { centerOfMassSet = false; }
-		public void ResetInertiaTensor() { inertiaSet = false; }
-		public void SetDensity(float density) { }
 
 		public Vector3 position
 		{
 			get { return transform.position; }
 			set { transform.position = value; }
 		}
-		public Quaternion rotation
-		{
-			get { return transform.rotation; }
-			set { transform.rotation = value; }
-		}
-
-		public void MovePosition(Vector3 position) { pendingPosition = position; }
-		public void MoveRotation(Quaternion rot) { pendingRotation = rot; }
-
-		public void Sleep() { sleeping = true; velocity = Vector3.zero; angularVelocity = Vector3.zero; }
-		public void WakeUp() { sleeping = false; }
-		public bool IsSleeping() { return sleeping; }
 
 		public void AddForce(Vector3 force) { AddForce(force, ForceMode.Force); }
-		public void AddForce(float x, float y, float z) { AddForce(new Vector3(x, y, z), ForceMode.Force); }
-		public void AddForce(float x, float y, float z, ForceMode mode) { AddForce(new Vector3(x, y, z), mode); }
 		public void AddForce(Vector3 force, ForceMode mode)
 		{
 			if (isKinematic) return;
@@ -120,14 +91,6 @@ namespace UnityEngine
 				default: deltaV += force; break;
 			}
 		}
-		public void AddRelativeForce(Vector3 force) { AddForce(transform.TransformDirection(force), ForceMode.Force); }
-		public void AddRelativeForce(Vector3 force, ForceMode mode) { AddForce(transform.TransformDirection(force), mode); }
-		public void AddRelativeForce(float x, float y, float z) { AddRelativeForce(new Vector3(x, y, z)); }
-		public void AddRelativeForce(float x, float y, float z, ForceMode mode) { AddRelativeForce(new Vector3(x, y, z), mode); }
-
-		public void AddTorque(Vector3 torque) { AddTorque(torque, ForceMode.Force); }
-		public void AddTorque(float x, float y, float z) { AddTorque(new Vector3(x, y, z)); }
-		public void AddTorque(float x, float y, float z, ForceMode mode) { AddTorque(new Vector3(x, y, z), mode); }
 		public void AddTorque(Vector3 torque, ForceMode mode)
 		{
 			if (isKinematic) return;
@@ -140,10 +103,7 @@ namespace UnityEngine
 				default: deltaW += torque; break;
 			}
 		}
-		public void AddRelativeTorque(Vector3 torque) { AddTorque(transform.TransformDirection(torque), ForceMode.Force); }
 		public void AddRelativeTorque(Vector3 torque, ForceMode mode) { AddTorque(transform.TransformDirection(torque), mode); }
-		public void AddRelativeTorque(float x, float y, float z) { AddRelativeTorque(new Vector3(x, y, z)); }
-		public void AddRelativeTorque(float x, float y, float z, ForceMode mode) { AddRelativeTorque(new Vector3(x, y, z), mode); }
 
 		public void AddForceAtPosition(Vector3 force, Vector3 position) { AddForceAtPosition(force, position, ForceMode.Force); }
 		public void AddForceAtPosition(Vector3 force, Vector3 position, ForceMode mode)
@@ -151,23 +111,6 @@ namespace UnityEngine
 			AddForce(force, mode);
 			AddTorque(Vector3.Cross(position - worldCenterOfMass, force), mode);
 		}
-
-		public void AddExplosionForce(float explosionForce, Vector3 explosionPosition, float explosionRadius) { AddExplosionForce(explosionForce, explosionPosition, explosionRadius, 0f, ForceMode.Force); }
-		public void AddExplosionForce(float explosionForce, Vector3 explosionPosition, float explosionRadius, float upwardsModifier) { AddExplosionForce(explosionForce, explosionPosition, explosionRadius, upwardsModifier, ForceMode.Force); }
-		public void AddExplosionForce(float explosionForce, Vector3 explosionPosition, float explosionRadius, float upwardsModifier, ForceMode mode)
-		{
-			Vector3 centre = worldCenterOfMass;
-			Vector3 from = explosionPosition - Vector3.up * upwardsModifier;
-			Vector3 dir = centre - from;
-			float dist = (centre - explosionPosition).magnitude;
-			if (explosionRadius > 0f && dist > explosionRadius) return;
-			float falloff = explosionRadius > 0f ? 1f - dist / explosionRadius : 1f;
-			Vector3 n = dir.sqrMagnitude > 1e-12f ? dir.normalized : Vector3.up;
-			AddForce(n * (explosionForce * falloff), mode);
-		}
-
-		public Vector3 GetPointVelocity(Vector3 worldPoint) { return velocity + Vector3.Cross(angularVelocity, worldPoint - worldCenterOfMass); }
-		public Vector3 GetRelativePointVelocity(Vector3 relativePoint) { return GetPointVelocity(transform.TransformPoint(relativePoint)); }
 
 		Vector3 ApplyInverseInertia(Vector3 worldTorque)
 		{

@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine (UnityEngine): not Unity itself.
-// Texture, Texture2D (real pixels, PNG in and out), RenderTexture and their enums.
+// Texture, Texture2D (real pixels, PNG in), RenderTexture and their enums.
 using System;
 using System.IO;
 using System.IO.Compression;
@@ -25,11 +25,6 @@ namespace UnityEngine
 		public virtual int height { get => h; set => h = value; }
 		public FilterMode filterMode { get; set; } = FilterMode.Bilinear;
 		public TextureWrapMode wrapMode { get; set; } = TextureWrapMode.Repeat;
-		public int anisoLevel { get; set; } = 1;
-		public float mipMapBias { get; set; }
-		public Vector2 texelSize => new Vector2(w == 0 ? 0 : 1f / w, h == 0 ? 0 : 1f / h);
-		public static int masterTextureLimit { get; set; }
-		public IntPtr GetNativeTexturePtr() => IntPtr.Zero;
 	}
 
 	public class Texture2D : Texture
@@ -46,14 +41,12 @@ namespace UnityEngine
 			pixels = new Color[w * h];
 			mipmapCount = mipmap ? 1 + (int)Math.Floor(Math.Log(Math.Max(1, Math.Max(w, h)), 2)) : 1;
 		}
-		public Texture2D(int width, int height, TextureFormat format, bool mipmap, bool linear) : this(width, height, format, mipmap) { }
 
 		public override int width { get => w; set => throw new Exception("Texture2D width is read-only: use Resize."); }
 		public override int height { get => h; set => throw new Exception("Texture2D height is read-only: use Resize."); }
 
-		static Texture2D white, black;
+		static Texture2D white;
 		public static Texture2D whiteTexture { get { if (white == null) { white = Filled(Color.white); white.name = "UnityWhite"; } return white; } }
-		public static Texture2D blackTexture { get { if (black == null) { black = Filled(new Color(0, 0, 0, 0)); black.name = "UnityBlack"; } return black; } }
 		static Texture2D Filled(Color c)
 		{
 			var t = new Texture2D(4, 4, TextureFormat.ARGB32, false);
@@ -80,62 +73,17 @@ namespace UnityEngine
 			if (x < 0 || y < 0 || x >= w || y >= h) return;
 			pixels[y * w + x] = color;
 		}
-		public Color GetPixelBilinear(float u, float v)
-		{
-			if (w == 0 || h == 0) return Color.clear;
-			float fx = u * w - 0.5f, fy = v * h - 0.5f;
-			int x0 = (int)Math.Floor(fx), y0 = (int)Math.Floor(fy);
-			float tx = fx - x0, ty = fy - y0;
-			Color a = Color.Lerp(GetPixel(x0, y0), GetPixel(x0 + 1, y0), tx);
-			Color b = Color.Lerp(GetPixel(x0, y0 + 1), GetPixel(x0 + 1, y0 + 1), tx);
-			return Color.Lerp(a, b, ty);
-		}
-		public Color[] GetPixels() => (Color[])pixels.Clone();
-		public Color[] GetPixels(int miplevel) => GetPixels();
-		public Color[] GetPixels(int x, int y, int blockWidth, int blockHeight, int miplevel = 0)
-		{
-			var r = new Color[blockWidth * blockHeight];
-			for (int j = 0; j < blockHeight; j++)
-				for (int i = 0; i < blockWidth; i++) r[j * blockWidth + i] = GetPixel(x + i, y + j);
-			return r;
-		}
 		public void SetPixels(Color[] colors, int miplevel = 0)
 		{
 			if (colors == null || colors.Length < pixels.Length) throw new ArgumentException("Texture2D.SetPixels: size of data to be filled was larger than the size of data specified");
 			Array.Copy(colors, pixels, pixels.Length);
 		}
-		public void SetPixels(int x, int y, int blockWidth, int blockHeight, Color[] colors, int miplevel = 0)
-		{
-			for (int j = 0; j < blockHeight; j++)
-				for (int i = 0; i < blockWidth; i++) SetPixel(x + i, y + j, colors[j * blockWidth + i]);
-		}
-		public Color32[] GetPixels32(int miplevel = 0)
-		{
-			var r = new Color32[pixels.Length];
-			for (int i = 0; i < r.Length; i++) r[i] = pixels[i];
-			return r;
-		}
-		public void SetPixels32(Color32[] colors, int miplevel = 0)
-		{
-			if (colors == null || colors.Length < pixels.Length) throw new ArgumentException("Texture2D.SetPixels32: size of data to be filled was larger than the size of data specified");
-			for (int i = 0; i < pixels.Length; i++) pixels[i] = colors[i];
-		}
 		public void Apply() { }
-		public void Apply(bool updateMipmaps, bool makeNoLongerReadable = false) { }
 		public bool Resize(int width, int height)
 		{
 			w = Math.Max(0, width); h = Math.Max(0, height); pixels = new Color[w * h];
 			return true;
 		}
-		public bool Resize(int width, int height, TextureFormat format, bool hasMipMap) { this.format = format; return Resize(width, height); }
-		public void ReadPixels(Rect source, int destX, int destY, bool recalculateMipMaps = true)
-		{
-			// Nothing is rendered: the screen reads back as black.
-			for (int j = 0; j < (int)source.height; j++)
-				for (int i = 0; i < (int)source.width; i++) SetPixel(destX + i, destY + j, Color.black);
-		}
-		public void Compress(bool highQuality) { }
-		public byte[] GetRawTextureData() => (byte[])(rawBytes ?? new byte[0]).Clone();
 
 		// PNG (8-bit grey / RGB / RGBA, not interlaced) is decoded; anything else keeps its bytes and a blank texture.
 		public bool LoadImage(byte[] data)
@@ -216,65 +164,12 @@ namespace UnityEngine
 			w = pw; h = ph; pixels = result;
 			return true;
 		}
-
-		public byte[] EncodeToPNG()
-		{
-			var raw = new MemoryStream();
-			for (int row = 0; row < h; row++)
-			{
-				raw.WriteByte(0);
-				int y = h - 1 - row;
-				for (int i = 0; i < w; i++)
-				{
-					Color32 c = pixels[y * w + i];
-					raw.WriteByte(c.r); raw.WriteByte(c.g); raw.WriteByte(c.b); raw.WriteByte(c.a);
-				}
-			}
-			var zdata = new MemoryStream();
-			using (var z = new ZLibStream(zdata, CompressionLevel.Optimal, true)) { raw.Position = 0; raw.CopyTo(z); }
-			var png = new MemoryStream();
-			png.Write(new byte[] { 0x89, 0x50, 0x4E, 0x47, 0x0D, 0x0A, 0x1A, 0x0A }, 0, 8);
-			var ihdr = new byte[13];
-			Be(ihdr, 0, w); Be(ihdr, 4, h); ihdr[8] = 8; ihdr[9] = 6;
-			Chunk(png, "IHDR", ihdr);
-			Chunk(png, "IDAT", zdata.ToArray());
-			Chunk(png, "IEND", new byte[0]);
-			return png.ToArray();
-		}
-		public byte[] EncodeToJPG(int quality = 75) => EncodeToPNG();
-
-		static void Be(byte[] b, int o, int v) { b[o] = (byte)(v >> 24); b[o + 1] = (byte)(v >> 16); b[o + 2] = (byte)(v >> 8); b[o + 3] = (byte)v; }
-		static void Chunk(Stream s, string type, byte[] body)
-		{
-			var head = new byte[8];
-			Be(head, 0, body.Length);
-			var t = System.Text.Encoding.ASCII.GetBytes(type);
-			Array.Copy(t, 0, head, 4, 4);
-			s.Write(head, 0, 8); s.Write(body, 0, body.Length);
-			uint crc = 0xFFFFFFFF;
-			for (int i = 4; i < 8; i++) crc = Crc(crc, head[i]);
-			foreach (byte b in body) crc = Crc(crc, b);
-			crc ^= 0xFFFFFFFF;
-			var c = new byte[4];
-			Be(c, 0, (int)crc);
-			s.Write(c, 0, 4);
-		}
-		static uint Crc(uint crc, byte b)
-		{
-			crc ^= b;
-			for (int k = 0; k < 8; k++) crc = (crc & 1) != 0 ? 0xEDB88320 ^ (crc >> 1) : crc >> 1;
-			return crc;
-		}
 	}
 
 	public class RenderTexture : Texture
 	{
 		public int depth { get; set; }
 		public RenderTextureFormat format { get; set; }
-		public bool isPowerOfTwo { get; set; }
-		public bool useMipMap { get; set; }
-		public int antiAliasing { get; set; } = 1;
-		bool created;
 		public static RenderTexture active { get; set; }
 
 		public RenderTexture(int width, int height, int depth) : this(width, height, depth, RenderTextureFormat.Default) { }
@@ -282,14 +177,5 @@ namespace UnityEngine
 		{
 			w = width; h = height; this.depth = depth; this.format = format;
 		}
-		public bool Create() { created = true; return true; }
-		public void Release() { created = false; }
-		public bool IsCreated() => created;
-		public void DiscardContents() { }
-		public void MarkRestoreExpected() { }
-		public static RenderTexture GetTemporary(int width, int height, int depthBuffer = 0, RenderTextureFormat format = RenderTextureFormat.Default,
-			RenderTextureReadWrite readWrite = RenderTextureReadWrite.Default, int antiAliasing = 1)
-			=> new RenderTexture(width, height, depthBuffer, format, readWrite) { antiAliasing = antiAliasing };
-		public static void ReleaseTemporary(RenderTexture temp) { if (temp != null) temp.Release(); }
 	}
 }

@@ -16,7 +16,6 @@ namespace UnityEngine
 		public static float realtimeSinceStartup { get; internal set; }
 		public static float timeSinceLevelLoad { get; internal set; }
 		public static int frameCount { get; internal set; }
-		public static int captureFramerate { get; set; }
 
 		internal static void EngineReset()
 		{

@@ -57,27 +57,9 @@ namespace UnityEngine
 		public Matrix4x4 worldToLocalMatrix { get { return localToWorldMatrix.inverse; } }
 
 		public Vector3 TransformPoint(Vector3 p) { return localToWorldMatrix.MultiplyPoint3x4(p); }
-		public Vector3 TransformPoint(float x, float y, float z) { return TransformPoint(new Vector3(x, y, z)); }
 		public Vector3 InverseTransformPoint(Vector3 p) { return worldToLocalMatrix.MultiplyPoint3x4(p); }
-		public Vector3 InverseTransformPoint(float x, float y, float z) { return InverseTransformPoint(new Vector3(x, y, z)); }
 		public Vector3 TransformDirection(Vector3 d) { return rotation * d; }
-		public Vector3 TransformDirection(float x, float y, float z) { return TransformDirection(new Vector3(x, y, z)); }
-		public Vector3 InverseTransformDirection(Vector3 d) { return Quaternion.Inverse(rotation) * d; }
-		public Vector3 InverseTransformDirection(float x, float y, float z) { return InverseTransformDirection(new Vector3(x, y, z)); }
 		public Vector3 TransformVector(Vector3 v) { return localToWorldMatrix.MultiplyVector(v); }
-		public Vector3 InverseTransformVector(Vector3 v) { return worldToLocalMatrix.MultiplyVector(v); }
-
-		public void Translate(Vector3 translation) { Translate(translation, Space.Self); }
-		public void Translate(Vector3 translation, Space relativeTo)
-		{
-			position += relativeTo == Space.World ? translation : TransformDirection(translation);
-		}
-		public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z)); }
-		public void Translate(float x, float y, float z, Space relativeTo) { Translate(new Vector3(x, y, z), relativeTo); }
-		public void Translate(Vector3 translation, Transform relativeTo)
-		{
-			position += relativeTo == null ? translation : relativeTo.TransformDirection(translation);
-		}
 
 		public void Rotate(Vector3 eulerAngles) { Rotate(eulerAngles, Space.Self); }
 		public void Rotate(Vector3 eulerAngles, Space relativeTo)
@@ -87,24 +69,14 @@ namespace UnityEngine
 			else rotation = rotation * (Quaternion.Inverse(rotation) * q * rotation);
 		}
 		public void Rotate(float x, float y, float z) { Rotate(new Vector3(x, y, z)); }
-		public void Rotate(float x, float y, float z, Space relativeTo) { Rotate(new Vector3(x, y, z), relativeTo); }
-		public void Rotate(Vector3 axis, float angle) { Rotate(axis, angle, Space.Self); }
 		public void Rotate(Vector3 axis, float angle, Space relativeTo)
 		{
 			if (relativeTo == Space.Self) localRotation = localRotation * Quaternion.AngleAxis(angle, axis);
 			else rotation = Quaternion.AngleAxis(angle, axis) * rotation;
 		}
-		public void RotateAround(Vector3 point, Vector3 axis, float angle)
-		{
-			Quaternion q = Quaternion.AngleAxis(angle, axis);
-			position = point + q * (position - point);
-			rotation = q * rotation;
-		}
 		public void RotateAround(Vector3 axis, float angle) { Rotate(axis, angle, Space.World); }
 
 		public void LookAt(Transform target) { LookAt(target.position, Vector3.up); }
-		public void LookAt(Transform target, Vector3 worldUp) { LookAt(target.position, worldUp); }
-		public void LookAt(Vector3 worldPosition) { LookAt(worldPosition, Vector3.up); }
 		public void LookAt(Vector3 worldPosition, Vector3 worldUp)
 		{
 			Vector3 dir = worldPosition - position;
@@ -113,7 +85,6 @@ namespace UnityEngine
 
 		// Hierarchy
 		public Transform parent { get { return m_Parent; } set { SetParent(value, true); } }
-		public void SetParent(Transform p) { SetParent(p, true); }
 		public void SetParent(Transform p, bool worldPositionStays)
 		{
 			if (p == m_Parent) return;
@@ -139,11 +110,6 @@ namespace UnityEngine
 		public Transform root { get { Transform t = this; while (t.m_Parent != null) t = t.m_Parent; return t; } }
 		public int childCount { get { return EngineChildren.Count; } }
 		public Transform GetChild(int index) { return EngineChildren[index]; }
-		public int GetSiblingIndex() { return m_Parent == null ? 0 : m_Parent.EngineChildren.IndexOf(this); }
-		public void SetAsFirstSibling() { if (m_Parent != null) { m_Parent.EngineChildren.Remove(this); m_Parent.EngineChildren.Insert(0, this); } }
-		public void SetAsLastSibling() { if (m_Parent != null) { m_Parent.EngineChildren.Remove(this); m_Parent.EngineChildren.Add(this); } }
-		public void DetachChildren() { foreach (Transform c in EngineChildren.ToArray()) c.parent = null; }
-		public bool IsChildOf(Transform p) { for (Transform t = this; t != null; t = t.m_Parent) if (t == p) return true; return false; }
 
 		/// <summary>A child by name, or a path of names separated by '/'.</summary>
 		public Transform Find(string name)

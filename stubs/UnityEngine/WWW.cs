@@ -16,14 +16,10 @@ namespace UnityEngine
 		public string url { get; private set; }
 		public bool isDone { get; private set; }
 		public string error { get; private set; }
-		public float progress { get { return isDone ? 1f : 0f; } }
-		public float uploadProgress { get { return isDone ? 1f : 0f; } }
-		public byte[] bytes { get { return data; } }
 		public string text { get { return Encoding.UTF8.GetString(data); } }
 		public Texture2D texture { get { var t = new Texture2D(2, 2); t.LoadImage(data); return t; } }
 
 		public WWW(string url) : this(url, (byte[])null) { }
-		public WWW(string url, WWWForm form) : this(url, form == null ? null : form.data) { }
 		public WWW(string url, byte[] postData)
 		{
 			this.url = url;
@@ -50,20 +46,6 @@ namespace UnityEngine
 			isDone = true;
 		}
 
-		public static string EscapeURL(string s) { return Uri.EscapeDataString(s); }
-		public static string UnEscapeURL(string s) { return Uri.UnescapeDataString(s); }
 		public void Dispose() { }
-	}
-
-	public class WWWForm
-	{
-		readonly StringBuilder body = new StringBuilder();
-		public void AddField(string fieldName, string value)
-		{
-			if (body.Length > 0) body.Append('&');
-			body.Append(Uri.EscapeDataString(fieldName)).Append('=').Append(Uri.EscapeDataString(value ?? ""));
-		}
-		public void AddField(string fieldName, int i) { AddField(fieldName, i.ToString()); }
-		public byte[] data { get { return Encoding.UTF8.GetBytes(body.ToString()); } }
 	}
 }
