@@ -64,14 +64,7 @@ namespace UnityEngine
 			return found >= 0;
 		}
 
-		/// <summary>Queues a click for the next frame on control number <paramref name="index"/> of lastFrame.</summary>
-		public static bool Click(int index)
-		{
-			if (index < 0 || index >= last.Count) return false;
-			return Click(last[index].text);
-		}
-
-		/// <summary>Next frame, the TextField / TextArea / PasswordField named (SetNextControlName) or showing
+		/// <summary>Next frame, the TextField named or showing
 		/// <paramref name="controlTextOrName"/> returns <paramref name="value"/>.</summary>
 		public static void SetText(string controlTextOrName, string value) { textsArmed[controlTextOrName ?? ""] = value ?? ""; }
 
@@ -143,12 +136,8 @@ namespace UnityEngine
 		}
 	}
 
-	public class ExitGUIException : Exception { }
-
 	public static partial class GUI
 	{
-		public delegate void WindowFunction(int id);
-
 		static GUISkin current, builtin;
 		public static GUISkin skin
 		{
@@ -165,10 +154,8 @@ namespace UnityEngine
 		public static int depth { get; set; }
 		public static Matrix4x4 matrix { get; set; } = Matrix4x4.identity;
 		public static string tooltip { get; set; } = "";
-		public static bool usePageScrollbars { get; set; } = true;
-		internal static bool inFrame;
 
-		static string nextName, focused = "";
+		static string nextName;
 		static readonly Stack<Vector2> groups = new Stack<Vector2>();
 		internal static Vector2 origin = Vector2.zero;
 
@@ -181,11 +168,9 @@ namespace UnityEngine
 			GUILayoutUtility.BeginFrame();
 			GUIRecorder.BeginFrame();
 			Event.current = new Event { type = EventType.Repaint, mousePosition = MouseGUI() };
-			inFrame = true;
 		}
 		internal static void EngineEndFrame()
 		{
-			inFrame = false;
 			GUILayoutUtility.EndFrame();
 			GUIRecorder.EndFrame();
 			Event.current = null;
@@ -193,13 +178,13 @@ namespace UnityEngine
 		internal static void EngineReset()
 		{
 			GUIRecorder.Reset();
-			current = null; builtin = null; focused = ""; nextName = null;
+			current = null; builtin = null; nextName = null;
 			color = backgroundColor = contentColor = Color.white; enabled = true; changed = false; depth = 0;
 			matrix = Matrix4x4.identity; tooltip = ""; groups.Clear(); origin = Vector2.zero;
 			GUIUtility.hotControl = 0; GUIUtility.keyboardControl = 0;
 			GUILayoutUtility.Reset();
 			GL.EngineReset(); RenderTexture.active = null; Camera.current = null;
-			Event.current = null; inFrame = false;
+			Event.current = null;
 		}
 		static Vector2 MouseGUI() { Vector3 m = Input.mousePosition; return new Vector2(m.x, Screen.height - m.y); }
 
@@ -228,108 +213,21 @@ namespace UnityEngine
 
 		// ---- Label / Box ----
 		public static void Label(Rect position, string text) { Label(position, GUIContent.Temp(text), skin.label); }
-		public static void Label(Rect position, Texture image) { Label(position, GUIContent.Temp(image), skin.label); }
-		public static void Label(Rect position, GUIContent content) { Label(position, content, skin.label); }
 		public static void Label(Rect position, string text, GUIStyle style) { Label(position, GUIContent.Temp(text), style); }
-		public static void Label(Rect position, Texture image, GUIStyle style) { Label(position, GUIContent.Temp(image), style); }
 		public static void Label(Rect position, GUIContent content, GUIStyle style) { Record("Label", position, TextOf(content), style, content); }
 
 		public static void Box(Rect position, string text) { Box(position, GUIContent.Temp(text), skin.box); }
-		public static void Box(Rect position, Texture image) { Box(position, GUIContent.Temp(image), skin.box); }
-		public static void Box(Rect position, GUIContent content) { Box(position, content, skin.box); }
 		public static void Box(Rect position, string text, GUIStyle style) { Box(position, GUIContent.Temp(text), style); }
-		public static void Box(Rect position, Texture image, GUIStyle style) { Box(position, GUIContent.Temp(image), style); }
 		public static void Box(Rect position, GUIContent content, GUIStyle style) { Record("Box", position, TextOf(content), style, content); }
 
 		// ---- Buttons ----
 		public static bool Button(Rect position, string text) => Button(position, GUIContent.Temp(text), skin.button);
-		public static bool Button(Rect position, Texture image) => Button(position, GUIContent.Temp(image), skin.button);
-		public static bool Button(Rect position, GUIContent content) => Button(position, content, skin.button);
 		public static bool Button(Rect position, string text, GUIStyle style) => Button(position, GUIContent.Temp(text), style);
-		public static bool Button(Rect position, Texture image, GUIStyle style) => Button(position, GUIContent.Temp(image), style);
 		public static bool Button(Rect position, GUIContent content, GUIStyle style) => Clicked("Button", position, content, style);
 
-		public static bool RepeatButton(Rect position, string text) => RepeatButton(position, GUIContent.Temp(text), skin.button);
-		public static bool RepeatButton(Rect position, Texture image) => RepeatButton(position, GUIContent.Temp(image), skin.button);
-		public static bool RepeatButton(Rect position, GUIContent content) => RepeatButton(position, content, skin.button);
-		public static bool RepeatButton(Rect position, string text, GUIStyle style) => RepeatButton(position, GUIContent.Temp(text), style);
-		public static bool RepeatButton(Rect position, Texture image, GUIStyle style) => RepeatButton(position, GUIContent.Temp(image), style);
-		public static bool RepeatButton(Rect position, GUIContent content, GUIStyle style) => Clicked("RepeatButton", position, content, style);
-
-		public static bool Toggle(Rect position, bool value, string text) => Toggle(position, value, GUIContent.Temp(text), skin.toggle);
-		public static bool Toggle(Rect position, bool value, Texture image) => Toggle(position, value, GUIContent.Temp(image), skin.toggle);
-		public static bool Toggle(Rect position, bool value, GUIContent content) => Toggle(position, value, content, skin.toggle);
-		public static bool Toggle(Rect position, bool value, string text, GUIStyle style) => Toggle(position, value, GUIContent.Temp(text), style);
-		public static bool Toggle(Rect position, bool value, Texture image, GUIStyle style) => Toggle(position, value, GUIContent.Temp(image), style);
-		public static bool Toggle(Rect position, bool value, GUIContent content, GUIStyle style)
-		{
-			if (!Clicked("Toggle", position, content, style)) return value;
-			changed = true;
-			return !value;
-		}
-
-		public static int Toolbar(Rect position, int selected, string[] texts) => Toolbar(position, selected, Contents(texts), skin.button);
-		public static int Toolbar(Rect position, int selected, Texture[] images) => Toolbar(position, selected, Contents(images), skin.button);
-		public static int Toolbar(Rect position, int selected, GUIContent[] content) => Toolbar(position, selected, content, skin.button);
-		public static int Toolbar(Rect position, int selected, string[] texts, GUIStyle style) => Toolbar(position, selected, Contents(texts), style);
-		public static int Toolbar(Rect position, int selected, Texture[] images, GUIStyle style) => Toolbar(position, selected, Contents(images), style);
-		public static int Toolbar(Rect position, int selected, GUIContent[] contents, GUIStyle style)
-			=> Grid("Toolbar", position, selected, contents, contents == null ? 1 : contents.Length, style);
-
-		public static int SelectionGrid(Rect position, int selected, string[] texts, int xCount) => SelectionGrid(position, selected, Contents(texts), xCount, skin.button);
-		public static int SelectionGrid(Rect position, int selected, Texture[] images, int xCount) => SelectionGrid(position, selected, Contents(images), xCount, skin.button);
-		public static int SelectionGrid(Rect position, int selected, GUIContent[] content, int xCount) => SelectionGrid(position, selected, content, xCount, skin.button);
-		public static int SelectionGrid(Rect position, int selected, string[] texts, int xCount, GUIStyle style) => SelectionGrid(position, selected, Contents(texts), xCount, style);
-		public static int SelectionGrid(Rect position, int selected, Texture[] images, int xCount, GUIStyle style) => SelectionGrid(position, selected, Contents(images), xCount, style);
-		public static int SelectionGrid(Rect position, int selected, GUIContent[] contents, int xCount, GUIStyle style)
-			=> Grid("SelectionGrid", position, selected, contents, xCount, style);
-
-		internal static GUIContent[] Contents(string[] texts)
-		{
-			if (texts == null) return new GUIContent[0];
-			var r = new GUIContent[texts.Length];
-			for (int i = 0; i < r.Length; i++) r[i] = new GUIContent(texts[i]);
-			return r;
-		}
-		internal static GUIContent[] Contents(Texture[] images)
-		{
-			if (images == null) return new GUIContent[0];
-			var r = new GUIContent[images.Length];
-			for (int i = 0; i < r.Length; i++) r[i] = new GUIContent(images[i]);
-			return r;
-		}
-		static int Grid(string kind, Rect position, int selected, GUIContent[] contents, int xCount, GUIStyle style)
-		{
-			if (contents == null || contents.Length == 0) return selected;
-			xCount = Math.Max(1, xCount);
-			int rows = (contents.Length + xCount - 1) / xCount;
-			float w = position.width / xCount, h = position.height / rows;
-			int result = selected;
-			for (int i = 0; i < contents.Length; i++)
-			{
-				var cell = new Rect(position.x + (i % xCount) * w, position.y + (i / xCount) * h, w, h);
-				if (Clicked(kind, cell, contents[i], style) && result == selected)
-				{
-					if (i != selected) changed = true;
-					result = i;
-				}
-			}
-			return result;
-		}
-
 		// ---- text fields ----
-		public static string TextField(Rect position, string text) => TextField(position, text, -1, skin.textField);
-		public static string TextField(Rect position, string text, int maxLength) => TextField(position, text, maxLength, skin.textField);
 		public static string TextField(Rect position, string text, GUIStyle style) => TextField(position, text, -1, style);
 		public static string TextField(Rect position, string text, int maxLength, GUIStyle style) => Field("TextField", position, text, maxLength, false, '\0', style);
-		public static string TextArea(Rect position, string text) => TextArea(position, text, -1, skin.textArea);
-		public static string TextArea(Rect position, string text, int maxLength) => TextArea(position, text, maxLength, skin.textArea);
-		public static string TextArea(Rect position, string text, GUIStyle style) => TextArea(position, text, -1, style);
-		public static string TextArea(Rect position, string text, int maxLength, GUIStyle style) => Field("TextArea", position, text, maxLength, true, '\0', style);
-		public static string PasswordField(Rect position, string password, char maskChar) => PasswordField(position, password, maskChar, -1, skin.textField);
-		public static string PasswordField(Rect position, string password, char maskChar, int maxLength) => PasswordField(position, password, maskChar, maxLength, skin.textField);
-		public static string PasswordField(Rect position, string password, char maskChar, GUIStyle style) => PasswordField(position, password, maskChar, -1, style);
-		public static string PasswordField(Rect position, string password, char maskChar, int maxLength, GUIStyle style) => Field("PasswordField", position, password, maxLength, false, maskChar, style);
 
 		internal static string Field(string kind, Rect position, string text, int maxLength, bool multiline, char mask, GUIStyle style)
 		{
@@ -344,25 +242,11 @@ namespace UnityEngine
 			return v;
 		}
 
-		// ---- sliders and scrollbars ----
+		// ---- sliders ----
 		public static float HorizontalSlider(Rect position, float value, float leftValue, float rightValue)
 			=> Slider("HorizontalSlider", position, value, 0f, leftValue, rightValue);
 		public static float HorizontalSlider(Rect position, float value, float leftValue, float rightValue, GUIStyle slider, GUIStyle thumb)
 			=> Slider("HorizontalSlider", position, value, 0f, leftValue, rightValue);
-		public static float VerticalSlider(Rect position, float value, float topValue, float bottomValue)
-			=> Slider("VerticalSlider", position, value, 0f, topValue, bottomValue);
-		public static float VerticalSlider(Rect position, float value, float topValue, float bottomValue, GUIStyle slider, GUIStyle thumb)
-			=> Slider("VerticalSlider", position, value, 0f, topValue, bottomValue);
-		public static float HorizontalScrollbar(Rect position, float value, float size, float leftValue, float rightValue)
-			=> Slider("HorizontalScrollbar", position, value, size, leftValue, rightValue);
-		public static float HorizontalScrollbar(Rect position, float value, float size, float leftValue, float rightValue, GUIStyle style)
-			=> Slider("HorizontalScrollbar", position, value, size, leftValue, rightValue);
-		public static float VerticalScrollbar(Rect position, float value, float size, float topValue, float bottomValue)
-			=> Slider("VerticalScrollbar", position, value, size, topValue, bottomValue);
-		public static float VerticalScrollbar(Rect position, float value, float size, float topValue, float bottomValue, GUIStyle style)
-			=> Slider("VerticalScrollbar", position, value, size, topValue, bottomValue);
-		public static float Slider(Rect position, float value, float size, float start, float end, GUIStyle slider, GUIStyle thumb, bool horiz, int id)
-			=> Slider(horiz ? "HorizontalSlider" : "VerticalSlider", position, value, size, start, end);
 
 		internal static float Slider(string kind, Rect position, float value, float size, float start, float end)
 		{
@@ -378,7 +262,6 @@ namespace UnityEngine
 
 		// ---- textures ----
 		public static void DrawTexture(Rect position, Texture image) { DrawTexture(position, image, ScaleMode.StretchToFill, true, 0f); }
-		public static void DrawTexture(Rect position, Texture image, ScaleMode scaleMode) { DrawTexture(position, image, scaleMode, true, 0f); }
 		public static void DrawTexture(Rect position, Texture image, ScaleMode scaleMode, bool alphaBlend) { DrawTexture(position, image, scaleMode, alphaBlend, 0f); }
 		public static void DrawTexture(Rect position, Texture image, ScaleMode scaleMode, bool alphaBlend, float imageAspect)
 		{
@@ -392,14 +275,9 @@ namespace UnityEngine
 			Record("Texture", position, NameOf(image));
 		}
 
-		// ---- groups, scroll views, windows ----
+		// ---- groups ----
 		public static void BeginGroup(Rect position) { BeginGroup(position, GUIContent.none, GUIStyle.none); }
-		public static void BeginGroup(Rect position, string text) { BeginGroup(position, GUIContent.Temp(text), GUIStyle.none); }
-		public static void BeginGroup(Rect position, Texture image) { BeginGroup(position, GUIContent.Temp(image), GUIStyle.none); }
-		public static void BeginGroup(Rect position, GUIContent content) { BeginGroup(position, content, GUIStyle.none); }
 		public static void BeginGroup(Rect position, GUIStyle style) { BeginGroup(position, GUIContent.none, style); }
-		public static void BeginGroup(Rect position, string text, GUIStyle style) { BeginGroup(position, GUIContent.Temp(text), style); }
-		public static void BeginGroup(Rect position, Texture image, GUIStyle style) { BeginGroup(position, GUIContent.Temp(image), style); }
 		public static void BeginGroup(Rect position, GUIContent content, GUIStyle style)
 		{
 			if (content != null && (!string.IsNullOrEmpty(content.text) || content.image != null)) Record("Box", position, TextOf(content), style, content);
@@ -412,125 +290,11 @@ namespace UnityEngine
 			if (groups.Count == 0) { Debug.LogError("GUI Error: You are pushing more GUIClips than you are popping. Make sure they are balanced)"); return; }
 			origin = groups.Pop();
 		}
-
-		public static Vector2 BeginScrollView(Rect position, Vector2 scrollPosition, Rect viewRect) => BeginScrollView(position, scrollPosition, viewRect, false, false);
-		public static Vector2 BeginScrollView(Rect position, Vector2 scrollPosition, Rect viewRect, bool alwaysShowHorizontal, bool alwaysShowVertical)
-			=> BeginScrollView(position, scrollPosition, viewRect, alwaysShowHorizontal, alwaysShowVertical, skin.horizontalScrollbar, skin.verticalScrollbar);
-		public static Vector2 BeginScrollView(Rect position, Vector2 scrollPosition, Rect viewRect, GUIStyle horizontalScrollbar, GUIStyle verticalScrollbar)
-			=> BeginScrollView(position, scrollPosition, viewRect, false, false, horizontalScrollbar, verticalScrollbar);
-		public static Vector2 BeginScrollView(Rect position, Vector2 scrollPosition, Rect viewRect, bool alwaysShowHorizontal, bool alwaysShowVertical, GUIStyle horizontalScrollbar, GUIStyle verticalScrollbar)
-		{
-			Record("ScrollView", position, "");
-			float maxX = Math.Max(0f, viewRect.width - position.width), maxY = Math.Max(0f, viewRect.height - position.height);
-			float sx = Math.Clamp(scrollPosition.x, 0f, maxX), sy = Math.Clamp(scrollPosition.y, 0f, maxY);
-			float v;
-			if (maxY > 0f || alwaysShowVertical)
-			{
-				int i = GUIRecorder.NextSliderIndex();
-				Record("VerticalScrollbar", new Rect(position.xMax - 15f, position.y, 15f, position.height), sy.ToString("0.###", CultureInfo.InvariantCulture));
-				if (GUIRecorder.TakeSlider(i, out v)) sy = Math.Clamp(v, 0f, maxY);
-			}
-			if (maxX > 0f || alwaysShowHorizontal)
-			{
-				int i = GUIRecorder.NextSliderIndex();
-				Record("HorizontalScrollbar", new Rect(position.x, position.yMax - 15f, position.width, 15f), sx.ToString("0.###", CultureInfo.InvariantCulture));
-				if (GUIRecorder.TakeSlider(i, out v)) sx = Math.Clamp(v, 0f, maxX);
-			}
-			Push(position.x - sx - viewRect.x, position.y - sy - viewRect.y);
-			return new Vector2(sx, sy);
-		}
-		public static void EndScrollView() { Pop(); }
-		public static void EndScrollView(bool handleScrollWheel) { Pop(); }
-		public static void ScrollTo(Rect position) { }
-
-		public static Rect Window(int id, Rect clientRect, WindowFunction func, string text) => Window(id, clientRect, func, GUIContent.Temp(text), skin.window);
-		public static Rect Window(int id, Rect clientRect, WindowFunction func, Texture image) => Window(id, clientRect, func, GUIContent.Temp(image), skin.window);
-		public static Rect Window(int id, Rect clientRect, WindowFunction func, GUIContent content) => Window(id, clientRect, func, content, skin.window);
-		public static Rect Window(int id, Rect clientRect, WindowFunction func, string text, GUIStyle style) => Window(id, clientRect, func, GUIContent.Temp(text), style);
-		public static Rect Window(int id, Rect clientRect, WindowFunction func, Texture image, GUIStyle style) => Window(id, clientRect, func, GUIContent.Temp(image), style);
-		public static Rect Window(int id, Rect clientRect, WindowFunction func, GUIContent title, GUIStyle style)
-		{
-			DoWindow(id, clientRect, func, title, style, false);
-			return clientRect;
-		}
-		public static Rect ModalWindow(int id, Rect clientRect, WindowFunction func, string text) => Window(id, clientRect, func, text);
-		public static Rect ModalWindow(int id, Rect clientRect, WindowFunction func, GUIContent content) => Window(id, clientRect, func, content);
-		public static Rect ModalWindow(int id, Rect clientRect, WindowFunction func, string text, GUIStyle style) => Window(id, clientRect, func, text, style);
-
-		internal static void DoWindow(int id, Rect clientRect, WindowFunction func, GUIContent title, GUIStyle style, bool layout)
-		{
-			Clicked("Window", clientRect, title, style);
-			// A window's contents start at the screen origin again: windows are not clipped by groups.
-			groups.Push(origin); origin = new Vector2(clientRect.x, clientRect.y);
-			Matrix4x4 m = matrix; Color c = color, bg = backgroundColor, cc = contentColor; bool en = enabled;
-			if (layout) GUILayoutUtility.BeginWindow(clientRect, style);
-			try { if (func != null) func(id); }
-			finally
-			{
-				if (layout) GUILayoutUtility.EndWindow();
-				origin = groups.Pop();
-				matrix = m; color = c; backgroundColor = bg; contentColor = cc; enabled = en;
-			}
-		}
-		public static void DragWindow() { }
-		public static void DragWindow(Rect position) { }
-		public static void BringWindowToFront(int windowID) { }
-		public static void BringWindowToBack(int windowID) { }
-		public static void FocusWindow(int windowID) { }
-		public static void UnfocusWindow() { }
-
-		// ---- focus and names ----
-		public static void SetNextControlName(string name) { nextName = name; }
-		public static string GetNameOfFocusedControl() => focused;
-		public static void FocusControl(string name) { focused = name ?? ""; }
 	}
-
-	public enum FocusType { Native = 0, Keyboard = 1, Passive = 2 }
 
 	public class GUIUtility
 	{
-		static int nextID;
 		public static int hotControl { get; set; }
 		public static int keyboardControl { get; set; }
-		public static string systemCopyBuffer { get; set; } = "";
-		public static bool hasModalWindow => false;
-
-		public static int GetControlID(FocusType focus) => ++nextID;
-		public static int GetControlID(int hint, FocusType focus) => ++nextID;
-		public static int GetControlID(GUIContent contents, FocusType focus) => ++nextID;
-		public static int GetControlID(FocusType focus, Rect position) => ++nextID;
-		public static int GetControlID(int hint, FocusType focus, Rect position) => ++nextID;
-		public static object GetStateObject(Type t, int controlID) => Activator.CreateInstance(t);
-		public static object QueryStateObject(Type t, int controlID) => null;
-		internal static void ResetIDs() { nextID = 0; }
-
-		public static Vector2 GUIToScreenPoint(Vector2 guiPoint)
-		{
-			Vector3 p = GUI.matrix.MultiplyPoint3x4(new Vector3(guiPoint.x + GUI.origin.x, guiPoint.y + GUI.origin.y, 0f));
-			return new Vector2(p.x, p.y);
-		}
-		public static Vector2 ScreenToGUIPoint(Vector2 screenPoint)
-		{
-			Vector3 p = GUI.matrix.inverse.MultiplyPoint3x4(new Vector3(screenPoint.x, screenPoint.y, 0f));
-			return new Vector2(p.x - GUI.origin.x, p.y - GUI.origin.y);
-		}
-		public static Rect GUIToScreenRect(Rect guiRect)
-		{
-			Vector2 a = GUIToScreenPoint(new Vector2(guiRect.x, guiRect.y)), b = GUIToScreenPoint(new Vector2(guiRect.xMax, guiRect.yMax));
-			return Rect.MinMaxRect(a.x, a.y, b.x, b.y);
-		}
-		public static void RotateAroundPivot(float angle, Vector2 pivotPoint)
-		{
-			Matrix4x4 m = GUI.matrix;
-			Vector3 p = new Vector3(pivotPoint.x + GUI.origin.x, pivotPoint.y + GUI.origin.y, 0f);
-			GUI.matrix = Matrix4x4.TRS(p, Quaternion.Euler(0f, 0f, angle), Vector3.one) * Matrix4x4.TRS(-p, Quaternion.identity, Vector3.one) * m;
-		}
-		public static void ScaleAroundPivot(Vector2 scale, Vector2 pivotPoint)
-		{
-			Matrix4x4 m = GUI.matrix;
-			Vector3 p = new Vector3(pivotPoint.x + GUI.origin.x, pivotPoint.y + GUI.origin.y, 0f);
-			GUI.matrix = Matrix4x4.TRS(p, Quaternion.identity, new Vector3(scale.x, scale.y, 1f)) * Matrix4x4.TRS(-p, Quaternion.identity, Vector3.one) * m;
-		}
-		public static void ExitGUI() { throw new ExitGUIException(); }
 	}
 }

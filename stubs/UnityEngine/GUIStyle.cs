@@ -1,7 +1,6 @@
 // Stand-in for the Unity engine (UnityEngine): not Unity itself.
 // GUIStyle, GUIStyleState, GUISkin (a default skin when none is set), GUIContent, Font and text enums.
 using System;
-using System.Collections.Generic;
 
 namespace UnityEngine
 {
@@ -12,16 +11,8 @@ namespace UnityEngine
 
 	public class Font : Object
 	{
-		public Material material { get; set; }
-		public string[] fontNames { get; set; } = new string[0];
 		public int fontSize { get; set; } = 13;
-		public bool dynamic => true;
 		public Font() { }
-		public Font(string name) { this.name = name; }
-		public bool HasCharacter(char c) => true;
-		public void RequestCharactersInTexture(string characters, int size = 0, FontStyle style = FontStyle.Normal) { }
-		public static Font CreateDynamicFontFromOSFont(string fontname, int size) => new Font(fontname) { fontSize = size };
-		public static string[] GetOSInstalledFontNames() => new string[0];
 	}
 
 	[Serializable]
@@ -45,14 +36,8 @@ namespace UnityEngine
 		public GUIContent() { }
 		public GUIContent(string text) { this.text = text ?? ""; }
 		public GUIContent(Texture image) { this.image = image; }
-		public GUIContent(string text, Texture image) { this.text = text ?? ""; this.image = image; }
-		public GUIContent(string text, string tooltip) { this.text = text ?? ""; this.tooltip = tooltip ?? ""; }
-		public GUIContent(Texture image, string tooltip) { this.image = image; this.tooltip = tooltip ?? ""; }
-		public GUIContent(string text, Texture image, string tooltip) { this.text = text ?? ""; this.image = image; this.tooltip = tooltip ?? ""; }
-		public GUIContent(GUIContent src) { if (src != null) { text = src.text; image = src.image; tooltip = src.tooltip; } }
 
 		internal static GUIContent Temp(string t) => new GUIContent(t);
-		internal static GUIContent Temp(Texture i) => new GUIContent(i);
 	}
 
 	[Serializable]
@@ -101,8 +86,6 @@ namespace UnityEngine
 		static RectOffset CopyOf(RectOffset o) => o == null ? new RectOffset() : new RectOffset(o.left, o.right, o.top, o.bottom);
 
 		public static GUIStyle none => new GUIStyle { name = "none" };
-
-		public static implicit operator GUIStyle(string str) => GUI.skin.GetStyle(str);
 
 		// Text metrics of a plain font: an average glyph is 0.55 of the size wide, a line 1.2 of it high.
 		internal float Size => fontSize > 0 ? fontSize : (font != null && font.fontSize > 0 ? font.fontSize : 13);
@@ -165,50 +148,12 @@ namespace UnityEngine
 			if (content != null && content.image != null && imagePosition != ImagePosition.TextOnly) h = Math.Max(h, content.image.height);
 			return h + padding.vertical;
 		}
-		public void CalcMinMaxWidth(GUIContent content, out float minWidth, out float maxWidth)
-		{
-			maxWidth = CalcSize(content).x;
-			minWidth = wordWrap ? Math.Min(maxWidth, Size * 0.55f * 4 + padding.horizontal) : maxWidth;
-		}
-		public Vector2 CalcScreenSize(Vector2 contentSize) => new Vector2(fixedWidth > 0f ? fixedWidth : contentSize.x + padding.horizontal, fixedHeight > 0f ? fixedHeight : contentSize.y + padding.vertical);
-		public bool isHeightDependantOnWidth => wordWrap && fixedHeight == 0f;
-
-		public Vector2 GetCursorPixelPosition(Rect position, GUIContent content, int cursorStringIndex)
-		{
-			string t = content != null ? content.text ?? "" : "";
-			return new Vector2(position.x + padding.left + Math.Min(cursorStringIndex, t.Length) * Size * 0.55f, position.y + padding.top);
-		}
-		public int GetCursorStringIndex(Rect position, GUIContent content, Vector2 cursorPixelPosition)
-		{
-			string t = content != null ? content.text ?? "" : "";
-			return Math.Clamp((int)((cursorPixelPosition.x - position.x - padding.left) / (Size * 0.55f)), 0, t.Length);
-		}
-
-		// Drawing with a style directly is recorded like a GUI.Label / Box.
-		public void Draw(Rect position, bool isHover, bool isActive, bool on, bool hasKeyboardFocus) { GUI.Record("Style", position, "", this); }
-		public void Draw(Rect position, string text, bool isHover, bool isActive, bool on, bool hasKeyboardFocus) { GUI.Record("Style", position, text, this); }
-		public void Draw(Rect position, Texture image, bool isHover, bool isActive, bool on, bool hasKeyboardFocus) { GUI.Record("Style", position, GUI.NameOf(image), this); }
-		public void Draw(Rect position, GUIContent content, bool isHover, bool isActive, bool on, bool hasKeyboardFocus) { GUI.Record("Style", position, GUI.TextOf(content), this); }
-		public void Draw(Rect position, GUIContent content, int controlID, bool on = false) { GUI.Record("Style", position, GUI.TextOf(content), this); }
-		public void DrawCursor(Rect position, GUIContent content, int controlID, int character) { }
-		public void DrawWithTextSelection(Rect position, GUIContent content, int controlID, int firstSelectedCharacter, int lastSelectedCharacter) { GUI.Record("Style", position, GUI.TextOf(content), this); }
 
 		public override string ToString() => "GUIStyle '" + name + "'";
 	}
 
-	[Serializable]
-	public sealed class GUISettings
-	{
-		public bool doubleClickSelectsWord = true;
-		public bool tripleClickSelectsLine = true;
-		public Color cursorColor = Color.white;
-		public float cursorFlashSpeed = -1f;
-		public Color selectionColor = new Color(0.5f, 0.5f, 1f, 1f);
-	}
-
 	public class GUISkin : ScriptableObject
 	{
-		public Font font;
 		public GUIStyle box = Named("box", 4, true);
 		public GUIStyle label = Named("label", 3, false);
 		public GUIStyle textField = Named("textfield", 3, false);
@@ -219,18 +164,8 @@ namespace UnityEngine
 		public GUIStyle horizontalSlider = Named("horizontalslider", 0, false);
 		public GUIStyle horizontalSliderThumb = Named("horizontalsliderthumb", 0, false);
 		public GUIStyle verticalSlider = Named("verticalslider", 0, false);
-		public GUIStyle verticalSliderThumb = Named("verticalsliderthumb", 0, false);
 		public GUIStyle horizontalScrollbar = Named("horizontalscrollbar", 0, false);
-		public GUIStyle horizontalScrollbarThumb = Named("horizontalscrollbarthumb", 0, false);
-		public GUIStyle horizontalScrollbarLeftButton = Named("horizontalscrollbarleftbutton", 0, false);
-		public GUIStyle horizontalScrollbarRightButton = Named("horizontalscrollbarrightbutton", 0, false);
 		public GUIStyle verticalScrollbar = Named("verticalscrollbar", 0, false);
-		public GUIStyle verticalScrollbarThumb = Named("verticalscrollbarthumb", 0, false);
-		public GUIStyle verticalScrollbarUpButton = Named("verticalscrollbarupbutton", 0, false);
-		public GUIStyle verticalScrollbarDownButton = Named("verticalscrollbardownbutton", 0, false);
-		public GUIStyle scrollView = Named("scrollview", 0, false);
-		public GUIStyle[] customStyles = new GUIStyle[0];
-		public GUISettings settings = new GUISettings();
 
 		public GUISkin()
 		{
@@ -247,34 +182,5 @@ namespace UnityEngine
 			horizontalScrollbar.fixedHeight = 15f; verticalScrollbar.fixedWidth = 15f; verticalScrollbar.stretchWidth = false;
 		}
 		static GUIStyle Named(string n, int pad, bool stretch) => new GUIStyle { name = n, padding = new RectOffset(pad, pad, pad / 2 + 1, pad / 2 + 1), stretchWidth = stretch };
-
-		IEnumerable<GUIStyle> Builtin()
-		{
-			yield return box; yield return label; yield return textField; yield return textArea; yield return button; yield return toggle;
-			yield return window; yield return horizontalSlider; yield return horizontalSliderThumb; yield return verticalSlider;
-			yield return verticalSliderThumb; yield return horizontalScrollbar; yield return horizontalScrollbarThumb;
-			yield return horizontalScrollbarLeftButton; yield return horizontalScrollbarRightButton; yield return verticalScrollbar;
-			yield return verticalScrollbarThumb; yield return verticalScrollbarUpButton; yield return verticalScrollbarDownButton; yield return scrollView;
-		}
-
-		public GUIStyle FindStyle(string styleName)
-		{
-			if (string.IsNullOrEmpty(styleName)) return null;
-			foreach (var s in Builtin()) if (s != null && string.Equals(s.name, styleName, StringComparison.OrdinalIgnoreCase)) return s;
-			if (customStyles != null) foreach (var s in customStyles) if (s != null && string.Equals(s.name, styleName, StringComparison.OrdinalIgnoreCase)) return s;
-			return null;
-		}
-		public GUIStyle GetStyle(string styleName)
-		{
-			var s = FindStyle(styleName);
-			if (s != null) return s;
-			Debug.LogWarning("Unable to find style '" + styleName + "' in skin '" + name + "' Repaint");
-			return GUIStyle.none;
-		}
-		public IEnumerator<GUIStyle> GetEnumerator()
-		{
-			foreach (var s in Builtin()) yield return s;
-			if (customStyles != null) foreach (var s in customStyles) yield return s;
-		}
 	}
 }

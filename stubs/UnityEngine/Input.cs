@@ -24,8 +24,6 @@ namespace UnityEngine
 		}
 	}
 
-	public enum DeviceOrientation { Unknown = 0, Portrait = 1, PortraitUpsideDown = 2, LandscapeLeft = 3, LandscapeRight = 4, FaceUp = 5, FaceDown = 6 }
-	public enum ScreenOrientation { Unknown = 0, Portrait = 1, PortraitUpsideDown = 2, LandscapeLeft = 3, Landscape = 3, LandscapeRight = 4, AutoRotation = 5 }
 	public enum CursorLockMode { None = 0, Locked = 1, Confined = 2 }
 
 	public enum KeyCode
@@ -365,31 +363,9 @@ namespace UnityEngine
 		static List<Touch> touchList = new List<Touch>();
 		static string typed = "";
 
-		// The default Input Manager of a new Unity project (keys feeding the virtual axes and buttons).
-		static readonly Dictionary<string, KeyCode[]> axisNegative = new Dictionary<string, KeyCode[]> {
-			{ "Horizontal", new[] { KeyCode.LeftArrow, KeyCode.A } },
-			{ "Vertical", new[] { KeyCode.DownArrow, KeyCode.S } },
-		};
-		static readonly Dictionary<string, KeyCode[]> axisPositive = new Dictionary<string, KeyCode[]> {
-			{ "Horizontal", new[] { KeyCode.RightArrow, KeyCode.D } },
-			{ "Vertical", new[] { KeyCode.UpArrow, KeyCode.W } },
-			{ "Fire1", new[] { KeyCode.LeftControl, KeyCode.Mouse0 } },
-			{ "Fire2", new[] { KeyCode.LeftAlt, KeyCode.Mouse1 } },
-			{ "Fire3", new[] { KeyCode.LeftShift, KeyCode.Mouse2 } },
-			{ "Jump", new[] { KeyCode.Space } },
-			{ "Submit", new[] { KeyCode.Return, KeyCode.KeypadEnter } },
-			{ "Cancel", new[] { KeyCode.Escape } },
-		};
-
 		public static Vector3 mousePosition { get; set; }
 		public static Vector3 acceleration { get; set; }
-		public static bool multiTouchEnabled { get; set; } = true;
 		public static bool simulateMouseWithTouches { get; set; } = true;
-		public static bool imeIsSelected => false;
-		public static string compositionString => "";
-		public static DeviceOrientation deviceOrientation { get; set; } = DeviceOrientation.Unknown;
-		public static bool mousePresent => true;
-		public static bool touchSupported => true;
 
 		// ---- host side ----
 		public static void SetKey(KeyCode key, bool isDown)
@@ -405,19 +381,12 @@ namespace UnityEngine
 			}
 			else if (held.Remove(key)) up.Add(key);
 		}
-		public static void SetKey(string name, bool isDown) { SetKey(KeyFromName(name), isDown); }
 		public static void SetAxis(string axisName, float value) { axes[axisName] = value; }
 		public static void SetButton(string buttonName, bool isDown)
 		{
 			if (isDown) { if (buttonsHeld.Add(buttonName)) buttonsDown.Add(buttonName); }
 			else if (buttonsHeld.Remove(buttonName)) buttonsUp.Add(buttonName);
 		}
-		public static void SetMouse(Vector3 position, int button, bool isDown)
-		{
-			mousePosition = position;
-			if (button >= 0 && button <= 6) SetKey(KeyCode.Mouse0 + button, isDown);
-		}
-		public static void SetMousePosition(Vector3 position) { mousePosition = position; }
 		// With simulateMouseWithTouches (the default) the first touch is also the mouse: its position, and button 0 held until it ends.
 		public static void SetTouches(params Touch[] touches)
 		{
@@ -426,8 +395,6 @@ namespace UnityEngine
 			if (touchList.Count > 0) mousePosition = touchList[0].position;
 			SetKey(KeyCode.Mouse0, touchList.Count > 0 && touchList[0].phase != TouchPhase.Ended && touchList[0].phase != TouchPhase.Canceled);
 		}
-		public static void SetAcceleration(Vector3 value) { acceleration = value; }
-		public static void SetInputString(string text) { typed = text ?? ""; }
 
 		internal static void EngineEndFrame()
 		{
@@ -455,42 +422,8 @@ namespace UnityEngine
 		// ---- game side ----
 		public static bool GetKey(KeyCode key) => held.Contains(key);
 		public static bool GetKeyDown(KeyCode key) => down.Contains(key);
-		public static bool GetKeyUp(KeyCode key) => up.Contains(key);
-		public static bool GetKey(string name) => GetKey(KeyFromName(name));
-		public static bool GetKeyDown(string name) => GetKeyDown(KeyFromName(name));
-		public static bool GetKeyUp(string name) => GetKeyUp(KeyFromName(name));
 
 		public static bool GetMouseButton(int button) => GetKey(KeyCode.Mouse0 + button);
-		public static bool GetMouseButtonDown(int button) => GetKeyDown(KeyCode.Mouse0 + button);
-		public static bool GetMouseButtonUp(int button) => GetKeyUp(KeyCode.Mouse0 + button);
-
-		static bool AnyKey(string name, HashSet<KeyCode> set)
-		{
-			KeyCode[] keys;
-			if (axisPositive.TryGetValue(name, out keys)) foreach (var k in keys) if (set.Contains(k)) return true;
-			if (axisNegative.TryGetValue(name, out keys)) foreach (var k in keys) if (set.Contains(k)) return true;
-			return false;
-		}
-		public static bool GetButton(string buttonName) => buttonsHeld.Contains(buttonName) || AnyKey(buttonName, held);
-		public static bool GetButtonDown(string buttonName) => buttonsDown.Contains(buttonName) || AnyKey(buttonName, down);
-		public static bool GetButtonUp(string buttonName) => buttonsUp.Contains(buttonName) || AnyKey(buttonName, up);
-
-		public static float GetAxisRaw(string axisName)
-		{
-			float v;
-			if (axes.TryGetValue(axisName, out v) && v != 0f) return v;
-			float r = 0f;
-			KeyCode[] keys;
-			if (axisPositive.TryGetValue(axisName, out keys)) foreach (var k in keys) if (held.Contains(k)) { r += 1f; break; }
-			if (axisNegative.TryGetValue(axisName, out keys)) foreach (var k in keys) if (held.Contains(k)) { r -= 1f; break; }
-			return r;
-		}
-		public static float GetAxis(string axisName) => GetAxisRaw(axisName);
-		public static void ResetInputAxes() { axes.Clear(); held.Clear(); down.Clear(); up.Clear(); buttonsHeld.Clear(); }
-
-		public static bool anyKey => held.Count > 0 || buttonsHeld.Count > 0;
-		public static bool anyKeyDown => down.Count > 0 || buttonsDown.Count > 0;
-		public static string inputString => typed;
 
 		public static int touchCount => touchList.Count;
 		public static Touch[] touches => touchList.ToArray();
@@ -499,7 +432,6 @@ namespace UnityEngine
 			if (index < 0 || index >= touchList.Count) throw new ArgumentException("Index out of bounds.");
 			return touchList[index];
 		}
-		public static string[] GetJoystickNames() => new string[0];
 
 		static string CharOf(KeyCode key)
 		{
@@ -510,59 +442,12 @@ namespace UnityEngine
 			if (key >= KeyCode.Keypad0 && key <= KeyCode.Keypad9) return ((char)('0' + (key - KeyCode.Keypad0))).ToString();
 			return null;
 		}
-
-		static readonly Dictionary<string, KeyCode> names = new Dictionary<string, KeyCode> {
-			{ "backspace", KeyCode.Backspace }, { "tab", KeyCode.Tab }, { "clear", KeyCode.Clear }, { "return", KeyCode.Return },
-			{ "pause", KeyCode.Pause }, { "escape", KeyCode.Escape }, { "space", KeyCode.Space }, { "delete", KeyCode.Delete },
-			{ "up", KeyCode.UpArrow }, { "down", KeyCode.DownArrow }, { "right", KeyCode.RightArrow }, { "left", KeyCode.LeftArrow },
-			{ "insert", KeyCode.Insert }, { "home", KeyCode.Home }, { "end", KeyCode.End }, { "page up", KeyCode.PageUp },
-			{ "page down", KeyCode.PageDown }, { "[.]", KeyCode.KeypadPeriod }, { "[/]", KeyCode.KeypadDivide },
-			{ "[*]", KeyCode.KeypadMultiply }, { "[-]", KeyCode.KeypadMinus }, { "[+]", KeyCode.KeypadPlus },
-			{ "enter", KeyCode.KeypadEnter }, { "equals", KeyCode.KeypadEquals }, { "numlock", KeyCode.Numlock },
-			{ "caps lock", KeyCode.CapsLock }, { "scroll lock", KeyCode.ScrollLock }, { "right shift", KeyCode.RightShift },
-			{ "left shift", KeyCode.LeftShift }, { "right ctrl", KeyCode.RightControl }, { "left ctrl", KeyCode.LeftControl },
-			{ "right alt", KeyCode.RightAlt }, { "left alt", KeyCode.LeftAlt }, { "right cmd", KeyCode.RightCommand },
-			{ "left cmd", KeyCode.LeftCommand }, { "left super", KeyCode.LeftWindows }, { "right super", KeyCode.RightWindows },
-			{ "alt gr", KeyCode.AltGr }, { "help", KeyCode.Help }, { "print", KeyCode.Print }, { "sys req", KeyCode.SysReq },
-			{ "break", KeyCode.Break }, { "menu", KeyCode.Menu },
-		};
-
-		// Unity's key names ("a", "space", "left shift", "[1]", "f1", "mouse 0", "joystick 1 button 2"); enum names also work.
-		public static KeyCode KeyFromName(string name)
-		{
-			if (name == null) throw new ArgumentException("Input Key named:  is unknown");
-			string n = name.ToLowerInvariant();
-			KeyCode k;
-			if (names.TryGetValue(n, out k)) return k;
-			if (n.Length == 1 && n[0] >= 32 && n[0] < 127) return (KeyCode)n[0];
-			if (n.Length == 3 && n[0] == '[' && n[2] == ']' && char.IsDigit(n[1])) return KeyCode.Keypad0 + (n[1] - '0');
-			if (n.StartsWith("mouse ")) { int b; if (int.TryParse(n.Substring(6), out b)) return KeyCode.Mouse0 + b; }
-			if (n.StartsWith("joystick button ")) { int b; if (int.TryParse(n.Substring(16), out b)) return KeyCode.JoystickButton0 + b; }
-			if (n.StartsWith("joystick ") && n.Contains(" button "))
-			{
-				string[] p = n.Split(' ');
-				int j, b;
-				if (p.Length == 4 && int.TryParse(p[1], out j) && int.TryParse(p[3], out b)) return KeyCode.Joystick1Button0 + (j - 1) * 20 + b;
-			}
-			if (Enum.TryParse(name.Replace(" ", ""), true, out k)) return k;
-			throw new ArgumentException("Input Key named: " + name + " is unknown");
-		}
 	}
 
 	public static class Cursor
 	{
 		public static bool visible { get; set; } = true;
 		public static CursorLockMode lockState { get; set; } = CursorLockMode.None;
-		public static void SetCursor(Texture2D texture, Vector2 hotspot, CursorMode cursorMode) { }
-	}
-	public enum CursorMode { Auto = 0, ForceSoftware = 1 }
-
-	public struct Resolution
-	{
-		public int width;
-		public int height;
-		public int refreshRate;
-		public override string ToString() => width + " x " + height + " @ " + refreshRate + "Hz";
 	}
 
 	public static class Screen
@@ -570,48 +455,13 @@ namespace UnityEngine
 		public static int width { get; set; } = 1024;
 		public static int height { get; set; } = 768;
 		public static float dpi { get; set; } = 96f;
-		public static bool fullScreen { get; set; }
-		public static ScreenOrientation orientation { get; set; } = ScreenOrientation.LandscapeLeft;
-		public static bool autorotateToPortrait { get; set; } = true;
-		public static bool autorotateToPortraitUpsideDown { get; set; } = true;
-		public static bool autorotateToLandscapeLeft { get; set; } = true;
-		public static bool autorotateToLandscapeRight { get; set; } = true;
-		public static int sleepTimeout { get; set; } = -2;
-		public static bool showCursor { get => Cursor.visible; set => Cursor.visible = value; }
-		public static bool lockCursor
-		{
-			get => Cursor.lockState == CursorLockMode.Locked;
-			set => Cursor.lockState = value ? CursorLockMode.Locked : CursorLockMode.None;
-		}
-		public static Resolution currentResolution => new Resolution { width = width, height = height, refreshRate = 60 };
-		public static Resolution[] resolutions => new[] { currentResolution };
-		public static void SetResolution(int width, int height, bool fullscreen, int preferredRefreshRate = 0)
-		{
-			Screen.width = width; Screen.height = height; fullScreen = fullscreen;
-		}
 	}
-
-	public enum TouchScreenKeyboardType { Default = 0, ASCIICapable = 1, NumbersAndPunctuation = 2, URL = 3, NumberPad = 4, PhonePad = 5, NamePhonePad = 6, EmailAddress = 7 }
 
 	// On-screen keyboard: keeps state only; the host sets text / done.
 	public class TouchScreenKeyboard
 	{
-		public string text;
-		public bool done;
-		public bool wasCanceled;
-		public bool active;
 		public static bool hideInput;
-		public static bool isSupported => true;
-		public static bool visible => current != null && current.active && !current.done;
 		public static TouchScreenKeyboard current;
-		public static Rect area => new Rect(0, 0, 0, 0);
-
-		public static TouchScreenKeyboard Open(string text, TouchScreenKeyboardType keyboardType = TouchScreenKeyboardType.Default,
-			bool autocorrection = true, bool multiline = false, bool secure = false, bool alert = false, string textPlaceholder = "")
-		{
-			current = new TouchScreenKeyboard { text = text ?? "", active = true };
-			return current;
-		}
 		internal static void EngineReset() { current = null; hideInput = false; }
 	}
 }
