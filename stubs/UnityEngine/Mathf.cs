@@ -8,7 +8,6 @@ namespace UnityEngine
 	{
 		public const float PI = 3.14159274f;
 		public const float Infinity = float.PositiveInfinity;
-		public const float NegativeInfinity = float.NegativeInfinity;
 		public const float Deg2Rad = PI * 2f / 360f;
 		public const float Rad2Deg = 1f / Deg2Rad;
 		public static readonly float Epsilon = float.Epsilon;
@@ -18,54 +17,18 @@ namespace UnityEngine
 		public static float Tan(float f) { return (float)Math.Tan(f); }
 		public static float Asin(float f) { return (float)Math.Asin(f); }
 		public static float Acos(float f) { return (float)Math.Acos(f); }
-		public static float Atan(float f) { return (float)Math.Atan(f); }
 		public static float Atan2(float y, float x) { return (float)Math.Atan2(y, x); }
 		public static float Sqrt(float f) { return (float)Math.Sqrt(f); }
 		public static float Abs(float f) { return Math.Abs(f); }
-		public static int Abs(int value) { return Math.Abs(value); }
 
 		public static float Min(float a, float b) { return a < b ? a : b; }
-		public static float Min(params float[] values)
-		{
-			if (values.Length == 0) return 0f;
-			float m = values[0];
-			for (int i = 1; i < values.Length; i++) if (values[i] < m) m = values[i];
-			return m;
-		}
 		public static int Min(int a, int b) { return a < b ? a : b; }
-		public static int Min(params int[] values)
-		{
-			if (values.Length == 0) return 0;
-			int m = values[0];
-			for (int i = 1; i < values.Length; i++) if (values[i] < m) m = values[i];
-			return m;
-		}
 		public static float Max(float a, float b) { return a > b ? a : b; }
-		public static float Max(params float[] values)
-		{
-			if (values.Length == 0) return 0f;
-			float m = values[0];
-			for (int i = 1; i < values.Length; i++) if (values[i] > m) m = values[i];
-			return m;
-		}
 		public static int Max(int a, int b) { return a > b ? a : b; }
-		public static int Max(params int[] values)
-		{
-			if (values.Length == 0) return 0;
-			int m = values[0];
-			for (int i = 1; i < values.Length; i++) if (values[i] > m) m = values[i];
-			return m;
-		}
 
 		public static float Pow(float f, float p) { return (float)Math.Pow(f, p); }
-		public static float Exp(float power) { return (float)Math.Exp(power); }
-		public static float Log(float f, float p) { return (float)Math.Log(f, p); }
-		public static float Log(float f) { return (float)Math.Log(f); }
-		public static float Log10(float f) { return (float)Math.Log10(f); }
-		public static float Ceil(float f) { return (float)Math.Ceiling(f); }
 		public static float Floor(float f) { return (float)Math.Floor(f); }
 		public static float Round(float f) { return (float)Math.Round(f); }
-		public static int CeilToInt(float f) { return (int)Math.Ceiling(f); }
 		public static int FloorToInt(float f) { return (int)Math.Floor(f); }
 		public static int RoundToInt(float f) { return (int)Math.Round(f); }
 		public static float Sign(float f) { return f >= 0f ? 1f : -1f; }
@@ -91,37 +54,10 @@ namespace UnityEngine
 
 		public static float Lerp(float a, float b, float t) { return a + (b - a) * Clamp01(t); }
 		public static float LerpUnclamped(float a, float b, float t) { return a + (b - a) * t; }
-		public static float LerpAngle(float a, float b, float t)
-		{
-			float num = Repeat(b - a, 360f);
-			if (num > 180f) num -= 360f;
-			return a + num * Clamp01(t);
-		}
 		public static float MoveTowards(float current, float target, float maxDelta)
 		{
 			if (Abs(target - current) <= maxDelta) return target;
 			return current + Sign(target - current) * maxDelta;
-		}
-		public static float MoveTowardsAngle(float current, float target, float maxDelta)
-		{
-			float delta = DeltaAngle(current, target);
-			if (-maxDelta < delta && delta < maxDelta) return target;
-			target = current + delta;
-			return MoveTowards(current, target, maxDelta);
-		}
-		public static float SmoothStep(float from, float to, float t)
-		{
-			t = Clamp01(t);
-			t = -2f * t * t * t + 3f * t * t;
-			return to * t + from * (1f - t);
-		}
-		public static float Gamma(float value, float absmax, float gamma)
-		{
-			bool negative = value < 0f;
-			float absval = Abs(value);
-			if (absval > absmax) return negative ? -absval : absval;
-			float result = Pow(absval / absmax, gamma) * absmax;
-			return negative ? -result : result;
 		}
 		public static bool Approximately(float a, float b)
 		{
@@ -131,10 +67,6 @@ namespace UnityEngine
 		public static float SmoothDamp(float current, float target, ref float currentVelocity, float smoothTime)
 		{
 			return SmoothDamp(current, target, ref currentVelocity, smoothTime, Infinity, Time.deltaTime);
-		}
-		public static float SmoothDamp(float current, float target, ref float currentVelocity, float smoothTime, float maxSpeed)
-		{
-			return SmoothDamp(current, target, ref currentVelocity, smoothTime, maxSpeed, Time.deltaTime);
 		}
 		public static float SmoothDamp(float current, float target, ref float currentVelocity, float smoothTime, float maxSpeed, float deltaTime)
 		{
@@ -157,19 +89,6 @@ namespace UnityEngine
 			}
 			return output;
 		}
-		public static float SmoothDampAngle(float current, float target, ref float currentVelocity, float smoothTime)
-		{
-			return SmoothDampAngle(current, target, ref currentVelocity, smoothTime, Infinity, Time.deltaTime);
-		}
-		public static float SmoothDampAngle(float current, float target, ref float currentVelocity, float smoothTime, float maxSpeed)
-		{
-			return SmoothDampAngle(current, target, ref currentVelocity, smoothTime, maxSpeed, Time.deltaTime);
-		}
-		public static float SmoothDampAngle(float current, float target, ref float currentVelocity, float smoothTime, float maxSpeed, float deltaTime)
-		{
-			target = current + DeltaAngle(current, target);
-			return SmoothDamp(current, target, ref currentVelocity, smoothTime, maxSpeed, deltaTime);
-		}
 
 		public static float Repeat(float t, float length) { return Clamp(t - Floor(t / length) * length, 0f, length); }
 		public static float PingPong(float t, float length)
@@ -181,86 +100,6 @@ namespace UnityEngine
 		{
 			if (a != b) return Clamp01((value - a) / (b - a));
 			return 0f;
-		}
-		public static float DeltaAngle(float current, float target)
-		{
-			float num = Repeat(target - current, 360f);
-			if (num > 180f) num -= 360f;
-			return num;
-		}
-
-		public static int NextPowerOfTwo(int value)
-		{
-			value--;
-			value |= value >> 1;
-			value |= value >> 2;
-			value |= value >> 4;
-			value |= value >> 8;
-			value |= value >> 16;
-			return value + 1;
-		}
-		public static int ClosestPowerOfTwo(int value)
-		{
-			int next = NextPowerOfTwo(value);
-			int prev = next >> 1;
-			if (value - prev < next - value) return prev;
-			return next;
-		}
-		public static bool IsPowerOfTwo(int value) { return (value & (value - 1)) == 0; }
-
-		public static float GammaToLinearSpace(float value)
-		{
-			if (value <= 0.04045f) return value / 12.92f;
-			return Pow((value + 0.055f) / 1.055f, 2.4f);
-		}
-		public static float LinearToGammaSpace(float value)
-		{
-			if (value <= 0.0031308f) return value * 12.92f;
-			return 1.055f * Pow(value, 1f / 2.4f) - 0.055f;
-		}
-
-		// Improved Perlin noise in 2D, mapped to about 0..1.
-		static readonly int[] perm = BuildPerm();
-		static int[] BuildPerm()
-		{
-			int[] p = {151,160,137,91,90,15,131,13,201,95,96,53,194,233,7,225,140,36,103,30,69,142,8,99,37,240,21,10,23,
-				190,6,148,247,120,234,75,0,26,197,62,94,252,219,203,117,35,11,32,57,177,33,88,237,149,56,87,174,20,125,136,171,168,
-				68,175,74,165,71,134,139,48,27,166,77,146,158,231,83,111,229,122,60,211,133,230,220,105,92,41,55,46,245,40,244,
-				102,143,54,65,25,63,161,1,216,80,73,209,76,132,187,208,89,18,169,200,196,135,130,116,188,159,86,164,100,109,198,
-				173,186,3,64,52,217,226,250,124,123,5,202,38,147,118,126,255,82,85,212,207,206,59,227,47,16,58,17,182,189,28,42,
-				223,183,170,213,119,248,152,2,44,154,163,70,221,153,101,155,167,43,172,9,129,22,39,253,19,98,108,110,79,113,224,232,
-				178,185,112,104,218,246,97,228,251,34,242,193,238,210,144,12,191,179,162,241,81,51,145,235,249,14,239,107,49,192,
-				214,31,181,199,106,157,184,84,204,176,115,121,50,45,127,4,150,254,138,236,205,93,222,114,67,29,24,72,243,141,128,
-				195,78,66,215,61,156,180};
-			int[] r = new int[512];
-			for (int i = 0; i < 512; i++) r[i] = p[i & 255];
-			return r;
-		}
-		static float Fade(float t) { return t * t * t * (t * (t * 6f - 15f) + 10f); }
-		static float Grad(int hash, float x, float y)
-		{
-			switch (hash & 7)
-			{
-				case 0: return x + y;
-				case 1: return -x + y;
-				case 2: return x - y;
-				case 3: return -x - y;
-				case 4: return x;
-				case 5: return -x;
-				case 6: return y;
-				default: return -y;
-			}
-		}
-		public static float PerlinNoise(float x, float y)
-		{
-			int xi = FloorToInt(x) & 255, yi = FloorToInt(y) & 255;
-			float xf = x - Floor(x), yf = y - Floor(y);
-			float u = Fade(xf), v = Fade(yf);
-			int aa = perm[perm[xi] + yi], ab = perm[perm[xi] + yi + 1];
-			int ba = perm[perm[xi + 1] + yi], bb = perm[perm[xi + 1] + yi + 1];
-			float x1 = LerpUnclamped(Grad(aa, xf, yf), Grad(ba, xf - 1f, yf), u);
-			float x2 = LerpUnclamped(Grad(ab, xf, yf - 1f), Grad(bb, xf - 1f, yf - 1f), u);
-			return Clamp01((LerpUnclamped(x1, x2, v) + 1f) * 0.5f);
 		}
 	}
 }

@@ -61,12 +61,8 @@ namespace UnityEngine
 				return m;
 			}
 		}
-		public bool isIdentity { get { return this == identity; } }
 
 		public Vector4 GetColumn(int i) { return new Vector4(this[0, i], this[1, i], this[2, i], this[3, i]); }
-		public Vector4 GetRow(int i) { return new Vector4(this[i, 0], this[i, 1], this[i, 2], this[i, 3]); }
-		public void SetColumn(int i, Vector4 v) { this[0, i] = v.x; this[1, i] = v.y; this[2, i] = v.z; this[3, i] = v.w; }
-		public void SetRow(int i, Vector4 v) { this[i, 0] = v.x; this[i, 1] = v.y; this[i, 2] = v.z; this[i, 3] = v.w; }
 
 		public static Matrix4x4 operator *(Matrix4x4 lhs, Matrix4x4 rhs)
 		{
@@ -74,31 +70,6 @@ namespace UnityEngine
 			for (int row = 0; row < 4; row++)
 				for (int col = 0; col < 4; col++)
 					r[row, col] = lhs[row, 0] * rhs[0, col] + lhs[row, 1] * rhs[1, col] + lhs[row, 2] * rhs[2, col] + lhs[row, 3] * rhs[3, col];
-			return r;
-		}
-		public static Vector4 operator *(Matrix4x4 lhs, Vector4 v)
-		{
-			return new Vector4(
-				lhs.m00 * v.x + lhs.m01 * v.y + lhs.m02 * v.z + lhs.m03 * v.w,
-				lhs.m10 * v.x + lhs.m11 * v.y + lhs.m12 * v.z + lhs.m13 * v.w,
-				lhs.m20 * v.x + lhs.m21 * v.y + lhs.m22 * v.z + lhs.m23 * v.w,
-				lhs.m30 * v.x + lhs.m31 * v.y + lhs.m32 * v.z + lhs.m33 * v.w);
-		}
-		public static bool operator ==(Matrix4x4 lhs, Matrix4x4 rhs)
-		{
-			return lhs.GetColumn(0) == rhs.GetColumn(0) && lhs.GetColumn(1) == rhs.GetColumn(1) && lhs.GetColumn(2) == rhs.GetColumn(2) && lhs.GetColumn(3) == rhs.GetColumn(3);
-		}
-		public static bool operator !=(Matrix4x4 lhs, Matrix4x4 rhs) { return !(lhs == rhs); }
-
-		public Vector3 MultiplyPoint(Vector3 v)
-		{
-			Vector3 r;
-			r.x = m00 * v.x + m01 * v.y + m02 * v.z + m03;
-			r.y = m10 * v.x + m11 * v.y + m12 * v.z + m13;
-			r.z = m20 * v.x + m21 * v.y + m22 * v.z + m23;
-			float w = m30 * v.x + m31 * v.y + m32 * v.z + m33;
-			w = 1f / w;
-			r.x *= w; r.y *= w; r.z *= w;
 			return r;
 		}
 		public Vector3 MultiplyPoint3x4(Vector3 v)
@@ -123,7 +94,6 @@ namespace UnityEngine
 			Vector3 c2 = q * new Vector3(0f, 0f, s.z);
 			return new Matrix4x4(new Vector4(c0.x, c0.y, c0.z, 0f), new Vector4(c1.x, c1.y, c1.z, 0f), new Vector4(c2.x, c2.y, c2.z, 0f), new Vector4(pos.x, pos.y, pos.z, 1f));
 		}
-		public void SetTRS(Vector3 pos, Quaternion q, Vector3 s) { this = TRS(pos, q, s); }
 
 		public static Matrix4x4 Ortho(float left, float right, float bottom, float top, float zNear, float zFar)
 		{
@@ -133,35 +103,6 @@ namespace UnityEngine
 			m.m11 = 2f / dy; m.m13 = -(top + bottom) / dy;
 			m.m22 = -2f / dz; m.m23 = -(zFar + zNear) / dz;
 			return m;
-		}
-		public static Matrix4x4 Perspective(float fov, float aspect, float zNear, float zFar)
-		{
-			float cotangent = 1f / Mathf.Tan(fov * Mathf.Deg2Rad * 0.5f);
-			float deltaZ = zNear - zFar;
-			Matrix4x4 m = new Matrix4x4();
-			m.m00 = cotangent / aspect;
-			m.m11 = cotangent;
-			m.m22 = (zFar + zNear) / deltaZ;
-			m.m23 = 2f * zNear * zFar / deltaZ;
-			m.m32 = -1f;
-			return m;
-		}
-
-		public float determinant { get { return Determinant(this); } }
-		public static float Determinant(Matrix4x4 m)
-		{
-			double[] a = m.ToArray();
-			double[] inv = new double[16];
-			return (float)Cofactors(a, inv);
-		}
-		public Matrix4x4 transpose { get { return Transpose(this); } }
-		public static Matrix4x4 Transpose(Matrix4x4 m)
-		{
-			Matrix4x4 r = new Matrix4x4();
-			for (int row = 0; row < 4; row++)
-				for (int col = 0; col < 4; col++)
-					r[row, col] = m[col, row];
-			return r;
 		}
 		public Matrix4x4 inverse { get { return Inverse(this); } }
 		public static Matrix4x4 Inverse(Matrix4x4 m)

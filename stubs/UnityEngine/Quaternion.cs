@@ -1,6 +1,5 @@
 // Stand-in for the Unity engine (UnityEngine): not Unity itself.
 // Quaternion: rotations as Unity defines them (left-handed, degrees, Euler order Z then X then Y).
-using System;
 using System.Globalization;
 
 namespace UnityEngine
@@ -15,35 +14,7 @@ namespace UnityEngine
 
 		public Quaternion(float x, float y, float z, float w) { this.x = x; this.y = y; this.z = z; this.w = w; }
 
-		public float this[int index]
-		{
-			get
-			{
-				switch (index)
-				{
-					case 0: return x;
-					case 1: return y;
-					case 2: return z;
-					case 3: return w;
-					default: throw new IndexOutOfRangeException("Invalid Quaternion index!");
-				}
-			}
-			set
-			{
-				switch (index)
-				{
-					case 0: x = value; break;
-					case 1: y = value; break;
-					case 2: z = value; break;
-					case 3: w = value; break;
-					default: throw new IndexOutOfRangeException("Invalid Quaternion index!");
-				}
-			}
-		}
-
 		public static Quaternion identity { get { return new Quaternion(0f, 0f, 0f, 1f); } }
-
-		public void Set(float new_x, float new_y, float new_z, float new_w) { x = new_x; y = new_y; z = new_z; w = new_w; }
 
 		public static Quaternion operator *(Quaternion lhs, Quaternion rhs)
 		{
@@ -65,8 +36,6 @@ namespace UnityEngine
 			result.z = (num8 - num11) * point.x + (num9 + num10) * point.y + (1f - (num4 + num5)) * point.z;
 			return result;
 		}
-		public static bool operator ==(Quaternion lhs, Quaternion rhs) { return Dot(lhs, rhs) > 0.999999f; }
-		public static bool operator !=(Quaternion lhs, Quaternion rhs) { return !(lhs == rhs); }
 
 		public static float Dot(Quaternion a, Quaternion b) { return a.x * b.x + a.y * b.y + a.z * b.z + a.w * b.w; }
 
@@ -85,15 +54,6 @@ namespace UnityEngine
 			float half = angle * Mathf.Deg2Rad * 0.5f;
 			float s = Mathf.Sin(half);
 			return new Quaternion(axis.x * s, axis.y * s, axis.z * s, Mathf.Cos(half));
-		}
-		public void ToAngleAxis(out float angle, out Vector3 axis)
-		{
-			Quaternion q = Normalize(this);
-			if (q.w < 0f) q = new Quaternion(-q.x, -q.y, -q.z, -q.w);
-			angle = 2f * Mathf.Acos(Mathf.Clamp(q.w, -1f, 1f)) * Mathf.Rad2Deg;
-			float s = Mathf.Sqrt(Mathf.Max(0f, 1f - q.w * q.w));
-			if (s > 1E-05f) axis = new Vector3(q.x / s, q.y / s, q.z / s);
-			else axis = new Vector3(1f, 0f, 0f);
 		}
 
 		public static Quaternion Euler(float x, float y, float z)
@@ -169,10 +129,6 @@ namespace UnityEngine
 			}
 			return Normalize(q);
 		}
-		internal static Quaternion FromMatrix(Matrix4x4 m)
-		{
-			return FromAxes(new Vector3(m.m00, m.m10, m.m20).normalized, new Vector3(m.m01, m.m11, m.m21).normalized, new Vector3(m.m02, m.m12, m.m22).normalized);
-		}
 
 		public static Quaternion LookRotation(Vector3 forward) { return LookRotation(forward, Vector3.up); }
 		public static Quaternion LookRotation(Vector3 forward, Vector3 upwards)
@@ -191,8 +147,6 @@ namespace UnityEngine
 			Vector3 ya = Vector3.Cross(za, xa);
 			return FromAxes(xa, ya, za);
 		}
-		public void SetLookRotation(Vector3 view) { this = LookRotation(view); }
-		public void SetLookRotation(Vector3 view, Vector3 up) { this = LookRotation(view, up); }
 
 		public static Quaternion FromToRotation(Vector3 fromDirection, Vector3 toDirection)
 		{
@@ -205,7 +159,6 @@ namespace UnityEngine
 			float s = Mathf.Sqrt((1f + d) * 2f);
 			return Normalize(new Quaternion(c.x / s, c.y / s, c.z / s, s * 0.5f));
 		}
-		public void SetFromToRotation(Vector3 fromDirection, Vector3 toDirection) { this = FromToRotation(fromDirection, toDirection); }
 
 		public static Quaternion Slerp(Quaternion a, Quaternion b, float t) { return SlerpUnclamped(a, b, Mathf.Clamp01(t)); }
 		public static Quaternion SlerpUnclamped(Quaternion a, Quaternion b, float t)
@@ -237,13 +190,6 @@ namespace UnityEngine
 				q = new Quaternion(a.x + t * (b.x - a.x), a.y + t * (b.y - a.y), a.z + t * (b.z - a.z), a.w + t * (b.w - a.w));
 			return Normalize(q);
 		}
-		public static Quaternion RotateTowards(Quaternion from, Quaternion to, float maxDegreesDelta)
-		{
-			float angle = Angle(from, to);
-			if (angle == 0f) return to;
-			float t = Mathf.Min(1f, maxDegreesDelta / angle);
-			return SlerpUnclamped(from, to, t);
-		}
 
 		public static Quaternion Inverse(Quaternion rotation)
 		{
@@ -258,17 +204,10 @@ namespace UnityEngine
 			if (mag < Mathf.Epsilon) return identity;
 			return new Quaternion(q.x / mag, q.y / mag, q.z / mag, q.w / mag);
 		}
-		public void Normalize() { this = Normalize(this); }
-		public Quaternion normalized { get { return Normalize(this); } }
 
 		public override string ToString()
 		{
 			return string.Format(CultureInfo.InvariantCulture, "({0:F1}, {1:F1}, {2:F1}, {3:F1})", x, y, z, w);
-		}
-		public string ToString(string format)
-		{
-			CultureInfo c = CultureInfo.InvariantCulture;
-			return string.Format("({0}, {1}, {2}, {3})", x.ToString(format, c), y.ToString(format, c), z.ToString(format, c), w.ToString(format, c));
 		}
 		public override int GetHashCode() { return x.GetHashCode() ^ (y.GetHashCode() << 2) ^ (z.GetHashCode() >> 2) ^ (w.GetHashCode() >> 1); }
 		public override bool Equals(object other)

@@ -9,12 +9,6 @@ namespace UnityEngine
 		static int s_Seed = Environment.TickCount;
 		static System.Random s_Rng = new System.Random(s_Seed);
 
-		public static int seed
-		{
-			get { return s_Seed; }
-			set { s_Seed = value; s_Rng = new System.Random(value); }
-		}
-
 		// 0..1 inclusive of both ends.
 		public static float value { get { return (float)(s_Rng.Next(0, 16777217) / 16777216.0); } }
 
@@ -37,17 +31,6 @@ namespace UnityEngine
 				}
 			}
 		}
-		public static Vector2 insideUnitCircle
-		{
-			get
-			{
-				while (true)
-				{
-					Vector2 v = new Vector2(Range(-1f, 1f), Range(-1f, 1f));
-					if (v.sqrMagnitude <= 1f) return v;
-				}
-			}
-		}
 		public static Vector3 onUnitSphere
 		{
 			get
@@ -60,15 +43,5 @@ namespace UnityEngine
 				}
 			}
 		}
-		public static Quaternion rotation
-		{
-			get
-			{
-				float u1 = value, u2 = value * Mathf.PI * 2f, u3 = value * Mathf.PI * 2f;
-				float a = Mathf.Sqrt(1f - u1), b = Mathf.Sqrt(u1);
-				return new Quaternion(a * Mathf.Sin(u2), a * Mathf.Cos(u2), b * Mathf.Sin(u3), b * Mathf.Cos(u3));
-			}
-		}
-		public static Quaternion rotationUniform { get { return rotation; } }
 	}
 }

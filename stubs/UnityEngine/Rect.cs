@@ -13,25 +13,17 @@ namespace UnityEngine
 		float m_Height;
 
 		public Rect(float left, float top, float width, float height) { m_XMin = left; m_YMin = top; m_Width = width; m_Height = height; }
-		public Rect(Vector2 position, Vector2 size) { m_XMin = position.x; m_YMin = position.y; m_Width = size.x; m_Height = size.y; }
 		public Rect(Rect source) { m_XMin = source.m_XMin; m_YMin = source.m_YMin; m_Width = source.m_Width; m_Height = source.m_Height; }
-
-		public static Rect MinMaxRect(float left, float top, float right, float bottom) { return new Rect(left, top, right - left, bottom - top); }
-		public void Set(float left, float top, float width, float height) { m_XMin = left; m_YMin = top; m_Width = width; m_Height = height; }
 
 		public float x { get { return m_XMin; } set { m_XMin = value; } }
 		public float y { get { return m_YMin; } set { m_YMin = value; } }
 		public float width { get { return m_Width; } set { m_Width = value; } }
 		public float height { get { return m_Height; } set { m_Height = value; } }
-		public Vector2 position { get { return new Vector2(m_XMin, m_YMin); } set { m_XMin = value.x; m_YMin = value.y; } }
-		public Vector2 size { get { return new Vector2(m_Width, m_Height); } set { m_Width = value.x; m_Height = value.y; } }
 		public Vector2 center
 		{
 			get { return new Vector2(x + m_Width / 2f, y + m_Height / 2f); }
 			set { m_XMin = value.x - m_Width / 2f; m_YMin = value.y - m_Height / 2f; }
 		}
-		public Vector2 min { get { return new Vector2(xMin, yMin); } set { xMin = value.x; yMin = value.y; } }
-		public Vector2 max { get { return new Vector2(xMax, yMax); } set { xMax = value.x; yMax = value.y; } }
 
 		public float xMin
 		{
@@ -53,46 +45,10 @@ namespace UnityEngine
 			get { return m_Height + m_YMin; }
 			set { m_Height = value - m_YMin; }
 		}
-		[Obsolete("use xMin")] public float left { get { return m_XMin; } }
-		[Obsolete("use xMax")] public float right { get { return m_XMin + m_Width; } }
-		[Obsolete("use yMin")] public float top { get { return m_YMin; } }
-		[Obsolete("use yMax")] public float bottom { get { return m_YMin + m_Height; } }
 
 		public bool Contains(Vector2 point)
 		{
 			return point.x >= xMin && point.x < xMax && point.y >= yMin && point.y < yMax;
-		}
-		public bool Contains(Vector3 point)
-		{
-			return point.x >= xMin && point.x < xMax && point.y >= yMin && point.y < yMax;
-		}
-		public bool Contains(Vector3 point, bool allowInverse)
-		{
-			if (!allowInverse) return Contains(point);
-			bool xAxis = (width < 0f && point.x <= xMin && point.x > xMax) || (width >= 0f && point.x >= xMin && point.x < xMax);
-			bool yAxis = (height < 0f && point.y <= yMin && point.y > yMax) || (height >= 0f && point.y >= yMin && point.y < yMax);
-			return xAxis && yAxis;
-		}
-
-		static Rect OrderMinMax(Rect rect)
-		{
-			if (rect.xMin > rect.xMax) { float t = rect.xMin; rect.xMin = rect.xMax; rect.xMax = t; }
-			if (rect.yMin > rect.yMax) { float t = rect.yMin; rect.yMin = rect.yMax; rect.yMax = t; }
-			return rect;
-		}
-		public bool Overlaps(Rect other)
-		{
-			return other.xMax > xMin && other.xMin < xMax && other.yMax > yMin && other.yMin < yMax;
-		}
-		public bool Overlaps(Rect other, bool allowInverse)
-		{
-			Rect self = this;
-			if (allowInverse)
-			{
-				self = OrderMinMax(self);
-				other = OrderMinMax(other);
-			}
-			return self.Overlaps(other);
 		}
 
 		public static bool operator ==(Rect lhs, Rect rhs)
@@ -104,11 +60,6 @@ namespace UnityEngine
 		public override string ToString()
 		{
 			return string.Format(CultureInfo.InvariantCulture, "(x:{0:F2}, y:{1:F2}, width:{2:F2}, height:{3:F2})", x, y, width, height);
-		}
-		public string ToString(string format)
-		{
-			CultureInfo c = CultureInfo.InvariantCulture;
-			return string.Format("(x:{0}, y:{1}, width:{2}, height:{3})", x.ToString(format, c), y.ToString(format, c), width.ToString(format, c), height.ToString(format, c));
 		}
 		public override int GetHashCode() { return x.GetHashCode() ^ (width.GetHashCode() << 2) ^ (y.GetHashCode() >> 2) ^ (height.GetHashCode() >> 1); }
 		public override bool Equals(object other)
@@ -132,9 +83,6 @@ namespace UnityEngine
 
 		public int horizontal { get { return left + right; } }
 		public int vertical { get { return top + bottom; } }
-
-		public Rect Add(Rect rect) { return new Rect(rect.x - left, rect.y - top, rect.width + left + right, rect.height + top + bottom); }
-		public Rect Remove(Rect rect) { return new Rect(rect.x + left, rect.y + top, rect.width - left - right, rect.height - top - bottom); }
 
 		public override string ToString() { return string.Format("RectOffset (l:{0} r:{1} t:{2} b:{3})", left, right, top, bottom); }
 	}
