@@ -56,7 +56,7 @@ namespace UnityEngine
 	{
 		internal Animation owner;
 		internal float targetWeight = 1f, fadeRate;
-		internal bool stopWhenFaded, running, queued;
+		internal bool stopWhenFaded, running;
 		internal readonly List<Transform> mixing = new List<Transform>();
 
 		public bool enabled { get; set; }
@@ -132,7 +132,7 @@ namespace UnityEngine
 		}
 		public bool IsPlaying(string name)
 		{
-			foreach (AnimationState s in states) if (s.enabled && (s.name == name || (s.queued && s.clip != null && s.clip.name == name))) return true;
+			foreach (AnimationState s in states) if (s.enabled && s.name == name) return true;
 			return false;
 		}
 
@@ -221,25 +221,11 @@ namespace UnityEngine
 			state.stopWhenFaded = false;
 		}
 
-		void StartQueued(AnimationState s, PlayMode mode, float fade)
-		{
-			foreach (AnimationState o in states.ToArray())
-			{
-				if (o == s || !o.enabled || (mode != PlayMode.StopAll && o.layer != s.layer)) continue;
-				if (fade > 0f) { o.targetWeight = 0f; o.fadeRate = Mathf.Max(o.weight, 1e-6f) / fade; o.stopWhenFaded = true; }
-				else StopState(o);
-			}
-			s.enabled = true;
-			s.weight = fade > 0f ? 0f : 1f;
-			s.targetWeight = 1f;
-			s.fadeRate = fade > 0f ? 1f / fade : 0f;
-		}
 
 		public void Stop()
 		{
 			autoPlayDone = true;
 			foreach (AnimationState s in states) StopState(s);
-			states.RemoveAll(s => s.queued);
 		}
 		public void Stop(string name)
 		{
@@ -278,14 +264,6 @@ namespace UnityEngine
 			}
 			foreach (AnimationState s in states.ToArray())
 			{
-				if (s.queued && !s.enabled && s.fadeRate >= 0f) { states.Remove(s); continue; }
-				if (s.queued && !s.enabled && s.fadeRate < 0f)
-				{
-					bool busy = false;
-					foreach (AnimationState o in states) if (o != s && o.enabled && o.layer == s.layer && !(o.queued && o.fadeRate < 0f)) busy = true;
-					if (busy) continue;
-					StartQueued(s, PlayMode.StopSameLayer, -1f - s.fadeRate);
-				}
 				if (!s.enabled) { s.running = false; continue; }
 				if (s.fadeRate > 0f)
 				{
@@ -296,7 +274,6 @@ namespace UnityEngine
 						if (s.stopWhenFaded && s.targetWeight <= 0f)
 						{
 							StopState(s);
-							if (s.queued) states.Remove(s);
 							s.running = false;
 							continue;
 						}
@@ -316,7 +293,7 @@ namespace UnityEngine
 			bool once = mode != WrapMode.Loop && mode != WrapMode.PingPong && mode != WrapMode.ClampForever;
 			if (len <= 0f)
 			{
-				if (once) { StopState(s); s.running = false; if (s.queued) states.Remove(s); }
+				if (once) { StopState(s); s.running = false; }
 				return;
 			}
 			if (mode == WrapMode.Loop || mode == WrapMode.PingPong) FireCycles(s, prev, now, len, mode == WrapMode.PingPong, fresh);
@@ -325,7 +302,6 @@ namespace UnityEngine
 			{
 				StopState(s);
 				s.running = false;
-				if (s.queued) states.Remove(s);
 			}
 		}
 

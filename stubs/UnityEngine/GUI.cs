@@ -15,7 +15,6 @@ namespace UnityEngine
 			public string kind;
 			public Rect rect;      // absolute, after group / window / scroll view offsets (GUI.matrix not applied)
 			public string text;    // content text, or the image's name when there is no text; value for sliders and fields
-			public string name;    // GUI.SetNextControlName, if any
 			public int depth;      // GUI.depth when drawn
 			public bool enabled;   // GUI.enabled when drawn
 			public override string ToString() => Describe(this);
@@ -64,9 +63,8 @@ namespace UnityEngine
 			return found >= 0;
 		}
 
-		/// <summary>Next frame, the TextField named or showing
-		/// <paramref name="controlTextOrName"/> returns <paramref name="value"/>.</summary>
-		public static void SetText(string controlTextOrName, string value) { textsArmed[controlTextOrName ?? ""] = value ?? ""; }
+		/// <summary>Next frame, the TextField showing <paramref name="controlText"/> returns <paramref name="value"/>.</summary>
+		public static void SetText(string controlText, string value) { textsArmed[controlText ?? ""] = value ?? ""; }
 
 		/// <summary>Next frame, slider / scrollbar number <paramref name="index"/> (in drawing order) returns <paramref name="value"/>.</summary>
 		public static void SetSlider(int index, float value) { slidersArmed[index] = value; }
@@ -117,14 +115,11 @@ namespace UnityEngine
 			clickLive = false;
 			return true;
 		}
-		internal static bool TakeText(string name, string current, out string value)
+		internal static bool TakeText(string current, out string value)
 		{
 			value = null;
-			if (textsLive.Count == 0) return false;
-			string key = null;
-			if (!string.IsNullOrEmpty(name) && textsLive.ContainsKey(name)) key = name;
-			else if (textsLive.ContainsKey(current ?? "")) key = current ?? "";
-			if (key == null) return false;
+			string key = current ?? "";
+			if (!textsLive.ContainsKey(key)) return false;
 			value = textsLive[key]; textsLive.Remove(key);
 			return true;
 		}
@@ -155,7 +150,6 @@ namespace UnityEngine
 		public static Matrix4x4 matrix { get; set; } = Matrix4x4.identity;
 		public static string tooltip { get; set; } = "";
 
-		static string nextName;
 		static readonly Stack<Vector2> groups = new Stack<Vector2>();
 		internal static Vector2 origin = Vector2.zero;
 
@@ -164,7 +158,7 @@ namespace UnityEngine
 		{
 			current = null; color = Color.white; backgroundColor = Color.white; contentColor = Color.white;
 			enabled = true; changed = false; depth = 0; matrix = Matrix4x4.identity; tooltip = "";
-			groups.Clear(); origin = Vector2.zero; nextName = null;
+			groups.Clear(); origin = Vector2.zero;
 			GUILayoutUtility.BeginFrame();
 			GUIRecorder.BeginFrame();
 			Event.current = new Event { type = EventType.Repaint, mousePosition = MouseGUI() };
@@ -178,7 +172,7 @@ namespace UnityEngine
 		internal static void EngineReset()
 		{
 			GUIRecorder.Reset();
-			current = null; builtin = null; nextName = null;
+			current = null; builtin = null;
 			color = backgroundColor = contentColor = Color.white; enabled = true; changed = false; depth = 0;
 			matrix = Matrix4x4.identity; tooltip = ""; groups.Clear(); origin = Vector2.zero;
 			GUIUtility.hotControl = 0; GUIUtility.keyboardControl = 0;
@@ -200,8 +194,7 @@ namespace UnityEngine
 		internal static void Record(string kind, Rect position, string text, GUIStyle style = null, GUIContent content = null)
 		{
 			var abs = Abs(position);
-			GUIRecorder.Add(new GUIRecorder.Control { kind = kind, rect = abs, text = text ?? "", name = nextName, depth = depth, enabled = enabled });
-			nextName = null;
+			GUIRecorder.Add(new GUIRecorder.Control { kind = kind, rect = abs, text = text ?? "", depth = depth, enabled = enabled });
 			if (content != null && !string.IsNullOrEmpty(content.tooltip) && Event.current != null && abs.Contains(Event.current.mousePosition)) tooltip = content.tooltip;
 		}
 		static bool Clicked(string kind, Rect position, GUIContent content, GUIStyle style)
@@ -232,10 +225,9 @@ namespace UnityEngine
 		internal static string Field(string kind, Rect position, string text, int maxLength, bool multiline, char mask, GUIStyle style)
 		{
 			text = text ?? "";
-			string name = nextName;
 			Record(kind, position, mask != '\0' ? new string(mask, text.Length) : text, style);
 			string v;
-			if (!enabled || !GUIRecorder.TakeText(name, text, out v)) return text;
+			if (!enabled || !GUIRecorder.TakeText(text, out v)) return text;
 			if (!multiline) v = v.Replace("\n", "").Replace("\r", "");
 			if (maxLength >= 0 && v.Length > maxLength) v = v.Substring(0, maxLength);
 			if (v != text) changed = true;

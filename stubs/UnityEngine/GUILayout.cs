@@ -5,11 +5,9 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
+	/// <summary>No option is made by the game's code, so the layout reads none.</summary>
 	public sealed class GUILayoutOption
 	{
-		internal enum Type { fixedWidth, fixedHeight, minWidth, maxWidth, minHeight, maxHeight, stretchWidth, stretchHeight, alignStart, alignMiddle, alignEnd, alignJustify, equalSize, spacing }
-		internal readonly Type type;
-		internal readonly object value;
 	}
 
 	public class GUILayoutUtility
@@ -50,17 +48,6 @@ namespace UnityEngine
 
 		static void Store(Group g) { curFixed[g.id] = g.fixedUsed; curFlex[g.id] = g.flex; }
 
-		static float Opt(GUILayoutOption[] options, GUILayoutOption.Type type, float fallback)
-		{
-			if (options != null) foreach (var o in options) if (o != null && o.type == type) return Convert.ToSingle(o.value);
-			return fallback;
-		}
-		static bool Has(GUILayoutOption[] options, GUILayoutOption.Type type)
-		{
-			if (options != null) foreach (var o in options) if (o != null && o.type == type) return true;
-			return false;
-		}
-
 		// Places a w x h item (margins of the style around it) at the cursor of the current group.
 		static Rect Place(float w, float h, RectOffset margin)
 		{
@@ -90,24 +77,13 @@ namespace UnityEngine
 			style = style ?? GUIStyle.none;
 			Group g = Top;
 			Vector2 size = style.CalcSize(content ?? GUIContent.none);
-			bool stretchW = Has(options, GUILayoutOption.Type.stretchWidth) ? Convert.ToBoolean(Value(options, GUILayoutOption.Type.stretchWidth)) : style.stretchWidth && style.fixedWidth == 0f;
-			bool stretchH = Has(options, GUILayoutOption.Type.stretchHeight) ? Convert.ToBoolean(Value(options, GUILayoutOption.Type.stretchHeight)) : style.stretchHeight && style.fixedHeight == 0f;
+			bool stretchW = style.stretchWidth && style.fixedWidth == 0f;
+			bool stretchH = style.stretchHeight && style.fixedHeight == 0f;
 			float w = size.x, h = size.y;
-			if (Has(options, GUILayoutOption.Type.fixedWidth)) w = Opt(options, GUILayoutOption.Type.fixedWidth, w);
-			else if (stretchW && !g.horizontal) w = RoomW(g, style.margin);
-			w = Math.Max(w, Opt(options, GUILayoutOption.Type.minWidth, 0f));
-			w = Math.Min(w, Opt(options, GUILayoutOption.Type.maxWidth, float.MaxValue));
-			if (Has(options, GUILayoutOption.Type.fixedHeight)) h = Opt(options, GUILayoutOption.Type.fixedHeight, h);
-			else if (style.wordWrap && content != null) h = style.CalcHeight(content, w);
-			if (!Has(options, GUILayoutOption.Type.fixedHeight) && stretchH && g.horizontal) h = Math.Max(h, RoomH(g, style.margin));
-			h = Math.Max(h, Opt(options, GUILayoutOption.Type.minHeight, 0f));
-			h = Math.Min(h, Opt(options, GUILayoutOption.Type.maxHeight, float.MaxValue));
+			if (stretchW && !g.horizontal) w = RoomW(g, style.margin);
+			if (style.wordWrap && content != null) h = style.CalcHeight(content, w);
+			if (stretchH && g.horizontal) h = Math.Max(h, RoomH(g, style.margin));
 			return Place(w, h, style.margin);
-		}
-		static object Value(GUILayoutOption[] options, GUILayoutOption.Type type)
-		{
-			foreach (var o in options) if (o != null && o.type == type) return o.value;
-			return null;
 		}
 
 		internal static void Flexible()
@@ -123,8 +99,8 @@ namespace UnityEngine
 		internal static void Open(bool horizontal, GUIStyle style, GUILayoutOption[] options)
 		{
 			Group p = Top;
-			float w = Has(options, GUILayoutOption.Type.fixedWidth) ? Opt(options, GUILayoutOption.Type.fixedWidth, 0f) : RoomW(p, null);
-			float h = Has(options, GUILayoutOption.Type.fixedHeight) ? Opt(options, GUILayoutOption.Type.fixedHeight, 0f) : RoomH(p, null);
+			float w = RoomW(p, null);
+			float h = RoomH(p, null);
 			var pad = style != null ? style.padding : null;
 			var g = new Group
 			{
