@@ -46,8 +46,9 @@ public class AstronautCamera : MonoBehaviour
 
         // Speed as a fraction of maxVelocity. With maxVelocity 10, speed 5 evaluates both curves
         // at 0.5.
-        float positionPercentage = speed / _astronautTransform.GetComponentInParent<AstronautInputController>().maxVelocity;
-        float rotationPercentage = speed / _astronautTransform.GetComponentInParent<AstronautInputController>().maxVelocity;
+        float maxVelocity = _astronautTransform.GetComponentInParent<AstronautInputController>().maxVelocity;
+        float positionPercentage = speed / maxVelocity;
+        float rotationPercentage = speed / maxVelocity;
         float newPositionDamping = positionCurve.Evaluate(positionPercentage);
         float newRotationDamping = rotationCurve.Evaluate(rotationPercentage);
 

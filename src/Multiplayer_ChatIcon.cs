@@ -23,12 +23,16 @@ public class Multiplayer_ChatIcon : Photon.MonoBehaviour, IWaypointGraphic
 	
 	private bool isChatting = false;
 	
-	private void OnEnable()
+	private void Awake()
 	{
-		NotificationCenter.defaultCenter.AddObserver( this, "ReceiveChatMessage" );
 		// DrawOffScreen changes the style: each icon changes its own copy, not the shared asset.
 		iconStyle = Instantiate( iconStyle ) as GUIStyleAsset;
 		iconStyle.guiStyle = new GUIStyle( iconStyle.guiStyle );
+	}
+	
+	private void OnEnable()
+	{
+		NotificationCenter.defaultCenter.AddObserver( this, "ReceiveChatMessage" );
 	}
 	
 	private void OnDisable()
