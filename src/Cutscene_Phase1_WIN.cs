@@ -117,7 +117,8 @@ public class Cutscene_Phase1_WIN : CutScene
 
        private void DeactivateRennies()
        {
-               this.rennies[0].renderer.enabled=false;
+               foreach (Renderer ren in this.rennies)
+                       ren.renderer.enabled=false;
        }
 
        private void ActivateRennies()

@@ -14,8 +14,12 @@ public partial class DebrisOutOfTimePopup : BaseMissionInterfaceScreen
 	[SerializeField]
 	private List<InterfaceScreen> fixesToReset;
 
+	/// <summary>
+	/// The popup's one way out: it closes at once, and asks its question as it closes.
+	/// </summary>
 	protected override void Activate()
 	{
+		(FindObjectOfType(typeof(RepairISSTSM)) as RepairISSTSM).SendEvent(this, "RETRY");
 	}
 
 	protected override void Deactivate()
@@ -47,15 +51,18 @@ public partial class DebrisOutOfTimePopup : BaseMissionInterfaceScreen
 	}
 
 	/// <summary>
-	/// Waits for the player's answer: a retry starts the mission again, otherwise the game goes back
-	/// to the first level.
+	/// Waits for the player's answer: a retry fades the screen back in and starts the mission again,
+	/// otherwise the game goes back to the first level.
 	/// </summary>
 	private System.Collections.IEnumerator HandleTimerOut(Notifiers.RetryResult result)
 	{
 		while (!result.answered)
 			yield return null;
 		if (result.retry)
+		{
+			FadeManager.Instance.FadeIn(0.5f);
 			Phase8FixedMonitor.OnMissionRestart();
+		}
 		else
 			Application.LoadLevel(0);
 	}

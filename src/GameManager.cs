@@ -71,7 +71,7 @@ public class GameManager : MonoBehaviour
 	private InterfaceScreen FindScreen(string typeName)
 	{
 		Type type = Type.GetType(typeName);
-		return type == null ? null : FindObjectOfType(type) as InterfaceScreen;
+		return type == null ? null : InterfaceManager.Instance.GetScreenByType(type);
 	}
 
 	private IEnumerator WaitForEnd(InterfaceScreen screen, Action onDone)

@@ -102,6 +102,7 @@ public class Phase3 : InterfaceScreen
 
         GameObject prefab = Resources.Load("Phase_Death_GUI") as GameObject;
         GameObject death_gui = Instantiate(prefab, Vector3.zero, Quaternion.identity) as GameObject;
+        death_gui.GetComponent<Phase_3_5_DeathCutscene>().Play("Phase3", (FindObjectOfType(typeof(Phase_3_Config)) as Phase_3_Config).deathAnimation);
     }
 
     public void OnTargetReached()

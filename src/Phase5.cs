@@ -99,6 +99,7 @@ public class Phase5 : InterfaceScreen
 
         GameObject prefab = Resources.Load("Phase_Death_GUI") as GameObject;
         GameObject death_gui = Instantiate(prefab, Vector3.zero, Quaternion.identity) as GameObject;
+        death_gui.GetComponent<Phase_3_5_DeathCutscene>().Play("Phase5", (FindObjectOfType(typeof(Phase_5_Config)) as Phase_5_Config).deathAnimation);
     }
 
     public void OnTargetReached()

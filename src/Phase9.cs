@@ -55,6 +55,7 @@ public partial class Phase9 : InterfaceScreen
 		    GameObject.Find( "PopupManager" ).transform );
 		
         camSwitcher.SetTarget( GameManager.Instance.playerObject );
+        camSwitcher.ActivateCamera();
 		
         _soundFXManager.playBGM( SoundEffectsManager.TYPE.GAMEBGM_01 );
 

@@ -204,7 +204,8 @@ public static partial class Scenes
 		cameraCutscene.clip = new AnimationClip("Camera_FlyBy", 2f);
 
 		// Phase 9 (they play in the phase 9 level, built by the first event that opens one): the Soyuz
-		// intro, its pan on its camera and then Phase9; the outro, its docking, decoupling and final pans
+		// intro, its pan on its camera and then Phase9; the outro, its docking, decoupling and final pans,
+		// under the GO panel's ScreenRegisterer beside Phase9, whose target opens it
 		SoyuzIntroCutscene soyuz = MissionScreen<SoyuzIntroCutscene>(root, "SoyuzIntroCutscene");
 		soyuz.buttonStyle = MissionStyle();
 		soyuz.station = new GameObject("SoyuzStation");
@@ -214,7 +215,7 @@ public static partial class Scenes
 		soyuz.cutsceneAnimationComponent = CutsceneAnimation(soyuz.gameObject, null, soyuz.pan, 3f);
 		soyuz.cutsceneAnimationComponent.playAutomatically = false;
 		CutsceneEvents(soyuz.cutsceneAnimationComponent, "SetEarthPos");
-		Phase9Outro outro9 = MissionScreen<Phase9Outro>(root, "Phase9Outro");
+		Phase9Outro outro9 = MissionScreen<Phase9Outro>(root.transform.Find("GO").gameObject, "Phase9Outro");
 		outro9.buttonStyle = MissionStyle();
 		foreach (string pan in new[] { "dockingPan", "decopPan", "finalPan" })
 		{
@@ -237,22 +238,24 @@ public static partial class Scenes
 		System.Action<string[]> sendEvent = Commands["event"];
 		Commands["event"] = args =>
 		{
-			if ((args[0] == "SoyuzIntroCutscene" || args[0] == "Phase9Outro") && Object.FindObjectOfType<Phase_9_Config>() == null)
-				MissionConfig("9");
+			string stage = args[0] == "PHASE3" || args[0] == "PHASE5" ? args[0].Substring(5) : args[0] == "SoyuzIntroCutscene" || args[0] == "Phase9Outro" ? "9" : null;
+			if (stage != null && GameObject.Find("Phase" + stage + "Config") == null)
+				MissionConfig(stage);
 			sendEvent(args);
 		};
 
 		// Phase_3_5_Cutscene (no screen): the death GUI prefab of Phase3/Phase5 plays the dead character's clip at the phase's camera target, time stopped
-		new GameObject("Phase3_game_camera_target");
-		GameObject dead = new GameObject("Phase3_dead_character/Astronaut_Death");
-		dead.transform.parent = prefabs.transform;
-		CutsceneAnimation(dead, "Body", "Astronaut_Death", 2f);
-		Resources.Register(dead.name, dead);
+		foreach (string phase in new[] { "Phase3", "Phase5" })
+		{
+			new GameObject(phase + "_game_camera_target");
+			GameObject dead = new GameObject(phase + "_dead_character/Astronaut_Death");
+			dead.transform.parent = prefabs.transform;
+			CutsceneAnimation(dead, "Body", "Astronaut_Death", 2f);
+			Resources.Register(dead.name, dead);
+		}
 		if (player.GetComponent<FPSWalker>() == null) player.AddComponent<FPSWalker>();
 		new GameObject("AudioSfxManager", typeof(AudioSfxManager));
-		Phase_3_5_DeathCutscene deathCutscene = ((GameObject)Resources.Load("Phase_Death_GUI")).AddComponent<Phase_3_5_DeathCutscene>();
-		deathCutscene.phase = "Phase3";
-		deathCutscene.deathAnimation = "Astronaut_Death";
+		((GameObject)Resources.Load("Phase_Death_GUI")).AddComponent<Phase_3_5_DeathCutscene>();
 
 		new GameObject("CutsceneWatch").AddComponent<CutsceneWatch>();
 	}
@@ -326,6 +329,11 @@ public static partial class Scenes
 			int deaths = FindObjectsOfType<Phase_3_5_DeathCutscene>().Length;
 			if (deaths != deathGuis)
 				Debug.Log("death GUIs: " + deaths);
+			foreach (string phase in deaths > deathGuis ? new[] { "Phase3", "Phase5" } : new string[0])
+			{
+				Transform target = GameObject.Find(phase + "_game_camera_target").transform;
+				if (target.childCount > 0) Debug.Log("dead character at " + target.name + ": " + target.GetChild(target.childCount - 1).name);
+			}
 			deathGuis = deaths;
 			List<InterfaceScreen> active = InterfaceScreen.activeScreens;
 			foreach (InterfaceScreen screen in active)

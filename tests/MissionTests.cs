@@ -68,7 +68,8 @@ public class MissionTests
 	public void E2_OxygenRunningOut_DepletedOnceAndDeathGui()
 	{
 		LoadMission();
-		Scenes.MissionEvent("PHASE3");
+		Scenes.MissionConfig("5");
+		Scenes.MissionEvent("PHASE5");
 		PlayerLoop.Run(0.1f);
 		Oxygen oxygen = OxygenOf;
 		oxygen.Init(1f, 2f);
@@ -78,7 +79,8 @@ public class MissionTests
 		Assert.Equal(1, depleted);
 		Assert.Equal(0f, oxygen.GetOxygen());
 		Assert.NotNull(GameObject.Find("Phase_Death_GUI(Clone)"));
-		Assert.False(Active<Phase3>());
+		Assert.Equal("Phase5_dead_character/Astronaut_Death(Clone)", GameObject.Find("Phase5_game_camera_target").transform.GetChild(0).name);
+		Assert.False(Active<Phase5>());
 		Assert.Equal("GO", Root.GetComponent<RepairISSTSM>().CurrentState.name);
 	}
 
@@ -101,6 +103,7 @@ public class MissionTests
 	public void E3_Phase5TargetWins_OnlyTheActivePhaseDiesOfDepletedOxygen()
 	{
 		LoadMission();
+		Scenes.MissionConfig("3");
 		Scenes.MissionConfig("5");
 		Scenes.MissionEvent("PHASE5");
 		PlayerLoop.Run(0.1f);
@@ -113,6 +116,8 @@ public class MissionTests
 		OxygenOf.Init(1f, 2f);
 		PlayerLoop.Run(3.5f);
 		Assert.Single(Object.FindObjectsOfType<Phase_3_5_DeathCutscene>());
+		Assert.Equal(1, GameObject.Find("Phase3_game_camera_target").transform.childCount);
+		Assert.Equal(0, GameObject.Find("Phase5_game_camera_target").transform.childCount);
 		Assert.Equal(0f, Time.timeScale);
 		PlayerLoop.Run(5f);
 		Assert.Equal(1f, Time.timeScale);
@@ -350,18 +355,19 @@ public class MissionTests
 		Assert.Equal(1, expired);
 		Assert.False(timer.enabled);
 		Assert.Equal(0.7f, Root.GetComponentInChildren<ObjectiveGraphics>().attentionComponent.attention, 3);
-		Assert.True(Active<DebrisOutOfTimePopup>());
+		Assert.True(Drawn(Localization.Get("outOfTime")));
 		timer.Reset();
 		Assert.True(timer.enabled);
 
-		// the popup asks as it closes; Retry restarts the mission, whose FlyToTarget comes up again
+		// the popup closes at once and asks; Retry fades back in and restarts the mission, whose FlyToTarget comes up again
 		RepairISSTSM machine = Root.GetComponent<RepairISSTSM>();
-		Scenes.MissionEvent("RETRY");
 		Spaghetti.State go = machine.CurrentState;
+		Assert.Equal("GO", go.name);
 		PlayerLoop.Run(1.1f);
 		Assert.True(GUIRecorder.Click(Localization.Get("retry")));
-		PlayerLoop.Run(0.1f);
+		PlayerLoop.Run(0.6f);
 		Assert.NotSame(go, machine.CurrentState);
+		Assert.DoesNotContain(GUIRecorder.lastFrame, c => c.kind == "Texture" && c.rect == new Rect(0, 0, Screen.width, Screen.height));
 		Scenes.MissionEvent("REPAIR");
 		MoveTo(Scenes.MissionPlace("spawn"));
 		MoveTo(Scenes.MissionPlace("refill"));
