@@ -134,6 +134,8 @@ public static partial class Scenes
 		};
 		// cartridge N: the master client changes the game cartridge
 		Commands["cartridge"] = args => sync.GetComponent<StateSyncObject>().GameCartridge = int.Parse(args[0]);
+		// state NAME: the master client changes the game state
+		Commands["state"] = args => sync.GetComponent<StateSyncObject>().State = args[0];
 		// score NAME POINTS [set]: the player NAME (this one or another) scores POINTS, added to its scores or
 		// replacing them (set); prints the scores this client holds
 		Commands["score"] = args =>

@@ -152,7 +152,7 @@ public class MultiplayerTests
 		GameObject sync = GameObject.Find("StateSyncObject");
 		sync.GetComponent<MultiplayerScoreData>().score.Add(new PlayerScore(1, new System.Collections.Generic.List<int> { 10 }, new System.Collections.Generic.List<double> { 2.5 }));
 		sync.GetComponent<StateSyncObject>().GameCartridge = 1;
-		sync.GetComponent<StateSyncObject>().State = "Playing";
+		Scenes.Commands["state"](new[] { "Playing" });
 
 		PhotonPlayer bob = PhotonCloud.AddPlayer("Bob");
 
