@@ -219,13 +219,11 @@ public class Rope : MonoBehaviour {
 	public void BreakAt( int node ) {
         if ( node > 0 && node < Nodes.Count - 1 ) {
 			List<Transform> rope1 = Nodes.GetRange( 0, node );
-            // For 6 nodes and node 2: rope1 holds nodes 0..1 and rope2 holds nodes 1..5; node 2 is
-            // then added to rope1, so both lists share nodes.
-            List<Transform> rope2 = Nodes.GetRange( node - 1, Nodes.Count - node + 1 );
-            rope1.Add( Nodes[ node ] );
+            // For 6 nodes and node 2: rope1 holds nodes 0..1 and rope2 holds nodes 2..5.
+            List<Transform> rope2 = Nodes.GetRange( node, Nodes.Count - node );
 			
-            // Remove joint in second rope
-			MonoBehaviour.Destroy( rope2[ 0 ].GetComponent< CharacterJoint >() );
+            // Remove the joint between the two ropes
+			MonoBehaviour.Destroy( Nodes[ node - 1 ].GetComponent< CharacterJoint >() );
 			
 			// Listeners get the two pieces, which live on.
 			IsBroken = true;

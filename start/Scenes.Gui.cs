@@ -58,6 +58,7 @@ public static partial class Scenes
 		TestRope test = ropeTest.AddComponent<TestRope>();
 		test.prefabObj1 = end;
 		test.prefabObj2 = end;
+		ropeTest.AddComponent<RopeBreakLog>();
 		ropeTest.SetActive(true);
 
 		// --- a waypoint with its HUD marker (drawn on screen, or on the edge when out of view)
@@ -104,6 +105,12 @@ public static partial class Scenes
 		ball.AddComponent<SphereCollider>().radius = 0.02f;
 		ball.AddComponent<Rigidbody>().useGravity = false;
 		ball.rigidbody.velocity = Vector3.right * speed;
+	}
+
+	/// <summary>Prints the rope test's two pieces (their nodes) when it breaks.</summary>
+	class RopeBreakLog : MonoBehaviour
+	{
+		void Start() { GetComponentInChildren<Rope>().Broken += (a, b) => Debug.Log("rope broken: " + string.Join(" ", a.ConvertAll(t => t.name)) + " | " + string.Join(" ", b.ConvertAll(t => t.name))); }
 	}
 
 	/// <summary>Puts the scene's waypoint on the HUD once it is awake (as a mission phase would).</summary>

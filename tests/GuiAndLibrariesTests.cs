@@ -269,7 +269,7 @@ public class GuiAndLibrariesTests
 		Scenes.RopeHit(rope, 5, 20f);
 		PlayerLoop.Run(0.1f);
 		Assert.True(rope.IsBroken);
-		Assert.Equal(new List<int> { 6, 7 }, pieces);
+		Assert.Equal(new List<int> { 5, 6 }, pieces);
 		Assert.All(rope.Nodes, node => Assert.True(node != null));
 
 		GameObject spawned = new GameObject("Spawned");
@@ -316,6 +316,7 @@ public class GuiAndLibrariesTests
 		Transform[] nodes = Object.FindObjectsOfType<RopeSegment>().Select(s => s.transform).Where(t => t.position.x > 100).OrderBy(t => t.name).ToArray();
 		Assert.Equal(3, nodes.Length);
 		Assert.True(Vector3.Distance(phase5.player2.transform.position, nodes[2].position) < 1f);     // 3 from the target
+		Assert.True(Vector3.Distance(phase5.target.transform.position, nodes[1].position) < 1f);      // starts the second piece, not 1.5 off
 	}
 
 	[Fact]
