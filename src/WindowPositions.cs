@@ -23,8 +23,10 @@ public static class WindowPositions
 		Vector3 screen = Camera.main.WorldToScreenPoint(worldPosition);
 		if (screen.z < 0)
 		{
-			screen.x = Screen.width - screen.x;
-			screen.y = Screen.height - screen.y;
+			// Mirrored about the centre and pushed out past the edge, where the clamp keeps it
+			Vector2 away = new Vector2(Screen.width / 2f - screen.x, Screen.height / 2f - screen.y).normalized * (Screen.width + Screen.height);
+			screen.x = Screen.width / 2f + away.x;
+			screen.y = Screen.height / 2f + away.y;
 		}
 		float x = Mathf.Clamp(screen.x - size.x / 2, widthOffset, Screen.width - size.x - widthOffset);
 		float y = Mathf.Clamp(Screen.height - screen.y - size.y / 2, 0, Screen.height - size.y);

@@ -134,6 +134,10 @@ public class GuiAndLibrariesTests
 		string distance = Mathf.RoundToInt(Vector3.Distance(cam.position, waypoint.transform.position)) + "m";
 		GUIRecorder.Control edge = GUIRecorder.lastFrame.Last(c => c.text == distance);
 		Assert.Equal(Screen.width, edge.rect.xMax, 1);
+		waypoint.transform.position = cam.position - cam.forward * 30 - cam.up;     // behind, a little below: the bottom edge
+		PlayerLoop.Step();
+		distance = Mathf.RoundToInt(Vector3.Distance(cam.position, waypoint.transform.position)) + "m";
+		Assert.Equal(Screen.height, GUIRecorder.lastFrame.Last(c => c.text == distance).rect.yMax, 1);
 	}
 
 	[Fact]
