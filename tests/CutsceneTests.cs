@@ -116,12 +116,12 @@ public class CutsceneTests
 	}
 
 	[Fact]
-	public void E8_LoseAndDebrisImpactHideEveryRennie_RefillStopsEveryThruster()
+	public void E8_Phase1CutscenesAndDebrisImpactHideEveryRennie_RefillStopsEveryThruster()
 	{
 		TestHost.Load("mission");
 		PlayerLoop.Run(0.2f);
 		Renderer[] rennies = { GameObject.Find("rennie").renderer, new GameObject("rennie2", typeof(MeshRenderer), typeof(LORNETIARenniesScript)).renderer };
-		foreach (string cutscene in new[] { "Cutscene_Phase1_LOSE", "Cutscene_ISSRepairDebrisImpact" })
+		foreach (string cutscene in new[] { "Cutscene_Phase1", "Cutscene_Phase1_WIN", "Cutscene_Phase1_LOSE", "Cutscene_ISSRepairDebrisImpact" })
 		{
 			foreach (Renderer rennie in rennies) rennie.enabled = true;
 			Scenes.MissionEvent(cutscene);
@@ -174,8 +174,8 @@ public class CutsceneTests
 		Assert.NotEqual("CamSoyuz", Cameras.CurrentCameraScript.name);
 		Assert.DoesNotContain(GUIRecorder.lastFrame, c => c.text == Localization.Get("skip"));
 
-		Scenes.MissionEvent("NEXT_PHASE");
-		Scenes.Commands["event"](new[] { "Phase9Outro" });
+		GameObject.Find("Player").transform.position = GameObject.Find("Phase9Target").transform.position;
+		PlayerLoop.Step();
 		InterfaceScreen outro = InterfaceScreen.activeScreens.Single(s => s.name == "Phase9Outro");
 		PlayerLoop.Run(4.1f);
 		Assert.Equal("Cam_finalPan", Cameras.CurrentCameraScript.name);

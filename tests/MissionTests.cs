@@ -231,6 +231,7 @@ public class MissionTests
 		Assert.False(Active<Phase9Death>());
 		Assert.True(Active<Phase9>());
 		Assert.IsType<Phase9>(InterfaceManager.Instance.CurScreen);
+		Assert.Equal("ThirdPersonCamera", InputManager.Instance.cameraControl.CurrentCameraScript.name);
 		Assert.Equal(3, Notifiers._heatShieldBar.health);
 		Assert.True(Player.GetComponent<AstronautInputController>().enabled);
 		Assert.True(Vector3.Distance(Player.transform.position, Scenes.MissionPlace("spawn")) < 0.1f);
