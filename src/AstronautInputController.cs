@@ -31,9 +31,7 @@ public class AstronautInputController : MonoBehaviour
     public enum AxisMode
     {
         NORMAL,
-        INVERTED,
-        LEGACY,
-        TOUCH
+        INVERTED
     }
 
     /// <summary>

@@ -75,12 +75,12 @@ public class GameSettingsScreen : SettingsScreen {
 		GUI.Label(GridRect(3.5f, 3, 2, 0.25f), Localization.Get("gameSettings"), settingsItemsLabelLow.GetGUIStyle());
 		
 		//Axis Mode
-		if( GUI.Button(new Rect(Screen.width * 0.5f - 120f, Screen.height * 0.45f, 110, 80), Localization.Get("axisModelegacy"), (lastAxisMode == AstronautInputController.AxisMode.LEGACY) ? toggleOnStyle.GetGUIStyle() : toggleOffStyle.GetGUIStyle() ) ) {
-			lastAxisMode = AstronautInputController.AxisMode.LEGACY;
+		if( GUI.Button(new Rect(Screen.width * 0.5f - 120f, Screen.height * 0.45f, 110, 80), Localization.Get("axisModelegacy"), (lastAxisMode == AstronautInputController.AxisMode.INVERTED) ? toggleOnStyle.GetGUIStyle() : toggleOffStyle.GetGUIStyle() ) ) {
+			lastAxisMode = AstronautInputController.AxisMode.INVERTED;
 			AstronautInputController.axisMode = lastAxisMode;
 		}
-		if( GUI.Button(new Rect(Screen.width * 0.5f + 10f, Screen.height * 0.45f, 110, 80), Localization.Get("axisModeTouch"), (lastAxisMode == AstronautInputController.AxisMode.TOUCH) ? toggleOnStyle.GetGUIStyle() : toggleOffStyle.GetGUIStyle() ) ) {
-			lastAxisMode = AstronautInputController.AxisMode.TOUCH;
+		if( GUI.Button(new Rect(Screen.width * 0.5f + 10f, Screen.height * 0.45f, 110, 80), Localization.Get("axisModeTouch"), (lastAxisMode == AstronautInputController.AxisMode.NORMAL) ? toggleOnStyle.GetGUIStyle() : toggleOffStyle.GetGUIStyle() ) ) {
+			lastAxisMode = AstronautInputController.AxisMode.NORMAL;
 			AstronautInputController.axisMode = lastAxisMode;
 		}
 		

@@ -35,8 +35,8 @@ public class SettingsTests
 		try
 		{
 			OpenPage("game");
-			Click("axisModeTouch");
-			Assert.Equal(AstronautInputController.AxisMode.TOUCH, AstronautInputController.axisMode);
+			Click("axisModelegacy");
+			Assert.Equal(AstronautInputController.AxisMode.INVERTED, AstronautInputController.axisMode);
 			GUIRecorder.SetSlider(0, 20f);
 			PlayerLoop.Step();
 			Assert.Equal(20f, AstronautInputController.SensitivityFactor);
@@ -50,7 +50,7 @@ public class SettingsTests
 			PlayerLoop.Reset();
 			Scenes.Load("menu");
 			PlayerLoop.Step();
-			Assert.Equal(AstronautInputController.AxisMode.TOUCH, AstronautInputController.axisMode);
+			Assert.Equal(AstronautInputController.AxisMode.INVERTED, AstronautInputController.axisMode);
 			Assert.Equal(20f, AstronautInputController.SensitivityFactor);
 		}
 		finally
