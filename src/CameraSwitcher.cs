@@ -61,6 +61,7 @@ public class CameraSwitcher : MonoBehaviour
     {
         // Removed again in OnDestroy; the static event would otherwise keep this object alive.
         VideoSettingsScreen.CameraViewChanged += CameraViewChanged;
+        _ctrl = (CameraControl)SettingsManager.Default.cameraView;
     }
 
     private void CameraViewChanged(bool firstPerson) //called after the settings screen changes the camera control type

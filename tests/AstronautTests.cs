@@ -195,6 +195,26 @@ public class AstronautTests
 	}
 
 	[Fact]
+	public void D3_SavedFirstPersonViewIsUsedInTheMission()
+	{
+		try
+		{
+			TestHost.Reset();
+			EncryptedPrefs.SetData("");
+			EncryptedPrefs.Set("cameraView", 1);
+			Scenes.Load("mission");
+			PlayerLoop.Run(0.2f);
+			Scenes.Commands["event"](new[] { "PHASE5" });
+			PlayerLoop.Run(0.5f);
+			Assert.Equal(CameraControl.CameraMode.HelmetCam, Camera.main.GetComponent<CameraControl>().currentCameraMode);
+		}
+		finally
+		{
+			EncryptedPrefs.SetData("");
+		}
+	}
+
+	[Fact]
 	public void D3_ChaseRigAddsItsHeightOffsetOnce()
 	{
 		TestHost.Load("mission");
