@@ -29,8 +29,6 @@ public class JoystickController :  InputController
 
     protected void OnEnable()
     {
-        // Input is rebuilt only on stick events, so button presses are picked up at the next stick
-        // start, drag or stop.
         leftStick.onStart += UpdateState;
         leftStick.onDrag += UpdateState;
         leftStick.onStop += UpdateState;
@@ -41,6 +39,11 @@ public class JoystickController :  InputController
         leftStick.onStart -= UpdateState;
         leftStick.onDrag -= UpdateState;
         leftStick.onStop -= UpdateState;
+    }
+
+    protected void Update()
+    {
+        UpdateState();
     }
 
     private void UpdateState()

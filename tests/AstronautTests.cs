@@ -38,8 +38,13 @@ public class AstronautTests
 		Assert.Equal(1f, input.buttons.input[2]);
 		Assert.True(input.isPositiveTargetPressed(AstronautInputController.InputTarget.TranslationForward));
 
-		Input.SetTouches();
 		Scenes.AstronautControl("joysticks");
+		Rect right = GUILink_hud.controls_right_right.SuggestRect();
+		Input.SetTouches(new Touch(0, new Vector2(right.center.x, Screen.height - right.center.y), TouchPhase.Began));
+		PlayerLoop.Run(0.1f);
+		Assert.Equal(1f, input.joystick.input[2]);
+
+		Input.SetTouches();
 		Rect stick = GUILink_hud.controls_left.SuggestRect();
 		Vector2 centre = new Vector2(stick.center.x, Screen.height - stick.center.y);
 		Input.SetTouches(new Touch(1, centre, TouchPhase.Began));
