@@ -19,7 +19,7 @@ public static partial class Scenes
 	static partial void Mission_Astronaut()
 	{
 		// --- the HUD rectangles of the touch controls (GUI coordinates of a 1024 x 768 screen)
-		AstronautHud(GUILink_hud.controls_left, 40, 528, 200, 200);
+		AstronautHud(GUILink_hud.controls_left, 40, 216, 512, 512);
 		AstronautHud(GUILink_hud.controls_left_left, 40, 598, 60, 60);
 		AstronautHud(GUILink_hud.controls_left_right, 180, 598, 60, 60);
 		AstronautHud(GUILink_hud.controls_left_up, 110, 528, 60, 60);

@@ -49,10 +49,21 @@ public class AstronautTests
 		Vector2 centre = new Vector2(stick.center.x, Screen.height - stick.center.y);
 		Input.SetTouches(new Touch(1, centre, TouchPhase.Began));
 		PlayerLoop.Step();
+		Rect rest = Thumb(stick);
 		Input.SetTouches(new Touch(1, centre + new Vector2(0, 1000), TouchPhase.Moved));
 		PlayerLoop.Run(0.1f);
 		Assert.Equal(-1f, input.joystick.input[3]);
 		Assert.Equal(0f, input.joystick.input[1]);
+		// The thumb follows the finger up and stays in its pad.
+		Rect thumb = Thumb(stick);
+		Assert.True(thumb.y < rest.y && thumb.xMin >= stick.xMin && thumb.yMin >= stick.yMin && thumb.xMax <= stick.xMax && thumb.yMax <= stick.yMax, thumb + " in " + stick);
+	}
+
+	/// <summary>The stick's thumb: drawn right after its pad.</summary>
+	static Rect Thumb(Rect pad)
+	{
+		for (int i = 0; ; i++)
+			if (GUIRecorder.lastFrame[i].rect == pad) return GUIRecorder.lastFrame[i + 1].rect;
 	}
 
 	[Fact]
