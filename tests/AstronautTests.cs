@@ -38,16 +38,32 @@ public class AstronautTests
 		Assert.Equal(1f, input.buttons.input[2]);
 		Assert.True(input.isPositiveTargetPressed(AstronautInputController.InputTarget.TranslationForward));
 
-		Input.SetTouches();
 		Scenes.AstronautControl("joysticks");
+		Rect right = GUILink_hud.controls_right_right.SuggestRect();
+		Input.SetTouches(new Touch(0, new Vector2(right.center.x, Screen.height - right.center.y), TouchPhase.Began));
+		PlayerLoop.Run(0.1f);
+		Assert.Equal(1f, input.joystick.input[2]);
+
+		Input.SetTouches();
 		Rect stick = GUILink_hud.controls_left.SuggestRect();
 		Vector2 centre = new Vector2(stick.center.x, Screen.height - stick.center.y);
 		Input.SetTouches(new Touch(1, centre, TouchPhase.Began));
 		PlayerLoop.Step();
+		Rect rest = Thumb(stick);
 		Input.SetTouches(new Touch(1, centre + new Vector2(0, 1000), TouchPhase.Moved));
 		PlayerLoop.Run(0.1f);
 		Assert.Equal(-1f, input.joystick.input[3]);
 		Assert.Equal(0f, input.joystick.input[1]);
+		// The thumb follows the finger up and stays in its pad.
+		Rect thumb = Thumb(stick);
+		Assert.True(thumb.y < rest.y && thumb.xMin >= stick.xMin && thumb.yMin >= stick.yMin && thumb.xMax <= stick.xMax && thumb.yMax <= stick.yMax, thumb + " in " + stick);
+	}
+
+	/// <summary>The stick's thumb: drawn right after its pad.</summary>
+	static Rect Thumb(Rect pad)
+	{
+		for (int i = 0; ; i++)
+			if (GUIRecorder.lastFrame[i].rect == pad) return GUIRecorder.lastFrame[i + 1].rect;
 	}
 
 	[Fact]
@@ -192,6 +208,26 @@ public class AstronautTests
 		control.SwitchToCamera("CutCam", 1f);
 		PlayerLoop.Run(0.5f);
 		Assert.InRange(Camera.main.transform.position.y, 5f, 15f);
+	}
+
+	[Fact]
+	public void D3_SavedFirstPersonViewIsUsedInTheMission()
+	{
+		try
+		{
+			TestHost.Reset();
+			EncryptedPrefs.SetData("");
+			EncryptedPrefs.Set("cameraView", 1);
+			Scenes.Load("mission");
+			PlayerLoop.Run(0.2f);
+			Scenes.Commands["event"](new[] { "PHASE5" });
+			PlayerLoop.Run(0.5f);
+			Assert.Equal(CameraControl.CameraMode.HelmetCam, Camera.main.GetComponent<CameraControl>().currentCameraMode);
+		}
+		finally
+		{
+			EncryptedPrefs.SetData("");
+		}
 	}
 
 	[Fact]
