@@ -329,11 +329,12 @@ public static partial class Scenes
 			int deaths = FindObjectsOfType<Phase_3_5_DeathCutscene>().Length;
 			if (deaths != deathGuis)
 				Debug.Log("death GUIs: " + deaths);
-			foreach (string phase in deaths > deathGuis ? new[] { "Phase3", "Phase5" } : new string[0])
-			{
-				Transform target = GameObject.Find(phase + "_game_camera_target").transform;
-				if (target.childCount > 0) Debug.Log("dead character at " + target.name + ": " + target.GetChild(target.childCount - 1).name);
-			}
+			if (deaths > deathGuis)
+				foreach (string phase in new[] { "Phase3", "Phase5" })
+				{
+					Transform target = GameObject.Find(phase + "_game_camera_target").transform;
+					if (target.childCount > 0) Debug.Log("dead character at " + target.name + ": " + target.GetChild(target.childCount - 1).name);
+				}
 			deathGuis = deaths;
 			List<InterfaceScreen> active = InterfaceScreen.activeScreens;
 			foreach (InterfaceScreen screen in active)
