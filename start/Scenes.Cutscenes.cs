@@ -238,7 +238,7 @@ public static partial class Scenes
 		System.Action<string[]> sendEvent = Commands["event"];
 		Commands["event"] = args =>
 		{
-			string stage = args[0] == "PHASE3" || args[0] == "PHASE5" ? args[0].Substring(5) : args[0] == "SoyuzIntroCutscene" || args[0] == "Phase9Outro" ? "9" : null;
+			string stage = args[0] == "PHASE3" || args[0] == "PHASE5" || args[0] == "PHASE9" ? args[0].Substring(5) : args[0] == "SoyuzIntroCutscene" || args[0] == "Phase9Outro" ? "9" : null;
 			if (stage != null && GameObject.Find("Phase" + stage + "Config") == null)
 				MissionConfig(stage);
 			sendEvent(args);

@@ -159,8 +159,23 @@ public class CutsceneTests
 	}
 
 	[Fact]
-	public void E8_SoyuzIntroPansThenOpensPhase9_Phase9OutroRunsItsPansToItsEnd()
+	public void E8_Phase9OutroRunsItsPansToItsEnd_SoyuzIntroPansThenOpensPhase9()
 	{
+		TestHost.Load("mission");
+		PlayerLoop.Run(0.2f);
+		Scenes.Commands["event"](new[] { "PHASE9" });
+		PlayerLoop.Run(0.6f);
+		GameObject.Find("Player").transform.position = GameObject.Find("Phase9Target").transform.position;
+		PlayerLoop.Step();
+		InterfaceScreen outro = InterfaceScreen.activeScreens.Single(s => s.name == "Phase9Outro");
+		PlayerLoop.Run(4.1f);
+		Assert.Equal("Cam_finalPan", Cameras.CurrentCameraScript.name);
+		PlayerLoop.Run(2f);
+		Assert.True(outro.hasFinished);
+		Assert.DoesNotContain(outro, InterfaceScreen.activeScreens);
+		Assert.NotEqual("Cam_finalPan", Cameras.CurrentCameraScript.name);
+		Assert.DoesNotContain(Debug.logs, l => l.Contains("Exception"));
+
 		TestHost.Load("mission");
 		PlayerLoop.Run(0.2f);
 		Transform station = GameObject.Find("SoyuzStation").transform;
@@ -173,16 +188,5 @@ public class CutsceneTests
 		Assert.IsType<Phase9>(InterfaceManager.Instance.CurScreen);
 		Assert.NotEqual("CamSoyuz", Cameras.CurrentCameraScript.name);
 		Assert.DoesNotContain(GUIRecorder.lastFrame, c => c.text == Localization.Get("skip"));
-
-		GameObject.Find("Player").transform.position = GameObject.Find("Phase9Target").transform.position;
-		PlayerLoop.Step();
-		InterfaceScreen outro = InterfaceScreen.activeScreens.Single(s => s.name == "Phase9Outro");
-		PlayerLoop.Run(4.1f);
-		Assert.Equal("Cam_finalPan", Cameras.CurrentCameraScript.name);
-		PlayerLoop.Run(2f);
-		Assert.True(outro.hasFinished);
-		Assert.DoesNotContain(outro, InterfaceScreen.activeScreens);
-		Assert.NotEqual("Cam_finalPan", Cameras.CurrentCameraScript.name);
-		Assert.DoesNotContain(Debug.logs, l => l.Contains("Exception"));
 	}
 }
