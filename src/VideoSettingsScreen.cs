@@ -64,15 +64,18 @@ public class VideoSettingsScreen : SettingsScreen
 
             for (int i = 0; i < cams.Length; i++)
             {
+                // A camera that renders to the area already was turned when the area was made.
+                bool turned = cams[i].targetTexture != null;
                 cams[i].Reset();
                 cams[i].renderingPath = RenderingPath.Forward;
                 cams[i].ResetReplacementShader();
 
-                float x = i == 0 ? -Screen.width * 0.5f : (Screen.width * 0.5f) + 50f;
+                float x = i == 0 ? 0f : Screen.width * 0.5f;
                 cams[i].rect = new Rect(x / Screen.width, 0, (Screen.width * 0.5f) / Screen.width, 1f);
 
                 cams[i].targetTexture = _renderTexture;
-                cams[i].transform.localRotation *= Quaternion.AngleAxis(-40f, transform.up);
+                if (!turned)
+                    cams[i].transform.localRotation *= Quaternion.AngleAxis(-40f, transform.up);
             }
 
             bgCam = cams[0];
@@ -84,7 +87,8 @@ public class VideoSettingsScreen : SettingsScreen
         }
         catch (NullReferenceException e)
         {
-            //do nothing...the screen will display the old colored background, and one frame later when the user reaches the video screen this will be fixed
+            //the screen will display the old colored background
+            Debug.LogException(e);
         }
     }
 
@@ -96,6 +100,9 @@ public class VideoSettingsScreen : SettingsScreen
             {
                 for (int i = 0; i < cams.Length; i++)
                 {
+                    // The turn of CreateRenderArea is undone.
+                    if (cams[i].targetTexture != null)
+                        cams[i].transform.localRotation *= Quaternion.AngleAxis(40f, transform.up);
                     cams[i].Reset();
                     cams[i].renderingPath = RenderingPath.Forward;
                     cams[i].ResetReplacementShader();

@@ -80,16 +80,25 @@ public class SettingsTests
 			Assert.Equal(1, SettingsManager.Default.cameraView);
 			Assert.True(firstPerson);
 			Assert.NotNull(preview.targetTexture);
+			// The two cameras render the left and the right half of the screen.
+			Assert.Equal(0f, preview.rect.x);
+			Assert.Equal(0.5f, GameObject.Find("ppBackgroundCamera").camera.rect.x);
 
 			GUIRecorder.SetSlider(0, 0.4f);
 			PlayerLoop.RunFrames(2);
 			Assert.Equal(0.4f, SettingsManager.Default.brightness);
 			Assert.Equal(0.4f, preview.GetComponent<SetColorCorrect>().colorBrightness);
 
+			// Opened again in the first person view, the cameras stay turned by 40 degrees, and back at rest in the third.
+			Scenes.Commands["settings"](new[] { "off" });
+			Scenes.Commands["settings"](new[] { "video" });
+			PlayerLoop.Step();
+			Assert.Equal(40f, Quaternion.Angle(Quaternion.identity, preview.transform.localRotation), 1);
 			Click("thirdPerson");
 			Assert.Equal(0, SettingsManager.Default.cameraView);
 			Assert.False(firstPerson);
 			Assert.Null(preview.targetTexture);
+			Assert.Equal(0f, Quaternion.Angle(Quaternion.identity, preview.transform.localRotation), 1);
 
 			// Next start: the saved brightness is applied when the page comes up.
 			SettingsManager.Default.Save();
