@@ -35,8 +35,8 @@ public class MouseLock : MonoBehaviour {
 			return;
 		}
 
-		// Locks when any registered element is inactive.
-		bool locked = elements.Find((e) => e.isActive == false) != null;
+		// Locks when there are registered elements and none of them is active.
+		bool locked = elements.Count > 0 && elements.Find((e) => e.isActive) == null;
 
 		if(this.locked != locked) {
 			this.locked = locked;

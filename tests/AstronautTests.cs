@@ -283,6 +283,24 @@ public class AstronautTests
 		Assert.Equal(new Vector3(3, 4, 5), GameObject.Find("SuitLight").transform.position);
 	}
 
+	class MouseElement : MouseLock.MouseElement
+	{
+		public bool isActive { get; set; }
+	}
+
+	[Fact]
+	public void D4_MouseLockFreesTheCursorWhileAnElementIsActive()
+	{
+		TestHost.Load("mission");
+		MouseLock mouseLock = Object.FindObjectOfType<MouseLock>();
+		mouseLock.RegisterElement(new MouseElement());
+		PlayerLoop.Step();
+		Assert.Equal(CursorLockMode.Locked, Cursor.lockState);
+		mouseLock.RegisterElement(new MouseElement { isActive = true });
+		PlayerLoop.Step();
+		Assert.Equal(CursorLockMode.None, Cursor.lockState);
+	}
+
 	[Fact]
 	public void D4_LetterboxRotatorShrinkCableAndNavigationMover()
 	{
