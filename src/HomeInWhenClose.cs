@@ -41,8 +41,8 @@ public partial class HomeInWhenClose: MonoBehaviour {
 			if( Vector3.Dot( up, axis ) < 0 ) 
 				angle = -angle;
 				
-			// Turns only about local Z, proportional to the remaining angle.
-			transform.Rotate( 0, 0, angle * homeinSpeed * Time.deltaTime );
+			// Turns about its up axis, proportional to the remaining angle.
+			transform.Rotate( 0, angle * homeinSpeed * Time.deltaTime, 0 );
 		}
 	}
 	

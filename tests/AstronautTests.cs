@@ -265,6 +265,19 @@ public class AstronautTests
 	}
 
 	[Fact]
+	public void D4_HomeInWhenCloseTurnsToThePlayer()
+	{
+		TestHost.Reset();
+		new GameObject("Player").tag = "Player";
+		HomeInWhenClose homer = new GameObject("Homer").AddComponent<HomeInWhenClose>();
+		homer.transform.position = new Vector3(10, 0, 0);
+		foreach (string field in new[] { "activationDistance", "homeinSpeed" })
+			typeof(HomeInWhenClose).GetField(field, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(homer, 20f);
+		PlayerLoop.Run(1f);
+		Assert.True(Vector3.Angle(homer.transform.forward, Vector3.left) < 5f, "forward " + homer.transform.forward);
+	}
+
+	[Fact]
 	public void D4_TimeModifiersMultiplyAndFollowersFollow()
 	{
 		TestHost.Load("mission");
