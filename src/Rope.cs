@@ -164,7 +164,7 @@ public class Rope : MonoBehaviour {
             if ( i == numLinks - 1 && extraNode != null )
                 ropePos = ( ropeStart + ropeEnd ) / numLinks / 2;
             else
-                ropePos = i * ( ropeEnd - ropeStart ) / ( numLinks - 1 ) ;
+                ropePos = ropeStart + i * ( ropeEnd - ropeStart ) / ( numLinks - 1 ) ;
             GameObject debrisChunk = (GameObject)MonoBehaviour.Instantiate( Resources.Load< GameObject >( "Prefabs/RopeChunk" ), ropePos, Quaternion.identity );
 			debrisChunk.name = "RopeNode" + i;
 			Nodes.Insert( i, debrisChunk.transform );

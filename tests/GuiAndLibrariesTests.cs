@@ -324,6 +324,18 @@ public class GuiAndLibrariesTests
 	}
 
 	[Fact]
+	public void H4_RopeBetweenHandlesLaysItsChunksFromTheStart()
+	{
+		TestHost.Load("mission");
+		CharacterJoint start = new GameObject("Start", typeof(Rigidbody)).AddComponent<CharacterJoint>();
+		CharacterJoint end = new GameObject("End", typeof(Rigidbody)).AddComponent<CharacterJoint>();
+		start.transform.position = new Vector3(10, 0, 0);
+		end.transform.position = new Vector3(10, 6, 0);
+		Rope rope = new Rope(start, end, 3);
+		Near(new Vector3(10, 3, 0), rope.Nodes[1].position);
+	}
+
+	[Fact]
 	public void H5_SmallLibraries()
 	{
 		TestHost.Reset();
