@@ -37,13 +37,13 @@ public class AnimationProperties : MonoBehaviour {
 	
 	// Awake
 	void Awake() {
-		// When no Animation is assigned it is fetched here but entries are not applied until
-		// Reload is called.
+		// When no Animation is assigned it is fetched here, then the entries are applied.
 		if (this._anim != null) {
 			this.Reload();
 		}
 		else {
 			this._anim = this.GetComponent<Animation>();
+			this.Reload();
 		}
 	}
 	
@@ -178,6 +178,7 @@ public partial class AnimationEntry {
 		this.speedMultiplier = ae.speedMultiplier;
 		this.layer = ae.layer;
 		this.fadeInTime = ae.fadeInTime;
+		this.addMixing = ae.addMixing;
 		// Events and mixing transforms are copied item by item so the new entry never shares lists
 		// with the source.
 		this.events = ae.events.ConvertAll<EventTrigger>(x => new EventTrigger(x));
