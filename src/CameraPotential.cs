@@ -34,7 +34,7 @@ public class CameraPotential : MonoBehaviour
         /// <summary>
         /// The index is ignored; assigning writes the value into this cell.
         /// </summary>
-        public int this[int index]
+        public float this[int index]
         {
             set
             {
@@ -62,8 +62,8 @@ public class CameraPotential : MonoBehaviour
             // Reads row z = 16 for all 32 x cells, so levelmap.field must be at least 32 by 1 by
             // 17.
             DiscretePosition position = new DiscretePosition(i, 0, 16, levelmap.field);
-            // The int cast truncates before writing back, e.g. 0.8 is stored as 0.
-            position[0] = (int)levelmap.field[i, 0, 16];
+            // The value is written back as it is, e.g. 0.8 stays 0.8.
+            position[0] = levelmap.field[i, 0, 16];
         }
     }
 }
