@@ -143,7 +143,7 @@ public class CameraLayer
 
         while(timer.Advance(out tf))
         {
-            crossfadeFrac = tf;
+            crossfadeFrac = EaserFactory.Ease(tf, t);
             yield return null;
         }
 
