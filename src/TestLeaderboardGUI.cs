@@ -8,7 +8,9 @@ public class TestLeaderboardGUI : MonoBehaviour
     private Leaderboard leaderboard;
 
     void Start()
-    {}
+    {
+        leaderboard = new Leaderboard();
+    }
 
     void OnGUI()
     {

@@ -76,6 +76,16 @@ public class GuiAndLibrariesTests
 	}
 
 	[Fact]
+	public void LeaderboardTestScreenDrawsItsPagingButtons()
+	{
+		TestHost.Reset();
+		new GameObject("leaderboard").AddComponent<TestLeaderboardGUI>();
+		PlayerLoop.Step();
+		Assert.True(Drawn("Next"));
+		Assert.True(Drawn("Prev"));
+	}
+
+	[Fact]
 	public void H1_StickyCoroutinePausesAndStops()
 	{
 		TestHost.Reset();
