@@ -41,9 +41,9 @@ public class SwipeManager : MonoBehaviour {
     void Update() {
         for( int id=0; id<Input.touchCount; id++ ) {
             if( Input.GetTouch(id).phase == TouchPhase.Began ) {
-                // Each new touch gets its own coroutine and handle, which stays tied to the touch
-                // index it started with.
-                StartCoroutine( TrackSwipe( new SwipeHandle(), id ) );
+                // Each new touch gets its own coroutine and handle, which stays tied to the finger
+                // it started with, whatever index that finger's touch takes later.
+                StartCoroutine( TrackSwipe( new SwipeHandle(), Input.GetTouch(id).fingerId ) );
             }
         }
     }
@@ -54,7 +54,7 @@ public class SwipeManager : MonoBehaviour {
     IEnumerator TrackSwipe( SwipeHandle swipe, int id ) {
         Touch t;
         do {
-            t = Input.GetTouch(id);
+            t = Input.GetTouch( Array.FindIndex( Input.touches, touch => touch.fingerId == id ) );
             swipe.AddTouch( t.position );
             if( onSwipeDetected != null ) onSwipeDetected(swipe);
             yield return null;

@@ -376,13 +376,16 @@ public class GuiAndLibrariesTests
 		Assert.NotEmpty(new SerializedStructure(new List<int> { 1, 2 }).bytes);
 
 		SwipeManager swipes = new GameObject("swipes").AddComponent<SwipeManager>();
-		SwipeManager.SwipeHandle last = null;
-		swipes.onSwipeDetected += s => last = s;
-		Input.SetTouches(new Touch(0, new Vector2(100, 100), TouchPhase.Began));
+		var handles = new List<SwipeManager.SwipeHandle>();
+		swipes.onSwipeDetected += s => { if (!handles.Contains(s)) handles.Add(s); };
+		Input.SetTouches(new Touch(0, new Vector2(100, 100), TouchPhase.Began), new Touch(1, new Vector2(300, 300), TouchPhase.Began));
 		PlayerLoop.Step();
-		Input.SetTouches(new Touch(0, new Vector2(100 + Screen.width / 2f, 100), TouchPhase.Ended));
+		Input.SetTouches(new Touch(0, new Vector2(100 + Screen.width / 2f, 100), TouchPhase.Ended), new Touch(1, new Vector2(300, 300), TouchPhase.Stationary));
+		PlayerLoop.Step();
+		Input.SetTouches(new Touch(1, new Vector2(300, 300 + Screen.height / 4f), TouchPhase.Ended));     // the second finger, now the first touch, lifts
 		PlayerLoop.RunFrames(2);
-		Assert.True(last.isComplete);
-		Assert.Equal(0.5f, last.Swipe.x, 3);
+		Assert.True(handles.All(h => h.isComplete));
+		Assert.Equal(0.5f, handles[0].Swipe.x, 3);
+		Assert.Equal(new Vector2(0, 0.25f), handles[1].Swipe);
 	}
 }
