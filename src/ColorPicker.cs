@@ -71,7 +71,7 @@ public class ColorPicker {
 
             // Only hue with saturation or brightness, and saturation with brightness in either
             // order, produce a texture. Brightness+saturation is passed swapped so saturation
-            // always comes second. Any other pair, including alpha, leaves the texture null but
+            // always comes first. Any other pair, including alpha, leaves the texture null but
             // still records both types.
             switch(a) {
                 case ColorType.hue:
@@ -155,27 +155,32 @@ public class ColorPicker {
         }
 
         /// <summary>
-        /// Every channel writes the same area.x, so with two types the later one in the list wins.
-        /// For (hue, saturation), s = 0.5 on a 256-wide texture gives x = 128. A texture must exist
-        /// for slide.width.
+        /// Each channel moves the selection along its own axis of the texture: the first (the lower
+        /// of hue, saturation, brightness) along x, the second along y. For (hue, saturation), s = 0.5
+        /// on a 256-high texture gives y = 128. A texture must exist for slide.width.
         /// </summary>
         internal void SetToColor(HSBAColor c) {
 
             foreach(ColorType t in types) {
+                float v = 0f;
                 switch(t) {
                     case ColorType.hue:
-                        area.x = c.h * slide.width;
+                        v = c.h;
                         break;
                     case ColorType.saturation:
-                        area.x = c.s * slide.width;
+                        v = c.s;
                         break;
                     case ColorType.brightness:
-                        area.x = c.b * slide.width;
+                        v = c.b;
                         break;
                     case ColorType.alpha:
-                        area.x = c.a * slide.width;
+                        v = c.a;
                         break;
                 }
+                if(t > types[0] || t > types[types.Count - 1])
+                    area.y = v * slide.height;
+                else
+                    area.x = v * slide.width;
             }
 
         }
