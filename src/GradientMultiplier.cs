@@ -35,9 +35,10 @@ public class GradientMultiplier : MonoBehaviour {
 
 	// Called by the camera to apply the image effect
 	public void OnRenderImage(RenderTexture source, RenderTexture destination) {
-		// Rebuilt when the size changes. The old texture is replaced without being destroyed.
+		// Rebuilt when the size changes; the old texture is destroyed.
 		if(_gs != gradientSize) {
 			_gs = gradientSize;
+			DestroyImmediate(_grad);
 			_grad = new Texture2D(gradientSize, 1, TextureFormat.ARGB32, false);
 			Color[] c = new Color[gradientSize];
 			for(int i = 0; i < gradientSize; i++) {
