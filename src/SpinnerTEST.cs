@@ -42,10 +42,11 @@ public class SpinnerTEST : MonoBehaviour
     IEnumerator SmoothRotationX (float swipeSpeed, float timeToSmooth)
     {
         float start = Time.time;
+        float velocity = 0f;
 
         while (Time.time <= start + timeToSmooth)
         {
-            xRotation = Mathf.SmoothDamp(xRotation, swipeSpeed, ref xRotation, 0.005f);
+            xRotation = Mathf.SmoothDamp(xRotation, swipeSpeed, ref velocity, 0.005f);
 
             // Sin keeps the angle applied each frame within -1 to 1, however large xRotation
             // grows.
