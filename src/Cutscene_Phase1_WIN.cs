@@ -198,8 +198,8 @@ public class Cutscene_Phase1_WIN : CutScene
                WJLogger.Log("DO TUMBLE ANIM");
                // With WrapMode.Once the clip stops at its end instead of looping. A crossfade of 0
                // switches instantly.
-               this.astronautAnimation[this.flyawayAnim].wrapMode = WrapMode.Once;
-               this.astronautAnimation.CrossFade(this.flyawayAnim, 0f);
+               this.astronautAnimation[this.tumblingAnim].wrapMode = WrapMode.Once;
+               this.astronautAnimation.CrossFade(this.tumblingAnim, 0f);
        }
 
        public void SetFPSMode()
@@ -238,7 +238,7 @@ public class Cutscene_Phase1_WIN : CutScene
                                this.astroBodyRenderer.transform.parent = graphic;
                                this.astroBodyRenderer.transform.localPosition = Vector3.zero;
                                this.astroBodyRenderer.transform.localEulerAngles = Vector3.zero;
-                               this.astroBodyRenderer.transform.localScale = Vector3.zero;
+                               this.astroBodyRenderer.transform.localScale = Vector3.one;
                        }
                }
                else

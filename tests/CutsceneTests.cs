@@ -88,11 +88,15 @@ public class CutsceneTests
 	}
 
 	[Fact]
-	public void E8_Phase1WinEndsByItselfOnceFadedOut()
+	public void E8_Phase1WinTumblesAndEndsByItselfOnceFadedOut()
 	{
-		InterfaceScreen cutscene = Open("Cutscene_Phase1_WIN");
-		PlayerLoop.Run(7.5f);
+		Cutscene_Phase1_WIN cutscene = (Cutscene_Phase1_WIN)Open("Cutscene_Phase1_WIN");
+		PlayerLoop.Run(3.5f);
+		Assert.True(cutscene.astronautAnimation.IsPlaying("AlternateWinScene_1_stableWithConstantSpin"));
+		PlayerLoop.Run(4f);
 		Assert.Contains(cutscene, InterfaceScreen.activeScreens);
+		cutscene.EndFPSMode();
+		Assert.Equal(Vector3.one, ActiveShipController.GetSpacesuitBodyRenderer().transform.localScale);
 		PlayerLoop.Run(2.5f);
 		Assert.DoesNotContain(cutscene, InterfaceScreen.activeScreens);
 		Assert.Equal("GO", Machine.CurrentState.name);
