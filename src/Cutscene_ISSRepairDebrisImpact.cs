@@ -63,7 +63,7 @@ public class Cutscene_ISSRepairDebrisImpact : BaseMissionCutscene
 		{
 			this.descriptionText.text = botDefinition.LocalDescription;
 		}
-		if (botDefinition.longDescription != null)
+		if (this.descriptionText != null && botDefinition.longDescription != null)
 		{
 			this.descriptionText.text = botDefinition.LocalDescription;
 		}
@@ -114,12 +114,15 @@ public class Cutscene_ISSRepairDebrisImpact : BaseMissionCutscene
 		astronautCutScenePositions.parent=Facade.Instance.GetOrCreateEmptyParentOf(Tags.Ships);
 		FadeManager instance;
 		instance = FadeManager.Instance;
-		// The move under Slots is deferred until the fade-out finishes. It is subscribed before
-		// FadeOut starts so the completion can't be missed.
-		instance.FadeOutComplete = (Action)Delegate.Combine(instance.FadeOutComplete, new Action(() =>
+		// The move under Slots is deferred until the fade-out finishes, once. It is subscribed before
+		// FadeOut starts so the completion can't be missed, and unsubscribes itself when it runs.
+		Action moveUnderSlots = null;
+		moveUnderSlots = () =>
 		{
 			astronautCutScenePositions.transform.parent=Facade.Instance.GetOrCreateEmptyParentOf(Tags.Slots);
-		}));
+			instance.FadeOutComplete = (Action)Delegate.Remove(instance.FadeOutComplete, moveUnderSlots);
+		};
+		instance.FadeOutComplete = (Action)Delegate.Combine(instance.FadeOutComplete, moveUnderSlots);
 		FadeManager.Instance.FadeOut(1f, null);
 		CameraParentedPosition activeHelmetCameraParent;
 		activeHelmetCameraParent= ActiveShipController.GetActiveHelmetCameraParent();
@@ -183,8 +186,7 @@ public class Cutscene_ISSRepairDebrisImpact : BaseMissionCutscene
 				this.astroBodyRenderer.transform.parent = graphic;
 				this.astroBodyRenderer.transform.localPosition = Vector3.zero;
 				this.astroBodyRenderer.transform.localEulerAngles = Vector3.zero;
-				// A local scale of zero collapses the body to a point.
-				this.astroBodyRenderer.transform.localScale = Vector3.zero;
+				this.astroBodyRenderer.transform.localScale = Vector3.one;
 			}
 		}
 		else

@@ -114,6 +114,28 @@ public class CutsceneTests
 		Assert.DoesNotContain(Debug.logs, l => l.Contains("No sound effect"));
 	}
 
+	[Fact]
+	public void E8_DebrisImpactWithoutDescriptionMesh_BodyBackAfterFirstPerson_AstronautMovedOnItsOwnFadeOnly()
+	{
+		TestHost.Load("mission");
+		PlayerLoop.Run(0.2f);
+		Transform root = GameObject.Find("PhaseRepairISSRoot").transform;
+		root.Find("Cutscene_ISSRepairDebrisImpact").GetComponent<Cutscene_ISSRepairDebrisImpact>().descriptionText = null;
+		root.GetComponent<InitializeRepairISSMission>().longDescription = "Repair the hull";
+		Scenes.MissionEvent("Cutscene_ISSRepairDebrisImpact");
+		PlayerLoop.Run(8f);
+		Assert.Equal(Vector3.one, ActiveShipController.GetSpacesuitBodyRenderer().transform.localScale);
+		Scenes.MissionEvent("NEXT_PHASE");
+		PlayerLoop.Run(1.1f);
+		Transform astronaut = ActiveShipController.GetActiveAstronautPositions().transform;
+		Scenes.MissionEvent("Cutscene_Phase1");
+		PlayerLoop.Step();
+		Transform marker = astronaut.parent;
+		FadeManager.Instance.FadeOut(0.5f);
+		PlayerLoop.Run(0.6f);
+		Assert.Same(marker, astronaut.parent);
+	}
+
 	static System.Collections.IEnumerator Count(int[] frames, int i)
 	{
 		while (true) { frames[i]++; yield return null; }
