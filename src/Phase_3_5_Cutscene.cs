@@ -31,12 +31,13 @@ public class Phase_3_5_Cutscene
         GameObject ToInstantiate = Resources.Load(phase + "_dead_character/" + animation_name) as GameObject;
         GameObject ob = MonoBehaviour.Instantiate(ToInstantiate, gameTarget.transform.position, gameTarget.transform.rotation) as GameObject;
 
-        ob.transform.localPosition = new Vector3(0, 0, 0);
         ob.transform.localRotation = gameTarget.transform.rotation;
         ob.transform.localScale = gameTarget.transform.localScale;
         
-        // The local values are set before parenting, so they act on world space at that point.
+        // Rotation and scale are set before parenting, so they act on world space at that point;
+        // the position is zeroed under the target.
         ob.transform.parent = gameTarget.transform;
+        ob.transform.localPosition = new Vector3(0, 0, 0);
 
 
         Animation animation_component = ob.GetComponentInChildren<Animation>();

@@ -136,6 +136,17 @@ public class CutsceneTests
 		Assert.Same(marker, astronaut.parent);
 	}
 
+	[Fact]
+	public void E8_DeathCutscenePutsTheDeadCharacterAtTheCameraTarget()
+	{
+		TestHost.Load("mission");
+		PlayerLoop.Run(0.2f);
+		Transform target = GameObject.Find("Phase3_game_camera_target").transform;
+		target.position = new Vector3(0, 0, 30);
+		new Phase_3_5_Cutscene(GameManager.Instance.playerObject, Cameras, "Phase3", "Astronaut_Death");
+		Assert.Equal(target.position, target.GetChild(0).position);
+	}
+
 	static System.Collections.IEnumerator Count(int[] frames, int i)
 	{
 		while (true) { frames[i]++; yield return null; }
