@@ -125,8 +125,8 @@ public partial class Phase9Outro : CutScene
         // earth's parent is unscaled.
         earth.localScale = t.lossyScale;
         Transform child = earth.GetChild( 0 );
-        // Inverts the child's own scale; for a scale of 2 it becomes 0.5, and a zero axis gives
-        // infinity.
-        child.localScale = new Vector3( 1 / child.localScale.x, 1 / child.localScale.y, 1 / child.localScale.z );
+        // The child takes the inverse of the earth's new scale, so it keeps its size; for a scale of 2
+        // it becomes 0.5, and a zero axis gives infinity.
+        child.localScale = new Vector3( 1 / earth.localScale.x, 1 / earth.localScale.y, 1 / earth.localScale.z );
     }
 }

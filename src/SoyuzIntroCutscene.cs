@@ -84,7 +84,7 @@ public class SoyuzIntroCutscene : CutScene
         config.phase9Target.transform.rotation = earthNode.rotation;
         config.phase9Target.transform.localScale = earthNode.lossyScale;
         Transform child = config.phase9Target.transform.GetChild( 0 );
-        // Inverts the child's local scale per axis; a zero axis gives infinity.
-        child.localScale = new Vector3( 1 / child.localScale.x, 1 / child.localScale.y, 1 / child.localScale.z );
+        // The child takes the inverse of the target's new scale per axis; a zero axis gives infinity.
+        child.localScale = new Vector3( 1 / config.phase9Target.transform.localScale.x, 1 / config.phase9Target.transform.localScale.y, 1 / config.phase9Target.transform.localScale.z );
     }
 }

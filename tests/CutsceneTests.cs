@@ -202,6 +202,7 @@ public class CutsceneTests
 		PlayerLoop.Run(0.2f);
 		Scenes.Commands["event"](new[] { "PHASE9" });
 		PlayerLoop.Run(0.6f);
+		GameObject.Find("finalPanEarth").transform.localScale = new Vector3(2, 2, 2);
 		GameObject.Find("Player").transform.position = GameObject.Find("Phase9Target").transform.position;
 		PlayerLoop.Step();
 		InterfaceScreen outro = InterfaceScreen.activeScreens.Single(s => s.name == "Phase9Outro");
@@ -212,16 +213,19 @@ public class CutsceneTests
 		Assert.DoesNotContain(outro, InterfaceScreen.activeScreens);
 		Assert.NotEqual("Cam_finalPan", Cameras.CurrentCameraScript.name);
 		Assert.DoesNotContain(Debug.logs, l => l.Contains("Exception"));
+		Assert.Equal(Vector3.one, GameObject.Find("phase9_spaceship").transform.GetChild(0).lossyScale);
 
 		TestHost.Load("mission");
 		PlayerLoop.Run(0.2f);
 		Transform station = GameObject.Find("SoyuzStation").transform;
 		station.position = new Vector3(0, 0, 5);
+		GameObject.Find("SoyuzEarthNode").transform.localScale = new Vector3(2, 2, 2);
 		Scenes.Commands["event"](new[] { "SoyuzIntroCutscene" });
 		PlayerLoop.Step();
 		Assert.Equal("CamSoyuz", Cameras.CurrentCameraScript.name);
 		Assert.Equal(0.0004f, station.position.z);
 		PlayerLoop.Run(3.1f);
+		Assert.Equal(Vector3.one, GameObject.Find("phase9_spaceship").transform.GetChild(0).lossyScale);
 		Assert.IsType<Phase9>(InterfaceManager.Instance.CurScreen);
 		Assert.NotEqual("CamSoyuz", Cameras.CurrentCameraScript.name);
 		Assert.DoesNotContain(GUIRecorder.lastFrame, c => c.text == Localization.Get("skip"));
