@@ -88,11 +88,15 @@ public class CutsceneTests
 	}
 
 	[Fact]
-	public void E8_Phase1WinEndsByItselfOnceFadedOut()
+	public void E8_Phase1WinTumblesAndEndsByItselfOnceFadedOut()
 	{
-		InterfaceScreen cutscene = Open("Cutscene_Phase1_WIN");
-		PlayerLoop.Run(7.5f);
+		Cutscene_Phase1_WIN cutscene = (Cutscene_Phase1_WIN)Open("Cutscene_Phase1_WIN");
+		PlayerLoop.Run(3.5f);
+		Assert.True(cutscene.astronautAnimation.IsPlaying("AlternateWinScene_1_stableWithConstantSpin"));
+		PlayerLoop.Run(4f);
 		Assert.Contains(cutscene, InterfaceScreen.activeScreens);
+		cutscene.EndFPSMode();
+		Assert.Equal(Vector3.one, ActiveShipController.GetSpacesuitBodyRenderer().transform.localScale);
 		PlayerLoop.Run(2.5f);
 		Assert.DoesNotContain(cutscene, InterfaceScreen.activeScreens);
 		Assert.Equal("GO", Machine.CurrentState.name);
@@ -108,6 +112,39 @@ public class CutsceneTests
 		PlayerLoop.Run(2f);
 		Assert.Equal("CamImpactB", Cameras.CurrentCameraScript.name);
 		Assert.DoesNotContain(Debug.logs, l => l.Contains("No sound effect"));
+	}
+
+	[Fact]
+	public void E8_DebrisImpactWithoutDescriptionMesh_BodyBackAfterFirstPerson_AstronautMovedOnItsOwnFadeOnly()
+	{
+		TestHost.Load("mission");
+		PlayerLoop.Run(0.2f);
+		Transform root = GameObject.Find("PhaseRepairISSRoot").transform;
+		root.Find("Cutscene_ISSRepairDebrisImpact").GetComponent<Cutscene_ISSRepairDebrisImpact>().descriptionText = null;
+		root.GetComponent<InitializeRepairISSMission>().longDescription = "Repair the hull";
+		Scenes.MissionEvent("Cutscene_ISSRepairDebrisImpact");
+		PlayerLoop.Run(8f);
+		Assert.Equal(Vector3.one, ActiveShipController.GetSpacesuitBodyRenderer().transform.localScale);
+		Scenes.MissionEvent("NEXT_PHASE");
+		PlayerLoop.Run(1.1f);
+		Transform astronaut = ActiveShipController.GetActiveAstronautPositions().transform;
+		Scenes.MissionEvent("Cutscene_Phase1");
+		PlayerLoop.Step();
+		Transform marker = astronaut.parent;
+		FadeManager.Instance.FadeOut(0.5f);
+		PlayerLoop.Run(0.6f);
+		Assert.Same(marker, astronaut.parent);
+	}
+
+	[Fact]
+	public void E8_DeathCutscenePutsTheDeadCharacterAtTheCameraTarget()
+	{
+		TestHost.Load("mission");
+		PlayerLoop.Run(0.2f);
+		Transform target = GameObject.Find("Phase3_game_camera_target").transform;
+		target.position = new Vector3(0, 0, 30);
+		new Phase_3_5_Cutscene(GameManager.Instance.playerObject, Cameras, "Phase3", "Astronaut_Death");
+		Assert.Equal(target.position, target.GetChild(0).position);
 	}
 
 	static System.Collections.IEnumerator Count(int[] frames, int i)
@@ -165,6 +202,7 @@ public class CutsceneTests
 		PlayerLoop.Run(0.2f);
 		Scenes.Commands["event"](new[] { "PHASE9" });
 		PlayerLoop.Run(0.6f);
+		GameObject.Find("finalPanEarth").transform.localScale = new Vector3(2, 2, 2);
 		GameObject.Find("Player").transform.position = GameObject.Find("Phase9Target").transform.position;
 		PlayerLoop.Step();
 		InterfaceScreen outro = InterfaceScreen.activeScreens.Single(s => s.name == "Phase9Outro");
@@ -175,16 +213,19 @@ public class CutsceneTests
 		Assert.DoesNotContain(outro, InterfaceScreen.activeScreens);
 		Assert.NotEqual("Cam_finalPan", Cameras.CurrentCameraScript.name);
 		Assert.DoesNotContain(Debug.logs, l => l.Contains("Exception"));
+		Assert.Equal(Vector3.one, GameObject.Find("phase9_spaceship").transform.GetChild(0).lossyScale);
 
 		TestHost.Load("mission");
 		PlayerLoop.Run(0.2f);
 		Transform station = GameObject.Find("SoyuzStation").transform;
 		station.position = new Vector3(0, 0, 5);
+		GameObject.Find("SoyuzEarthNode").transform.localScale = new Vector3(2, 2, 2);
 		Scenes.Commands["event"](new[] { "SoyuzIntroCutscene" });
 		PlayerLoop.Step();
 		Assert.Equal("CamSoyuz", Cameras.CurrentCameraScript.name);
 		Assert.Equal(0.0004f, station.position.z);
 		PlayerLoop.Run(3.1f);
+		Assert.Equal(Vector3.one, GameObject.Find("phase9_spaceship").transform.GetChild(0).lossyScale);
 		Assert.IsType<Phase9>(InterfaceManager.Instance.CurScreen);
 		Assert.NotEqual("CamSoyuz", Cameras.CurrentCameraScript.name);
 		Assert.DoesNotContain(GUIRecorder.lastFrame, c => c.text == Localization.Get("skip"));
