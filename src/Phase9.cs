@@ -118,6 +118,10 @@ public partial class Phase9 : InterfaceScreen
 		if( Time.time < lastImpactTime + damageInterval )
 			return;
 		
+		// Hits after the shield is gone no longer count (Activate resets the counter).
+		if( impactCount >= allowedImpactCount )
+			return;
+		
 		ContactPoint cp = c.contacts[0];
 		Instantiate( impactFX, cp.point, Quaternion.identity );
 		

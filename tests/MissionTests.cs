@@ -189,10 +189,10 @@ public class MissionTests
 		Assert.True(Drawn("1"));
 	}
 
-	/// <summary>A debris part shot at the Phase9 heat shield at speed.</summary>
-	static void HitShield(float speed)
+	/// <summary>A debris part shot at the Phase9 heat shield (or another part of the ship) at speed.</summary>
+	static void HitShield(float speed, string target = "HeatShield")
 	{
-		Transform shield = GameObject.Find("HeatShield").transform;
+		Transform shield = GameObject.Find(target).transform;
 		GameObject part = new GameObject("TestDebris");
 		part.transform.position = shield.position + new Vector3(0, 0, 4.5f);
 		part.AddComponent<SphereCollider>().radius = 0.5f;
@@ -248,6 +248,12 @@ public class MissionTests
 		PlayerLoop.Run(0.6f);
 		for (int i = 0; i < 3; i++)
 			HitShield(100f);
+		// the shield is gone; a further hit on the hull counts no more
+		GameObject hull = GameObject.Find("Ship/Hull");
+		hull.transform.position = Scenes.MissionPlace("ship");
+		hull.AddComponent<SphereCollider>().radius = 3f;
+		HitShield(100f, "Ship/Hull");
+		Assert.Equal(0, Notifiers._heatShieldBar.health);
 		PlayerLoop.Run(1.1f);
 		Assert.True(GUIRecorder.Click(Localization.Get("quit")));
 		PlayerLoop.Run(0.1f);
