@@ -40,11 +40,11 @@ public class Phase9DebrisLOD : MonoBehaviour
 	private void SwitchLODMode( Phase9DebrisLODManager.LODLevel lod )
 	{
 		// Shrink and Grow act on the current level, so one step covers what lies between the old
-		// and new levels; only the transitions listed below are handled.
+		// and new levels; only the transitions listed below are handled. The same level changes nothing.
 		if( lod < lodLevel ) // shrink
 			Shrink();
-		else // grow
-			Grow ();
+		else if( lod > lodLevel ) // grow
+			Grow ( lod );
 		
 		lodLevel = lod;
 	}
@@ -70,7 +70,7 @@ public class Phase9DebrisLOD : MonoBehaviour
 		}
 	}
 	
-	private void Grow()
+	private void Grow( Phase9DebrisLODManager.LODLevel lod )
 	{
 		// From Low, high detail and movement are added; the low renderer and colliders are already
 		// on.
@@ -82,10 +82,11 @@ public class Phase9DebrisLOD : MonoBehaviour
 		}
 		else if( lodLevel == Phase9DebrisLODManager.LODLevel.Off )
 		{
-		    SetMoving(true);
+		    // To Low only the low renderer and colliders come on; above Low, high detail and movement too.
+		    SetMoving( lod > Phase9DebrisLODManager.LODLevel.Low );
 			
 		    SetLowDetail(true);
-		    SetHighDetail(true);
+		    SetHighDetail( lod > Phase9DebrisLODManager.LODLevel.Low );
 			
 		    SetColliders(true);
 		}

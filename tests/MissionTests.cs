@@ -285,6 +285,25 @@ public class MissionTests
 	}
 
 	[Fact]
+	public void E5_DebrisLodStartsOffAndLowShowsOnlyTheLowDetail()
+	{
+		// Debris0 is made as Off (its serialized level), out of every LOD and proximity range
+		TestHost.Reset();
+		Scenes.Load("mission");
+		GameObject debris = GameObject.Find("Debris0");
+		debris.transform.position = new Vector3(0, 500, 0);
+		Phase9DebrisLOD lod = debris.GetComponent<Phase9DebrisLOD>();
+		Renderer high = debris.GetComponent<Renderer>(), low = GameObject.Find("Low0").GetComponent<Renderer>();
+		high.enabled = low.enabled = debris.collider.enabled = false;
+		PlayerLoop.Run(0.1f);
+		Assert.False(low.enabled || debris.collider.enabled || lod.Moving);
+
+		lod.SetLODMode(Phase9DebrisLODManager.LODLevel.Low);
+		Assert.True(low.enabled && debris.collider.enabled);
+		Assert.False(high.enabled || lod.Moving);
+	}
+
+	[Fact]
 	public void E6_FlyToStation_RefillObjectiveAndNextPhase()
 	{
 		LoadMission();
