@@ -167,9 +167,10 @@ public string deathAnimation;
     void DestroyPhase5Only()
     {
         Destroy(player2);
-        // Both cable objects are destroyed; player1 and the target stay.
+        // Both cable objects are destroyed and the rope is no longer processed; player1 and the target stay.
         Destroy(ropeGraphics._cable);
         Destroy(ropeGraphics2._cable);
+        ropeCollision = null;
     }
 
     void Update()
@@ -180,7 +181,7 @@ public string deathAnimation;
 
 	void FixedUpdate()
 	{
-		// Runs only once the rope exists, that is after MakeSecondCharacter.
+		// Runs only while the rope exists, that is after MakeSecondCharacter and until DestroyPhase5Only.
 		if (ropeCollision != null)
 		{
             ropeGraphics.DrawRope(player1.transform, player2.transform);

@@ -147,6 +147,8 @@ public class MissionTests
 		AutoMainMenu.instance.startButton.onClick.Invoke();
 		PlayerLoop.Step();
 		Assert.True(phase5.player2 == null);
+		PlayerLoop.Run(0.1f);
+		Assert.DoesNotContain(Debug.logs, l => l.Contains("Exception"));
 
 		GameObject config9 = Scenes.MissionConfig("9");
 		Phase_9_Config phase9 = config9.GetComponent<Phase_9_Config>();
