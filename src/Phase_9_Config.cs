@@ -2,8 +2,8 @@ using System;
 using UnityEngine;
 
 /// <summary>
-/// Sets up the Phase 9 scene objects and shows or hides every renderer and collider with this
-/// component.
+/// Sets up the Phase 9 scene objects and shows or hides every renderer and collider of its level
+/// with this component.
 /// </summary>
 public class Phase_9_Config : MonoBehaviour
 {
@@ -47,8 +47,8 @@ public class Phase_9_Config : MonoBehaviour
 
         // Snapshot taken in Awake; objects created later are not toggled by OnEnable and
         // OnDisable.
-        _renderers = FindObjectsOfType<Renderer>();
-        _colliders = FindObjectsOfType<Collider>();
+        _renderers = transform.root.GetComponentsInChildren<Renderer>();
+        _colliders = transform.root.GetComponentsInChildren<Collider>();
     }
 
     void OnEnable()

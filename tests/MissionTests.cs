@@ -156,8 +156,10 @@ public class MissionTests
 		Assert.Equal(8, phase9.phase9Target.layer);
 		GameObject station = GameObject.Find("Phase9Station(Clone)");
 		Assert.NotNull(station);
+		Assert.False(phase3.character2.transform.parent.GetComponent<Renderer>().enabled);
 		config9.SetActive(false);
 		Assert.False(station.activeSelf);
+		Assert.True(GameObject.Find("OxygenBar").GetComponent<Renderer>().enabled);
 	}
 
 	[Fact]
