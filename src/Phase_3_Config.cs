@@ -40,8 +40,8 @@ Waypoint buddyWaypoint;
         GameObject buddyTarget = Instantiate(spaceStation, phase3TargetPosition.position, Quaternion.identity) as GameObject;
         buddyTarget.transform.parent = transform;
 
-        // Spawned at the prefab's own position, then parented to the spawned station.
-        character2 = Instantiate(character2_prefab, spaceStation.transform.position, Quaternion.identity) as GameObject;
+        // Spawned at the spawned station's position, then parented to it.
+        character2 = Instantiate(character2_prefab, buddyTarget.transform.position, Quaternion.identity) as GameObject;
         character2.transform.parent = buddyTarget.transform;
 
         GameObject hp_buddy = character.transform.parent.FindChild("StarMedium").gameObject;

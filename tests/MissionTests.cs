@@ -131,6 +131,7 @@ public class MissionTests
 		Assert.Equal("target", phase3.phase3Target.name);
 		Assert.Equal("Player1", phase3.character.name);
 		Assert.Equal("Phase3Station(Clone)", phase3.character2.transform.parent.name);
+		Assert.Equal(phase3.character2.transform.parent.position, phase3.character2.transform.position);
 		Assert.False(phase3.character2.transform.parent.GetComponent<Renderer>().enabled);
 		Assert.False(GameObject.Find("StarMedium").GetComponent<ParticleSystem>().enableEmission);
 
