@@ -118,7 +118,8 @@ public class FlyToTarget : BaseMissionInterfaceScreen {
         // or the station is named exactly "alpha hab".
         if((_refillStation != null) && (canRefillOxygen || _refillStation.name.Equals("alpha hab"))) {
             BuildingOxygenRefillStation boref = _refillStation.gameObject.GetComponentInChildren<BuildingOxygenRefillStation>();
-            boref.Stop();
+            if(boref != null)
+                boref.Stop();
             boref = null;
         }
 
@@ -137,7 +138,8 @@ public class FlyToTarget : BaseMissionInterfaceScreen {
         //End oxygen refill in this station (Alive Debris)
         if((_refillStation != null) && (canRefillOxygen || _refillStation.name.Equals("alpha hab"))) {
             BuildingOxygenRefillStation boref = _refillStation.GetComponentInChildren<BuildingOxygenRefillStation>();
-            boref.Stop();
+            if(boref != null)
+                boref.Stop();
             boref = null;
         }
     }
@@ -202,7 +204,8 @@ public class FlyToTarget : BaseMissionInterfaceScreen {
         Logger.Log("the astronaut left the refill station");
         if((_refillStation != null) && (canRefillOxygen || _refillStation.name.Equals("alpha hab"))) {
             BuildingOxygenRefillStation boref = _refillStation.gameObject.GetComponentInChildren<BuildingOxygenRefillStation>();
-            boref.Stop();
+            if(boref != null)
+                boref.Stop();
             boref = null;
         }
     }

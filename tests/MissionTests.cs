@@ -331,6 +331,20 @@ public class MissionTests
 	}
 
 	[Fact]
+	public void E6_StationWithoutARefillBuilding_ReachedAndLeftWithoutErrors()
+	{
+		LoadMission();
+		Object.Destroy(GameObject.Find("Refill"));
+		Scenes.MissionEvent("REPAIR");
+		PlayerLoop.Run(0.1f);
+		MoveTo(Scenes.MissionPlace("refill"));
+		MoveTo(Scenes.MissionPlace("spawn"));
+		MoveTo(Scenes.MissionPlace("station"));
+		Assert.True(Active<FixTarget>());
+		Assert.DoesNotContain(Debug.logs, l => l.Contains("Exception"));
+	}
+
+	[Fact]
 	public void E6_FixTargetHeldFixesItAndThePickedTubeEndsTheRepair()
 	{
 		LoadMission();
