@@ -39,10 +39,10 @@ public class Phase3 : InterfaceScreen
 
         if (Application.isEditor)
         {
-            // In the editor a missing character is spawned by a coroutine, but the lines below run
-            // before it finishes.
+            // In the editor a missing character is spawned here, the spawn coroutine run to its end,
+            // so the lines below find it.
             if (characterManager.currentCharacter == null)
-                StartCoroutine(characterManager.SpawnCharacterEditor());
+                for (IEnumerator spawn = characterManager.SpawnCharacterEditor(); spawn.MoveNext(); ) { }
         }
 
         characterManager.currentCharacter.SetActive(true);

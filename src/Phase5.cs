@@ -37,9 +37,9 @@ public class Phase5 : InterfaceScreen
 
         if (Application.isEditor)
         {
-            // The character is spawned by a coroutine, so it may still be null on the next lines.
+            // The spawn coroutine is run to its end here, so the next lines find the character.
             if (characterManager.currentCharacter == null)
-                StartCoroutine(characterManager.SpawnCharacterEditor());
+                for (IEnumerator spawn = characterManager.SpawnCharacterEditor(); spawn.MoveNext(); ) { }
         }
 
         characterManager.currentCharacter.SetActive(true);
