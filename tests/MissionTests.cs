@@ -131,6 +131,7 @@ public class MissionTests
 		Assert.Equal("target", phase3.phase3Target.name);
 		Assert.Equal("Player1", phase3.character.name);
 		Assert.Equal("Phase3Station(Clone)", phase3.character2.transform.parent.name);
+		Assert.Equal(phase3.character2.transform.parent.position, phase3.character2.transform.position);
 		Assert.False(phase3.character2.transform.parent.GetComponent<Renderer>().enabled);
 		Assert.False(GameObject.Find("StarMedium").GetComponent<ParticleSystem>().enableEmission);
 
@@ -147,6 +148,8 @@ public class MissionTests
 		AutoMainMenu.instance.startButton.onClick.Invoke();
 		PlayerLoop.Step();
 		Assert.True(phase5.player2 == null);
+		PlayerLoop.Run(0.1f);
+		Assert.DoesNotContain(Debug.logs, l => l.Contains("Exception"));
 
 		GameObject config9 = Scenes.MissionConfig("9");
 		Phase_9_Config phase9 = config9.GetComponent<Phase_9_Config>();
@@ -154,8 +157,10 @@ public class MissionTests
 		Assert.Equal(8, phase9.phase9Target.layer);
 		GameObject station = GameObject.Find("Phase9Station(Clone)");
 		Assert.NotNull(station);
+		Assert.False(phase3.character2.transform.parent.GetComponent<Renderer>().enabled);
 		config9.SetActive(false);
 		Assert.False(station.activeSelf);
+		Assert.True(GameObject.Find("OxygenBar").GetComponent<Renderer>().enabled);
 	}
 
 	[Fact]
@@ -189,10 +194,10 @@ public class MissionTests
 		Assert.True(Drawn("1"));
 	}
 
-	/// <summary>A debris part shot at the Phase9 heat shield at speed.</summary>
-	static void HitShield(float speed)
+	/// <summary>A debris part shot at the Phase9 heat shield (or another part of the ship) at speed.</summary>
+	static void HitShield(float speed, string target = "HeatShield")
 	{
-		Transform shield = GameObject.Find("HeatShield").transform;
+		Transform shield = GameObject.Find(target).transform;
 		GameObject part = new GameObject("TestDebris");
 		part.transform.position = shield.position + new Vector3(0, 0, 4.5f);
 		part.AddComponent<SphereCollider>().radius = 0.5f;
@@ -248,6 +253,12 @@ public class MissionTests
 		PlayerLoop.Run(0.6f);
 		for (int i = 0; i < 3; i++)
 			HitShield(100f);
+		// the shield is gone; a further hit on the hull counts no more
+		GameObject hull = GameObject.Find("Ship/Hull");
+		hull.transform.position = Scenes.MissionPlace("ship");
+		hull.AddComponent<SphereCollider>().radius = 3f;
+		HitShield(100f, "Ship/Hull");
+		Assert.Equal(0, Notifiers._heatShieldBar.health);
 		PlayerLoop.Run(1.1f);
 		Assert.True(GUIRecorder.Click(Localization.Get("quit")));
 		PlayerLoop.Run(0.1f);
@@ -279,6 +290,25 @@ public class MissionTests
 	}
 
 	[Fact]
+	public void E5_DebrisLodStartsOffAndLowShowsOnlyTheLowDetail()
+	{
+		// Debris0 is made as Off (its serialized level), out of every LOD and proximity range
+		TestHost.Reset();
+		Scenes.Load("mission");
+		GameObject debris = GameObject.Find("Debris0");
+		debris.transform.position = new Vector3(0, 500, 0);
+		Phase9DebrisLOD lod = debris.GetComponent<Phase9DebrisLOD>();
+		Renderer high = debris.GetComponent<Renderer>(), low = GameObject.Find("Low0").GetComponent<Renderer>();
+		high.enabled = low.enabled = debris.collider.enabled = false;
+		PlayerLoop.Run(0.1f);
+		Assert.False(low.enabled || debris.collider.enabled || lod.Moving);
+
+		lod.SetLODMode(Phase9DebrisLODManager.LODLevel.Low);
+		Assert.True(low.enabled && debris.collider.enabled);
+		Assert.False(high.enabled || lod.Moving);
+	}
+
+	[Fact]
 	public void E6_FlyToStation_RefillObjectiveAndNextPhase()
 	{
 		LoadMission();
@@ -298,6 +328,20 @@ public class MissionTests
 		MoveTo(Scenes.MissionPlace("station"));
 		Assert.True(Active<FixTarget>());
 		Assert.False(Active<FlyToTarget>());
+	}
+
+	[Fact]
+	public void E6_StationWithoutARefillBuilding_ReachedAndLeftWithoutErrors()
+	{
+		LoadMission();
+		Object.Destroy(GameObject.Find("Refill"));
+		Scenes.MissionEvent("REPAIR");
+		PlayerLoop.Run(0.1f);
+		MoveTo(Scenes.MissionPlace("refill"));
+		MoveTo(Scenes.MissionPlace("spawn"));
+		MoveTo(Scenes.MissionPlace("station"));
+		Assert.True(Active<FixTarget>());
+		Assert.DoesNotContain(Debug.logs, l => l.Contains("Exception"));
 	}
 
 	[Fact]
