@@ -38,6 +38,23 @@ public class CutsceneTests
 	}
 
 	[Fact]
+	public void E8_MissionOutroPlaysTheArmAndCameraClipsItFindsByName()
+	{
+		Open("CutsceneMissionOutro");
+		Assert.Equal("CamOutro", Cameras.CurrentCameraScript.name);
+		Assert.True(GameObject.Find("cutsceneARobotArm").GetComponent<Animation>().isPlaying);
+		Assert.True(GameObject.Find("cutsceneAAstronautCamStandard").GetComponent<Animation>().isPlaying);
+	}
+
+	[Fact]
+	public void E8_Phase1ImpactEventsRunWithoutError()
+	{
+		Open("Cutscene_Phase1");
+		PlayerLoop.Run(5f);
+		Assert.DoesNotContain(Debug.logs, l => l.Contains("Exception"));
+	}
+
+	[Fact]
 	public void E8_FadeManagerFadesOutThenIn()
 	{
 		TestHost.Reset();
