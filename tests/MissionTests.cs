@@ -363,6 +363,7 @@ public class MissionTests
 		Input.SetTouches();
 		PlayerLoop.Run(1f);
 		Assert.True(Active<FixTarget>());
+		Assert.False(Root.transform.Find("RestartCutsceneA").gameObject.activeSelf);
 		Input.SetTouches(fixButton);
 		PlayerLoop.Run(1.2f);
 		Input.SetTouches();
