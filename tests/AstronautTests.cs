@@ -146,6 +146,25 @@ public class AstronautTests
 	}
 
 	[Fact]
+	public void D2_AnimationPropertiesApplyTheirEntriesOnAwake_SpeedMultipliedByName_CopyKeepsMixing()
+	{
+		TestHost.Reset();
+		GameObject animated = new GameObject("animated");
+		animated.SetActive(false);
+		Animation animation = animated.AddComponent<Animation>();
+		animation.AddClip(new AnimationClip("walk", 1f), "walk");
+		AnimationProperties props = animated.AddComponent<AnimationProperties>();
+		props._anim = animation;
+		AnimationEntry walk = new AnimationEntry(props, "walk") { addMixing = true };
+		props._anim = null;
+		props.propertyList = new System.Collections.Generic.List<AnimationEntry> { walk };
+		animated.SetActive(true);
+		props.MultiplyAnimSpeed(2f, "walk");
+		Assert.Equal(2f * walk.speed, animation["walk"].speed);
+		Assert.True(new AnimationEntry(walk, props).addMixing);
+	}
+
+	[Fact]
 	public void D2_BumpStopsTheInputButKeepsTheAxisMode()
 	{
 		TestHost.Load("mission");
