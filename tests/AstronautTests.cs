@@ -297,6 +297,18 @@ public class AstronautTests
 	}
 
 	[Fact]
+	public void D3_CameraPotentialTracesTheLevelMapWithoutChangingIt()
+	{
+		TestHost.Reset();
+		LevelMap map = new GameObject("map").AddComponent<LevelMap>();
+		map.field = new float[32, 1, 17];
+		map.field[3, 0, 16] = 0.8f;
+		new GameObject("potential").AddComponent<CameraPotential>().levelmap = map;
+		PlayerLoop.Step();
+		Assert.Equal(0.8f, map.field[3, 0, 16]);
+	}
+
+	[Fact]
 	public void D4_TimeModifiersMultiplyAndFollowersFollow()
 	{
 		TestHost.Load("mission");
