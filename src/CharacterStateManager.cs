@@ -43,7 +43,7 @@ public class CharacterStateManager : SpaghettiStateManager {
 	/// The character is made from prefabToSpawn at spawnPosition; without a prefab the manager's
 	/// own object is the character. Its presence is announced to the level.
 	/// </summary>
-	void SpawnCharacter() {
+	public void SpawnCharacter() {
 		if (prefabToSpawn != null)
 			currentCharacter = Instantiate(prefabToSpawn, spawnPosition.position, spawnPosition.rotation) as GameObject;
 		else

@@ -39,10 +39,9 @@ public class Phase3 : InterfaceScreen
 
         if (Application.isEditor)
         {
-            // In the editor a missing character is spawned here, the spawn coroutine run to its end,
-            // so the lines below find it.
+            // In the editor a missing character is spawned here, so the lines below find it.
             if (characterManager.currentCharacter == null)
-                for (IEnumerator spawn = characterManager.SpawnCharacterEditor(); spawn.MoveNext(); ) { }
+                characterManager.SpawnCharacter();
         }
 
         characterManager.currentCharacter.SetActive(true);

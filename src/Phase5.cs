@@ -37,9 +37,9 @@ public class Phase5 : InterfaceScreen
 
         if (Application.isEditor)
         {
-            // The spawn coroutine is run to its end here, so the next lines find the character.
+            // A missing character is spawned here, so the next lines find it.
             if (characterManager.currentCharacter == null)
-                for (IEnumerator spawn = characterManager.SpawnCharacterEditor(); spawn.MoveNext(); ) { }
+                characterManager.SpawnCharacter();
         }
 
         characterManager.currentCharacter.SetActive(true);
