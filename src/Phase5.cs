@@ -37,9 +37,12 @@ public class Phase5 : InterfaceScreen
 
         if (Application.isEditor)
         {
-            // A missing character is spawned here, so the next lines find it.
+            // In the editor a missing character is spawned here, so the lines below find it. Where its
+            // arrival restarts the mission, the restart has closed this stage, and nothing is set up.
             if (characterManager.currentCharacter == null)
                 characterManager.SpawnCharacter();
+            if (!activeScreens.Contains(this))
+                return;
         }
 
         characterManager.currentCharacter.SetActive(true);
@@ -65,6 +68,9 @@ public class Phase5 : InterfaceScreen
 
     protected override void Deactivate()
     {
+        // A stage closed before it was set up has nothing to undo.
+        if (oxygen == null)
+            return;
         oxygen.lowOxygen.onStart -= Notifiers.OxygenLow;
         oxygen.dangerOxygen.onStart -= Notifiers.OxygenDanger;
         oxygen.onOxygenDepleted -= OnOxygenDepleted;

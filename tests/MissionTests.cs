@@ -85,6 +85,30 @@ public class MissionTests
 	}
 
 	[Fact]
+	public void E3_InTheEditorAStageOpenedBeforeTheCharacterSpawnsIt()
+	{
+		foreach (string stage in new[] { "PHASE3", "PHASE5" })
+			foreach (bool missionRestarts in new[] { true, false })
+			{
+				TestHost.Load("mission");
+				Application.isEditor = true;
+				if (!missionRestarts)
+					Object.DestroyImmediate(Root.GetComponent<InitializeRepairISSMission>());
+				Assert.Null(Player.GetComponent<CharacterStateManager>().currentCharacter);
+				Scenes.MissionEvent(stage);
+				Assert.Same(Player, Player.GetComponent<CharacterStateManager>().currentCharacter);
+				// The character's arrival restarts the mission, which closes the stage; else the stage is set up.
+				Assert.Equal(missionRestarts ? "GO" : stage, Root.GetComponent<RepairISSTSM>().CurrentState.name.ToUpper());
+				Assert.Equal(!missionRestarts, Active<Phase3>() || Active<Phase5>());
+				if (stage == "PHASE3")
+					Assert.Equal(missionRestarts, Player.transform.Find("Astronaut_P3").GetComponent<AstronautInputController>().tomsBrakeButton);
+				if (!missionRestarts)
+					Assert.True(Vector3.Distance(Player.transform.position, Scenes.MissionPlace("spawn")) < 0.1f);
+				PlayerLoop.Run(0.1f);
+			}
+	}
+
+	[Fact]
 	public void E3_Phase3SpawnsAtTheSpawnPointAndItsTargetOpensTheNextGui()
 	{
 		LoadMission();

@@ -27,5 +27,6 @@ public static class TestHost
 		PlayerPrefs.DeleteAll();
 		Application.levelNames = Scenes.Names;
 		Application.levelLoader = Scenes.Load;
+		Application.isEditor = false;
 	}
 }

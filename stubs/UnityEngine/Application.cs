@@ -47,7 +47,8 @@ namespace UnityEngine
 			if (externalHandler != null) externalHandler(script);
 		}
 
-		public static bool isEditor { get { return false; } }
+		/// <summary>False: the stand-in plays the game as a build; a test may set it to run the editor's paths.</summary>
+		public static bool isEditor { get; set; }
 		public static bool isPlaying { get { return true; } }
 		/// <summary>The machine's language: the first word of the current culture's English name ("German (Germany)").</summary>
 		public static SystemLanguage systemLanguage { get { return Enum.TryParse(System.Globalization.CultureInfo.CurrentCulture.EnglishName.Split(' ')[0], out SystemLanguage language) ? language : SystemLanguage.Unknown; } }
