@@ -19,12 +19,13 @@ public class ShrinkOnProximity : MonoBehaviour
 	private void Update()
 	{
 		// The scale is set from the base scale each frame. At a distance of 100 and farDistance 50
-		// it is half the base scale. A distance of 0 divides by zero.
+		// it is half the base scale. At a distance of 0 the scale stays as it was.
 		Camera cam				= Camera.mainCamera;
 		float dist				= Vector3.Distance(cam.transform.position,transform.position);
 
 		// scale this thing by its distance to the camera
-		transform.localScale	= farDistance / dist 
-									* _baseScale;
+		if (dist > 0f)
+			transform.localScale	= farDistance / dist 
+										* _baseScale;
 	}
 }

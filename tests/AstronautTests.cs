@@ -364,6 +364,13 @@ public class AstronautTests
 		Assert.InRange(Quaternion.Angle(Quaternion.identity, light.localRotation) - spun, 40f, 50f);
 		float scale = 50f / Vector3.Distance(Camera.main.transform.position, light.position);
 		Assert.InRange(light.localScale.x, scale * 0.95f, scale * 1.05f);
+		// An object at the camera's centre keeps its scale.
+		GameObject atCamera = new GameObject("AtCamera");
+		atCamera.transform.parent = Camera.main.transform;
+		atCamera.transform.localPosition = Vector3.zero;
+		atCamera.AddComponent<ShrinkOnProximity>();
+		PlayerLoop.Step();
+		Assert.Equal(Vector3.one, atCamera.transform.localScale);
 
 		LineRenderer tether = GameObject.Find("Tether").GetComponent<LineRenderer>();
 		Assert.Equal(3, tether.positionCount);
