@@ -1,14 +1,14 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Astronaut control, cameras and the small behaviours (jobs D1–D4) in the mission scene.</summary>
+/// <summary>Astronaut control, cameras and the small behaviours in the mission scene.</summary>
 public class AstronautTests
 {
 	static GameObject Player { get { return GameObject.Find("Player"); } }
 	static AstronautInputController InputOf(GameObject player) { return player.GetComponent<AstronautInputController>(); }
 
 	[Fact]
-	public void D1_HeldKeysFlyTheAstronaut()
+	public void HeldKeysFlyTheAstronaut()
 	{
 		TestHost.Load("mission");
 		Transform player = Player.transform;
@@ -27,7 +27,7 @@ public class AstronautTests
 	}
 
 	[Fact]
-	public void D1_TouchButtonsAndStickFillTheirAxes()
+	public void TouchButtonsAndStickFillTheirAxes()
 	{
 		TestHost.Load("mission");
 		AstronautInputController input = InputOf(Player);
@@ -67,7 +67,7 @@ public class AstronautTests
 	}
 
 	[Fact]
-	public void D1_SensitivityScalesAndInvertedModeFlipsThePitch()
+	public void SensitivityScalesAndInvertedModeFlipsThePitch()
 	{
 		try
 		{
@@ -94,7 +94,7 @@ public class AstronautTests
 	}
 
 	[Fact]
-	public void D1_DisableIsCountedPerRequest()
+	public void DisableIsCountedPerRequest()
 	{
 		TestHost.Load("mission");
 		AstronautInputController input = InputOf(Player);
@@ -110,7 +110,7 @@ public class AstronautTests
 	}
 
 	[Fact]
-	public void D1_SteeringAidDampsSidewaysDriftOnlyWhileMovingForward()
+	public void SteeringAidDampsSidewaysDriftOnlyWhileMovingForward()
 	{
 		TestHost.Load("mission");
 		Scenes.AstronautControl("buttons");
@@ -129,7 +129,7 @@ public class AstronautTests
 	}
 
 	[Fact]
-	public void D2_BumpPlaysStabilizeWithInputOff()
+	public void BumpPlaysStabilizeWithInputOff()
 	{
 		TestHost.Load("mission");
 		Player.transform.position = GameObject.Find("Obstacle").transform.position;
@@ -146,7 +146,7 @@ public class AstronautTests
 	}
 
 	[Fact]
-	public void D2_AnimationPropertiesApplyTheirEntriesOnAwake_SpeedMultipliedByName_CopyKeepsMixing()
+	public void AnimationPropertiesApplyTheirEntriesOnAwake_SpeedMultipliedByName_CopyKeepsMixing()
 	{
 		TestHost.Reset();
 		GameObject animated = new GameObject("animated");
@@ -165,7 +165,7 @@ public class AstronautTests
 	}
 
 	[Fact]
-	public void D2_BumpStopsTheInputButKeepsTheAxisMode()
+	public void BumpStopsTheInputButKeepsTheAxisMode()
 	{
 		TestHost.Load("mission");
 		AstronautInputController input = InputOf(Player);
@@ -190,7 +190,7 @@ public class AstronautTests
 	}
 
 	[Fact]
-	public void D3_CameraFollowsTheViewChosenInTheSettings()
+	public void CameraFollowsTheViewChosenInTheSettings()
 	{
 		TestHost.Load("mission");
 		PlayerLoop.Run(0.2f);
@@ -230,7 +230,7 @@ public class AstronautTests
 	}
 
 	[Fact]
-	public void D3_SavedFirstPersonViewIsUsedInTheMission()
+	public void SavedFirstPersonViewIsUsedInTheMission()
 	{
 		try
 		{
@@ -250,7 +250,7 @@ public class AstronautTests
 	}
 
 	[Fact]
-	public void D3_ChaseRigAddsItsHeightOffsetOnce()
+	public void ChaseRigAddsItsHeightOffsetOnce()
 	{
 		TestHost.Load("mission");
 		PlayerLoop.Run(2f);
@@ -264,7 +264,7 @@ public class AstronautTests
 	}
 
 	[Fact]
-	public void D3_LayerCrossfadesBetweenScripts()
+	public void LayerCrossfadesBetweenScripts()
 	{
 		TestHost.Reset();
 		GameObject root = new GameObject("Cams");
@@ -284,7 +284,7 @@ public class AstronautTests
 	}
 
 	[Fact]
-	public void D4_HomeInWhenCloseTurnsToThePlayer()
+	public void HomeInWhenCloseTurnsToThePlayer()
 	{
 		TestHost.Reset();
 		new GameObject("Player").tag = "Player";
@@ -297,7 +297,7 @@ public class AstronautTests
 	}
 
 	[Fact]
-	public void D3_CameraPotentialTracesTheLevelMapWithoutChangingIt()
+	public void CameraPotentialTracesTheLevelMapWithoutChangingIt()
 	{
 		TestHost.Reset();
 		LevelMap map = new GameObject("map").AddComponent<LevelMap>();
@@ -309,7 +309,7 @@ public class AstronautTests
 	}
 
 	[Fact]
-	public void D4_TimeModifiersMultiplyAndFollowersFollow()
+	public void TimeModifiersMultiplyAndFollowersFollow()
 	{
 		TestHost.Load("mission");
 		MonoBehaviour a = Player.GetComponent<AstronautAnimationController>(), b = Player.GetComponent<CameraSwitcher>();
@@ -333,7 +333,7 @@ public class AstronautTests
 	}
 
 	[Fact]
-	public void D4_MouseLockFreesTheCursorWhileAnElementIsActive()
+	public void MouseLockFreesTheCursorWhileAnElementIsActive()
 	{
 		TestHost.Load("mission");
 		MouseLock mouseLock = Object.FindObjectOfType<MouseLock>();
@@ -346,7 +346,7 @@ public class AstronautTests
 	}
 
 	[Fact]
-	public void D4_LetterboxRotatorShrinkCableAndNavigationMover()
+	public void LetterboxRotatorShrinkCableAndNavigationMover()
 	{
 		TestHost.Load("mission");
 		Letterbox box = Camera.main.GetComponent<Letterbox>();

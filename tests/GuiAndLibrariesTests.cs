@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs H1–H5: GUI helpers, waypoints, curves, navigation / flocking / rope, small libraries.</summary>
+/// <summary>GUI helpers, waypoints, curves, navigation / flocking / rope, small libraries.</summary>
 public class GuiAndLibrariesTests
 {
 	static bool Drawn(string text) { return GUIRecorder.lastFrame.Any(c => c.text == text); }
@@ -20,7 +20,7 @@ public class GuiAndLibrariesTests
 	}
 
 	[Fact]
-	public void H1_MenuShowsHudValuesAndFpsOverlay_AndTheRunsTableAfterStop()
+	public void MenuShowsHudValuesAndFpsOverlay_AndTheRunsTableAfterStop()
 	{
 		TestHost.Load("menu");
 		PlayerLoop.Run(0.5f);
@@ -43,7 +43,7 @@ public class GuiAndLibrariesTests
 	}
 
 	[Fact]
-	public void H1_FlyInAnimationMovesWhatIsDrawnFromTo()
+	public void FlyInAnimationMovesWhatIsDrawnFromTo()
 	{
 		TestHost.Reset();
 		FlyInAnimation fly = new FlyInAnimation();
@@ -57,7 +57,7 @@ public class GuiAndLibrariesTests
 	}
 
 	[Fact]
-	public void H1_AlignedTextureIsPlacedByTheFittedSizeInsideTheRect()
+	public void AlignedTextureIsPlacedByTheFittedSizeInsideTheRect()
 	{
 		TestHost.Reset();
 		Texture2D tall = new Texture2D(50, 100) { name = "tall" };
@@ -86,7 +86,7 @@ public class GuiAndLibrariesTests
 	}
 
 	[Fact]
-	public void H1_StickyCoroutinePausesAndStops()
+	public void StickyCoroutinePausesAndStops()
 	{
 		TestHost.Reset();
 		int steps = 0;
@@ -112,7 +112,7 @@ public class GuiAndLibrariesTests
 	}
 
 	[Fact]
-	public void H2_WaypointReachedAndLeftByTag_MarkerDrawnOnAndOffScreen()
+	public void WaypointReachedAndLeftByTag_MarkerDrawnOnAndOffScreen()
 	{
 		TestHost.Load("mission");
 		Waypoint waypoint = GameObject.Find("GuiWaypoint").GetComponent<Waypoint>();
@@ -151,7 +151,7 @@ public class GuiAndLibrariesTests
 	}
 
 	[Fact]
-	public void H3_CurveObjectSequenceAndEasing()
+	public void CurveObjectSequenceAndEasing()
 	{
 		TestHost.Reset();
 		CurveObject path = new GameObject("path").AddComponent<CurveObject>();
@@ -170,7 +170,7 @@ public class GuiAndLibrariesTests
 	}
 
 	[Fact]
-	public void H3_CurveLengthAndPointAtTimeOnKnownShapes()
+	public void CurveLengthAndPointAtTimeOnKnownShapes()
 	{
 		// A quarter of the unit circle (cubic approximation): length pi/2.
 		const float k = 0.5523f;
@@ -221,7 +221,7 @@ public class GuiAndLibrariesTests
 	}
 
 	[Fact]
-	public void H4_FlattenDropsSlopedEdgesAndLevelsTheVertices()
+	public void FlattenDropsSlopedEdgesAndLevelsTheVertices()
 	{
 		TestHost.Reset();
 		NavigationPolygon low, high;
@@ -236,7 +236,7 @@ public class GuiAndLibrariesTests
 	}
 
 	[Fact]
-	public void H4_BlockingClosesThePolygonToItsLayers_AndFlockMembersMove()
+	public void BlockingClosesThePolygonToItsLayers_AndFlockMembersMove()
 	{
 		TestHost.Reset();
 		NavigationPolygon low, high;
@@ -268,7 +268,7 @@ public class GuiAndLibrariesTests
 	}
 
 	[Fact]
-	public void H4_RopeTestBreaksOnAHardHitOnly_AndSpawnerSpawns()
+	public void RopeTestBreaksOnAHardHitOnly_AndSpawnerSpawns()
 	{
 		TestHost.Load("mission");
 		Rope rope = GameObject.Find("TestRope").GetComponentInChildren<Rope>();
@@ -297,7 +297,7 @@ public class GuiAndLibrariesTests
 	}
 
 	[Fact]
-	public void H4_Phase5RopeSnapsOnAJoltAboveItsBreakForce()
+	public void Phase5RopeSnapsOnAJoltAboveItsBreakForce()
 	{
 		TestHost.Load("mission");
 		GameObject anchor = new GameObject("Anchor", typeof(Rigidbody));
@@ -320,7 +320,7 @@ public class GuiAndLibrariesTests
 	}
 
 	[Fact]
-	public void H4_Phase5TiesTheBrokenRopesOwnPiecesToThePlayers()
+	public void Phase5TiesTheBrokenRopesOwnPiecesToThePlayers()
 	{
 		TestHost.Load("mission");
 		Phase_5_Config phase5 = Scenes.MissionConfig("5").GetComponent<Phase_5_Config>();
@@ -334,7 +334,7 @@ public class GuiAndLibrariesTests
 	}
 
 	[Fact]
-	public void H4_RopeBetweenHandlesLaysItsChunksFromTheStart()
+	public void RopeBetweenHandlesLaysItsChunksFromTheStart()
 	{
 		TestHost.Load("mission");
 		CharacterJoint start = new GameObject("Start", typeof(Rigidbody)).AddComponent<CharacterJoint>();
@@ -346,7 +346,7 @@ public class GuiAndLibrariesTests
 	}
 
 	[Fact]
-	public void H5_SmallLibraries()
+	public void SmallLibraries()
 	{
 		TestHost.Reset();
 		List<int> shuffled = SLinq.Enumerable.Shuffle(Enumerable.Range(0, 20)).ToList();
