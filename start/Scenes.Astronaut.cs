@@ -3,7 +3,7 @@ using System.Globalization;
 using UnityEngine;
 
 /// <summary>
-/// The astronaut and the cameras of the mission scene (issue 6): "Player" (tag "Player") with its rigidbody,
+/// The astronaut and the cameras of the mission scene: "Player" (tag "Player") with its rigidbody,
 /// collider, input controller and the three input sources (keys on; touch buttons and stick off: their
 /// HUD rectangles, and the controls with their displays under the camera), the animation controller with the "Stabilize_BreakOff" clip, the camera switcher
 /// and the first / third person camera spots; the main camera "Camera" with CameraControl and a
