@@ -248,7 +248,7 @@ namespace UnityEngine
 			states = copies;
 		}
 
-		WrapMode Effective(AnimationState s)
+		WrapMode EffectiveWrapMode(AnimationState s)
 		{
 			if (s.wrapMode != WrapMode.Default) return s.wrapMode;
 			if (s.clip != null && s.clip.wrapMode != WrapMode.Default) return s.clip.wrapMode;
@@ -289,7 +289,7 @@ namespace UnityEngine
 			s.running = true;
 			float len = s.length, prev = s.time, now = prev + dt * s.speed;
 			s.time = now;
-			WrapMode mode = Effective(s);
+			WrapMode mode = EffectiveWrapMode(s);
 			bool once = mode != WrapMode.Loop && mode != WrapMode.PingPong && mode != WrapMode.ClampForever;
 			if (len <= 0f)
 			{
