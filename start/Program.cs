@@ -76,14 +76,14 @@ public static class Program
 			Console.WriteLine("text " + mesh.name + ": " + mesh.text);
 	}
 
-	static float F(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }
+	static float ParseFloat(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }
 
 	static bool Execute(string line)
 	{
 		string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
 		string verb = words[0].ToLowerInvariant();
 		string rest = line.Substring(words[0].Length).Trim();
-		string[] a = words.Skip(1).ToArray();
+		string[] args = words.Skip(1).ToArray();
 		switch (verb)
 		{
 			case "quit": case "exit": return false;
@@ -93,37 +93,37 @@ public static class Program
 				Run(1);
 				return true;
 			case "key":
-				Input.SetKey(Key(a[0]), a.Length < 2 || a[1] != "up");
+				Input.SetKey(Key(args[0]), args.Length < 2 || args[1] != "up");
 				Run(1);
 				return true;
 			case "tap":
-				Input.SetKey(Key(a[0]), true);
+				Input.SetKey(Key(args[0]), true);
 				Run(1);
-				Input.SetKey(Key(a[0]), false);
+				Input.SetKey(Key(args[0]), false);
 				Run(1);
 				return true;
 			case "axis":
-				Input.SetAxis(string.Join(" ", a.Take(a.Length - 1)), F(a[a.Length - 1]));
+				Input.SetAxis(string.Join(" ", args.Take(args.Length - 1)), ParseFloat(args[args.Length - 1]));
 				Run(1);
 				return true;
 			case "button":
-				Input.SetButton(a[0], a.Length < 2 || a[1] != "up");
+				Input.SetButton(args[0], args.Length < 2 || args[1] != "up");
 				Run(1);
 				return true;
 			case "touch":
-				var touch = new Touch { fingerId = 0, position = new Vector2(F(a[0]), F(a[1])), phase = a.Length > 2 ? (TouchPhase)Enum.Parse(typeof(TouchPhase), a[2], true) : TouchPhase.Began, tapCount = 1 };
+				var touch = new Touch { fingerId = 0, position = new Vector2(ParseFloat(args[0]), ParseFloat(args[1])), phase = args.Length > 2 ? (TouchPhase)Enum.Parse(typeof(TouchPhase), args[2], true) : TouchPhase.Began, tapCount = 1 };
 				Input.SetTouches(touch);
 				Run(1);
 				return true;
 			case "notouch": Input.SetTouches(); Run(1); return true;
-			case "wait": PlayerLoop.Run(F(a[0])); return true;
-			case "frames": Run(int.Parse(a[0])); return true;
+			case "wait": PlayerLoop.Run(ParseFloat(args[0])); return true;
+			case "frames": Run(int.Parse(args[0])); return true;
 			case "show": PrintSounds(); PrintTexts(); return true;
-			case "load": Scenes.Load(a[0]); Run(1); return true;
+			case "load": Scenes.Load(args[0]); Run(1); return true;
 		}
 		if (Scenes.Commands.TryGetValue(verb, out Action<string[]> command))
 		{
-			command(a);
+			command(args);
 			Run(1);
 			if (verb == "sound") PrintSounds();
 			return true;
