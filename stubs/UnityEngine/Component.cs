@@ -59,9 +59,8 @@ namespace UnityEngine
 			set
 			{
 				if (engineEnabled == value) return;
-				bool wasLive = isActiveAndEnabled;
 				engineEnabled = value;
-				PlayerLoop.EnabledChanged(this, wasLive);
+				PlayerLoop.EnabledChanged(this);
 			}
 		}
 		public bool isActiveAndEnabled { get { return engineEnabled && !engineDestroyed && gameObject != null && gameObject.activeInHierarchy; } }

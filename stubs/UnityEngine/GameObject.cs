@@ -51,15 +51,13 @@ namespace UnityEngine
 		public void SetActive(bool value)
 		{
 			if (engineActiveSelf == value) return;
-			var before = PlayerLoop.ActiveStates(this);
 			engineActiveSelf = value;
-			PlayerLoop.ActivationChanged(before);
+			PlayerLoop.ActivationChanged(this);
 		}
 		public void SetActiveRecursively(bool state)
 		{
-			var before = PlayerLoop.ActiveStates(this);
 			foreach (Transform t in transform.EngineDescendantsAndSelf()) t.gameObject.engineActiveSelf = state;
-			PlayerLoop.ActivationChanged(before);
+			PlayerLoop.ActivationChanged(this);
 		}
 
 		// Components

@@ -133,13 +133,12 @@ namespace UnityEngine
 					if (!(c is Transform)) Introduce(c);
 		}
 
-		internal static GameObject ActiveStates(GameObject go) { return go; }
 		internal static void ActivationChanged(GameObject go)
 		{
 			foreach (Transform t in go.transform.EngineDescendantsAndSelf().ToArray())
 				foreach (Component c in t.gameObject.EngineComponents.ToArray()) Refresh(c);
 		}
-		internal static void EnabledChanged(Behaviour b, bool wasLive) { Refresh(b); }
+		internal static void EnabledChanged(Behaviour b) { Refresh(b); }
 
 		static void Refresh(Component c)
 		{
