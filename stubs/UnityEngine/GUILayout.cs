@@ -89,9 +89,9 @@ namespace UnityEngine
 		internal static void Flexible()
 		{
 			Group g = Top;
-			float f, share = 0f; int n;
-			if (lastFixed.TryGetValue(g.id, out f) && lastFlex.TryGetValue(g.id, out n) && n > 0)
-				share = Math.Max(0f, ((g.horizontal ? g.width : g.height) - f) / n);
+			float fixedUsed, share = 0f; int flexCount;
+			if (lastFixed.TryGetValue(g.id, out fixedUsed) && lastFlex.TryGetValue(g.id, out flexCount) && flexCount > 0)
+				share = Math.Max(0f, ((g.horizontal ? g.width : g.height) - fixedUsed) / flexCount);
 			if (g.horizontal) { g.cx += share; g.extentW = g.cx; } else { g.cy += share; g.extentH = g.cy; }
 			g.flex++;
 		}
