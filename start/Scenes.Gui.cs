@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// GUI helpers and libraries (issue 11). Menu scene: the HUD info display and the FPS overlay.
+/// GUI helpers and libraries. Menu scene: the HUD info display and the FPS overlay.
 /// Mission scene: a rope test (TestRope: a rope grown between two bodies, which breaks where a chunk
 /// is hit hard) and a waypoint (trigger sphere with its HUD graphic), with the prefabs they load.
 /// </summary>

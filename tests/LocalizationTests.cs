@@ -11,7 +11,7 @@ using TorviZa;
 using UnityEngine;
 using Xunit;
 
-/// <summary>B1: the TorviZa pipeline behind Localization.Get, from Resources and from a served index.</summary>
+/// <summary>The TorviZa pipeline behind Localization.Get, from Resources and from a served index.</summary>
 public class LocalizationTests
 {
 	/// <summary>The menu on a machine whose current culture is the one named (the OS language comes from it).</summary>

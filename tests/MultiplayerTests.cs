@@ -4,7 +4,7 @@ using ExitGames.Client.Photon;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs F1-F5: the multiplayer scene on the Photon stand-in, other clients played through PhotonCloud.</summary>
+/// <summary>The multiplayer scene on the Photon stand-in, other clients played through PhotonCloud.</summary>
 public class MultiplayerTests
 {
 	static void Load()
@@ -34,7 +34,7 @@ public class MultiplayerTests
 	}
 
 	[Fact]
-	public void F1_CreateRoomJoinsARandomOpenRoom()
+	public void CreateRoomJoinsARandomOpenRoom()
 	{
 		Load();
 		PhotonCloud.AddRoom("Full", 1, null, "Ann");
@@ -71,7 +71,7 @@ public class MultiplayerTests
 	}
 
 	[Fact]
-	public void F2_RoomListSortedByDifficultyJoinAndExit()
+	public void RoomListSortedByDifficultyJoinAndExit()
 	{
 		Load();
 		PhotonCloud.AddRoom("Hard", 8, Difficulty(3), "Ann");
@@ -92,7 +92,7 @@ public class MultiplayerTests
 	}
 
 	[Fact]
-	public void F3_FreeFlightSpawnsTheAstronautAndTheMasterEnablesJoiners()
+	public void FreeFlightSpawnsTheAstronautAndTheMasterEnablesJoiners()
 	{
 		Localization.UpdateTranslators(null, new System.Collections.Generic.List<Translator>());
 		Load();
@@ -109,7 +109,7 @@ public class MultiplayerTests
 	}
 
 	[Fact]
-	public void F4_ChatReachesEveryoneAndShowsTheSendersIconForFiveSeconds()
+	public void ChatReachesEveryoneAndShowsTheSendersIconForFiveSeconds()
 	{
 		Load();
 		ClickCreate("chat");
@@ -145,7 +145,7 @@ public class MultiplayerTests
 	}
 
 	[Fact]
-	public void F5_CartridgeStateAndScoresSyncedToAJoiningPlayer()
+	public void CartridgeStateAndScoresSyncedToAJoiningPlayer()
 	{
 		Load();
 		ClickCreate("sync");
@@ -181,7 +181,7 @@ public class MultiplayerTests
 	}
 
 	[Fact]
-	public void F5_ScoresAreAddedOrReplacedByTheMasterAndReachEveryPlayer()
+	public void ScoresAreAddedOrReplacedByTheMasterAndReachEveryPlayer()
 	{
 		Load();
 		ClickCreate("score");

@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>A1–A5: staged loading, the Spaghetti screen machine, RepairISSTSM, the menu's screens and the Notifiers.</summary>
+/// <summary>Staged loading, the Spaghetti screen machine, RepairISSTSM, the menu's screens and the Notifiers.</summary>
 public class ScreenFlowTests
 {
 	static ScreenManager Manager => Object.FindObjectOfType<ScreenManager>();
@@ -20,7 +20,7 @@ public class ScreenFlowTests
 	}
 
 	[Fact]
-	public void A1_LevelInitializationRunsInitializersOnCoroutinesUpToDone()
+	public void LevelInitializationRunsInitializersOnCoroutinesUpToDone()
 	{
 		TestHost.Load("menu");
 		LevelInitialization levelInitialization = Object.FindObjectOfType<LevelInitialization>();
@@ -35,7 +35,7 @@ public class ScreenFlowTests
 	}
 
 	[Fact]
-	public void A1_NullEntryCountsOneStepLikeAFinishedOne()
+	public void NullEntryCountsOneStepLikeAFinishedOne()
 	{
 		TestHost.Load("menu");
 		GameObject go = new GameObject("Staged");
@@ -51,7 +51,7 @@ public class ScreenFlowTests
 	}
 
 	[Fact]
-	public void A2_EventJumpsByInterfaceDefinitionAndGreetsTheNextScreen()
+	public void EventJumpsByInterfaceDefinitionAndGreetsTheNextScreen()
 	{
 		InterfaceScreen lobby = LoadLobby();
 		Assert.Equal("Lobby", lobby.panel.name);
@@ -69,7 +69,7 @@ public class ScreenFlowTests
 	}
 
 	[Fact]
-	public void A2_UnknownEventIsLoggedAndNothingJumps()
+	public void UnknownEventIsLoggedAndNothingJumps()
 	{
 		InterfaceScreen lobby = LoadLobby();
 		lobby.SendEvent("nosuch");
@@ -86,7 +86,7 @@ public class ScreenFlowTests
 	}
 
 	[Fact]
-	public void A3_RepairISSTSMFiresTransitionsFallsBackToOffAndRestarts()
+	public void RepairISSTSMFiresTransitionsFallsBackToOffAndRestarts()
 	{
 		TestHost.Reset();
 		GameObject root = new GameObject("Root");
@@ -129,7 +129,7 @@ public class ScreenFlowTests
 	}
 
 	[Fact]
-	public void A4_InitializeLobbyRegistererAndMarkersFollowTheScreens()
+	public void InitializeLobbyRegistererAndMarkersFollowTheScreens()
 	{
 		TestHost.Load("menu");
 		PlayerLoop.Run(1.5f);
@@ -159,7 +159,7 @@ public class ScreenFlowTests
 	}
 
 	[Fact]
-	public void A4_MissionScreenRegistererRegistersThePhase9ScreensUnderIt()
+	public void MissionScreenRegistererRegistersThePhase9ScreensUnderIt()
 	{
 		TestHost.Load("mission");
 		ScreenRegisterer registerer = GameObject.Find("PhaseRepairISSRoot/GO").GetComponent<ScreenRegisterer>();
@@ -169,7 +169,7 @@ public class ScreenFlowTests
 	}
 
 	[Fact]
-	public void A5_NotifiersPopupsCloseNoSoonerThanWaitTime()
+	public void NotifiersPopupsCloseNoSoonerThanWaitTime()
 	{
 		TestHost.Load("menu");
 		for (int i = 0; i < 200 && !Localization.loadingFinished; i++) PlayerLoop.Step();

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>C1-C5: the settings pages, audio channels, sound effects and the encrypted prefs.</summary>
+/// <summary>The settings pages, audio channels, sound effects and the encrypted prefs.</summary>
 public class SettingsTests
 {
 	/// <summary>The menu with empty prefs, localization loaded, and the settings page named open.</summary>

@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>G1: the page bridge (JSRequest / JSReceiver), the page's query and the JSConsole.</summary>
+/// <summary>The page bridge (JSRequest / JSReceiver), the page's query and the JSConsole.</summary>
 public class WebBridgeTests
 {
 	static bool Drawn(string text) { return GUIRecorder.lastFrame.Any(c => c.text == text); }
