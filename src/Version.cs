@@ -4,18 +4,18 @@ using UnityEngine;
 public struct Version
 {
 private static char[] separators = new char[] { '.' };
-private static Converter<string, int> virtual_parsed;
+private static Converter<string, int> intParser;
 
 public readonly int major, minor, build, revision;
 
 public Version(string versionString)
 {
 	// The parser delegate is created once, on first use, and shared by every instance.
-	if (virtual_parsed == null)
-		virtual_parsed = delegate(string input) {
+	if (intParser == null)
+		intParser = delegate(string input) {
 			return Int32.Parse(input);
 		};
-	int[] split = Array.ConvertAll<string,int>(versionString.Split(separators),virtual_parsed);
+	int[] split = Array.ConvertAll<string,int>(versionString.Split(separators),intParser);
 	if (split.Length != 4)
 	{
 		throw new ArgumentOutOfRangeException("there must be 4 numbers in the form w.x.y.z");
