@@ -12,7 +12,7 @@ public class ProfanityFilter
     /// Static, so every filter instance shares one leet-character map. It is null until it is
     /// built.
     /// </summary>
-    private static Dictionary<char, char> l33tDictonary = null;
+    private static Dictionary<char, char> l33tDictionary = null;
 
     private Regex[] badPatterns;
     private Status _status;

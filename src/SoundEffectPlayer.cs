@@ -11,7 +11,7 @@ public class SoundEffectPlayer : MonoBehaviour
 	public AudioPlayer audioPlayer;
 	
 	AudioAsset playingAsset = null;
-	bool isQuiting = false;
+	bool isQuitting = false;
 	
 	public void PlaySound( bool randomOffset = false )
 	{
@@ -31,7 +31,7 @@ public class SoundEffectPlayer : MonoBehaviour
 	
 	void OnApplicationQuit()
 	{
-		isQuiting = true;
+		isQuitting = true;
 		// Fades over 0.2 seconds as the application shuts down.
 		audioPlayer.FadeOut(0.2f);
 	}
