@@ -37,7 +37,7 @@ public partial class DebrisOutOfTimePopup : BaseMissionInterfaceScreen
 		Notifiers.RetryResult result;
 		result = Notifiers.OutOfTime();
 		// The result is flagged as timeout-only before it is handed to the coroutine.
-		result.istimeoutronlymission = true;
+		result.isTimeoutOnlyMission = true;
 		for(int i = 0; i < this.fixesToReset.Count;i++)
 		{
 		this.fixesToReset[i].gameObject.SetActive(true);

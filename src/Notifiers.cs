@@ -10,7 +10,7 @@ public class Notifiers : SpaghettiStateManager
 	public class RetryResult {
 		public bool retry;
 		/// <summary>Set by the caller when only the mission's time ran out.</summary>
-		public bool istimeoutronlymission;
+		public bool isTimeoutOnlyMission;
 		/// <summary>True once the player has chosen.</summary>
 		public bool answered;
 
