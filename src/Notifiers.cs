@@ -81,7 +81,7 @@ public class Notifiers : SpaghettiStateManager
 		}
 	}
 
-	public static HeatShieldBar _heatShieldBar {
+	public static HeatShieldBar ShieldBar {
 		get { return Instance.heatShieldBar; }
 	}
 

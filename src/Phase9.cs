@@ -63,7 +63,7 @@ public partial class Phase9 : InterfaceScreen
         // starts at full shield.
         impactCount = 0;
         transform.GetChild( 0 ).GetChild( 1 ).gameObject.SetActive( true );
-        Notifiers._heatShieldBar.SetHealth( allowedImpactCount );
+        Notifiers.ShieldBar.SetHealth( allowedImpactCount );
 		
 		// Starting the cooldown here ignores hits in the first damageInterval seconds.
 		lastImpactTime = Time.time;
@@ -127,7 +127,7 @@ public partial class Phase9 : InterfaceScreen
 		
 		impactCount++;
 		
-        Notifiers._heatShieldBar.SetHealth( allowedImpactCount - impactCount );
+        Notifiers.ShieldBar.SetHealth( allowedImpactCount - impactCount );
 
         // Damage stops at the limit: input is disabled, the phase closes (the death screen's
         // Retry opens it again), the camera switches, the death screen opens and the shield

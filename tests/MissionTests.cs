@@ -241,13 +241,13 @@ public class MissionTests
 		PlayerLoop.Run(0.6f);
 		Assert.True(Active<Phase9>());
 		Assert.True(Player.GetComponent<AstronautInputController>().enabled);
-		Assert.Equal(3, Notifiers._heatShieldBar.health);
+		Assert.Equal(3, Notifiers.ShieldBar.health);
 
 		HitShield(100f);
-		Assert.Equal(2, Notifiers._heatShieldBar.health);
+		Assert.Equal(2, Notifiers.ShieldBar.health);
 		HitShield(100f);
 		HitShield(100f);
-		Assert.Equal(0, Notifiers._heatShieldBar.health);
+		Assert.Equal(0, Notifiers.ShieldBar.health);
 		Assert.True(Active<Phase9Death>());
 		Assert.Null(GameObject.Find("HeatShield"));
 
@@ -261,12 +261,12 @@ public class MissionTests
 		Assert.True(Active<Phase9>());
 		Assert.IsType<Phase9>(InterfaceManager.Instance.CurScreen);
 		Assert.Equal("ThirdPersonCamera", InputManager.Instance.cameraControl.CurrentCameraScript.name);
-		Assert.Equal(3, Notifiers._heatShieldBar.health);
+		Assert.Equal(3, Notifiers.ShieldBar.health);
 		Assert.True(Player.GetComponent<AstronautInputController>().enabled);
 		Assert.True(Vector3.Distance(Player.transform.position, Scenes.MissionPlace("spawn")) < 0.1f);
 		PlayerLoop.Run(0.5f);
 		HitShield(100f);
-		Assert.Equal(2, Notifiers._heatShieldBar.health);
+		Assert.Equal(2, Notifiers.ShieldBar.health);
 	}
 
 	[Fact]
@@ -282,7 +282,7 @@ public class MissionTests
 		hull.transform.position = Scenes.MissionPlace("ship");
 		hull.AddComponent<SphereCollider>().radius = 3f;
 		HitShield(100f, "Ship/Hull");
-		Assert.Equal(0, Notifiers._heatShieldBar.health);
+		Assert.Equal(0, Notifiers.ShieldBar.health);
 		PlayerLoop.Run(1.1f);
 		Assert.True(GUIRecorder.Click(Localization.Get("quit")));
 		PlayerLoop.Run(0.1f);
@@ -296,9 +296,9 @@ public class MissionTests
 		Scenes.MissionEvent("PHASE9");
 		PlayerLoop.Run(0.6f);
 		HitShield(60f);
-		Assert.Equal(3, Notifiers._heatShieldBar.health);
+		Assert.Equal(3, Notifiers.ShieldBar.health);
 		HitShield(90f);
-		Assert.Equal(2, Notifiers._heatShieldBar.health);
+		Assert.Equal(2, Notifiers.ShieldBar.health);
 	}
 
 	[Fact]
