@@ -39,11 +39,11 @@ public class SwipeManager : MonoBehaviour {
     public event Action<SwipeHandle> onSwipeDetected = delegate { };
     
     void Update() {
-        for( int id=0; id<Input.touchCount; id++ ) {
-            if( Input.GetTouch(id).phase == TouchPhase.Began ) {
+        for( int i=0; i<Input.touchCount; i++ ) {
+            if( Input.GetTouch(i).phase == TouchPhase.Began ) {
                 // Each new touch gets its own coroutine and handle, which stays tied to the finger
                 // it started with, whatever index that finger's touch takes later.
-                StartCoroutine( TrackSwipe( new SwipeHandle(), Input.GetTouch(id).fingerId ) );
+                StartCoroutine( TrackSwipe( new SwipeHandle(), Input.GetTouch(i).fingerId ) );
             }
         }
     }
