@@ -201,8 +201,8 @@ namespace TorviZa {
 				this.sheetName = sheetName;
 				this.hashtable = data;
 				this.dictionary = new Dictionary<string, string>();
-				foreach(DictionaryEntry entries in data) {
-					dictionary[(string) entries.Key] = (string) entries.Value;
+				foreach(DictionaryEntry entry in data) {
+					dictionary[(string) entry.Key] = (string) entry.Value;
 				}
 			}
 		}
