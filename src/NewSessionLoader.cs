@@ -46,7 +46,7 @@ public class NewSessionLoader : ISessionLoader
         private set { _session = value; }
     }
 
-    private static void HandleOnSessionLoaded(Session a)
+    private static void HandleOnSessionLoaded(Session session)
     {}
 
     IEnumerator Loading()

@@ -39,7 +39,7 @@ public class RefreshSessionLoader : ISessionLoader
         private set { _session = value; }
     }
 
-    private static void HandleOnSessionLoaded(Session a)
+    private static void HandleOnSessionLoaded(Session session)
     {}
 
     IEnumerator Loading()

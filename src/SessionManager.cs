@@ -84,11 +84,11 @@ public static class SessionManager
 
     //Events that are called when the session is obtained/refreshed. We call these.
 
-    private static void OnSessionObtained(Session a) {}
+    private static void OnSessionObtained(Session session) {}
     /// <summary>
     /// Runs after values change through SessionManager's own functions, unlike the save route.
     /// </summary>
-    private static void OnSessionRefreshed(Session a) {}
+    private static void OnSessionRefreshed(Session session) {}
 
 
     //Event used to forcibly reload the session and make the values
@@ -96,12 +96,12 @@ public static class SessionManager
     private static void OnSessionFullyRefreshed(Session session) {}
 
     //Event responsible for handling the saving of a session.
-    private static void OnSessionFullySaved(Session s) {}
+    private static void OnSessionFullySaved(Session session) {}
 
     /// <summary>
     /// The save route, which runs on every save.
     /// </summary>
-    private static void OnSessionSaved(Session s) {}
+    private static void OnSessionSaved(Session session) {}
 
     /// <summary>
     /// Signals both the ready and the error outcomes of the filter.
