@@ -30,8 +30,8 @@ public class VirtualJoystickDisplay : MonoBehaviour
 
         GUI.color = new Color(1, 1, 1, thumbAlpha);
 
-        var tw = backgroundWidth * thumbSize;
-        var th = backgroundHeight * thumbSize;
+        var thumbWidth = backgroundWidth * thumbSize;
+        var thumbHeight = backgroundHeight * thumbSize;
 
 
         var rectJoystick = rectangleId.SuggestRect();
@@ -47,8 +47,8 @@ public class VirtualJoystickDisplay : MonoBehaviour
 
         GUI.color = new Color(1, 1, 1, thumbAlpha);
 
-        float newTw = rectJoystick.width * thumbSize;
-        float newTh = rectJoystick.height * thumbSize;
-        GUI.DrawTexture(new Rect(rectJoystick.x + (((joystick.thumb.x - (tw / 2)) / Screen.width) * differenceInWidth), rectJoystick.y + (((Screen.height - joystick.thumb.y - (th / 2)) / Screen.height) * differenceInHeight), newTw, newTh), thumbTexture);
+        float drawnThumbWidth = rectJoystick.width * thumbSize;
+        float drawnThumbHeight = rectJoystick.height * thumbSize;
+        GUI.DrawTexture(new Rect(rectJoystick.x + (((joystick.thumb.x - (thumbWidth / 2)) / Screen.width) * differenceInWidth), rectJoystick.y + (((Screen.height - joystick.thumb.y - (thumbHeight / 2)) / Screen.height) * differenceInHeight), drawnThumbWidth, drawnThumbHeight), thumbTexture);
     }
 }
