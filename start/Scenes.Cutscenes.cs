@@ -4,7 +4,7 @@ using Game.GalaxyBuilder;
 using UnityEngine;
 
 /// <summary>
-/// The mission's cutscenes (issue 8): each cutscene screen under PhaseRepairISSRoot with the cameras,
+/// The mission's cutscenes: each cutscene screen under PhaseRepairISSRoot with the cameras,
 /// clips (their animation events) and scene objects it uses, opened from the start state by the event
 /// of its name (event Cutscene7; event NEXT_PHASE leaves any of them); the galaxy and the user's ship
 /// the cutscenes read. Camera switches and screens opening, finishing and closing are logged.

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>E8: the mission's cutscenes through the state machine, the FadeManager, the skip button.</summary>
+/// <summary>The mission's cutscenes through the state machine, the FadeManager, the skip button.</summary>
 public class CutsceneTests
 {
 	static RepairISSTSM Machine => Object.FindObjectOfType<RepairISSTSM>();
@@ -21,7 +21,7 @@ public class CutsceneTests
 	}
 
 	[Fact]
-	public void E8_Cutscene7PlaysItsClipsWithItsCameraFadesAndGoesOn()
+	public void Cutscene7PlaysItsClipsWithItsCameraFadesAndGoesOn()
 	{
 		InterfaceScreen cutscene = Open("Cutscene7");
 		Animation cameraClip = GameObject.Find("cutsceneAAstronautCamStandard").GetComponent<Animation>();
@@ -38,7 +38,7 @@ public class CutsceneTests
 	}
 
 	[Fact]
-	public void E8_MissionOutroPlaysTheArmAndCameraClipsItFindsByName()
+	public void MissionOutroPlaysTheArmAndCameraClipsItFindsByName()
 	{
 		Open("CutsceneMissionOutro");
 		Assert.Equal("CamOutro", Cameras.CurrentCameraScript.name);
@@ -47,7 +47,7 @@ public class CutsceneTests
 	}
 
 	[Fact]
-	public void E8_Phase1ImpactEventsRunWithoutError()
+	public void Phase1ImpactEventsRunWithoutError()
 	{
 		Open("Cutscene_Phase1");
 		PlayerLoop.Run(5f);
@@ -55,7 +55,7 @@ public class CutsceneTests
 	}
 
 	[Fact]
-	public void E8_FadeManagerFadesOutThenIn()
+	public void FadeManagerFadesOutThenIn()
 	{
 		TestHost.Reset();
 		bool outDone = false;
@@ -75,7 +75,7 @@ public class CutsceneTests
 	}
 
 	[Fact]
-	public void E8_DummyCutSceneFadesInFromTheBlackOnScreen()
+	public void DummyCutSceneFadesInFromTheBlackOnScreen()
 	{
 		TestHost.Load("mission");
 		PlayerLoop.Run(0.2f);
@@ -90,7 +90,7 @@ public class CutsceneTests
 	}
 
 	[Fact]
-	public void E8_DebrisBreaksRunsUntilSkipped_ItsPanCameraSwitchesItselfOff()
+	public void DebrisBreaksRunsUntilSkipped_ItsPanCameraSwitchesItselfOff()
 	{
 		InterfaceScreen cutscene = Open("CutsceneDebrisBreaks");
 		CameraScript pan = Cameras.CurrentCameraScript;
@@ -105,7 +105,7 @@ public class CutsceneTests
 	}
 
 	[Fact]
-	public void E8_Phase1WinTumblesAndEndsByItselfOnceFadedOut()
+	public void Phase1WinTumblesAndEndsByItselfOnceFadedOut()
 	{
 		Cutscene_Phase1_WIN cutscene = (Cutscene_Phase1_WIN)Open("Cutscene_Phase1_WIN");
 		PlayerLoop.Run(3.5f);
@@ -121,7 +121,7 @@ public class CutsceneTests
 	}
 
 	[Fact]
-	public void E8_FixTargetImpactPlaysItsCutsAndItsSound()
+	public void FixTargetImpactPlaysItsCutsAndItsSound()
 	{
 		Open("CutsceneFixTargetImpact");
 		PlayerLoop.Run(1.5f);
@@ -132,7 +132,7 @@ public class CutsceneTests
 	}
 
 	[Fact]
-	public void E8_DebrisImpactWithoutDescriptionMesh_BodyBackAfterFirstPerson_AstronautMovedOnItsOwnFadeOnly()
+	public void DebrisImpactWithoutDescriptionMesh_BodyBackAfterFirstPerson_AstronautMovedOnItsOwnFadeOnly()
 	{
 		TestHost.Load("mission");
 		PlayerLoop.Run(0.2f);
@@ -154,7 +154,7 @@ public class CutsceneTests
 	}
 
 	[Fact]
-	public void E8_DeathCutscenePutsTheDeadCharacterAtTheCameraTarget()
+	public void DeathCutscenePutsTheDeadCharacterAtTheCameraTarget()
 	{
 		TestHost.Load("mission");
 		PlayerLoop.Run(0.2f);
@@ -170,7 +170,7 @@ public class CutsceneTests
 	}
 
 	[Fact]
-	public void E8_Phase1CutscenesAndDebrisImpactHideEveryRennie_RefillStopsEveryThruster()
+	public void Phase1CutscenesAndDebrisImpactHideEveryRennie_RefillStopsEveryThruster()
 	{
 		TestHost.Load("mission");
 		PlayerLoop.Run(0.2f);
@@ -200,7 +200,7 @@ public class CutsceneTests
 	}
 
 	[Fact]
-	public void E8_SkipButtonEndsTheCutsceneAndDropsItsCameras()
+	public void SkipButtonEndsTheCutsceneAndDropsItsCameras()
 	{
 		InterfaceScreen cutscene = Open("CutsceneFixTarget");
 		Assert.Equal("CamFix", Cameras.CurrentCameraScript.name);
@@ -213,7 +213,7 @@ public class CutsceneTests
 	}
 
 	[Fact]
-	public void E8_Phase9OutroRunsItsPansToItsEnd_SoyuzIntroPansThenOpensPhase9()
+	public void Phase9OutroRunsItsPansToItsEnd_SoyuzIntroPansThenOpensPhase9()
 	{
 		TestHost.Load("mission");
 		PlayerLoop.Run(0.2f);

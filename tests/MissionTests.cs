@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The ISS repair mission (jobs E1–E7) in the mission scene.</summary>
+/// <summary>The ISS repair mission in the mission scene.</summary>
 public class MissionTests
 {
 	static GameObject Root { get { return GameObject.Find("PhaseRepairISSRoot"); } }
@@ -26,7 +26,7 @@ public class MissionTests
 	}
 
 	[Fact]
-	public void E1_CharacterPresentSetsOxygenAndRestartsTheMission()
+	public void CharacterPresentSetsOxygenAndRestartsTheMission()
 	{
 		LoadMission();
 		Assert.InRange(OxygenOf.GetOxygen(), 19.5f, 20f);
@@ -39,7 +39,7 @@ public class MissionTests
 	}
 
 	[Fact]
-	public void E2_OxygenDrainsToLowAndRefillsByFlow_HudsShowIt()
+	public void OxygenDrainsToLowAndRefillsByFlow_HudsShowIt()
 	{
 		LoadMission();
 		Oxygen oxygen = OxygenOf;
@@ -65,7 +65,7 @@ public class MissionTests
 	}
 
 	[Fact]
-	public void E2_OxygenRunningOut_DepletedOnceAndDeathGui()
+	public void OxygenRunningOut_DepletedOnceAndDeathGui()
 	{
 		LoadMission();
 		Scenes.MissionConfig("5");
@@ -85,7 +85,7 @@ public class MissionTests
 	}
 
 	[Fact]
-	public void E3_InTheEditorAStageOpenedBeforeTheCharacterSpawnsIt()
+	public void InTheEditorAStageOpenedBeforeTheCharacterSpawnsIt()
 	{
 		foreach (string stage in new[] { "PHASE3", "PHASE5" })
 			foreach (bool missionRestarts in new[] { true, false })
@@ -109,7 +109,7 @@ public class MissionTests
 	}
 
 	[Fact]
-	public void E3_Phase3SpawnsAtTheSpawnPointAndItsTargetOpensTheNextGui()
+	public void Phase3SpawnsAtTheSpawnPointAndItsTargetOpensTheNextGui()
 	{
 		LoadMission();
 		Player.transform.position = new Vector3(5, 5, 5);
@@ -124,7 +124,7 @@ public class MissionTests
 	}
 
 	[Fact]
-	public void E3_Phase5TargetWins_OnlyTheActivePhaseDiesOfDepletedOxygen()
+	public void Phase5TargetWins_OnlyTheActivePhaseDiesOfDepletedOxygen()
 	{
 		LoadMission();
 		Scenes.MissionConfig("3");
@@ -148,7 +148,7 @@ public class MissionTests
 	}
 
 	[Fact]
-	public void E3_StageConfigsSetUpTheirStages()
+	public void StageConfigsSetUpTheirStages()
 	{
 		LoadMission();
 		Phase_3_Config phase3 = Scenes.MissionConfig("3").GetComponent<Phase_3_Config>();
@@ -188,7 +188,7 @@ public class MissionTests
 	}
 
 	[Fact]
-	public void E4_MonitorDrawsTheTopRequesterUntilItsPriorityIsFinished()
+	public void MonitorDrawsTheTopRequesterUntilItsPriorityIsFinished()
 	{
 		LoadMission();
 		Phase8FixedMonitor monitor = Root.GetComponent<Phase8FixedMonitor>();
@@ -234,7 +234,7 @@ public class MissionTests
 	}
 
 	[Fact]
-	public void E5_ShieldHitsLeadToDeath_RetryOpensPhase9Again()
+	public void ShieldHitsLeadToDeath_RetryOpensPhase9Again()
 	{
 		LoadMission();
 		Scenes.MissionEvent("PHASE9");
@@ -270,7 +270,7 @@ public class MissionTests
 	}
 
 	[Fact]
-	public void E5_QuitAfterDeathLoadsTheFirstLevel()
+	public void QuitAfterDeathLoadsTheFirstLevel()
 	{
 		LoadMission();
 		Scenes.MissionEvent("PHASE9");
@@ -290,7 +290,7 @@ public class MissionTests
 	}
 
 	[Fact]
-	public void E5_ShieldHitUnder80IsIgnored()
+	public void ShieldHitUnder80IsIgnored()
 	{
 		LoadMission();
 		Scenes.MissionEvent("PHASE9");
@@ -302,7 +302,7 @@ public class MissionTests
 	}
 
 	[Fact]
-	public void E5_CannonRearmsAndDebrisFarOrSlowGetsAnLodMarker()
+	public void CannonRearmsAndDebrisFarOrSlowGetsAnLodMarker()
 	{
 		LoadMission();
 		Scenes.Commands["fire"](new string[0]);
@@ -314,7 +314,7 @@ public class MissionTests
 	}
 
 	[Fact]
-	public void E5_DebrisLodStartsOffAndLowShowsOnlyTheLowDetail()
+	public void DebrisLodStartsOffAndLowShowsOnlyTheLowDetail()
 	{
 		// Debris0 is made as Off (its serialized level), out of every LOD and proximity range
 		TestHost.Reset();
@@ -333,7 +333,7 @@ public class MissionTests
 	}
 
 	[Fact]
-	public void E6_FlyToStation_RefillObjectiveAndNextPhase()
+	public void FlyToStation_RefillObjectiveAndNextPhase()
 	{
 		LoadMission();
 		Scenes.MissionEvent("REPAIR");
@@ -355,7 +355,7 @@ public class MissionTests
 	}
 
 	[Fact]
-	public void E6_StationWithoutARefillBuilding_ReachedAndLeftWithoutErrors()
+	public void StationWithoutARefillBuilding_ReachedAndLeftWithoutErrors()
 	{
 		LoadMission();
 		Object.Destroy(GameObject.Find("Refill"));
@@ -369,7 +369,7 @@ public class MissionTests
 	}
 
 	[Fact]
-	public void E6_FixTargetHeldFixesItAndThePickedTubeEndsTheRepair()
+	public void FixTargetHeldFixesItAndThePickedTubeEndsTheRepair()
 	{
 		LoadMission();
 		Phase8FixedMonitor monitor = Root.GetComponent<Phase8FixedMonitor>();
@@ -400,7 +400,7 @@ public class MissionTests
 	}
 
 	[Fact]
-	public void E6_DebrisTimerRunsOut_OutOfTimePopupRetriesTheMission()
+	public void DebrisTimerRunsOut_OutOfTimePopupRetriesTheMission()
 	{
 		LoadMission();
 		Scenes.MissionEvent("REPAIR");
@@ -445,7 +445,7 @@ public class MissionTests
 	}
 
 	[Fact]
-	public void E7_GameResultProceedsAndLobbyShowsThePlayer()
+	public void GameResultProceedsAndLobbyShowsThePlayer()
 	{
 		LoadMission();
 		Scenes.MissionEvent("RESULT");
