@@ -4,7 +4,7 @@ using System.Collections.Generic;
 public class InitializeRepairISSMission : Mission 
 {
 	/// <summary>
-	/// The level is a fraction of Oxygen._SBIO3_OXYGEN_MAX. For example, 0.2 starts the astronaut
+	/// The level is a fraction of Oxygen.OXYGEN_MAX. For example, 0.2 starts the astronaut
 	/// at a fifth of the maximum.
 	/// </summary>
 	[Range(0.01f, 1f)]
@@ -109,7 +109,7 @@ public class InitializeRepairISSMission : Mission
 	{
 		// The arguments are the starting amount and the depletion time. For example, 0.2 * max
 		// with 90 s.
-		oxygen.Init(initialOxygenLevel * Oxygen._SBIO3_OXYGEN_MAX, oxygenDepletedTime);
+		oxygen.Init(initialOxygenLevel * Oxygen.OXYGEN_MAX, oxygenDepletedTime);
 		oxygen.onOxygenDepleted -= onOxygenDepleted;
 		oxygen.onOxygenDepleted += onOxygenDepleted;
 		GetComponent<RepairISSTSM>().Init(oxygen, controls, characterStateManager, onOxygenDepleted);

@@ -150,7 +150,7 @@ public class Oxygen : MonoBehaviour
         }
     }
 
-    public static float _SBIO3_OXYGEN_MAX = 100f;
+    public static float OXYGEN_MAX = 100f;
 
     public Level lowOxygen = new Level(0.15f);
     public Level dangerOxygen = new Level(0.05f);
@@ -162,7 +162,7 @@ public class Oxygen : MonoBehaviour
 
     public float maxOxygen
     {
-        get { return _SBIO3_OXYGEN_MAX; }
+        get { return OXYGEN_MAX; }
     }
 
     public float currentOxygen
