@@ -44,12 +44,12 @@ public class Cutscene_ISSRepairDebrisImpact : BaseMissionCutscene
 		type = galaxy.GetMissionNode(currentMissionIndex).GetMission<InitializeRepairISSMission>();
 		this._phase = type;
 		this._phase.CheckComponentAssets();
-		ISS_Repair ites;
+		ISS_Repair issRepair;
 		// The node must carry an "ISSRepair" asset of type ISS_Repair, or the cast throws.
-		ites = (ISS_Repair)galaxy.GetMissionNode(currentMissionIndex).Assets["ISSRepair"];
+		issRepair = (ISS_Repair)galaxy.GetMissionNode(currentMissionIndex).Assets["ISSRepair"];
 		// This overwrites the inspector's oxygenMaterial and earthPos with values from the
 		// mission.
-		this.oxygenMaterial = ites.oxygenBarMat;
+		this.oxygenMaterial = issRepair.oxygenBarMat;
 		PlanetInstance instance;
 		// Earth is looked up by the instance name "Earth".
 		instance = galaxy.GetInstanceByName("Earth");
@@ -57,15 +57,15 @@ public class Cutscene_ISSRepairDebrisImpact : BaseMissionCutscene
 		Transform userSpaceshipTransform;
 		userSpaceshipTransform = ActiveShipController.GetCurrentShipTransform();
 		this.parentedCamScript.transform.SetParent(userSpaceshipTransform, false);
-		Mission botDefinition;
-		botDefinition = galaxy.GetMissionNode(currentMissionIndex).GetMission<InitializeRepairISSMission>();
+		Mission mission;
+		mission = galaxy.GetMissionNode(currentMissionIndex).GetMission<InitializeRepairISSMission>();
 		if (this.descriptionText != null)
 		{
-			this.descriptionText.text = botDefinition.LocalDescription;
+			this.descriptionText.text = mission.LocalDescription;
 		}
-		if (this.descriptionText != null && botDefinition.longDescription != null)
+		if (this.descriptionText != null && mission.longDescription != null)
 		{
-			this.descriptionText.text = botDefinition.LocalDescription;
+			this.descriptionText.text = mission.LocalDescription;
 		}
 		// A speed of 0.4 stretches the clip, so a 10 second clip lasts 25 seconds.
 		this.cutsceneAnimation[this.cutsceneAnimation.clip.name].speed = 0.4f;
