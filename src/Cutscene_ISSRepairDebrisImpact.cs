@@ -40,9 +40,7 @@ public class Cutscene_ISSRepairDebrisImpact : BaseMissionCutscene
 		galaxy = WorldController.Instance.Galaxies[Scenario.Instance.CurrentUserGalaxy];
 		int currentMissionIndex;
 		currentMissionIndex = galaxy.CurrentMissionNodeIndex;
-		InitializeRepairISSMission type;
-		type = galaxy.GetMissionNode(currentMissionIndex).GetMission<InitializeRepairISSMission>();
-		this._phase = type;
+		this._phase = galaxy.GetMissionNode(currentMissionIndex).GetMission<InitializeRepairISSMission>();
 		this._phase.CheckComponentAssets();
 		ISS_Repair issRepair;
 		// The node must carry an "ISSRepair" asset of type ISS_Repair, or the cast throws.
