@@ -24,14 +24,8 @@ public partial class DebrisOutOfTimePopup : BaseMissionInterfaceScreen
 
 	protected override void Deactivate()
 	{
-		WorldController instance;
-		instance = WorldController.Instance;
-		string userGalaxy;
-		Scenario instance2;
-		instance2 = Scenario.Instance;
-		userGalaxy = instance2.CurrentUserGalaxy;
 		Game.Core.Galaxy galaxy;
-		galaxy = instance.Galaxies[userGalaxy];
+		galaxy = WorldController.Instance.Galaxies[Scenario.Instance.CurrentUserGalaxy];
 		this.fixedCounter.CurrentCount = 0;
 		FadeManager.Instance.FadeOut(0.5f, null);
 		Notifiers.RetryResult result;
