@@ -65,7 +65,7 @@ public class DebrisTimer : MonoBehaviour
 
 	public void Reset()
 	{
-		this._timeLeft = 210f;
+		this._timeLeft = TOTAL_TIME;
 		base.enabled = true;
 	}
 
