@@ -28,19 +28,19 @@ public class Phase_3_5_Cutscene
 
         // The prefab path is "<phase>_dead_character/<deathAnimation>", and a
         // "<phase>_game_camera_target" object must exist.
-        GameObject ToInstantiate = Resources.Load(phase + "_dead_character/" + animation_name) as GameObject;
-        GameObject ob = MonoBehaviour.Instantiate(ToInstantiate, gameTarget.transform.position, gameTarget.transform.rotation) as GameObject;
+        GameObject prefab = Resources.Load(phase + "_dead_character/" + animation_name) as GameObject;
+        GameObject deadCharacter = MonoBehaviour.Instantiate(prefab, gameTarget.transform.position, gameTarget.transform.rotation) as GameObject;
 
-        ob.transform.localRotation = gameTarget.transform.rotation;
-        ob.transform.localScale = gameTarget.transform.localScale;
+        deadCharacter.transform.localRotation = gameTarget.transform.rotation;
+        deadCharacter.transform.localScale = gameTarget.transform.localScale;
         
         // Rotation and scale are set before parenting, so they act on world space at that point;
         // the position is zeroed under the target.
-        ob.transform.parent = gameTarget.transform;
-        ob.transform.localPosition = new Vector3(0, 0, 0);
+        deadCharacter.transform.parent = gameTarget.transform;
+        deadCharacter.transform.localPosition = new Vector3(0, 0, 0);
 
 
-        Animation animation_component = ob.GetComponentInChildren<Animation>();
+        Animation animation_component = deadCharacter.GetComponentInChildren<Animation>();
 
 
         animation_component.animation.wrapMode = WrapMode.Once;
