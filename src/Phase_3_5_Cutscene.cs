@@ -21,14 +21,12 @@ public class Phase_3_5_Cutscene
         StaticCoroutine.Start(RunCutscene(currentCameraScript, player1));
 
 
-        string animation_name = deathAnimation;
-
         GameObject gameTarget = GameObject.Find(phase+"_game_camera_target");
 
 
         // The prefab path is "<phase>_dead_character/<deathAnimation>", and a
         // "<phase>_game_camera_target" object must exist.
-        GameObject prefab = Resources.Load(phase + "_dead_character/" + animation_name) as GameObject;
+        GameObject prefab = Resources.Load(phase + "_dead_character/" + deathAnimation) as GameObject;
         GameObject deadCharacter = MonoBehaviour.Instantiate(prefab, gameTarget.transform.position, gameTarget.transform.rotation) as GameObject;
 
         deadCharacter.transform.localRotation = gameTarget.transform.rotation;
