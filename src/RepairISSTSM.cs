@@ -111,21 +111,21 @@ public class RepairISSTSM : SpaghettiMachine
 		// The search starts at 0, so if every screen has a negative priority, currentScreens ends
 		// up empty.
 		float priority = 0.0f;
-		foreach(InterfaceScreen tmp in screens)
+		foreach(InterfaceScreen screen in screens)
 		{
-			if(tmp.priority > priority)
+			if(screen.priority > priority)
 			{
-				priority = tmp.priority;
+				priority = screen.priority;
 			}
 		}
 		
 		currentScreens.Clear();
-		foreach(InterfaceScreen tmp in screens)
+		foreach(InterfaceScreen screen in screens)
 		{
 			// All screens that tie at the highest priority become current.
-			if(tmp.priority == priority)
+			if(screen.priority == priority)
 			{
-				this.currentScreens.Add(tmp);
+				this.currentScreens.Add(screen);
 			}
 		}
 	}
