@@ -89,9 +89,9 @@ public class RepairISSTSM : SpaghettiMachine
 		{	
 			// Falls back to the "_OFF" variant of the event, sent by name and then generically.
 			// Managers are not notified in this case.
-			string eventName2 = eventName + "_OFF";
+			string offEventName = eventName + "_OFF";
 			
-			transition = CurrentState.GetTransition(eventName2);
+			transition = CurrentState.GetTransition(offEventName);
 			
 			if(transition != null)
 			{
@@ -102,7 +102,7 @@ public class RepairISSTSM : SpaghettiMachine
 				}
 				
 				// basic transition
-				CurrentState.SendEvent(eventName2);
+				CurrentState.SendEvent(offEventName);
 			}
 		}
 
