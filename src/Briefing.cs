@@ -26,7 +26,7 @@ public class Briefing : MultiplayerStateNode
 	private double completedTime;
 
 	private string objective;
-	private string desciption;
+	private string description;
 	
 	/// <summary>
 	/// Register all state change-related Notifiers
