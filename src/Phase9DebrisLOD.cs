@@ -7,7 +7,7 @@ using Corelib;
 /// </summary>
 public class Phase9DebrisLOD : MonoBehaviour
 {
-	private Collider[] _collies;
+	private Collider[] _colliders;
     private Transform _trans;
 	
 	[SerializeField] private Phase9DebrisLODManager.LODLevel lodLevel;
@@ -22,7 +22,7 @@ public class Phase9DebrisLOD : MonoBehaviour
 	
 	private void Start()
 	{
-		_collies = GetComponentsInChildren<Collider>();
+		_colliders = GetComponentsInChildren<Collider>();
         _trans = transform;
 		// Goes to Off from the serialized level; from Low this hides everything and disables the
 		// colliders.
@@ -109,8 +109,8 @@ public class Phase9DebrisLOD : MonoBehaviour
 	
 	private void SetColliders( bool to )
 	{
-		// _collies is filled in Start, so calling this before Start throws.
-		foreach( Collider c in _collies )
+		// _colliders is filled in Start, so calling this before Start throws.
+		foreach( Collider c in _colliders )
 			c.enabled = to;
 	}
 }
