@@ -13,9 +13,9 @@ public class Phase9DebrisMarker : MonoBehaviour
     {
         debrisDistances = new List<Phase9DistanceFromPlayer>();
 
-        Phase9DebrisReplacer script = GameObject.Find("Phase9DebrisReplacer").GetComponent<Phase9DebrisReplacer>();
+        Phase9DebrisReplacer replacer = GameObject.Find("Phase9DebrisReplacer").GetComponent<Phase9DebrisReplacer>();
         // allDebrisParts must exist on the replacer found by name.
-        foreach( GameObject debris in script.allDebrisParts ) {
+        foreach( GameObject debris in replacer.allDebrisParts ) {
             debrisDistances.Add( debris.GetComponent<Phase9DistanceFromPlayer>() );
 
             Waypoint waypoint = ((GameObject)Instantiate( Resources.Load( Waypoint.PREFAB ) ) ).GetComponent<Waypoint>();
