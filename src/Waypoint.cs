@@ -46,11 +46,11 @@ public class Waypoint : MonoBehaviour
         // of the two objects.
         if (GetComponent<Rigidbody>() == null)
         {
-            Rigidbody b = gameObject.AddComponent<Rigidbody>();
-            b.isKinematic = true;
-            b.useGravity = false;
-            b.detectCollisions = true;
-            b.interpolation = RigidbodyInterpolation.Interpolate;
+            Rigidbody body = gameObject.AddComponent<Rigidbody>();
+            body.isKinematic = true;
+            body.useGravity = false;
+            body.detectCollisions = true;
+            body.interpolation = RigidbodyInterpolation.Interpolate;
         }
 
         // Passing true also collects graphics on inactive children.
