@@ -146,16 +146,16 @@ public class Cutscene_Phase1_WIN : CutScene
                        int currentMissionIndex;
                        currentMissionIndex = galaxy.CurrentMissionNodeIndex;
                        galaxy.GetCurrentObjective().Troubleshoot(galaxy.GetMissionNode(currentMissionIndex));
-                       PlanetInstance position;
+                       PlanetInstance spaceship;
                        // The "Spaceship" instance must be a ShipInstance, or the cast throws.
-                       position = galaxy.GetInstanceByName("Spaceship");
-                       ShipInstance target;
-                       target = (ShipInstance)position;
+                       spaceship = galaxy.GetInstanceByName("Spaceship");
+                       ShipInstance ship;
+                       ship = (ShipInstance)spaceship;
                        // Keyed by element prefab. The check keeps a second entry for the same
                        // prefab from being added on repeat runs.
-                       if(SpaceshipSystemManager.BrokenParts.ContainsKey(target.ruleset.ElementPrefab)==false)
+                       if(SpaceshipSystemManager.BrokenParts.ContainsKey(ship.ruleset.ElementPrefab)==false)
                        {
-                         SpaceshipSystemManager.BrokenParts.Add(target.ruleset.ElementPrefab, target);
+                         SpaceshipSystemManager.BrokenParts.Add(ship.ruleset.ElementPrefab, ship);
                        }
                }
                CameraParentedPosition activeHelmetCameraParent;
