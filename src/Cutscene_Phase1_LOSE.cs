@@ -51,11 +51,11 @@ public class Cutscene_Phase1_LOSE : InterfaceScreen
 		galaxy = WorldController.Instance.Galaxies[Scenario.Instance.CurrentUserGalaxy];
 		int currentMissionIndex;
 		currentMissionIndex = galaxy.CurrentMissionNodeIndex;
-		Transform position;
+		Transform targetPlanet;
 		// Requires the current node to carry an InitializeRepairISSMission whose TargetPlanet
 		// names an instance in the galaxy.
-		position = Mathfs.GetTransformFromPointID(galaxy.GetInstanceByName(galaxy.GetMissionNode(currentMissionIndex).GetMission<InitializeRepairISSMission>().TargetPlanet).NodeID, Core.ActiveContext).transform;
-		this.parentedCamScript.transform.SetParent(position, false);
+		targetPlanet = Mathfs.GetTransformFromPointID(galaxy.GetInstanceByName(galaxy.GetMissionNode(currentMissionIndex).GetMission<InitializeRepairISSMission>().TargetPlanet).NodeID, Core.ActiveContext).transform;
+		this.parentedCamScript.transform.SetParent(targetPlanet, false);
 		LORNETIARenniesScript[] renniesScripts = UnityEngine.Object.FindObjectsOfType<LORNETIARenniesScript>();
 		// The renderer list is filled only on the first activation.
 		if (this.rennies == null)
