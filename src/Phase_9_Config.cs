@@ -36,10 +36,10 @@ public class Phase_9_Config : MonoBehaviour
         try {
             AnimationState state = character2.animation[character2_idle.name];
             character2.animation.Stop();
-            AnimationState astronaut = character2.animation[state.name];
-            astronaut.time = 0;
-            astronaut.enabled = true;
-            astronaut.weight = 1;
+            AnimationState idleState = character2.animation[state.name];
+            idleState.time = 0;
+            idleState.enabled = true;
+            idleState.weight = 1;
         }
         catch( Exception e ) {
             Debug.LogWarning( e.Message );
