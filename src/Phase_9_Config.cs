@@ -29,7 +29,7 @@ public class Phase_9_Config : MonoBehaviour
         character = GameObject.Find( "rennie_boy" );
         character2 = Instantiate( character2_prefab ) as GameObject;
 
-        phase9Target = GameObject.Find( "phase9_spaceship" ) as GameObject;
+        phase9Target = GameObject.Find( "phase9_spaceship" );
         phase9Target.layer = LayerMask.NameToLayer( "World" );
 
         // Set the idle animation of the second character
