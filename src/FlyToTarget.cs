@@ -117,10 +117,10 @@ public class FlyToTarget : BaseMissionInterfaceScreen {
         // This is the same condition OnStationReached uses for refilling: canRefillOxygen is set,
         // or the station is named exactly "alpha hab".
         if((_refillStation != null) && (canRefillOxygen || _refillStation.name.Equals("alpha hab"))) {
-            BuildingOxygenRefillStation boref = _refillStation.gameObject.GetComponentInChildren<BuildingOxygenRefillStation>();
-            if(boref != null)
-                boref.Stop();
-            boref = null;
+            BuildingOxygenRefillStation buildingRefill = _refillStation.gameObject.GetComponentInChildren<BuildingOxygenRefillStation>();
+            if(buildingRefill != null)
+                buildingRefill.Stop();
+            buildingRefill = null;
         }
 
         if(waypoint != null) {
@@ -137,10 +137,10 @@ public class FlyToTarget : BaseMissionInterfaceScreen {
 
         //End oxygen refill in this station (Alive Debris)
         if((_refillStation != null) && (canRefillOxygen || _refillStation.name.Equals("alpha hab"))) {
-            BuildingOxygenRefillStation boref = _refillStation.GetComponentInChildren<BuildingOxygenRefillStation>();
-            if(boref != null)
-                boref.Stop();
-            boref = null;
+            BuildingOxygenRefillStation buildingRefill = _refillStation.GetComponentInChildren<BuildingOxygenRefillStation>();
+            if(buildingRefill != null)
+                buildingRefill.Stop();
+            buildingRefill = null;
         }
     }
 
@@ -175,9 +175,9 @@ public class FlyToTarget : BaseMissionInterfaceScreen {
             else if(_refillStation.name.Equals("alpha hab")) {
                 BuildingManager.DestroyWithKey("repaired_target14");
                 Logger.Log("it should be destroying the dirty alpha hab");
-                BuildingOxygenRefillStation boRS = _refillStation.gameObject.GetComponentInChildren<BuildingOxygenRefillStation>();
-                if(boRS != null) {
-                    boRS.Begin();
+                BuildingOxygenRefillStation buildingRefill = _refillStation.gameObject.GetComponentInChildren<BuildingOxygenRefillStation>();
+                if(buildingRefill != null) {
+                    buildingRefill.Begin();
 
                     OxygenTank tank = _mission.self.GetComponentInChildren<OxygenTank>();
                     if(tank != null) {
@@ -203,10 +203,10 @@ public class FlyToTarget : BaseMissionInterfaceScreen {
     protected void OnStationLeft() {
         Logger.Log("the astronaut left the refill station");
         if((_refillStation != null) && (canRefillOxygen || _refillStation.name.Equals("alpha hab"))) {
-            BuildingOxygenRefillStation boref = _refillStation.gameObject.GetComponentInChildren<BuildingOxygenRefillStation>();
-            if(boref != null)
-                boref.Stop();
-            boref = null;
+            BuildingOxygenRefillStation buildingRefill = _refillStation.gameObject.GetComponentInChildren<BuildingOxygenRefillStation>();
+            if(buildingRefill != null)
+                buildingRefill.Stop();
+            buildingRefill = null;
         }
     }
 }
