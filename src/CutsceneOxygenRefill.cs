@@ -126,9 +126,9 @@ public class CutsceneOxygenRefill : BaseMissionCutscene
 		// finish state and transition
 		_phase.SetModelVisibility(false);
 
-		var spaghetti = GameObject.FindObjectOfType(typeof(RepairISSTSM)) as RepairISSTSM;
+		var machine = GameObject.FindObjectOfType(typeof(RepairISSTSM)) as RepairISSTSM;
 		// FINISH is sent after the models are hidden and the fade-in has completed.
-		spaghetti.SendEvent(this, "FINISH");
+		machine.SendEvent(this, "FINISH");
 
 		
 		StopCoroutine("CutsceneSequence");
