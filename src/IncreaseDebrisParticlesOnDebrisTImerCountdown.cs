@@ -32,12 +32,12 @@ public class IncreaseDebrisParticlesOnDebrisTImerCountdown : MonoBehaviour
         // drops below startAfterPercentageOfTimer of the total, e.g. under 30% remaining for 0.3.
         if ((_debrisTimer.timeRemaining / _debrisTimer.startTime) < startAfterPercentageOfTimer)
         {
-            float perc = (1 - (_debrisTimer.timeRemaining / _debrisTimer.startTime));
-            float input = (perc - startAfterPercentageOfTimer) / (1 - startAfterPercentageOfTimer);
+            float elapsedFraction = (1 - (_debrisTimer.timeRemaining / _debrisTimer.startTime));
+            float ramp = (elapsedFraction - startAfterPercentageOfTimer) / (1 - startAfterPercentageOfTimer);
 
             foreach (ParticleSystem particle in _particles)
             {
-                particle.emissionRate = (int)Mathf.Lerp(minSpawn, maxSpawn, input);
+                particle.emissionRate = (int)Mathf.Lerp(minSpawn, maxSpawn, ramp);
             }
         }
     }
