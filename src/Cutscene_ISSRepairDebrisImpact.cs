@@ -48,10 +48,10 @@ public class Cutscene_ISSRepairDebrisImpact : BaseMissionCutscene
 		// This overwrites the inspector's oxygenMaterial and earthPos with values from the
 		// mission.
 		this.oxygenMaterial = issRepair.oxygenBarMat;
-		PlanetInstance instance;
+		PlanetInstance earth;
 		// Earth is looked up by the instance name "Earth".
-		instance = galaxy.GetInstanceByName("Earth");
-		this.earthPos = Mathfs.GetTransformFromPointID(instance.NodeID, Core.ActiveContext).transform;
+		earth = galaxy.GetInstanceByName("Earth");
+		this.earthPos = Mathfs.GetTransformFromPointID(earth.NodeID, Core.ActiveContext).transform;
 		Transform userSpaceshipTransform;
 		userSpaceshipTransform = ActiveShipController.GetCurrentShipTransform();
 		this.parentedCamScript.transform.SetParent(userSpaceshipTransform, false);
@@ -110,17 +110,17 @@ public class Cutscene_ISSRepairDebrisImpact : BaseMissionCutscene
 		// Motion is stopped before reparenting so the astronaut doesn't drift.
 		astronautCutScenePositions.zeroVelocityAndAngularVelocity();
 		astronautCutScenePositions.parent=Facade.Instance.GetOrCreateEmptyParentOf(Tags.Ships);
-		FadeManager instance;
-		instance = FadeManager.Instance;
+		FadeManager fadeManager;
+		fadeManager = FadeManager.Instance;
 		// The move under Slots is deferred until the fade-out finishes, once. It is subscribed before
 		// FadeOut starts so the completion can't be missed, and unsubscribes itself when it runs.
 		Action moveUnderSlots = null;
 		moveUnderSlots = () =>
 		{
 			astronautCutScenePositions.transform.parent=Facade.Instance.GetOrCreateEmptyParentOf(Tags.Slots);
-			instance.FadeOutComplete = (Action)Delegate.Remove(instance.FadeOutComplete, moveUnderSlots);
+			fadeManager.FadeOutComplete = (Action)Delegate.Remove(fadeManager.FadeOutComplete, moveUnderSlots);
 		};
-		instance.FadeOutComplete = (Action)Delegate.Combine(instance.FadeOutComplete, moveUnderSlots);
+		fadeManager.FadeOutComplete = (Action)Delegate.Combine(fadeManager.FadeOutComplete, moveUnderSlots);
 		FadeManager.Instance.FadeOut(1f, null);
 		CameraParentedPosition activeHelmetCameraParent;
 		activeHelmetCameraParent= ActiveShipController.GetActiveHelmetCameraParent();
