@@ -24,7 +24,7 @@ public class Phase5 : InterfaceScreen
     [SerializeField]
     private CameraSwitcher.ViewState forcedCamera = CameraSwitcher.ViewState.None;
 
-    CameraControl ctrl;
+    CameraControl startCameraView;
 
     protected override void Awake()
     {
@@ -56,8 +56,8 @@ public class Phase5 : InterfaceScreen
 
         firstPersonView = ((CameraControl)SettingsManager.Default.cameraView) == CameraControl.FirstPerson;
 
-        // ctrl keeps the camera view that was active when the stage started.
-        ctrl = (CameraControl)SettingsManager.Default.cameraView;
+        // startCameraView keeps the camera view that was active when the stage started.
+        startCameraView = (CameraControl)SettingsManager.Default.cameraView;
 
         // The oxygen handlers are added while this stage is the active screen and removed in Deactivate.
         oxygen = characterManager.currentCharacter.GetComponent<Oxygen>();
