@@ -16,7 +16,7 @@ public class WG_OldStyleWaypoint : WaypointGraphic
     float maxDist;
     float minDist;
 
-    bool run;
+    bool sizesSet;
     float dpi;
 
     public bool showOffScreen = true;
@@ -75,14 +75,14 @@ public class WG_OldStyleWaypoint : WaypointGraphic
 
     void UpdateDistance()
     {
-        if (!run)
+        if (!sizesSet)
         {
             // Sizes in inches of the screen: a quarter to half an inch, from 10 m to 500 m.
             minSize = 0.25f * dpi;
             maxSize = 0.5f * dpi;
             minDist = 10f;
             maxDist = 500f;
-            run = true;
+            sizesSet = true;
         }
         distance = Vector3.Distance(Camera.main.transform.position, transform.position);
         distanceString = Mathf.RoundToInt(distance) + "m";
