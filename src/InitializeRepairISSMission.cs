@@ -181,9 +181,9 @@ public class InitializeRepairISSMission : Mission
 	{
 		// Unlike SetModelVisibility, this has no null check, so every entry in both arrays must be
 		// set.
-		foreach(GameObject ele in enabledModels)
+		foreach(GameObject model in enabledModels)
 		{
-			Renderer[] rens = ele.GetComponentsInChildren<Renderer>();
+			Renderer[] rens = model.GetComponentsInChildren<Renderer>();
 			
 			foreach(Renderer ren in rens)
 			{
@@ -191,9 +191,9 @@ public class InitializeRepairISSMission : Mission
 			}
 		}
 		
-		foreach(GameObject ele in disabledModels)
+		foreach(GameObject model in disabledModels)
 		{
-			Renderer[] rens = ele.GetComponentsInChildren<Renderer>();
+			Renderer[] rens = model.GetComponentsInChildren<Renderer>();
 			
 			foreach(Renderer ren in rens)
 			{
