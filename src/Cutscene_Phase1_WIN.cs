@@ -212,12 +212,12 @@ public class Cutscene_Phase1_WIN : CutScene
                this.astroBodyRenderer = ActiveShipController.GetSpacesuitBodyRenderer();
                if (this.fpsRenderers != null)
                {
-                       Transform graphic;
-                       graphic = ActiveShipController.GetHelmetFPSCameraSpot();
+                       Transform cameraSpot;
+                       cameraSpot = ActiveShipController.GetHelmetFPSCameraSpot();
                        for (int i = 0; i < this.fpsRenderers.Length; i++)
                        {
                                this.fpsRenderers[i].enabled = true;
-                               this.astroBodyRenderer.transform.parent = graphic;
+                               this.astroBodyRenderer.transform.parent = cameraSpot;
                        }
                }
                else
