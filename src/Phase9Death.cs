@@ -30,7 +30,7 @@ public partial class Phase9Death : InterfaceScreen
                         InterfaceManager.Instance.OpenScreen( typeof( Phase9 ) );
                     } ) );
                     HUDObjectController.GetInstance().Clear();
-                    StartCoroutine(Load());
+                    StartCoroutine(PlacePlayerAtSpawn());
                 }, () =>
                 {
                     Application.LoadLevel( 0 );
@@ -50,7 +50,7 @@ public partial class Phase9Death : InterfaceScreen
 	/// <summary>
 	/// The retried phase starts from the spawn point, at rest.
 	/// </summary>
-	private IEnumerator Load()
+	private IEnumerator PlacePlayerAtSpawn()
 	{
         yield return new WaitForEndOfFrame();
         Transform player = _characterManager.transform;
