@@ -40,32 +40,30 @@ public class Cutscene_ISSRepairDebrisImpact : BaseMissionCutscene
 		galaxy = WorldController.Instance.Galaxies[Scenario.Instance.CurrentUserGalaxy];
 		int currentMissionIndex;
 		currentMissionIndex = galaxy.CurrentMissionNodeIndex;
-		InitializeRepairISSMission type;
-		type = galaxy.GetMissionNode(currentMissionIndex).GetMission<InitializeRepairISSMission>();
-		this._phase = type;
+		this._phase = galaxy.GetMissionNode(currentMissionIndex).GetMission<InitializeRepairISSMission>();
 		this._phase.CheckComponentAssets();
-		ISS_Repair ites;
+		ISS_Repair issRepair;
 		// The node must carry an "ISSRepair" asset of type ISS_Repair, or the cast throws.
-		ites = (ISS_Repair)galaxy.GetMissionNode(currentMissionIndex).Assets["ISSRepair"];
+		issRepair = (ISS_Repair)galaxy.GetMissionNode(currentMissionIndex).Assets["ISSRepair"];
 		// This overwrites the inspector's oxygenMaterial and earthPos with values from the
 		// mission.
-		this.oxygenMaterial = ites.oxygenBarMat;
-		PlanetInstance instance;
+		this.oxygenMaterial = issRepair.oxygenBarMat;
+		PlanetInstance earth;
 		// Earth is looked up by the instance name "Earth".
-		instance = galaxy.GetInstanceByName("Earth");
-		this.earthPos = Mathfs.GetTransformFromPointID(instance.NodeID, Core.ActiveContext).transform;
+		earth = galaxy.GetInstanceByName("Earth");
+		this.earthPos = Mathfs.GetTransformFromPointID(earth.NodeID, Core.ActiveContext).transform;
 		Transform userSpaceshipTransform;
 		userSpaceshipTransform = ActiveShipController.GetCurrentShipTransform();
 		this.parentedCamScript.transform.SetParent(userSpaceshipTransform, false);
-		Mission botDefinition;
-		botDefinition = galaxy.GetMissionNode(currentMissionIndex).GetMission<InitializeRepairISSMission>();
+		Mission mission;
+		mission = galaxy.GetMissionNode(currentMissionIndex).GetMission<InitializeRepairISSMission>();
 		if (this.descriptionText != null)
 		{
-			this.descriptionText.text = botDefinition.LocalDescription;
+			this.descriptionText.text = mission.LocalDescription;
 		}
-		if (this.descriptionText != null && botDefinition.longDescription != null)
+		if (this.descriptionText != null && mission.longDescription != null)
 		{
-			this.descriptionText.text = botDefinition.LocalDescription;
+			this.descriptionText.text = mission.LocalDescription;
 		}
 		// A speed of 0.4 stretches the clip, so a 10 second clip lasts 25 seconds.
 		this.cutsceneAnimation[this.cutsceneAnimation.clip.name].speed = 0.4f;
@@ -112,17 +110,17 @@ public class Cutscene_ISSRepairDebrisImpact : BaseMissionCutscene
 		// Motion is stopped before reparenting so the astronaut doesn't drift.
 		astronautCutScenePositions.zeroVelocityAndAngularVelocity();
 		astronautCutScenePositions.parent=Facade.Instance.GetOrCreateEmptyParentOf(Tags.Ships);
-		FadeManager instance;
-		instance = FadeManager.Instance;
+		FadeManager fadeManager;
+		fadeManager = FadeManager.Instance;
 		// The move under Slots is deferred until the fade-out finishes, once. It is subscribed before
 		// FadeOut starts so the completion can't be missed, and unsubscribes itself when it runs.
 		Action moveUnderSlots = null;
 		moveUnderSlots = () =>
 		{
 			astronautCutScenePositions.transform.parent=Facade.Instance.GetOrCreateEmptyParentOf(Tags.Slots);
-			instance.FadeOutComplete = (Action)Delegate.Remove(instance.FadeOutComplete, moveUnderSlots);
+			fadeManager.FadeOutComplete = (Action)Delegate.Remove(fadeManager.FadeOutComplete, moveUnderSlots);
 		};
-		instance.FadeOutComplete = (Action)Delegate.Combine(instance.FadeOutComplete, moveUnderSlots);
+		fadeManager.FadeOutComplete = (Action)Delegate.Combine(fadeManager.FadeOutComplete, moveUnderSlots);
 		FadeManager.Instance.FadeOut(1f, null);
 		CameraParentedPosition activeHelmetCameraParent;
 		activeHelmetCameraParent= ActiveShipController.GetActiveHelmetCameraParent();
@@ -160,12 +158,12 @@ public class Cutscene_ISSRepairDebrisImpact : BaseMissionCutscene
 		this.astroBodyRenderer = ActiveShipController.GetSpacesuitBodyRenderer();
 		if (this.fpsRenderers != null)
 		{
-			Transform graphic;
-			graphic = ActiveShipController.GetHelmetFPSCameraSpot();
+			Transform cameraSpot;
+			cameraSpot = ActiveShipController.GetHelmetFPSCameraSpot();
 			for (int i = 0; i < this.fpsRenderers.Length; i++)
 			{
 				this.fpsRenderers[i].enabled = true;
-				this.astroBodyRenderer.transform.parent = graphic;
+				this.astroBodyRenderer.transform.parent = cameraSpot;
 			}
 		}
 		else

@@ -29,17 +29,17 @@ public class Phase_9_Config : MonoBehaviour
         character = GameObject.Find( "rennie_boy" );
         character2 = Instantiate( character2_prefab ) as GameObject;
 
-        phase9Target = GameObject.Find( "phase9_spaceship" ) as GameObject;
+        phase9Target = GameObject.Find( "phase9_spaceship" );
         phase9Target.layer = LayerMask.NameToLayer( "World" );
 
         // Set the idle animation of the second character
         try {
             AnimationState state = character2.animation[character2_idle.name];
             character2.animation.Stop();
-            AnimationState astronaut = character2.animation[state.name];
-            astronaut.time = 0;
-            astronaut.enabled = true;
-            astronaut.weight = 1;
+            AnimationState idleState = character2.animation[state.name];
+            idleState.time = 0;
+            idleState.enabled = true;
+            idleState.weight = 1;
         }
         catch( Exception e ) {
             Debug.LogWarning( e.Message );

@@ -89,9 +89,9 @@ public class RepairISSTSM : SpaghettiMachine
 		{	
 			// Falls back to the "_OFF" variant of the event, sent by name and then generically.
 			// Managers are not notified in this case.
-			string eventName2 = eventName + "_OFF";
+			string offEventName = eventName + "_OFF";
 			
-			transition = CurrentState.GetTransition(eventName2);
+			transition = CurrentState.GetTransition(offEventName);
 			
 			if(transition != null)
 			{
@@ -102,7 +102,7 @@ public class RepairISSTSM : SpaghettiMachine
 				}
 				
 				// basic transition
-				CurrentState.SendEvent(eventName2);
+				CurrentState.SendEvent(offEventName);
 			}
 		}
 
@@ -111,21 +111,21 @@ public class RepairISSTSM : SpaghettiMachine
 		// The search starts at 0, so if every screen has a negative priority, currentScreens ends
 		// up empty.
 		float priority = 0.0f;
-		foreach(InterfaceScreen tmp in screens)
+		foreach(InterfaceScreen screen in screens)
 		{
-			if(tmp.priority > priority)
+			if(screen.priority > priority)
 			{
-				priority = tmp.priority;
+				priority = screen.priority;
 			}
 		}
 		
 		currentScreens.Clear();
-		foreach(InterfaceScreen tmp in screens)
+		foreach(InterfaceScreen screen in screens)
 		{
 			// All screens that tie at the highest priority become current.
-			if(tmp.priority == priority)
+			if(screen.priority == priority)
 			{
-				this.currentScreens.Add(tmp);
+				this.currentScreens.Add(screen);
 			}
 		}
 	}
