@@ -21,11 +21,11 @@ public class AudioSettingsScreen : SettingsScreen
 	static bool changedSFXVol = false;
 	static bool changedMusicVol = false;
 	
-	private bool dragginMusic{ set{ _dragginMusic = value; } }
-	private bool dragginSound{ set{ _dragginSound = value; } }
+	private bool draggingMusic{ set{ _draggingMusic = value; } }
+	private bool draggingSound{ set{ _draggingSound = value; } }
 	
-	bool _dragginMusic = false;
-	bool _dragginSound = false;
+	bool _draggingMusic = false;
+	bool _draggingSound = false;
 	
 	public AudioClip musicPreview;
 	public AudioClip soundPreview;
@@ -68,8 +68,8 @@ public class AudioSettingsScreen : SettingsScreen
 	{
 		AudioListener.pause = false;
 		
-		dragginMusic = true;
-		dragginSound = true;
+		draggingMusic = true;
+		draggingSound = true;
 	}
 	
 	protected override void OnGUI()
@@ -79,16 +79,16 @@ public class AudioSettingsScreen : SettingsScreen
 		// The sliders set the channel volumes while they are dragged.
 		GUI.Label(GridRect(2.5f, 3.4f, 3f, .4f), Localization.Get("musicVolume"), settingsItemsLabelLow.GetGUIStyle());
 		float musicValue = GUI.HorizontalSlider(GridRect(2.5f, 3.9f, 3f, .3f), sliderMusicValue, 0f, 1f, slider.GetGUIStyle(), sliderCustomThumbStyle);
-		dragginMusic = musicValue != sliderMusicValue;
-		if(_dragginMusic) {
+		draggingMusic = musicValue != sliderMusicValue;
+		if(_draggingMusic) {
 			SliderMusicValue = musicValue;
 			music.volume = musicValue;
 		}
 		
 		GUI.Label(GridRect(2.5f, 4.5f, 3f, .4f), Localization.Get("soundVolume"), settingsItemsLabelLow.GetGUIStyle());
 		float audioValue = GUI.HorizontalSlider(GridRect(2.5f, 5f, 3f, .3f), sliderAudioValue, 0f, 1f, slider.GetGUIStyle(), sliderCustomThumbStyle);
-		dragginSound = audioValue != sliderAudioValue;
-		if(_dragginSound) {
+		draggingSound = audioValue != sliderAudioValue;
+		if(_draggingSound) {
 			SliderAudioValue = audioValue;
 			sfx.volume = audioValue;
 		}
