@@ -166,7 +166,7 @@ public class GameLobbyScreen : MonoBehaviour {
 		// draw current oxygen level:
 		Oxygen o = (Oxygen)GameObject.FindObjectOfType(typeof(Oxygen));
 		// Fraction of oxygen left; 25 of 50 gives 0.5, a 2.5-unit wide bar and "50%".
-		float oxPercent = (float)o.GetOxygen() / (float)o.maxOxygen;
+		float oxPercent = o.GetOxygen() / o.maxOxygen;
 
 		GUI.Label(GUIHelper.GridRect(0.11f, 10.7f, 5, 0.5f), Localization.Get("player"), counterText.GetGUIStyle() );
 		// The highlight label and full bar share width oxPercent times 5 grid units so they track

@@ -26,7 +26,7 @@ public class GradientMultiplier : MonoBehaviour {
 		Color[] c = new Color[gradientSize];
 		for(int i = 0; i < gradientSize; i++) {
 			// Values rise from 1/size to 1. Example: size 4 gives 0.25, 0.5, 0.75, 1.
-			float p = ((float)(i+1)/(float)gradientSize);
+			float p = ((float)(i+1)/gradientSize);
 			c[i] = new Color(p,p,p);
 		}
 		_grad.SetPixels(c);
@@ -42,7 +42,7 @@ public class GradientMultiplier : MonoBehaviour {
 			_grad = new Texture2D(gradientSize, 1, TextureFormat.ARGB32, false);
 			Color[] c = new Color[gradientSize];
 			for(int i = 0; i < gradientSize; i++) {
-				float p = ((float)(i+1)/(float)gradientSize);
+				float p = ((float)(i+1)/gradientSize);
 				c[i] = new Color(p,p,p);
 			}
 			_grad.SetPixels(c);

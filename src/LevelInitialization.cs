@@ -23,7 +23,7 @@ public class LevelInitialization : MonoBehaviour {
 		ready = false;
 		foreach(Initializer i in initializers) {
 			// A null or disabled entry counts as done: it adds 1/Count, as a completed one does.
-			if(i == null || i.enabled == false) { progress = internalProgress += 1f/(float)initializers.Count; continue; }
+			if(i == null || i.enabled == false) { progress = internalProgress += 1f/initializers.Count; continue; }
 			current = i;
 			// The step runs on the shared Coroutines host, not on this component, so disabling
 			// this object does not stop it.
@@ -33,7 +33,7 @@ public class LevelInitialization : MonoBehaviour {
 				yield return null;
 			}
 			// Example: with 4 initializers, each finished step adds 0.25.
-			internalProgress = (1f/(float)initializers.Count) + progress;
+			internalProgress = (1f/initializers.Count) + progress;
 			progress = internalProgress;
 		}
 		ready = true;
