@@ -164,9 +164,9 @@ public class GameLobbyScreen : MonoBehaviour {
 		GUI.Label(GUIHelper.GridRect(0.11f, 0.2f, 5, 0.5f), "Rankings", rankingTitle.GetGUIStyle() );
 
 		// draw current oxygen level:
-		Oxygen o = (Oxygen)GameObject.FindObjectOfType(typeof(Oxygen));
+		Oxygen oxygen = (Oxygen)GameObject.FindObjectOfType(typeof(Oxygen));
 		// Fraction of oxygen left; 25 of 50 gives 0.5, a 2.5-unit wide bar and "50%".
-		float oxPercent = o.GetOxygen() / o.maxOxygen;
+		float oxPercent = oxygen.GetOxygen() / oxygen.maxOxygen;
 
 		GUI.Label(GUIHelper.GridRect(0.11f, 10.7f, 5, 0.5f), Localization.Get("player"), counterText.GetGUIStyle() );
 		// The highlight label and full bar share width oxPercent times 5 grid units so they track
