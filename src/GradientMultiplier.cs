@@ -7,7 +7,7 @@ public class GradientMultiplier : MonoBehaviour {
 	/// Changing this at runtime makes the next render rebuild the gradient.
 	/// </summary>
 	public int gradientSize = 32;
-	private int _gs = 32;
+	private int _builtSize = 32;
 	private Texture2D _grad;
 
 	/// <summary>
@@ -36,8 +36,8 @@ public class GradientMultiplier : MonoBehaviour {
 	// Called by the camera to apply the image effect
 	public void OnRenderImage(RenderTexture source, RenderTexture destination) {
 		// Rebuilt when the size changes; the old texture is destroyed.
-		if(_gs != gradientSize) {
-			_gs = gradientSize;
+		if(_builtSize != gradientSize) {
+			_builtSize = gradientSize;
 			DestroyImmediate(_grad);
 			_grad = new Texture2D(gradientSize, 1, TextureFormat.ARGB32, false);
 			Color[] c = new Color[gradientSize];
