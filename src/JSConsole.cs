@@ -17,16 +17,16 @@ public class JSConsole : MonoBehaviour
 	}
 	
 	System.Collections.IEnumerator Start() {
-		var cr = new SimpleConfigReader();
-		cr.AddAllowed("[[^:]+]", "?([^:]+)");
-		yield return StartCoroutine(cr.ParseConfigFile(configFile));
+		var config = new SimpleConfigReader();
+		config.AddAllowed("[[^:]+]", "?([^:]+)");
+		yield return StartCoroutine(config.ParseConfigFile(configFile));
 		// The keys of every keys entry are added to toggleKeys.
-		foreach (var kc in cr["[[keys]]"]) {
+		foreach (var keyList in config["[[keys]]"]) {
 			int i = toggleKeys.Length;
-			System.Array.Resize(ref toggleKeys, i + kc.Split(' ').Length);
-			foreach (var bc in kc.Split(' ')) {
+			System.Array.Resize(ref toggleKeys, i + keyList.Split(' ').Length);
+			foreach (var keyName in keyList.Split(' ')) {
 				// Enum.Parse throws on any name that is not a KeyCode member.
-				toggleKeys[i] = (KeyCode)System.Enum.Parse(typeof(KeyCode), bc);
+				toggleKeys[i] = (KeyCode)System.Enum.Parse(typeof(KeyCode), keyName);
 				++i;
 			}
 		}
