@@ -19,7 +19,7 @@ public partial class EncryptedPrefs {
     /// contain either separator.
     /// </summary>
     const char mainSep = '|';
-    const char xtSep = '#';
+    const char valueSep = '#';
 
     static bool loaded = false;
 
@@ -65,38 +65,38 @@ public partial class EncryptedPrefs {
 
         if(PlayerPrefs.HasKey(key) && PlayerPrefs.HasKey(hash)) {
             string data = PlayerPrefs.GetString(key);
-            string chk = PlayerPrefs.GetString(hash);
+            string storedChecksum = PlayerPrefs.GetString(hash);
 
-            string hash2;
+            string checksum;
             using(MD5 md5 = MD5.Create()) {
-                hash2 = GetMd5Hash(md5, data + pass);
+                checksum = GetMd5Hash(md5, data + pass);
             }
 
             // On a checksum mismatch, every entry is discarded.
-            if(chk == hash2) {
+            if(storedChecksum == checksum) {
                 string[] slots = data.Split(mainSep);
                 foreach(string slot in slots) {
-                    string[] td = slot.Split(xtSep);
+                    string[] entry = slot.Split(valueSep);
                     // The trailing separator leaves an empty last slot, which is skipped here.
-                    if(td.Length < 2 || string.IsNullOrEmpty(td[0]))
+                    if(entry.Length < 2 || string.IsNullOrEmpty(entry[0]))
                         continue;
-                    string k;
+                    string cipherKey;
                     using(MD5 md5 = MD5.Create()) {
                         // The cipher key comes from the entry's name plus the passphrase, so a
                         // value only decrypts under the name it was saved with.
-                        k = GetMd5Hash(md5, td[0] + pass);
+                        cipherKey = GetMd5Hash(md5, entry[0] + pass);
                     }
                     // Empty values are stored as they are, without encryption.
-                    if(!string.IsNullOrEmpty(td[1]))
-                        td[1] = DecryptString(td[1], k);
-                    content[td[0]] = td[1];
+                    if(!string.IsNullOrEmpty(entry[1]))
+                        entry[1] = DecryptString(entry[1], cipherKey);
+                    content[entry[0]] = entry[1];
                 }
             }
         }
     }
 
     static void Save() {
-        string d = "";
+        string serialized = "";
 
         Dictionary<string, string>.Enumerator enumerator = content.GetEnumerator();
         while(enumerator.MoveNext()) {
@@ -104,26 +104,26 @@ public partial class EncryptedPrefs {
 
             string key = kp.Key;
 
-            string k;
+            string cipherKey;
             using(MD5 md5 = MD5.Create()) {
-                k = GetMd5Hash(md5, key + pass);
+                cipherKey = GetMd5Hash(md5, key + pass);
             }
             string data = kp.Value;
 
             if(!string.IsNullOrEmpty(data)) {
-                data = EncryptString(data, k);
+                data = EncryptString(data, cipherKey);
             }
 
-            d += key + xtSep + data + mainSep;
+            serialized += key + valueSep + data + mainSep;
         }
 
-        string hash2;
+        string checksum;
         using(MD5 md5 = MD5.Create()) {
-            hash2 = GetMd5Hash(md5, d + pass);
+            checksum = GetMd5Hash(md5, serialized + pass);
         }
 
-        PlayerPrefs.SetString(EncryptedPrefs.key, d);
-        PlayerPrefs.SetString(hash, hash2);
+        PlayerPrefs.SetString(EncryptedPrefs.key, serialized);
+        PlayerPrefs.SetString(hash, checksum);
     }
 
     /// <summary>
@@ -133,11 +133,11 @@ public partial class EncryptedPrefs {
         loaded = false;
         PlayerPrefs.SetString(key, data);
 
-        string hash2;
+        string checksum;
         using(MD5 md5 = MD5.Create()) {
-            hash2 = GetMd5Hash(md5, data + pass);
+            checksum = GetMd5Hash(md5, data + pass);
         }
-        PlayerPrefs.SetString(hash, hash2);
+        PlayerPrefs.SetString(hash, checksum);
     }
 
 }
