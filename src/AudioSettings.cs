@@ -17,9 +17,9 @@ public class AudioSettings : MonoBehaviour {
 	/// With no saved value, sound is on by default.
 	/// </summary>
 	public static void Load() {
-		int val = PlayerPrefs.GetInt("aud", (int)AudioMode.on);
+		int stored = PlayerPrefs.GetInt("aud", (int)AudioMode.on);
 		
-		SetAudio((AudioMode)val);
+		SetAudio((AudioMode)stored);
 		
 		ApplyAudio();	
 	}
