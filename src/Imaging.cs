@@ -10,10 +10,10 @@ public static class Imaging {
 	}
 	public static void DrawGUIRect(Rect r, Color c) {
 		// The previous GUI tint is restored so later GUI calls are not recoloured.
-		Color oc = GUI.color;
+		Color previousColor = GUI.color;
 		GUI.color = c;
 		GUI.DrawTexture(r, Texture2D.whiteTexture);
-		GUI.color = oc;
+		GUI.color = previousColor;
 	}
 
 	/// <summary>
