@@ -115,9 +115,9 @@ public partial class Localization : Initializer {
 	/// Runs only the sheet steps, with no loaders given, using the current setup and the new
 	/// locale.
 	/// </summary>
-	public void ChangeLanguage(Locale l) {
+	public void ChangeLanguage(Locale locale) {
 		loadingFinished = false;
-		this.StartCoroutine(SetupLocalization(locale: l));
+		this.StartCoroutine(SetupLocalization(locale: locale));
 	}
 
 	public void ForceWebReload() {
