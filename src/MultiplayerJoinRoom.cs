@@ -171,10 +171,10 @@ public class MultiplayerJoinRoom : InterfaceScreen
     {
     }
 
-    private void FilterRoomList(RoomInfo[] roomInfo)
+    private void FilterRoomList(RoomInfo[] rooms)
     {
         _roomList = new List<RoomInfo>();
-        foreach (RoomInfo info in roomInfo)
+        foreach (RoomInfo info in rooms)
         {
             if (string.IsNullOrEmpty(_searchField) || info.name.IndexOf(_searchField, System.StringComparison.OrdinalIgnoreCase) >= 0)
                 _roomList.Add(info);
