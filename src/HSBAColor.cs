@@ -59,7 +59,7 @@ public struct HSBAColor {
 				h = 0;
 			// Converts degrees to the range 0 to 1. Example: 240° becomes 0.667.
 			h *= 1f/360f;
-			s = (dif / max)*1f;
+			s = dif / max;
 			b = max;
 			a = c.a;
 		}
