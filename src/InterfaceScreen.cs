@@ -99,7 +99,7 @@ public abstract partial class InterfaceScreen : MonoBehaviour {
 		HandleEvent(eventName, true, variables);
 	}
 		
-	void HandleEvent(string eventName, bool deactivateOther, params NamedValue[] variables) {
+	void HandleEvent(string eventName, bool deactivateThis, params NamedValue[] variables) {
 		mostRecentEvent = eventName; // Might be useful in some classes.
 		manager.SendEvent(this, eventName);
 	}
