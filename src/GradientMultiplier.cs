@@ -7,7 +7,7 @@ public class GradientMultiplier : MonoBehaviour {
 	/// Changing this at runtime makes the next render rebuild the gradient.
 	/// </summary>
 	public int gradientSize = 32;
-	private int _gs = 32;
+	private int _builtSize = 32;
 	private Texture2D _grad;
 
 	/// <summary>
@@ -26,7 +26,7 @@ public class GradientMultiplier : MonoBehaviour {
 		Color[] c = new Color[gradientSize];
 		for(int i = 0; i < gradientSize; i++) {
 			// Values rise from 1/size to 1. Example: size 4 gives 0.25, 0.5, 0.75, 1.
-			float p = ((float)(i+1)/(float)gradientSize);
+			float p = ((float)(i+1)/gradientSize);
 			c[i] = new Color(p,p,p);
 		}
 		_grad.SetPixels(c);
@@ -36,13 +36,13 @@ public class GradientMultiplier : MonoBehaviour {
 	// Called by the camera to apply the image effect
 	public void OnRenderImage(RenderTexture source, RenderTexture destination) {
 		// Rebuilt when the size changes; the old texture is destroyed.
-		if(_gs != gradientSize) {
-			_gs = gradientSize;
+		if(_builtSize != gradientSize) {
+			_builtSize = gradientSize;
 			DestroyImmediate(_grad);
 			_grad = new Texture2D(gradientSize, 1, TextureFormat.ARGB32, false);
 			Color[] c = new Color[gradientSize];
 			for(int i = 0; i < gradientSize; i++) {
-				float p = ((float)(i+1)/(float)gradientSize);
+				float p = ((float)(i+1)/gradientSize);
 				c[i] = new Color(p,p,p);
 			}
 			_grad.SetPixels(c);
