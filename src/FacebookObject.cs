@@ -57,7 +57,7 @@ public class FacebookObject : ISocialObject
     public void Post(string message)
     {}
 
-    private void LoginSuccesfull()
+    private void LoginSuccessful()
     {}
 
     private void LoginFailed(P31Error error)

@@ -60,7 +60,7 @@ public class TwitterObject : ISocialObject
     public void Post(string message)
     {}
 
-    private void LoginSuccesfull(string username)
+    private void LoginSuccessful(string username)
     {}
 
     private void LoginFailed(string error)
