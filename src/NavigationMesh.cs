@@ -84,7 +84,7 @@ public partial class NavigationMesh : MonoBehaviour{
 	
 	
 	// Remove
-	public void RemovePolygon(NavigationPolygon geezer)
+	public void RemovePolygon(NavigationPolygon polygon)
 	{
 	}
 	
@@ -150,7 +150,7 @@ public partial class NavigationMesh : MonoBehaviour{
 		  NavigationMesh.Subscribe(this);
 		  NavigationMesh.allEntities = new List<INavigationEntity>();
 		}
-		this.NuCode();
+		this.InitializeCaches();
 		if (Application.isEditor && !Application.isPlaying)
 		{
 		  this.CalculateBoundingBox();
@@ -158,7 +158,7 @@ public partial class NavigationMesh : MonoBehaviour{
 	}
 	
 	// Set up the caches: entity lists, and each polygon's owner and centre
-	private void NuCode()
+	private void InitializeCaches()
 	{
 		this._cachedTransform = this.transform;
 		this.entities = new List<INavigationEntity>();
