@@ -104,9 +104,9 @@ public partial class NavigationMesh : MonoBehaviour{
 				this.RemoveEdge(i);
 			}
 		}
-		for (int i2 = this.vertices.Count - 1; i2 >= 0; --i2)
+		for (int i = this.vertices.Count - 1; i >= 0; --i)
 		{
-			PolygonVertex polygonVertex = this.vertices[i2];
+			PolygonVertex polygonVertex = this.vertices[i];
 			Vector3 position = polygonVertex.position;
 			polygonVertex.position = new Vector3(position.x, 0f, position.z);
 		}
@@ -135,10 +135,10 @@ public partial class NavigationMesh : MonoBehaviour{
 	{
 		foreach (PolygonVertex v in this.vertices)
 			v.used = false;
-		foreach (PolygonEdge current in this.edges)
+		foreach (PolygonEdge edge in this.edges)
 		{
-		  this.vertices[current.vertexIndices[0]].used = true;
-		  this.vertices[current.vertexIndices[1]].used = true;
+		  this.vertices[edge.vertexIndices[0]].used = true;
+		  this.vertices[edge.vertexIndices[1]].used = true;
 		
 		}
 	}
