@@ -11,10 +11,10 @@ public class FadeManager : MonoBehaviour {
     /// seconds.
     /// </summary>
     public class FadeHandle {
-        InternalFadeHandle mc;
+        InternalFadeHandle fade;
 
-        public FadeHandle(InternalFadeHandle col) {
-            this.mc = col;
+        public FadeHandle(InternalFadeHandle fade) {
+            this.fade = fade;
         }
 
         public enum FadeState { Fading, ShouldKill }
@@ -27,12 +27,12 @@ public class FadeManager : MonoBehaviour {
         }
 
         public bool complete {
-            get { return mc == null || mc.timer.complete; }
+            get { return fade == null || fade.timer.complete; }
         }
 
         /// <summary>Set: the fade is at its end at once.</summary>
         public bool skip {
-            set { if(value && mc != null) mc.timer.Reset(0f); }
+            set { if(value && fade != null) fade.timer.Reset(0f); }
         }
 
         public void Release(float d) {
@@ -42,16 +42,16 @@ public class FadeManager : MonoBehaviour {
         IEnumerator StickyRelease(float d) {
             yield return new WaitForSeconds(d);
 
-            // Entries after mc shift down one slot and the last slot is dropped. This removes mc
-            // and keeps the order of the rest. mc must still be in the list.
+            // Entries after fade shift down one slot and the last slot is dropped. This removes fade
+            // and keeps the order of the rest. fade must still be in the list.
             int lastFade = fades.Count - 1;
-            int index = fades.IndexOf(mc);
+            int index = fades.IndexOf(fade);
             for(int i = index; i < fades.Count - 1; ++i) {
                 fades[i] = fades[i + 1];
             }
             fades[lastFade] = null;
             fades.RemoveAt(lastFade);
-            mc = null;
+            fade = null;
         }
     }
 
