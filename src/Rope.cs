@@ -74,12 +74,12 @@ public class Rope : MonoBehaviour {
     }
 
     Transform MakeChunk( int i, Vector3 position, int node ) {
-        GameObject debrisChunk = (GameObject)MonoBehaviour.Instantiate( Resources.Load< GameObject >( "Prefabs/RopeChunk" ), position, Quaternion.identity );
-        debrisChunk.name = "RopeNode" + i;
-        RopeSegment segment = debrisChunk.GetComponent<RopeSegment>();
+        GameObject chunk = (GameObject)MonoBehaviour.Instantiate( Resources.Load< GameObject >( "Prefabs/RopeChunk" ), position, Quaternion.identity );
+        chunk.name = "RopeNode" + i;
+        RopeSegment segment = chunk.GetComponent<RopeSegment>();
         if ( segment != null )
             segment.Register( this, node );
-        return debrisChunk.transform;
+        return chunk.transform;
     }
 
     /// <summary>
@@ -142,8 +142,8 @@ public class Rope : MonoBehaviour {
         if ( endHandle == null ) {
             RaycastHit hit;
             if ( Physics.Raycast( startHandle.transform.position, Vector3.down, out hit ) ) {
-                CapsuleCollider ccb = hit.collider as CapsuleCollider;
-                if ( ccb == null ) {
+                CapsuleCollider capsule = hit.collider as CapsuleCollider;
+                if ( capsule == null ) {
                     end = hit.point;
                 }
             }
@@ -165,11 +165,11 @@ public class Rope : MonoBehaviour {
                 ropePos = ( ropeStart + ropeEnd ) / numLinks / 2;
             else
                 ropePos = ropeStart + i * ( ropeEnd - ropeStart ) / ( numLinks - 1 ) ;
-            GameObject debrisChunk = (GameObject)MonoBehaviour.Instantiate( Resources.Load< GameObject >( "Prefabs/RopeChunk" ), ropePos, Quaternion.identity );
-			debrisChunk.name = "RopeNode" + i;
-			Nodes.Insert( i, debrisChunk.transform );
-			if ( debrisChunk.GetComponent<RopeSegment>() != null )
-				debrisChunk.GetComponent<RopeSegment>().Register( this, i );
+            GameObject chunk = (GameObject)MonoBehaviour.Instantiate( Resources.Load< GameObject >( "Prefabs/RopeChunk" ), ropePos, Quaternion.identity );
+			chunk.name = "RopeNode" + i;
+			Nodes.Insert( i, chunk.transform );
+			if ( chunk.GetComponent<RopeSegment>() != null )
+				chunk.GetComponent<RopeSegment>().Register( this, i );
 		}
         if ( useCapsule ) {
             // Puts the extra node halfway between the first node and the second-to-last node.
