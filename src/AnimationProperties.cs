@@ -114,7 +114,7 @@ public partial class AnimationEntry {
 		public void Locate(AnimationProperties props) {
 			Transform tf = null;
 			// A path that cannot be resolved under props leaves transform null.
-			this.transform = familyByName(props.transform, this.path, out tf)? tf: null;
+			this.transform = TryFindByPath(props.transform, this.path, out tf)? tf: null;
 		}
 
 		public Transform transform;
@@ -124,7 +124,7 @@ public partial class AnimationEntry {
 		/// <summary>
 		/// Finds the transform at path under root (the root itself for an empty path).
 		/// </summary>
-		static bool familyByName(Transform root, string path, out Transform found) {
+		static bool TryFindByPath(Transform root, string path, out Transform found) {
 			found = string.IsNullOrEmpty(path) ? root : root.Find(path);
 			return found != null;
 		}
