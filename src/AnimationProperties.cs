@@ -671,16 +671,15 @@ public partial class RMCComputer : MonoBehaviour {
 		this.states = new List<AnimationState>();
 		foreach (AnimationState state in this.anim)
 		{	
-			AnimationState state2 = state;
-			state2.layer = -5;
-			state2.enabled = true;
-			state2.weight = 0f;
-			state2.blendMode = AnimationBlendMode.Additive;
+			state.layer = -5;
+			state.enabled = true;
+			state.weight = 0f;
+			state.blendMode = AnimationBlendMode.Additive;
 			this.states.Add(state);
-			state2.layer = 0;
-			state2.enabled = true;
-			state2.weight = 1f;
-			state2.blendMode = AnimationBlendMode.Blend;
+			state.layer = 0;
+			state.enabled = true;
+			state.weight = 1f;
+			state.blendMode = AnimationBlendMode.Blend;
 		}
 		this.anim.Play ();
 		this.isFirstFrame = true;
