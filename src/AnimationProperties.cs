@@ -693,17 +693,17 @@ public partial class RMCComputer : MonoBehaviour {
 		}
 		if (this.pelvis == null)
 		{
-			SkinnedMeshRenderer component = this.GetComponent<SkinnedMeshRenderer>();
-			if (component != null)
+			SkinnedMeshRenderer skin = this.GetComponent<SkinnedMeshRenderer>();
+			if (skin != null)
 			{	
-				foreach (Transform transform in component.bones)
+				foreach (Transform bone in skin.bones)
 				{
 					// The first skinned bone whose lower-cased name contains pelvis is used.
-					if (!transform.name.ToLower().Contains("pelvis")) {
+					if (!bone.name.ToLower().Contains("pelvis")) {
 						continue;
 					}
-					this.pelvis = transform;
-					Debug.LogWarning (string.Format("Root Motion not defined; using {0}", transform.name, false));
+					this.pelvis = bone;
+					Debug.LogWarning (string.Format("Root Motion not defined; using {0}", bone.name, false));
 					break;
 				}
 			}
