@@ -26,10 +26,10 @@ public class Flock {
         f.isActive = true;
     }
 
-    public void Add(GameObject piet) {
+    public void Add(GameObject go) {
         // Each call adds a new SimpleFlockMember, so adding the same object twice gives it two
         // members.
-        IFlockMember f = piet.AddComponent<SimpleFlockMember>();
+        IFlockMember f = go.AddComponent<SimpleFlockMember>();
         AddMember(f);
     }
 
