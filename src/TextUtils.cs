@@ -1,7 +1,7 @@
 using UnityEngine;
 
 public static class TextUtils {
-    const float THAI_MULTIPLAYER = 0.9f;
+    const float THAI_MULTIPLIER = 0.9f;
 
     static Material _overlayMat = null;
 
