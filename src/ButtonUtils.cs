@@ -23,12 +23,12 @@ public static class ButtonUtils {
         var c = GUI.color;
         c.a *= alpha;
         // The farthest copy gets double alpha. For example, a GUI alpha of 0.4 gives 0.8.
-        var q = new Color(c.r, c.g, c.b, 2.0f * c.a);
-        var q2 = new Color(c.r, c.g, c.b, 1.0f * c.a);
+        var farColor = new Color(c.r, c.g, c.b, 2.0f * c.a);
+        var nearColor = new Color(c.r, c.g, c.b, 1.0f * c.a);
 
-        GUI.color = q;
+        GUI.color = farColor;
         TextUtils.Label(new Rect(rect.xMin + 2, rect.yMin + 2, rect.width, rect.height), label, style, 1.2f * scale);
-        GUI.color = q2;
+        GUI.color = nearColor;
         TextUtils.Label(new Rect(rect.xMin + 1, rect.yMin + 1, rect.width, rect.height), label, style, 1.1f * scale);
         GUI.color = c;
         TextUtils.Label(rect, label, style, scale);
