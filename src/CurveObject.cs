@@ -79,20 +79,20 @@ public partial class CurveObject : MonoBehaviour
 
     /// <summary>
     /// Points the out handle along the bisector of the directions to both neighbours, at length
-    /// handleScale. Neighbours in exactly opposite directions give a zero r, and normalized keeps
-    /// it zero.
+    /// handleScale. Neighbours in exactly opposite directions give a zero bisector, and normalized
+    /// keeps it zero.
     /// </summary>
     private void UpdateTangents(CurveControlPoint prev, CurveControlPoint mid, CurveControlPoint next)
     {
         // Force g0 continuity when editing in edit mode.
-        Vector3 j = prev.position-mid.position;
-        Vector3 k = next.position - mid.position;
+        Vector3 toPrev = prev.position-mid.position;
+        Vector3 toNext = next.position - mid.position;
 
-        Vector3 r = j.normalized + k.normalized;
+        Vector3 bisector = toPrev.normalized + toNext.normalized;
 
-        r = r.normalized * handleScale;
+        bisector = bisector.normalized * handleScale;
 
-        mid.outPoint = r;
+        mid.outPoint = bisector;
     }
 
     public void Invert()
