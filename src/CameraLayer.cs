@@ -90,29 +90,29 @@ public class CameraLayer
     #region coroutines
 
     /// <summary>
-    /// With no current script the new one is set at once without a fade; a null r leaves the layer
-    /// unchanged.
+    /// With no current script the new one is set at once without a fade; a null script leaves the
+    /// layer unchanged.
     /// </summary>
-    public IEnumerator ChangeTransition(CameraScript r, float duration, bool useTimeScale, EasingType t)
+    public IEnumerator ChangeTransition(CameraScript script, float duration, bool useTimeScale, EasingType easing)
     {
-        if (r != null)
+        if (script != null)
         {
             if (current)
             {
                 // The outgoing script becomes the blend source before current switches.
                 crossFadeScript = current;
-                current = r;
+                current = script;
 
                 // do a fade
                 fading = true;
-                System.Collections.IEnumerator coroutine2 = crossFade(duration, useTimeScale, t);
+                System.Collections.IEnumerator coroutine2 = crossFade(duration, useTimeScale, easing);
                 // Waiting on the nested coroutine keeps fading true for the whole blend.
                 yield return coroutineRunner.StartCoroutine(coroutine2);
                 fading = false;
             }
             else
             {
-                ForceTo(r);
+                ForceTo(script);
             }
         }
     }
@@ -135,15 +135,15 @@ public class CameraLayer
     }
 
     // Perform the cross fade
-    private IEnumerator crossFade(float duration, bool useTimeScale, EasingType t)
+    private IEnumerator crossFade(float duration, bool useTimeScale, EasingType easing)
     {
         Timer timer = new Timer(duration, useTimeScale);
 
-        float tf;
+        float fraction;
 
-        while(timer.Advance(out tf))
+        while(timer.Advance(out fraction))
         {
-            crossfadeFrac = EaserFactory.Ease(tf, t);
+            crossfadeFrac = EaserFactory.Ease(fraction, easing);
             yield return null;
         }
 
