@@ -105,9 +105,8 @@ public class CameraLayer
 
                 // do a fade
                 fading = true;
-                System.Collections.IEnumerator coroutine2 = crossFade(duration, useTimeScale, easing);
                 // Waiting on the nested coroutine keeps fading true for the whole blend.
-                yield return coroutineRunner.StartCoroutine(coroutine2);
+                yield return coroutineRunner.StartCoroutine(crossFade(duration, useTimeScale, easing));
                 fading = false;
             }
             else
