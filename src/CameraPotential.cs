@@ -26,9 +26,9 @@ public class CameraPotential : MonoBehaviour
         {
             field = f;
 
-            this.x = (int)Mathf.Clamp(x, 0, MAX_SAMPLES_X - 1);
-            this.y = (int)Mathf.Clamp(y, 0, MAX_SAMPLES_Y - 1);
-            this.z = (int)Mathf.Clamp(z, 0, MAX_SAMPLES_Z - 1);
+            this.x = Mathf.Clamp(x, 0, MAX_SAMPLES_X - 1);
+            this.y = Mathf.Clamp(y, 0, MAX_SAMPLES_Y - 1);
+            this.z = Mathf.Clamp(z, 0, MAX_SAMPLES_Z - 1);
         }
 
         /// <summary>
