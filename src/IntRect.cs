@@ -36,24 +36,24 @@ public struct IntRect {
 	/// The rect is placed so its centre lands at the point, with half the size truncated. Example:
 	/// width 5 at x=10 gives x=8.
 	/// </summary>
-	public Vector2 center { set { x = (int)value.x - (int)((float)width/2f); y = (int)value.y - (int)((float)height/2f); } }
+	public Vector2 center { set { x = (int)value.x - (int)(width/2f); y = (int)value.y - (int)(height/2f); } }
 
 	public void Fit(int width, int height, ScaleMode scaleMode) {
 		// A width of 0 or less returns, which avoids dividing by zero.
 		if(this.width <= 0) return;
-		float ar = (float)this.height / (float)this.width;
+		float ar = (float)this.height / this.width;
 		switch(scaleMode) {
 			case ScaleMode.ScaleToFit:
 				float keepWidthScale = width / (float)this.width;
-				float keepHeightScale = (height) / ((float)this.height * keepWidthScale);
+				float keepHeightScale = height / (this.height * keepWidthScale);
 				// If the height still fits at full width, width is kept and height is scaled;
 				// otherwise height is kept.
 				if(keepHeightScale >= 1) {
-					this.width = (int)((float)width);
-					this.height = (int)((float)(width) * ar);
+					this.width = width;
+					this.height = (int)(width * ar);
 				} else {
-					this.width = (int)((float)height / ar);
-					this.height = (int)((float)height);
+					this.width = (int)(height / ar);
+					this.height = height;
 				}
 				break;
 			case ScaleMode.ScaleAndCrop:
