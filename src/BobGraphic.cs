@@ -19,7 +19,7 @@ public class BobGraphic : MonoBehaviour
 		Vector3 localPosition = graphic.localPosition;
 		// (sin+1)/2 maps to 0..1, so y swings between 0 and amplitude. The period is
 		// 2π/(bobSpeed*0.075); bobSpeed 1 gives about 83.8 seconds.
-		localPosition.y = (float)((System.Math.Sin((double)(Time.time * this.bobSpeed * 0.075f)) + 1.0) / 2.0) * this.amplitude;
+		localPosition.y = (float)((System.Math.Sin(Time.time * this.bobSpeed * 0.075f) + 1.0) / 2.0) * this.amplitude;
 		graphic.localPosition = localPosition;
 	}
 }
