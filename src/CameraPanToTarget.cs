@@ -18,9 +18,9 @@ public class CameraPanToTarget : TargetedCameraScript
 	public override void GetPositionAndLookVector(ref Vector3 pos, ref Vector3 forward, ref Vector3 up)
 	{
 		// If origin and destination coincide, normalized yields a zero forward vector.
-		Vector3 vector=(destination.position - origin.position).normalized;
+		Vector3 direction=(destination.position - origin.position).normalized;
 		pos=new Vector3(origin.position.x,origin.position.y,origin.position.z);		
-		forward = vector;
+		forward = direction;
 		
 		if(forceWorldUp)
 		{
