@@ -13,8 +13,7 @@ public class AnimationProperties : MonoBehaviour {
 	
 	// Reload
 	public void Reload() {
-		var list = this.propertyList;
-		foreach (var entry in list) {
+		foreach (var entry in this.propertyList) {
 			// Each entry is pointed back at this component before applying, so its setters can
 			// reach the Animation.
 			entry.props = this;
