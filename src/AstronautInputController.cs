@@ -127,17 +127,16 @@ public class AstronautInputController : MonoBehaviour
         // when UseCustomInput is set.
         set
         {
-            var input = value;
             customInput = new float[6];
 
             for (int i = 0; i < 3; i++)
             {
-                customInput[i] = input[i] * maxVelocity;
+                customInput[i] = value[i] * maxVelocity;
             }
 
             for (int i = 3; i < 6; i++)
             {
-                customInput[i] = input[i] * maxAngular;
+                customInput[i] = value[i] * maxAngular;
             }
         }
     }
