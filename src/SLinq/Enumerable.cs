@@ -61,9 +61,7 @@ namespace SLinq
 
             while (list.Count > 0)
             {
-                T result = list.RandomDraw();
-
-                yield return result;
+                yield return list.RandomDraw();
             }
         }
 
@@ -150,10 +148,8 @@ namespace SLinq
 
             while (enumerator.MoveNext())
             {
-                object obj = enumerator.Current;
-
                 // A mismatched item throws InvalidCastException when that item is reached.
-                yield return (TResult)obj;
+                yield return (TResult)enumerator.Current;
             }
 
             yield break;
