@@ -35,8 +35,8 @@ namespace SLinq
         public static IEnumerable<TResult> SelectMany<TSource, TResult>(this IEnumerable<TSource> that, Func<TSource, IEnumerable<TResult>> select)
         {
             foreach (TSource current in that)
-                foreach (TResult current2 in select(current))
-                    yield return current2;
+                foreach (TResult result in select(current))
+                    yield return result;
         }
 
         public static IEnumerable<TResult> Select<TSource, TResult>(this IEnumerable<TSource> that, Func<TSource, TResult> select)
@@ -137,9 +137,9 @@ namespace SLinq
             foreach (T current in that)
                 yield return current;
 
-            foreach (IEnumerable<T> current in others)
-                foreach (T current2 in current)
-                    yield return current2;
+            foreach (IEnumerable<T> other in others)
+                foreach (T current in other)
+                    yield return current;
         }
 
         public static IEnumerable<TResult> Cast<TResult>(this IEnumerable that)
