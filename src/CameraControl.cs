@@ -243,18 +243,18 @@ public class CameraControl : MonoBehaviour
 
 
         // Calculate the amount by which the position and rotation changes due to the additive cameras.
-        Vector3 newPos = Vector3.zero;
+        Vector3 offset = Vector3.zero;
         // Roll is in degrees, as Quaternion.AngleAxis expects.
         float roll = 0;
 
         foreach (AdditiveCameraScript addScript in additiveCameraScripts)
         {
-            addScript.GetPositionOffset(ref newPos, fwd, up, ref roll);
+            addScript.GetPositionOffset(ref offset, fwd, up, ref roll);
         }
 
-        if (newPos != Vector3.zero)
+        if (offset != Vector3.zero)
         {
-            mainCamera.transform.position += newPos;
+            mainCamera.transform.position += offset;
         }
 
         if (roll != 0)
