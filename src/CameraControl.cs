@@ -207,15 +207,15 @@ public class CameraControl : MonoBehaviour
         additiveCameraScripts.Remove(c);
     }
 
-    public void RemoveLayer(int i)
+    public void RemoveLayer(int layerNumber)
     {
-        layerIndex.Remove(i);
+        layerIndex.Remove(layerNumber);
 
         // Walks backwards so RemoveAt does not skip the element after a removed one; every layer
         // with that number goes.
         for (int j = layers.Count - 1; j >= 0; --j)
         {
-            if (layers[j].layerNumber == i)
+            if (layers[j].layerNumber == layerNumber)
             {
                 layers.RemoveAt(j);
             }
