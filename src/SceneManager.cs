@@ -35,8 +35,8 @@ public class SceneManager : MonoBehaviour {
 	/// <summary>
 	/// Applies the configuration of that name to its objects.
 	/// </summary>
-	public void Load(string s) {
-		CurrentSceneIndex = configs.FindIndex(c => c.name == s);
+	public void Load(string name) {
+		CurrentSceneIndex = configs.FindIndex(c => c.name == name);
 		configs[CurrentSceneIndex].Load();
 	}
 	
