@@ -7,12 +7,12 @@ public static class Hierarchy {
 	/// Collects, depth first, every transform whose name contains the given text. An empty or null
 	/// name adds nothing but still walks the whole tree.
 	/// </summary>
-	static void FindAllTagged(List<Transform> list, Transform t, string name) {
+	static void FindAllNamed(List<Transform> list, Transform t, string name) {
 		if(t == null) return;
 		if(string.IsNullOrEmpty(name) == false)
 			if(t.name.Contains(name))
 				list.Add(t);
-		foreach(Transform child in t) FindAllTagged(list, child, name);
+		foreach(Transform child in t) FindAllNamed(list, child, name);
 	}
 	public static void SafeDestroy(GameObject go) {
 		if(go==null)return;
