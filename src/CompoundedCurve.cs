@@ -17,10 +17,10 @@ public partial class CompoundedCurve : Curve
         /// <summary>
         /// startTime stays 0 until Add recomputes it.
         /// </summary>
-        public CurveSegment(Curve c, float d)
+        public CurveSegment(Curve curve, float radius)
         {
-            curve = c;
-            radius = d;
+            this.curve = curve;
+            this.radius = radius;
         }
     }
 
