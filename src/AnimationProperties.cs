@@ -129,9 +129,9 @@ public partial class AnimationEntry {
 		}
 	}
 
-	public AnimationEntry(AnimationProperties tgt, string n) {
-		this.props = tgt;
-		this.name = n;
+	public AnimationEntry(AnimationProperties props, string name) {
+		this.props = props;
+		this.name = name;
 		this.events = new List<EventTrigger>();
 		this.mixingTransforms = new List<MixingTransform>();
 		this.tab = EventTab.none;
@@ -141,15 +141,15 @@ public partial class AnimationEntry {
 		// props._anim or this throws.
 		this.speed = this.speedMultiplier = 1f;
 		this.layer = 0;
-		AnimationClip[] arr = AnimationUtility.GetAnimationClips(this.props.gameObject);
+		AnimationClip[] clips = AnimationUtility.GetAnimationClips(this.props.gameObject);
 		if (clipLookup == null) {
 			clipLookup = new Dictionary<string, List<AnimationClip>>();
 		}
-		List<AnimationClip> ac;
+		List<AnimationClip> cachedClips;
 		// The cache is keyed by this entry's name but holds every clip on the object, so a later
 		// entry sharing the name reuses that snapshot instead of the object's current clips.
-		if (clipLookup.TryGetValue(name, out ac)) {
-			foreach (var c in ac) {
+		if (clipLookup.TryGetValue(name, out cachedClips)) {
+			foreach (var c in cachedClips) {
 				if (c.name == this.name) {
 					this.speed = c.frameRate;
 					return;
@@ -157,11 +157,11 @@ public partial class AnimationEntry {
 			}
 		}
 		else {
-			ac = new List<AnimationClip>(arr);
-			clipLookup [this.name] = ac;
+			cachedClips = new List<AnimationClip>(clips);
+			clipLookup [this.name] = cachedClips;
 		}
 		// If no clip matches the name, speed stays at 1.
-		foreach (var c in arr) {
+		foreach (var c in clips) {
 			if (c.name == this.name) {
 				this.speed = c.frameRate;
 				return;
