@@ -75,11 +75,11 @@ public class PolygonEdge
 	// but a point, it will use that as the reference
 	public static void FindAnglePoints(PolygonEdge a, PolygonEdge b, out Vector3 angle, out Vector3 extreme1, out Vector3 extreme2)
 	{
-		PolygonVertex va, v1, v2;
-		FindAnglePoints(a, b, out va, out v1, out v2);
-		angle = va.position;
-		extreme1 = v1.position;
-		extreme2 = v2.position;
+		PolygonVertex angleVertex, extremeVertex1, extremeVertex2;
+		FindAnglePoints(a, b, out angleVertex, out extremeVertex1, out extremeVertex2);
+		angle = angleVertex.position;
+		extreme1 = extremeVertex1.position;
+		extreme2 = extremeVertex2.position;
 	}
 		
 
