@@ -80,11 +80,11 @@ public class NavigationPoint : MonoBehaviour, IAStarTraveller, INavigationEntity
 		{
 			this.ownerMesh.UnregisterNavigationEntity(this);
 		}
-		foreach (NavigationPolygon current in this.currentMesh.polygons)
+		foreach (NavigationPolygon polygon in this.currentMesh.polygons)
 		{
-			if (current._navEntityOnPolygon == this._cachedTransform.GetHashCode())
+			if (polygon._navEntityOnPolygon == this._cachedTransform.GetHashCode())
 			{
-			  current._navEntityOnPolygon = 0;
+			  polygon._navEntityOnPolygon = 0;
 			}
 		}
 	}

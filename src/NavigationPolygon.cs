@@ -149,10 +149,10 @@ public partial class NavigationPolygon : IAStarNode
 	// Draw polygon vertices
 	public void DrawGizmos()
 	{
-		foreach (PolygonVertex current in vertices)
+		foreach (PolygonVertex vertex in vertices)
 		{
 			Gizmos.color = new Color(0.7f, 0.7f, 0.7f, owner.gizmoAlpha);
-			Gizmos.DrawSphere(current.position, 0.5f);
+			Gizmos.DrawSphere(vertex.position, 0.5f);
 		}
 	}
 	#endif
