@@ -172,21 +172,21 @@ public class FadeManager : MonoBehaviour {
             InternalFadeHandle fade = fades[i];
 
             fade.timer.Update();
-            float a;
+            float fraction;
             // Fading in goes from startAlpha to baseAlpha; fading out goes from 1 down to 0 and
             // ignores baseAlpha. With startAlpha 0, baseAlpha 0.8 and progress 0.25, fading in gives
             // 0.2 and fading out gives 0.75.
             if(fade.fadingOut)
-                a = 1f - fade.timer.progress;
+                fraction = 1f - fade.timer.progress;
             else
-                a = fade.timer.progress;
+                fraction = fade.timer.progress;
             
             Color c = Color.black;
             c.a = fade.baseAlpha;
             if(fade.fadingOut)
-                c.a = a;
+                c.a = fraction;
             else
-                c.a = Mathf.Lerp(fade.startAlpha, fade.baseAlpha, a);
+                c.a = Mathf.Lerp(fade.startAlpha, fade.baseAlpha, fraction);
             fade.shownAlpha = c.a;
             Color prev = GUI.color;
             GUI.color = c;
