@@ -291,9 +291,9 @@ public partial class AnimationEntry {
 		target.wrapMode = WrapMode.Loop;
 		target.clip = target.GetClip(this.name);
 		target.cullingType = AnimationCullingType.BasedOnRenderers;
-		var clip = target[this.name];
-		clip.speed = this.speedMultiplier * this.speed;
-		clip.layer = this.layer;
+		var state = target[this.name];
+		state.speed = this.speedMultiplier * this.speed;
+		state.layer = this.layer;
 
 		var events = target.clip.events;
 		// Existing clip events are cleared before the entry's own triggers are added, so repeated
