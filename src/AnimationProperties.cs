@@ -512,14 +512,14 @@ public partial class CharacterMovementAnimation : MonoBehaviour {
 	void OnEnable() {
 		// The current animation is cleared and replayed a frame later, so re-enabling always plays
 		// it again even if the name has not changed.
-		string target = this.currentAnimation;
+		string animationName = this.currentAnimation;
 		this.currentAnimation = "";
-		this.StartCoroutine(this.ApplyInitialAnimation(target));
+		this.StartCoroutine(this.ApplyInitialAnimation(animationName));
 	}
 	
-	System.Collections.IEnumerator ApplyInitialAnimation(string target) {
+	System.Collections.IEnumerator ApplyInitialAnimation(string animationName) {
 		yield return 1;
-		this.PlayForType(target);
+		this.PlayForType(animationName);
 	}
 
 	/// <summary>
