@@ -68,21 +68,21 @@ public partial class CompoundedCurve : Curve
     /// </summary>
     private CurveSegment Seek(float time)
     {
-        CurveSegment acc = curves[0];
+        CurveSegment segment = curves[0];
 
         if (curves.Count == 1)
-            return acc;
+            return segment;
         
         for(int i = 1; i < curves.Count; ++i)
         {
             // Relies on start times rising with index to stop at the first later segment.
             if (time > curves[i].startTime )
-                acc = curves[i];
+                segment = curves[i];
             else
                 break;
         }
         
-        return acc;
+        return segment;
     }
 
     /// <summary>
