@@ -13,8 +13,7 @@ public class AnimationProperties : MonoBehaviour {
 	
 	// Reload
 	public void Reload() {
-		var list = this.propertyList;
-		foreach (var entry in list) {
+		foreach (var entry in this.propertyList) {
 			// Each entry is pointed back at this component before applying, so its setters can
 			// reach the Animation.
 			entry.props = this;
@@ -114,7 +113,7 @@ public partial class AnimationEntry {
 		public void Locate(AnimationProperties props) {
 			Transform tf = null;
 			// A path that cannot be resolved under props leaves transform null.
-			this.transform = familyByName(props.transform, this.path, out tf)? tf: null;
+			this.transform = TryFindByPath(props.transform, this.path, out tf)? tf: null;
 		}
 
 		public Transform transform;
@@ -124,15 +123,15 @@ public partial class AnimationEntry {
 		/// <summary>
 		/// Finds the transform at path under root (the root itself for an empty path).
 		/// </summary>
-		static bool familyByName(Transform root, string path, out Transform found) {
+		static bool TryFindByPath(Transform root, string path, out Transform found) {
 			found = string.IsNullOrEmpty(path) ? root : root.Find(path);
 			return found != null;
 		}
 	}
 
-	public AnimationEntry(AnimationProperties tgt, string n) {
-		this.props = tgt;
-		this.name = n;
+	public AnimationEntry(AnimationProperties props, string name) {
+		this.props = props;
+		this.name = name;
 		this.events = new List<EventTrigger>();
 		this.mixingTransforms = new List<MixingTransform>();
 		this.tab = EventTab.none;
@@ -142,15 +141,15 @@ public partial class AnimationEntry {
 		// props._anim or this throws.
 		this.speed = this.speedMultiplier = 1f;
 		this.layer = 0;
-		AnimationClip[] arr = AnimationUtility.GetAnimationClips(this.props.gameObject);
+		AnimationClip[] clips = AnimationUtility.GetAnimationClips(this.props.gameObject);
 		if (clipLookup == null) {
 			clipLookup = new Dictionary<string, List<AnimationClip>>();
 		}
-		List<AnimationClip> ac;
+		List<AnimationClip> cachedClips;
 		// The cache is keyed by this entry's name but holds every clip on the object, so a later
 		// entry sharing the name reuses that snapshot instead of the object's current clips.
-		if (clipLookup.TryGetValue(name, out ac)) {
-			foreach (var c in ac) {
+		if (clipLookup.TryGetValue(name, out cachedClips)) {
+			foreach (var c in cachedClips) {
 				if (c.name == this.name) {
 					this.speed = c.frameRate;
 					return;
@@ -158,11 +157,11 @@ public partial class AnimationEntry {
 			}
 		}
 		else {
-			ac = new List<AnimationClip>(arr);
-			clipLookup [this.name] = ac;
+			cachedClips = new List<AnimationClip>(clips);
+			clipLookup [this.name] = cachedClips;
 		}
 		// If no clip matches the name, speed stays at 1.
-		foreach (var c in arr) {
+		foreach (var c in clips) {
 			if (c.name == this.name) {
 				this.speed = c.frameRate;
 				return;
@@ -292,9 +291,9 @@ public partial class AnimationEntry {
 		target.wrapMode = WrapMode.Loop;
 		target.clip = target.GetClip(this.name);
 		target.cullingType = AnimationCullingType.BasedOnRenderers;
-		var clip = target[this.name];
-		clip.speed = this.speedMultiplier * this.speed;
-		clip.layer = this.layer;
+		var state = target[this.name];
+		state.speed = this.speedMultiplier * this.speed;
+		state.layer = this.layer;
 
 		var events = target.clip.events;
 		// Existing clip events are cleared before the entry's own triggers are added, so repeated
@@ -513,14 +512,14 @@ public partial class CharacterMovementAnimation : MonoBehaviour {
 	void OnEnable() {
 		// The current animation is cleared and replayed a frame later, so re-enabling always plays
 		// it again even if the name has not changed.
-		string target = this.currentAnimation;
+		string animationName = this.currentAnimation;
 		this.currentAnimation = "";
-		this.StartCoroutine(this.ApplyInitialAnimation(target));
+		this.StartCoroutine(this.ApplyInitialAnimation(animationName));
 	}
 	
-	System.Collections.IEnumerator ApplyInitialAnimation(string target) {
+	System.Collections.IEnumerator ApplyInitialAnimation(string animationName) {
 		yield return 1;
-		this.PlayForType(target);
+		this.PlayForType(animationName);
 	}
 
 	/// <summary>
@@ -671,16 +670,15 @@ public partial class RMCComputer : MonoBehaviour {
 		this.states = new List<AnimationState>();
 		foreach (AnimationState state in this.anim)
 		{	
-			AnimationState state2 = state;
-			state2.layer = -5;
-			state2.enabled = true;
-			state2.weight = 0f;
-			state2.blendMode = AnimationBlendMode.Additive;
+			state.layer = -5;
+			state.enabled = true;
+			state.weight = 0f;
+			state.blendMode = AnimationBlendMode.Additive;
 			this.states.Add(state);
-			state2.layer = 0;
-			state2.enabled = true;
-			state2.weight = 1f;
-			state2.blendMode = AnimationBlendMode.Blend;
+			state.layer = 0;
+			state.enabled = true;
+			state.weight = 1f;
+			state.blendMode = AnimationBlendMode.Blend;
 		}
 		this.anim.Play ();
 		this.isFirstFrame = true;
@@ -694,17 +692,17 @@ public partial class RMCComputer : MonoBehaviour {
 		}
 		if (this.pelvis == null)
 		{
-			SkinnedMeshRenderer component = this.GetComponent<SkinnedMeshRenderer>();
-			if (component != null)
+			SkinnedMeshRenderer skin = this.GetComponent<SkinnedMeshRenderer>();
+			if (skin != null)
 			{	
-				foreach (Transform transform in component.bones)
+				foreach (Transform bone in skin.bones)
 				{
 					// The first skinned bone whose lower-cased name contains pelvis is used.
-					if (!transform.name.ToLower().Contains("pelvis")) {
+					if (!bone.name.ToLower().Contains("pelvis")) {
 						continue;
 					}
-					this.pelvis = transform;
-					Debug.LogWarning (string.Format("Root Motion not defined; using {0}", transform.name, false));
+					this.pelvis = bone;
+					Debug.LogWarning (string.Format("Root Motion not defined; using {0}", bone.name, false));
 					break;
 				}
 			}
