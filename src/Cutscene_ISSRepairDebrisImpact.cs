@@ -56,7 +56,7 @@ public class Cutscene_ISSRepairDebrisImpact : BaseMissionCutscene
 		userSpaceshipTransform = ActiveShipController.GetCurrentShipTransform();
 		this.parentedCamScript.transform.SetParent(userSpaceshipTransform, false);
 		Mission mission;
-		mission = galaxy.GetMissionNode(currentMissionIndex).GetMission<InitializeRepairISSMission>();
+		mission = this._phase;
 		if (this.descriptionText != null)
 		{
 			this.descriptionText.text = mission.LocalDescription;
